@@ -1,0 +1,13 @@
+namespace SteelDesignLibrary
+{
+    /// <summary>
+    /// Critical capacity list looked up by force index.
+    /// </summary>
+    public interface ICriticalCapacityPerForce
+    {
+        ICapacityList this[int ForceIndex]
+        {
+            get;
+        }
+    }
+}

@@ -1,0 +1,76 @@
+namespace BiaxialInteraction.Materials
+{
+	internal class CConcreteMaterialGBRectangular
+		: CConcreteMaterial
+	{
+		public CConcreteMaterialGBRectangular(double e, double fcu)
+			: base(e, fcu)
+		{
+		}
+		/// <summary>
+		/// Parabola rising to the design fc at e0, then constant.
+		/// </summary>
+		public override double GetStress(double Strain)
+		{
+			//Strain is positive
+			double e0 = CalcEpsilon0();
+			double fc = GetConcreteFc();
+			int n = CalcN();
+
+			if (MathExtensions.MathEx.IsLessOrEqualThan(Strain, e0))
+				return fc * (1.0 - System.Math.Pow(1.0 - Strain / e0, n));
+
+			return fc;
+		}
+
+		private double CalcEpsilon0()
+		{
+			// Computed from the raw fc property; with fc under 50 the second term is negative and
+			// scaled by 1e6.
+			return 0.002 + 0.5 * (fc - 50.0) * 1000000.0;
+		}
+
+		private int CalcN()
+		{
+			// Truncated to an int, so for fc up to 50 this gives 2.
+			return (int)(2.0 - (fc - 50.0) / 60.0);
+		}
+		private double GetConcreteFc()
+		{
+			double lfc, lbeta = 0.76, lS;
+
+			if (fc < 50.0001)
+			{
+				lbeta = 0.76;
+			}
+			else
+			{
+				lbeta = (fc / 500.0 + 0.66);
+			}
+
+			if (fc < 40.0001)
+			{
+				lS = 1.0;
+			}
+			else
+			{
+				lS = (1.13 - 0.00325 * fc);
+			}
+
+			lfc = 0.88 * (lbeta * lS) * fc / 1.4;
+			// Rounds to one decimal place, e.g. 21.46 becomes 21.5.
+			lfc = (int)(lfc * 10.0 + 0.5) / 10.0;
+
+			return lfc;
+		}
+
+		#region Properties
+
+		public override double EpsilonLimit
+		{
+			get { return (Epsilon); }
+		}
+
+		#endregion
+	}
+}

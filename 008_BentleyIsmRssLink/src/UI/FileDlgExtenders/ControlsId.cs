@@ -1,0 +1,23 @@
+namespace Bentley.IsmRssLink.UI.FileDlgExtenders
+{
+    /// <summary>
+    /// Ids of controls in the standard common file dialog; the values must match the system
+    /// template.
+    /// </summary>
+    internal enum ControlsId
+    {
+        ButtonOk = 1,
+        ButtonCancel = 0x02,
+        ButtonHelp = 0x040E,
+        GroupFolder = 0x0440,
+        LabelFileType = 0x0441,
+        LabelFileName = 0x0442,
+        LabelLookIn = 0x0443,
+        DefaultView = 0x0461,
+        LeftToolBar = 0x04A0,
+        ComboFileName = 0x047C,
+        ComboFileType = 0x0470,
+        ComboFolder = 0x0471,
+        CheckBoxReadOnly = 0x0410
+    }
+}

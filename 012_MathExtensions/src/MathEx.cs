@@ -1,0 +1,276 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace MathExtensions
+{
+  [ComVisible(true)]
+  public static class MathEx
+  {
+    /// <summary>
+    /// Shared tolerance for all comparisons in this library.
+    /// </summary>
+    public static readonly double ZERO = 1.0E-8;
+    public static readonly double INFINITE = 1E+30;
+
+    public static bool IsZero(double Value)
+    {
+      return Math.Abs(Value) <= MathEx.ZERO;
+    }
+
+    public static bool IsEqual(double Value1, double Value2)
+    {
+      return MathEx.IsEqual(Value1, Value2, MathEx.ZERO);
+    }
+
+    public static bool IsEqual(double Value1, double Value2, double Tolerance)
+    {
+      // Strict less-than, unlike IsZero, which accepts a difference equal to the tolerance.
+      return Math.Abs(Value1 - Value2) < Tolerance;
+    }
+
+    public static bool IsLessThan(double Value1, double Value2)
+    {
+      return Value1 < Value2 - MathEx.ZERO;
+    }
+
+    public static bool IsGreaterThan(double Value1, double Value2)
+    {
+      return Value1 > Value2 + MathEx.ZERO;
+    }
+
+    public static bool IsGreaterOrEqualThan(double Value1, double Value2)
+    {
+      return Value1 >= Value2 - MathEx.ZERO;
+    }
+
+    public static bool IsLessOrEqualThan(double Value1, double Value2)
+    {
+      return Value1 <= Value2 + MathEx.ZERO;
+    }
+
+    public static bool IsApproximatelyEqual(double Value1, double Value2, double tolerance)
+    {
+      // Relative test once both values are clear of zero: 100 and 100.4 differ by 0.4 %, under the
+      // 0.5 % default.
+      if (Math.Abs(Value1) > MathEx.ZERO && Math.Abs(Value2) > MathEx.ZERO)
+        return Math.Abs((Value1 - Value2) / Value2) < tolerance;
+      return Math.Abs(Value1 - Value2) <= MathEx.ZERO;
+    }
+
+    public static bool IsApproximatelyEqual(double Value1, double Value2)
+    {
+      return MathEx.IsApproximatelyEqual(Value1, Value2, 0.005);
+    }
+
+    public static double Interpolate(double X, double Xleft, double Xright, double Yleft, double Yright)
+    {
+      double d;
+      // An X that matches an end returns that end exactly. Equal ends return their average instead
+      // of dividing by zero.
+      if (Math.Abs(X - Xleft) < MathEx.ZERO)
+        d = Yleft;
+      else if (Math.Abs(X - Xright) < MathEx.ZERO)
+        d = Yright;
+      else if (Math.Abs(Xright - Xleft) < MathEx.ZERO)
+        d = (Yleft + Yright) / 2.0;
+      else
+        d = Yleft + (Yright - Yleft) * (X - Xleft) / (Xright - Xleft);
+      return d;
+    }
+
+    public static double InterpolationLagrange(double X, double[] XArray, double[] FunctionX)
+    {
+      double num1 = 0.0;
+      // Repeated XArray values divide by zero.
+      for (int index1 = 0; index1 < XArray.Length; ++index1)
+      {
+        double num2 = FunctionX[index1];
+        for (int index2 = 0; index2 < XArray.Length; ++index2)
+        {
+          if (index2 != index1)
+            num2 = num2 * (X - XArray[index2]) / (XArray[index1] - XArray[index2]);
+        }
+        num1 += num2;
+      }
+      return num1;
+    }
+
+    public static double InterpolationMultipleLine(double X, double[] XArray, double[] FunctionX)
+    {
+      double num = FunctionX[0];
+      for (int index = 0; index < XArray.Length - 1; ++index)
+      {
+        // The first segment holding X within tolerance wins. Below the range the first value is
+        // returned, above it the last.
+        if (X > XArray[index] - MathEx.ZERO && X < XArray[index + 1] + MathEx.ZERO)
+          return MathEx.Interpolate(X, XArray[index], XArray[index + 1], FunctionX[index], FunctionX[index + 1]);
+      }
+      if (X > XArray[XArray.Length - 1])
+        num = FunctionX[XArray.Length - 1];
+      return num;
+    }
+
+    public static double InterpolateInAMatrix(double[,] Matrix, double RowValue, double ColumnValue)
+    {
+      return new CInterpolateValuesInAMatrix(Matrix).InterpolateFromATable(RowValue, ColumnValue);
+    }
+
+    public static int LeastCommonMultiple(int[] Numbers)
+    {
+      int length = Numbers.Length;
+      int num1 = Numbers[0];
+      for (int index = 0; index < length; ++index)
+      {
+        if (Numbers[index] >= num1)
+          num1 = Numbers[index];
+      }
+      int num2 = Numbers[0];
+      for (int index = 0; index < length; ++index)
+      {
+        if (Numbers[index] < num2)
+          num2 = Numbers[index];
+      }
+      // Stops at the product of all numbers, which is always a common multiple, unless it
+      // overflows int. Zero in the input divides by zero.
+      int index1 = 0;
+      int num3 = 1;
+      for (; index1 < length; ++index1)
+        num3 *= Numbers[index1];
+      int num4 = num1;
+      while (num4 <= num3)
+      {
+        int num5 = 0;
+        for (int index2 = 0; index2 < length; ++index2)
+        {
+          if (num4 % Numbers[index2] == 0)
+            ++num5;
+        }
+        if (num5 == length)
+          return num4;
+        num4 += num1;
+      }
+      return 0;
+    }
+
+    public static double Sqr(double Value)
+    {
+      return Value * Value;
+    }
+
+    public static void RotateCoords(double X, double Y, double Angle, out double XRotated, out double YRotated)
+    {
+      // Angle is in radians here, while the xyz rotations take degrees.
+      double num1 = Math.Cos(Angle);
+      double num2 = Math.Sin(Angle);
+      XRotated = X * num1 + Y * -num2;
+      YRotated = X * num2 + Y * num1;
+    }
+
+    public static double Max(params double[] Array)
+    {
+      if (Array.Length == 0)
+        return 0.0;
+      double val1 = Array[0];
+      for (int index = 1; index < Array.Length; ++index)
+        val1 = Math.Max(val1, Array[index]);
+      return val1;
+    }
+
+    public static double Min(params double[] Array)
+    {
+      if (Array.Length == 0)
+        return 0.0;
+      double val1 = Array[0];
+      for (int index = 1; index < Array.Length; ++index)
+        val1 = Math.Min(val1, Array[index]);
+      return val1;
+    }
+
+    public static double MaxAbs(double Value1, double Value2)
+    {
+      if (Math.Abs(Value1) > Math.Abs(Value2))
+        return Value1;
+      return Value2;
+    }
+
+    public static double MinAbs(double Value1, double Value2)
+    {
+      if (Math.Abs(Value1) < Math.Abs(Value2))
+        return Value1;
+      return Value2;
+    }
+
+    public static double DegToRad(double AngleDeg)
+    {
+      return AngleDeg * 3.141592653589793 / 180.0;
+    }
+
+    public static double RadToDeg(double AngleRad)
+    {
+      return AngleRad * 180.0 / 3.141592653589793;
+    }
+
+    public static int Trunc(double d)
+    {
+      return Convert.ToInt32(Math.Truncate(d));
+    }
+
+    public static int Ceil(double d)
+    {
+      return Convert.ToInt32(Math.Ceiling(d));
+    }
+
+    public static int Floor(double d)
+    {
+      return Convert.ToInt32(Math.Floor(d));
+    }
+
+    public static double Round(ERoundingType RoundingType, double Value, double RoundingValue)
+    {
+      // A step below MathEx.ZERO, including zero or negative, returns Value as it is, so division
+      // by zero never happens.
+      if (RoundingValue < MathEx.ZERO)
+        return Value;
+      switch (RoundingType)
+      {
+        case ERoundingType.Top:
+          // Adding 0.999 rounds up without lifting exact multiples: 2.3 with step 1 gives 3, 2.0
+          // stays 2. Values less than 0.001 over a multiple are not lifted.
+          return Math.Truncate(Value / RoundingValue + 0.999) * RoundingValue;
+        case ERoundingType.Round:
+          return Math.Round(Value / RoundingValue) * RoundingValue;
+        case ERoundingType.Bottom:
+          // The 0.0001 margin keeps 2.99999 with step 1 at 3 instead of 2.
+          return Math.Truncate(Value / RoundingValue + 0.0001) * RoundingValue;
+        default:
+          return Value;
+      }
+    }
+
+    public static double Round(double d)
+    {
+      // Values outside int range throw OverflowException.
+      return Convert.ToInt32(Math.Round(d));
+    }
+
+    public static double CosDeg(double AngleDeg)
+    {
+      return Math.Cos(MathEx.DegToRad(AngleDeg));
+    }
+
+    public static double SinDeg(double AngleDeg)
+    {
+      return Math.Sin(MathEx.DegToRad(AngleDeg));
+    }
+
+    public static double TanDeg(double AngleDeg)
+    {
+      return Math.Tan(MathEx.DegToRad(AngleDeg));
+    }
+
+    public static bool IsOdd(int Number)
+    {
+      return Number % 2 != 0;
+    }
+  }
+}

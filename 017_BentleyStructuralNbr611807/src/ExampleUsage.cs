@@ -1,0 +1,14 @@
+namespace Bentley.Structural.Nbr6118_07
+{
+    using Bentley.Structural.Nbr;
+
+    /// <summary>
+    /// Holds an empty method body and performs no work.
+    /// </summary>
+    internal class ExampleUsage
+    {
+        public void exampleProblem()
+        {
+        }
+    }
+}

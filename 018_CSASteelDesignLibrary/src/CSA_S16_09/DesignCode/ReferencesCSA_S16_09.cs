@@ -1,0 +1,229 @@
+namespace CSASteelDesignLibrary.CSA_S16_09.DesignCode
+{
+	/// <summary>
+	/// All necesery references for methods and equations.
+	/// </summary>
+	public static class ReferencesCSA_S16_09
+	{
+		#region MemberSlendernessLimits
+		/// <summary>
+		/// Numeric codes that tag results and warnings with the clause behind them; each region
+		/// uses its own hundreds block.
+		/// </summary>
+		public const int Cl_10_4_2_1 = 100;
+
+		public const int Cl_10_4_2_2 = 101;
+
+		public const int Table_1 = 102;
+		#endregion
+
+		#region WarningCriteriaForTensionMembers
+
+		public const int Cl_13_2 = 200;
+
+		public const int Cl_19_2_1 = 201;
+
+		public const int Cl_19_2_3 = 202;
+		#endregion
+		
+		#region CompressionMembersSlendernessLimits
+		public const int Cl_13_3 = 300;
+
+		public const int Cl_13_3_1 = 301;
+
+		public const int Cl_13_3_2 = 302;
+
+		public const int Cl_13_3_2_a = 303;
+
+		public const int Cl_13_3_2_b = 304;
+
+		public const int Cl_13_3_2_c = 305;
+
+		public const int Cl_13_3_3_2 = 306;
+
+		public const int Cl_13_3_3_2_a = 307;
+
+		public const int Cl_13_3_3_2_b = 308;
+
+		public const int Cl_13_3_3_3 = 309;
+
+		public const int Cl_13_3_3_3_a = 310;
+
+		public const int Cl_13_3_3_3_b = 311;
+
+		public const int Cl_13_3_5_a = 312;
+
+		public const int Cl_19_1_3_a = 313;
+
+		public const int Cl_19_1_3_b = 314;
+		
+		public const int Cl_19_1_4 = 315;
+		#endregion
+
+		#region ClWarningCriteriaForCompressionMembers
+
+		public const int Cl_13_4_1_1 = 400;
+
+		public const int Cl_13_4_1_1_a_i = 401;
+
+		public const int Cl_13_4_1_1_a_ii = 402;
+
+		public const int Cl_13_4_1_1_a_iii = 403;
+
+		public const int Cl_13_4_1_1_b = 404;
+
+		public const int Cl_13_4_1_1_b_i = 405;
+
+		public const int Cl_13_4_1_1_b_ii = 406;
+
+		public const int Cl_13_4_1_1_b_iii = 407;
+
+		public const int Cl_13_4_1_1_b_iv = 408;
+		
+		public const int Cl_13_4_1_3 = 409;
+
+		public const int Cl_13_4_3 = 410;
+
+		/// <summary>
+		/// Codes 411 to 420 refer to AISC sections, not this standard.
+		/// </summary>
+		public const int AISC_G_2_1 = 411;
+
+		public const int AISC_G_2_2_b_i = 412;
+
+		public const int AISC_G_2_3 = 413;
+
+		public const int AISC_G_2_4 = 414;
+
+		public const int AISC_G_2_5 = 415;
+
+		public const int AISC_G_6_1 = 416;
+
+		public const int AISC_G_6_2_a = 417;
+
+		public const int AISC_G_6_2_b = 418;
+
+		public const int AISC_G_4 = 419;
+
+		public const int AISC_G_7 = 420;
+		#endregion
+
+		#region PureBendingLateralTorsionalBucklingResistance
+
+		public const int Cl_13_5_a = 500;
+
+		public const int Cl_13_5_b = 501;
+
+		public const int Cl_13_5_c = 502;
+
+		/// <summary>
+		/// Codes jump from 502 to 504, so 503 is unassigned.
+		/// </summary>
+		public const int Cl_13_6 = 504;
+
+		public const int Cl_13_6_a_i = 505;
+
+		public const int Cl_13_6_a_ii = 506;
+
+		public const int Cl_13_6_a_iii = 507;
+
+		public const int Cl_13_6_b_i = 508;
+
+		public const int Cl_13_6_b_ii = 509;
+
+		public const int Cl_13_6_e_i = 510;
+
+		public const int Cl_13_6_e_ii = 511;
+
+		public const int Cl_13_6_f = 512;
+
+		public const int Cl_13_7 = 513;
+
+		public const int Cl_13_5_c_1 = 514;
+
+		public const int Cl_13_5_c_2 = 515;
+
+		/// <summary>
+		/// The Ziemman codes 513 to 515 share values with Cl_13_7, Cl_13_5_c_1 and Cl_13_5_c_2, so
+		/// a code in that range does not point to one reference.
+		/// </summary>
+		public const int Ziemman_Eq_5_11 = 513;
+
+		public const int Ziemman_Eq_11_28 = 514;
+
+		public const int Ziemman_Eq_11_31 = 515;
+
+		public const int Ziemman_Eq_11_32 = 516;
+		#endregion
+
+		#region CombinedAxialCompressionTension
+
+		public const int Cl_13_8 = 600;
+
+		public const int Cl_13_8_2 = 601;
+
+		public const int Cl_13_8_3 = 602;
+
+		public const int Cl_13_8_4 = 603;
+
+		public const int Cl_13_8_5 = 604;
+
+		public const int Cl_13_9_1 = 605;
+
+		public const int Cl_13_9_2 = 606;
+		#endregion
+
+		#region AxialTension
+
+		public const int Cl_14_3_4 = 700;
+
+		public const int Cl_14_6_a = 701;
+		#endregion
+
+		#region CenterForceTransfer
+
+		public const int Cl_8_4 = 800;
+
+		public const int Cl_8_4_2 = 801;
+		#endregion
+
+		#region GussetPlateEdgeBuckling
+
+		public const int Kulak_Sec_5_13 = 900;
+
+		public const int Kulak_Table_5_2 = 901;
+		#endregion
+
+		#region ShearResistance
+
+		public const int Cl_27_1_7 = 1000;
+
+		public const int Cl_27_1_8_2 = 1001;
+
+		public const int Cl_27_2_2 = 1002;
+
+		public const int Cl_27_2_3 = 1003;
+
+		public const int Cl_27_2_3_1 = 1004;
+
+		public const int Cl_27_2_3_2 = 1005;
+
+		public const int Cl_27_3 = 1006;
+
+		public const int Cl_27_4_2 = 1007;
+
+		public const int Cl_27_5_3_1 = 1008;
+
+		public const int Cl_27_5_3_2 = 1009;
+
+		public const int Cl_27_5_3_2_a = 1010;
+
+		public const int Cl_27_5_3_2_b = 1011;
+
+		public const int Cl_27_5_3_2_c = 1012;
+
+		public const int Cl_27_5_3_4 = 1013;
+		#endregion
+
+	}
+}

@@ -1,0 +1,11 @@
+namespace Bentley.Structural.ConcreteDesignCore
+{
+	/// <summary>
+	/// Which kind of steel area is meant: raw, or developed in tension.
+	/// </summary>
+	public enum DevelopmentType
+	{
+		Raw,
+		Tension = 2
+	}
+}

@@ -1,0 +1,18 @@
+using Bentley.Structural.ConcreteDesignCore;
+
+namespace Bentley.Structural.CsaA23_3_10
+{
+    ///<summary>
+    /// This is the temp frame design spec object to enable passing current criteria and bar size configurations into the independent refresh under spec-only mode
+    ///</summary>
+    internal class CsaTempFrameDesignSpecData : TempFrameDesignSpecData<CsaFrameDesignSpec, CsaSpanDesignSpec, CsaTempSpanDesignSpecData, CsaCrossSectionDesignSpec, CsaTempCrossSectionDesignSpecData, IInternalCsaRebarDesignSpec, CsaTempRebarDesignSpecData, CsaRebarSection, CsaRebarSectionComponent, CsaIndividualRebarSection, CsaCriteria, BarPosition, StressStrainCurveType>
+    {
+        /// <summary>
+        /// Adds nothing to the base. It fixes the CSA frame, span, cross section, rebar and
+        /// criteria types for the generic frame data.
+        /// </summary>
+        public CsaTempFrameDesignSpecData()
+        {
+        }
+    }
+}

@@ -1,0 +1,76 @@
+namespace SteelSectionsLibrary
+{
+    public interface ISectionCover
+    {
+        double Width { get;}
+        double Thickness { get;}
+        double OffsetR { get;}
+    }
+
+    /// <summary>
+    /// Classifies the section as open thin-walled, closed thin-walled or solid.
+    /// </summary>
+    public enum ESectionType
+    {
+        eOpenThinWalled,
+        eClosedThinWalled,
+        eSolid
+    }
+
+    public enum ESegmentOrientation
+    {
+        Vertical,
+        Horizontal
+    }
+
+    /// <summary>
+    /// Segment roles used to classify a custom section's parts; the CF_ entries describe rigid
+    /// elements and their stiffening.
+    /// </summary>
+    public enum ESegmentType
+    {
+        Flange_I_C,
+        Flange_BuiltUpI,
+        Short_Leg_Angle,
+        Long_Leg_Angle,
+        Flange_Tee,
+        Web_I_C,
+        Web_RectangularHSS,
+        Flange_RectangularHSS,
+        Wall_CircularHSS,
+        Stem_Tee,
+        CF_RIGID_WITH_ONE_STIFFENER,
+        CF_RIGID_WITH_EDGE_STIFFENER,
+        CF_RIGID_LIP,
+        CF_RIGID_UNSTIFFENED,
+        CF_RIGID_STIFFENED,
+        CF_RIGID_NOT_DEFINED
+    }
+
+    /// <summary>
+    /// Unassigned comes first, so it is the default value of an uninitialised EShape.
+    /// </summary>
+    public enum EShape
+    {
+        Unassigned,
+        I,
+        BuiltUpI,
+        BuiltUpHaunched,
+        Channel,
+        BuiltUpC,
+        Angle,
+        Tee,
+        Box,
+        BuiltUpBox,
+        CircularHollow,
+        DoubleAngle,
+        RectangularBar,
+        CircularBar,
+        Custom,
+        Z,
+        IWithChannelCap,
+        I2C,
+        IWithCoverPlates,
+        IWeldedWithCoverPlates
+    }
+}
