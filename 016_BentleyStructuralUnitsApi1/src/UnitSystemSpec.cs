@@ -14,6 +14,8 @@ namespace Bentley.Structural.UnitsApi1
         Unset=0,
         Degree = 10,
         Radian = 20,
+        // Other spellings of the same units, used across the parts.
+        Unknown = Unset, Deg = Degree, DEGREE = Degree, AngleDegreeUnit = Degree, Degrees = Degree, RADIAN = Radian, AngleRadianUnit = Radian,
     }
 
     public enum ForceUnit
@@ -26,6 +28,8 @@ namespace Bentley.Structural.UnitsApi1
         Kilogram = 50,
         Ton = 60,
         Tonne = 70,
+        // Other spellings of the same units, used across the parts.
+        Unknown = Unset, NEWTON = Newton, ForceNewtonUnit = Newton, Newtons = Newton, Kilonewton = KiloNewton, kN = KiloNewton, Kilopound = Kip, ShortTon = Ton, UsTonnes = Ton, MetricTonne = Tonne, MetricTonnes = Tonne,
     }
 
     public enum LengthUnit
@@ -36,7 +40,9 @@ namespace Bentley.Structural.UnitsApi1
         Meter = 30,
         Inch = 40,
         Foot = 50,
-        Yard = 60
+        Yard = 60,
+        // Other spellings of the same units, used across the parts.
+        Unknown = Unset, MILLIMETER = Millimeter, LengthMillimeterUnit = Millimeter, m = Meter, METER = Meter, LengthMeterUnit = Meter, Meters = Meter,
     }
 
     public enum MassUnit
@@ -45,7 +51,9 @@ namespace Bentley.Structural.UnitsApi1
         Kilogram = 10,
         Pound = 20,
         Ton = 30,
-        Tonne = 40
+        Tonne = 40,
+        // Other spellings of the same units, used across the parts.
+        Unknown = Unset, kg = Kilogram, KILOGRAM = Kilogram, MassKilogramUnit = Kilogram, ShortTon = Ton, UsTon = Ton, MetricTonne = Tonne, MetricTon = Tonne,
     }
 
     public enum TemperatureAbsoluteUnit
@@ -54,7 +62,9 @@ namespace Bentley.Structural.UnitsApi1
         Celcius = 10,
         Farenheit = 20,
         Kelvin = 30,
-        Rankine = 40
+        Rankine = 40,
+        // Other spellings of the same units, used across the parts.
+        Unknown = Unset, C = Celcius, Celsius = Celcius,
     }
 
     public enum TemperatureChangeUnit
@@ -63,7 +73,9 @@ namespace Bentley.Structural.UnitsApi1
         Celcius = 10,
         Farenheit = 20,
         Kelvin = 30,
-        Rankine = 40
+        Rankine = 40,
+        // Other spellings of the same units, used across the parts.
+        Unknown = Unset, C = Celcius, Celsius = Celcius,
     }
 
     public enum TimeUnit
@@ -73,6 +85,8 @@ namespace Bentley.Structural.UnitsApi1
         Minute = 20,
         Hour = 30,
         Day = 40,
+        // Other spellings of the same units, used across the parts.
+        Unknown = Unset, s = Second, Seconds = Second,
     }
 
 

@@ -24,7 +24,7 @@ namespace WrapperUnitConversions
         /// </summary>
         public double Factor(EUnits Units)
         {
-            return UnitConversions.Force.Factor(Units);
+            return UnitConversions.Force.Factor((UnitConversions.EUnits)Units);
         }
     }
 }

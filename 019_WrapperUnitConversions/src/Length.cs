@@ -46,7 +46,7 @@ namespace WrapperUnitConversions
         /// </summary>
         public Double Factor(EUnits Units)
         {
-            return UnitConversions.Length.Factor(Units);
+            return UnitConversions.Length.Factor((UnitConversions.EUnits)Units);
         }
     }
 }

@@ -23,7 +23,7 @@ namespace WrapperUnitConversions
         /// </summary>
         public double Factor(EUnits Units)
         {
-            return UnitConversions.Stress.Factor(Units);
+            return UnitConversions.Stress.Factor((UnitConversions.EUnits)Units);
         }
     }
 }

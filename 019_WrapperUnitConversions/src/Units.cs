@@ -12,7 +12,7 @@ namespace WrapperUnitConversions
         /// Setting this changes the library's shared current unit system, which every Factor call
         /// then sees.
         /// </summary>
-        public EUnits Current { get { return UnitConversions.Units.Current; } set { UnitConversions.Units.Current = value; } }
+        public EUnits Current { get { return (EUnits)UnitConversions.Units.Current; } set { UnitConversions.Units.Current = (UnitConversions.EUnits)value; } }
         public Int32 CurrentAsInteger { get { return UnitConversions.Units.CurrentAsInteger; } }
     }
 

@@ -166,7 +166,7 @@ namespace WrapperSteelSections
         /// </summary>
         EShape ISection.Shape
         {
-            get { return ((SteelSectionsLibrary.ISection)mISectionBuiltUpBox).Shape; }
+            get { return (WrapperSteelSections.EShape)((SteelSectionsLibrary.ISection)mISectionBuiltUpBox).Shape; }
         }
 
         /// <summary>

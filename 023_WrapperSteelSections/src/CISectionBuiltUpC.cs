@@ -154,7 +154,7 @@ namespace WrapperSteelSections
         /// </summary>
         EShape ISection.Shape
         {
-            get { return ((SteelSectionsLibrary.ISection)mISectionBuiltUpC).Shape; }
+            get { return (WrapperSteelSections.EShape)((SteelSectionsLibrary.ISection)mISectionBuiltUpC).Shape; }
         }
 
         /// <summary>

@@ -1,5 +1,5 @@
 #region References
-using SteelSections;
+using SteelSections = WrapperSteelSections;
 #endregion
 
 namespace WrapperSteelSections
@@ -33,7 +33,7 @@ namespace WrapperSteelSections
             {
             get
                 {
-                return mISectionCustom.Type;
+                return (WrapperSteelSections.ESectionType)mISectionCustom.Type;
                 }
             }
 
@@ -246,7 +246,7 @@ namespace WrapperSteelSections
             {
             get
                 {
-                return mISectionCustom.Shape;
+                return (WrapperSteelSections.EShape)mISectionCustom.Shape;
                 }
             }
 

@@ -1,5 +1,5 @@
 #region References
-using SteelSections;
+using SteelSections = WrapperSteelSections;
 #endregion
 
 namespace WrapperSteelSections
@@ -44,11 +44,11 @@ namespace WrapperSteelSections
             {
             get
                 {
-                return mISectionCustomSegment.SegmentType;
+                return (WrapperSteelSections.ESegmentType)mISectionCustomSegment.SegmentType;
                 }
             set
                 {
-                mISectionCustomSegment.SegmentType = value;
+                mISectionCustomSegment.SegmentType = (SteelSectionsLibrary.ESegmentType)value;
                 }
             }
 
@@ -104,7 +104,7 @@ namespace WrapperSteelSections
             {
             get
                 {
-                return mISectionCustomSegment.SectionType;
+                return (WrapperSteelSections.ESectionType)mISectionCustomSegment.SectionType;
                 }
             }
 
@@ -144,7 +144,7 @@ namespace WrapperSteelSections
             {
             get
                 {
-                return mISectionCustomSegment.Orientation;
+                return (WrapperSteelSections.ESegmentOrientation)mISectionCustomSegment.Orientation;
                 }
             }
 

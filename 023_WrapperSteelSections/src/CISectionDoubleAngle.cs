@@ -1,5 +1,5 @@
 #region References
-using SteelSections;
+using SteelSections = WrapperSteelSections;
 #endregion
 
 namespace WrapperSteelSections
@@ -70,7 +70,7 @@ namespace WrapperSteelSections
             {
             get
                 {
-                return mISectionDoubleAngle.LegsBackToBack;
+                return (WrapperSteelSections.ELegsBackToBack)mISectionDoubleAngle.LegsBackToBack;
                 }
             }
 
@@ -144,7 +144,7 @@ namespace WrapperSteelSections
             {
             get
                 {
-                return mISectionDoubleAngle.Shape;
+                return (WrapperSteelSections.EShape)mISectionDoubleAngle.Shape;
                 }
             }
 

@@ -108,7 +108,7 @@ namespace WrapperSteelSections
     {
       get
       {
-        return ((SteelSectionsLibrary.ISection)mISectionI).Shape;
+        return (WrapperSteelSections.EShape)((SteelSectionsLibrary.ISection)mISectionI).Shape;
       }
 
     }

@@ -190,7 +190,7 @@ namespace WrapperSteelSections
     {
       get
       {
-        return ((SteelSectionsLibrary.ISection)mISectionI2C).Shape;
+        return (WrapperSteelSections.EShape)((SteelSectionsLibrary.ISection)mISectionI2C).Shape;
       }
 
     }

@@ -127,7 +127,7 @@ namespace WrapperSteelSections
         {
             // This is an explicit interface implementation, so Shape is reachable only through an
             // ISection reference, not through this class type.
-            get { return mISectionIWeldedWithCoverPlates.Shape; }
+            get { return (WrapperSteelSections.EShape)mISectionIWeldedWithCoverPlates.Shape; }
         }
         /// <summary>
         /// Area of the cross-section. This is the translation of property "Area" of the interface ISection

@@ -142,7 +142,7 @@ namespace WrapperSteelSections
         {
             // This is an explicit implementation, so Shape is reachable only through an ISection
             // reference.
-            get { return mISectionIWithChannelCap.Shape; }
+            get { return (WrapperSteelSections.EShape)mISectionIWithChannelCap.Shape; }
         }
         /// <summary>
         /// Area of the cross-section. This is the translation of property "Area" of the interface ISection

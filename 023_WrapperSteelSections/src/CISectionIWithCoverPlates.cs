@@ -187,7 +187,7 @@ namespace WrapperSteelSections
         {
             get
             {
-                return mISectionIWithCoverPlates.Shape;
+                return (WrapperSteelSections.EShape)mISectionIWithCoverPlates.Shape;
             }
         }
 

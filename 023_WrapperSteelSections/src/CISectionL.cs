@@ -82,7 +82,7 @@ namespace WrapperSteelSections
         {
             get
             {
-                return mISectionL.Shape;
+                return (WrapperSteelSections.EShape)mISectionL.Shape;
             }
         }
 

@@ -66,7 +66,7 @@ namespace WrapperSteelSections
         {
             get
             {
-                return mISectionRectangularBar.Shape;
+                return (WrapperSteelSections.EShape)mISectionRectangularBar.Shape;
             }
         }
 

@@ -76,7 +76,7 @@ namespace WrapperSteelSections
         /// </summary>
         EShape ISection.Shape
         {
-            get { return (mISectionT as SteelSectionsLibrary.ISection).Shape; }
+            get { return (WrapperSteelSections.EShape)(mISectionT as SteelSectionsLibrary.ISection).Shape; }
         }
         /// <summary>
         /// The setters write straight into the wrapped library object. Any wrapper around the same

@@ -65,7 +65,7 @@ namespace WrapperSteelSections
         /// </summary>
         EShape ISection.Shape
         {
-            get { return (mISectionZ as SteelSectionsLibrary.ISection).Shape; }
+            get { return (WrapperSteelSections.EShape)(mISectionZ as SteelSectionsLibrary.ISection).Shape; }
         }
         /// <summary>
         /// The setters change the library object itself. Other wrappers of the same object, such as

@@ -18,7 +18,7 @@ namespace WrapperSteelSections
          /// around null, so COM clients can test the result directly.
          /// </summary>
          public  ISectionCustom CreateCustom(string Name, bool BuiltUp, ESectionType Type) {
-            SteelSectionsLibrary.ISectionCustom AnyReturn = SteelSectionsLibrary.CustomSections.CreateCustom(Name, BuiltUp, Type);
+            SteelSectionsLibrary.ISectionCustom AnyReturn = SteelSectionsLibrary.CustomSections.CreateCustom(Name, BuiltUp, (SteelSectionsLibrary.ESectionType)Type);
 
             // Wrapping null would produce an object whose every member throws on first use, so the
             // check must stay ahead of the constructor.

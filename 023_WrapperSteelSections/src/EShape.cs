@@ -29,6 +29,12 @@ namespace WrapperSteelSections
         IWithChannelCap,
         I2C,
         IWithCoverPlates,
-        IWeldedWithCoverPlates
+        IWeldedWithCoverPlates,
+        H,
+        UniversalBeam,
+        MC,
+        MT,
+        MS,
+        DoubleI
     }
 }

@@ -178,7 +178,7 @@ namespace WrapperSteelSections
 		{
 			get
 			{
-				return mISectionBuiltUpHaunchedI.Shape;
+				return (WrapperSteelSections.EShape)mISectionBuiltUpHaunchedI.Shape;
 			}
 		}
 
@@ -795,7 +795,7 @@ namespace WrapperSteelSections
 		{
 			get
 			{
-				return mISectionBuiltUpI.Shape;
+				return (WrapperSteelSections.EShape)mISectionBuiltUpI.Shape;
 			}
 		}
 

@@ -19,41 +19,41 @@ namespace MathExtensions
     public static readonly double ZERO     = 1e-8;
     public static readonly double INFINITE = 1e+30;
     
-    public static bool IsZero(double Value)
+    public static bool IsZero(this double Value)
     {
       return Math.Abs(Value) <= ZERO;
     }
 
-    public static bool IsEqual(double Value1, double Value2)
+    public static bool IsEqual(this double Value1, double Value2)
     {
       return IsEqual(Value1, Value2, ZERO);
     }
 
-    public static bool IsEqual(double Value1, double Value2, double Tolerance)
+    public static bool IsEqual(this double Value1, double Value2, double Tolerance)
     {
       // Strict less-than, unlike IsZero which uses less-or-equal; a difference of exactly the
       // tolerance is not equal here.
       return Math.Abs(Value1 - Value2) < Tolerance;
     }
 
-    public static bool IsLessThan(double Value1, double Value2)
+    public static bool IsLessThan(this double Value1, double Value2)
     {
       // True only when Value1 is below Value2 by more than ZERO, so values within tolerance never
       // count as less.
       return (Value1 < Value2-ZERO);
     }
 
-    public static bool IsGreaterThan(double Value1, double Value2)
+    public static bool IsGreaterThan(this double Value1, double Value2)
     {
       return (Value1 > Value2+ZERO);
     }
 
-    public static bool IsGreaterOrEqualThan(double Value1, double Value2)
+    public static bool IsGreaterOrEqualThan(this double Value1, double Value2)
     {
       return (Value1 >= Value2-ZERO);
     }
 
-    public static bool IsLessOrEqualThan(double Value1, double Value2)
+    public static bool IsLessOrEqualThan(this double Value1, double Value2)
     {
       return (Value1 <= Value2+ZERO);
     }
@@ -219,7 +219,7 @@ namespace MathExtensions
       return 0;
     }
 
-    public static double Sqr(double Value)
+    public static double Sqr(this double Value)
     {
       return Value * Value;
     }

@@ -1,4 +1,3 @@
-using Mathematics;
 
 namespace SteelSectionsLibrary
 {

@@ -272,12 +272,12 @@ namespace SteelSectionsLibrary
             double ubicacionYMax = mMaxy - mGravityCenter.y;
             double ubicacionYMin = mMiny - mGravityCenter.y;
             double dy = 0;
-            if (!s.Root(ubicacionYMin, ubicacionYMax - ubicacionYMin, 0.00001, 100, ref dy))
+            if (!s.Root(ubicacionYMin, ubicacionYMax - ubicacionYMin, 0.00001, 100, out dy))
                 dy = 0;
             s.onGetFunctionY = PlasticDifferentialAreaAlongX;
             ubicacionYMax = mMaxx - mGravityCenter.x; ubicacionYMin = mMinx - mGravityCenter.x;
             double dx = 0;
-            if (!s.Root(ubicacionYMin, ubicacionYMax - ubicacionYMin, 0.00001, 100, ref dx))
+            if (!s.Root(ubicacionYMin, ubicacionYMax - ubicacionYMin, 0.00001, 100, out dx))
                 dx = 0;
             mPlasticCenter = new xyz(mGravityCenter.x + dx, mGravityCenter.y + dy);
         }
@@ -294,13 +294,13 @@ namespace SteelSectionsLibrary
             s.MaxX = mMaxyP;
             s.MinX = mMinyP;
             double dy = 0;
-            if (!s.Root(mMinyP, mMaxyP - mMinyP, 0.00001, 100, ref dy))
+            if (!s.Root(mMinyP, mMaxyP - mMinyP, 0.00001, 100, out dy))
                 dy = 0;
             s.onGetFunctionY = PlasticDifferentialAreaAlongPrincipalX;
             s.MaxX = mMaxxP;
             s.MinX = mMinxP;
             double dx = 0;
-            if (!s.Root(mMinxP, mMaxxP - mMinxP, 0.00001, 100, ref dx))
+            if (!s.Root(mMinxP, mMaxxP - mMinxP, 0.00001, 100, out dx))
                 dx = 0;
             mPrincipalPlasticCenter = mAxis.ToGlobal(new xyz(dx, dy)) + mGravityCenter;
         }

@@ -1,5 +1,6 @@
 using System;
 using MathExtensions;
+using XYZ = MathExtensions.XYZ;
 
 namespace SteelSectionsLibrary
 {
@@ -132,14 +133,14 @@ namespace SteelSectionsLibrary
             {
                 XYZ.xyz vInt = new XYZ.xyz();
                 if (XYZ.MathXYZ.CoplanarIntersection(Line[0], Line[1],
-                    XYZ.xyz.ZERO, XYZ.xyz.UNITARY_X, ref vInt))
+                    XYZ.xyz.ZERO, XYZ.xyz.UNITARY_X, out vInt))
                     Line[0] = vInt;
             }
             else if (Line[1].y < 0)
             {
                 XYZ.xyz vInt = new XYZ.xyz();
                 if (XYZ.MathXYZ.CoplanarIntersection(Line[0], Line[1],
-                    XYZ.xyz.ZERO, XYZ.xyz.UNITARY_X, ref vInt))
+                    XYZ.xyz.ZERO, XYZ.xyz.UNITARY_X, out vInt))
                     Line[1] = vInt;
             }
         }
@@ -168,7 +169,7 @@ namespace SteelSectionsLibrary
                     // Adds the crossing point only when it differs from the current vertex, so no
                     // duplicate vertex is added.
                     if ((vRectangle[J].y <= 0) && (XYZ.MathXYZ.CoplanarIntersection(vRectangle[I]
-                        , vRectangle[J], XYZ.xyz.ZERO, XYZ.xyz.UNITARY_X, ref vInt))
+                        , vRectangle[J], XYZ.xyz.ZERO, XYZ.xyz.UNITARY_X, out vInt))
                         && (vRectangle[I] != vInt))
                     {
                         Polygon[count] = vInt;
@@ -176,7 +177,7 @@ namespace SteelSectionsLibrary
                     }
                 }
                 else if ((vRectangle[J].y > 0) && (XYZ.MathXYZ.CoplanarIntersection(vRectangle[I]
-                        , vRectangle[J], XYZ.xyz.ZERO, XYZ.xyz.UNITARY_X, ref vInt))
+                        , vRectangle[J], XYZ.xyz.ZERO, XYZ.xyz.UNITARY_X, out vInt))
                         && (vRectangle[J] != vInt))
                 {
                     Polygon[count] = vInt;
@@ -229,7 +230,7 @@ namespace SteelSectionsLibrary
                 GeneratePositiveSegmentLine(Axis, out vPolygon);
             else
                 GeneratePositiveSegmentRectangle(Axis, out vPolygon);
-            XYZ.MathXYZ.GravityCenterAndAreaXY(vPolygon, ref vCentroid, ref vArea);
+            XYZ.MathXYZ.GravityCenterAndAreaXY(vPolygon, out vCentroid, out vArea);
             Z = vArea * vCentroid.y;
         }
 

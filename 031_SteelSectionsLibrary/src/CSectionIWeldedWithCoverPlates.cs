@@ -1,4 +1,3 @@
-using Mathematics;
 using SteelSectionsLibrary;
 
 namespace SteelSectionsLibrary

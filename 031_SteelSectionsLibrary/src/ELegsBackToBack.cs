@@ -6,6 +6,7 @@ namespace SteelSectionsLibrary
     public enum ELegsBackToBack
     {
         eLLBB,
-        eSLBB
+        eSLBB,
+        eD = eLLBB
     }
 }

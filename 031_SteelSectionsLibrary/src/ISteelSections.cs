@@ -1,4 +1,3 @@
-using Mathematics;
 using System.Collections.Generic;
 
 namespace SteelSectionsLibrary

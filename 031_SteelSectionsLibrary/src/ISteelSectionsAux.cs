@@ -20,7 +20,10 @@ namespace SteelSectionsLibrary
     public enum ESegmentOrientation
     {
         Vertical,
-        Horizontal
+        Horizontal,
+        // Names used by the design libraries
+        Web = Vertical,
+        Flange = Horizontal
     }
 
     /// <summary>
@@ -71,6 +74,28 @@ namespace SteelSectionsLibrary
         IWithChannelCap,
         I2C,
         IWithCoverPlates,
-        IWeldedWithCoverPlates
+        IWeldedWithCoverPlates,
+        // Shapes the design codes name that no factory here produces
+        H,
+        UniversalBeam,
+        MC,
+        MT,
+        MS,
+        DoubleI,
+        // Other names of the shapes above, used by the design libraries
+        L = Angle,
+        T = Tee,
+        C = Channel,
+        CH = CircularHollow,
+        CHS = CircularHollow,
+        CirHollow = CircularHollow,
+        HollowCircle = CircularHollow,
+        RectHollow = Box,
+        HollowRectangle = Box,
+        BuiltUpH = BuiltUpHaunched,
+        FlatBar = RectangularBar,
+        RoundBar = CircularBar,
+        TwoL = DoubleAngle,
+        Unknown = Unassigned
     }
 }
