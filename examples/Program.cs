@@ -14,10 +14,12 @@ namespace Examples
       string[] rest = args.Skip(1).ToArray();
       switch (job)
       {
+        case "sections": return Sections.Run(rest);
         case "steel": return SteelDesign.Run(rest);
         case "concrete": return ConcreteDesign.Run(rest);
         default:
           Console.Error.WriteLine("usage: Examples <job> <args>");
+          Console.Error.WriteLine("  sections <shape> <dimensions...>     properties of a steel section");
           Console.Error.WriteLine("  steel <code> <input file>            design a steel member (as4100, csa, aisc)");
           Console.Error.WriteLine("  concrete <code> <input file>         design a concrete member (csa, nbr)");
           return 2;

@@ -243,8 +243,8 @@ namespace Bentley.Structural.UnitsApi1
         {
             // Output is the seven enum names in a fixed order (Angle, Force, Length, Mass,
             // TemperatureAbsolute, TemperatureChange, Time) with no spaces, for example
-            // "Degree,KiloNewton,Meter,Kilogram,Celcius,Celcius,Second". A value outside an enum
-            // prints as its number.
+            // "Degree,KiloNewton,Meter,Kilogram,Celcius,Celcius,Second"; a unit with several
+            // spellings prints as any one of them. A value outside an enum prints as its number.
             var s = new StringBuilder();
             s.Append(Angle.ToString()).Append(",");
             s.Append(Force.ToString()).Append(",");

@@ -1,7 +1,9 @@
 using System;
+using System.Runtime.InteropServices;
 
 namespace MathExtensions
 {
+  [ComVisible(true)]
   public enum ERoundingType : int
   {
     Top    = 0,
@@ -13,6 +15,7 @@ namespace MathExtensions
   /// Shared tolerance helpers: every comparison here treats values closer than ZERO as equal, so
   /// results near a boundary can differ from plain operators.
   /// </summary>
+  [ComVisible(true)]
   public static class MathEx
   {
     // Tolerance

@@ -16,7 +16,7 @@ namespace MathExtensions {
 
         [System.Runtime.InteropServices.DispId(3)]
         public XYZ.IxyzList CreateXYZList() {
-            return new XYZ.xyzList(null);
+            return new XYZ.xyzList(new XYZ.xyz[0]);
         }
 
         [System.Runtime.InteropServices.DispId(4)]

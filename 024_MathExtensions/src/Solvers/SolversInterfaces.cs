@@ -1,9 +1,12 @@
+using System.Runtime.InteropServices;
+
 namespace MathExtensions.Solvers
 {  
   /// <summary>
   /// A system of equations exposing its variables for a solver to read, update and evaluate
   /// residuals by index.
   /// </summary>
+  [ComVisible(true)]
   public interface IEquationSystem
   {
     int Count { get; }

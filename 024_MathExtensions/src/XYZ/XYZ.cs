@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 
 namespace MathExtensions.XYZ
 {
@@ -6,6 +7,7 @@ namespace MathExtensions.XYZ
   /// Immutable 3D point/vector; equality is within MathEx.ZERO per coordinate, not exact.
   /// </summary>
   [Serializable]
+  [ComVisible(true)]
   public struct xyz : Ixyz
   {
     public static readonly xyz ZERO    = new xyz(0, 0);
