@@ -184,7 +184,7 @@ using System; namespace SteelCollection {
       else if ((Line[0].y < 0))
       {
         MathExtensions.XYZ.xyz Intersection = new MathExtensions.XYZ.xyz();
-        if (MathExtensions.XYZ.MathXYZ.CoplanarIntersection (Line[0], Line[1], MathExtensions.XYZ.xyz.ZERO, MathExtensions.XYZ.xyz.UNITARY_X, ref Intersection))
+        if (MathExtensions.XYZ.MathXYZ.CoplanarIntersection (Line[0], Line[1], MathExtensions.XYZ.xyz.ZERO, MathExtensions.XYZ.xyz.UNITARY_X, out Intersection))
         {
           Line[0] = Intersection;
         }
@@ -192,7 +192,7 @@ using System; namespace SteelCollection {
       else if ((Line[1].y < 0))
       {
         MathExtensions.XYZ.xyz Intersection = new MathExtensions.XYZ.xyz();
-        if (MathExtensions.XYZ.MathXYZ.CoplanarIntersection (Line[0], Line[1], MathExtensions.XYZ.xyz.ZERO, MathExtensions.XYZ.xyz.UNITARY_X, ref Intersection))
+        if (MathExtensions.XYZ.MathXYZ.CoplanarIntersection (Line[0], Line[1], MathExtensions.XYZ.xyz.ZERO, MathExtensions.XYZ.xyz.UNITARY_X, out Intersection))
         {
           Line[1] = Intersection;
         }
@@ -216,13 +216,13 @@ using System; namespace SteelCollection {
           index += 1;
           // Intersection points that coincide with a kept vertex are skipped, so no duplicate
           // vertices reach the area calculation.
-          if ((Rectangle[j].y <= 0) && MathExtensions.XYZ.MathXYZ.CoplanarIntersection (Rectangle[i], Rectangle[j], MathExtensions.XYZ.xyz.ZERO, MathExtensions.XYZ.xyz.UNITARY_X, ref Intersection) && !(Rectangle[i] == Intersection))
+          if ((Rectangle[j].y <= 0) && MathExtensions.XYZ.MathXYZ.CoplanarIntersection (Rectangle[i], Rectangle[j], MathExtensions.XYZ.xyz.ZERO, MathExtensions.XYZ.xyz.UNITARY_X, out Intersection) && !(Rectangle[i] == Intersection))
           {
             Polygon[index] = Intersection;
             index += 1;
           }
         }
-        else if ((Rectangle[j].y > 0) && MathExtensions.XYZ.MathXYZ.CoplanarIntersection (Rectangle[i], Rectangle[j], MathExtensions.XYZ.xyz.ZERO, MathExtensions.XYZ.xyz.UNITARY_X, ref Intersection) && !(Rectangle[j] == Intersection))
+        else if ((Rectangle[j].y > 0) && MathExtensions.XYZ.MathXYZ.CoplanarIntersection (Rectangle[i], Rectangle[j], MathExtensions.XYZ.xyz.ZERO, MathExtensions.XYZ.xyz.UNITARY_X, out Intersection) && !(Rectangle[j] == Intersection))
         {
           Polygon[index] = Intersection;
           index += 1;
@@ -238,7 +238,7 @@ using System; namespace SteelCollection {
       else GeneratePositiveSegmentRectangle(Axis, out Polygon);
       MathExtensions.XYZ.xyz GC = new MathExtensions.XYZ.xyz();
       double A = 0;
-      MathExtensions.XYZ.MathXYZ.GravityCenterAndAreaXY(Polygon, ref GC, ref A);
+      MathExtensions.XYZ.MathXYZ.GravityCenterAndAreaXY(Polygon, out GC, out A);
       // Z is the first moment of the part above the axis: area times centroid height.
       Z = A*GC.y;
     }

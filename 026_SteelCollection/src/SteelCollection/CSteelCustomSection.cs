@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using MathExtensions;
-using MathExtensions.Matrixes;
+using static MathExtensions.Matrixes;
 using MathExtensions.Solvers;
 using MathExtensions.XYZ;
 
@@ -463,7 +463,7 @@ namespace SteelCollection
             // zero for any section with area.
             double Max = mMaxy - mGravityCenter.y, Min = mMiny - mGravityCenter.y;
             double y = 0;
-            if(!Eq.Root(Min, Max - Min, 0.00001, 100, ref y))
+            if(!Eq.Root(Min, Max - Min, 0.00001, 100, out y))
             {
                 y = 0;
             }
@@ -472,7 +472,7 @@ namespace SteelCollection
             Max = mMaxx - mGravityCenter.x;
             Min = mMinx - mGravityCenter.x;
             double x = 0;
-            if (!Eq.Root(Min, Max - Min, 0.00001, 100, ref x))
+            if (!Eq.Root(Min, Max - Min, 0.00001, 100, out x))
             {
                 x = 0;
             }
@@ -487,7 +487,7 @@ namespace SteelCollection
             Eq.MaxX = mMaxyP;
             Eq.MinX = mMinyP;
             double Y = 0;
-            if(!Eq.Root(mMinyP, mMaxyP - mMinyP, 0.00001, 100, ref Y))
+            if(!Eq.Root(mMinyP, mMaxyP - mMinyP, 0.00001, 100, out Y))
             {
                 Y = 0;
             }
@@ -496,7 +496,7 @@ namespace SteelCollection
             Eq.MaxX = mMaxxP;
             Eq.MinX = mMinxP;
             double X = 0;
-            if (!Eq.Root(mMinxP, mMaxxP - mMinxP, 0.00001, 100, ref X))
+            if (!Eq.Root(mMinxP, mMaxxP - mMinxP, 0.00001, 100, out X))
             {
                 X = 0;
             }

@@ -11,6 +11,8 @@ namespace  SteelCollection {
 		/// </summary>
 		eLLBB = 0, // New January 2006. Always Apply as if Long Leg Apart
 		eSLBB = 1, // New January 2006. Always Apply as if Short Leg Apart
-		eSTAR = 2
+		eSTAR = 2,
+		eFalse = eLLBB, eLongLegsBackToBack = eLLBB, eLegsBackToBack = eLLBB,
+		eShortLegsBackToBack = eSLBB, eLegsBackToBackOptionalReverse = eSLBB
 	}
 }
