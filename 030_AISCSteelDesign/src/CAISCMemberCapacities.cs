@@ -87,7 +87,6 @@ namespace AISCSteelDesign
                 case ESteelSectionShape.eAngleSection:
                     return mDesignCode.GetTorsionalBucklingApplyInAngles(mSection);
                 case ESteelSectionShape.eRectangularHSSSection:
-                case ESteelSectionShape.eSquareHSSSection:
                 case ESteelSectionShape.eRoundHSSSection:
                     return false;
                 default:

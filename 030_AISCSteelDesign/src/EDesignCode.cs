@@ -10,6 +10,7 @@ namespace AISCSteelDesign
     public enum EDesignCode
     {
         eAISC_ASD,
-        eAISC_LRFD
+        eAISC_LRFD,
+        eASD = eAISC_ASD
     }
 }

@@ -117,8 +117,8 @@ namespace SteelCollection
 		}
 
 		/// <summary>
-		/// Flanges and web get different edge-support codes. Unknown segments fall back to the
-		/// flange code, not to eRigid0.
+		/// Flanges and web get the Table B4.1 rows of a single channel (flange eRigid0, web eRigid4).
+		/// Unknown segments fall back to the flange row.
 		/// </summary>
 		public override ERigid GetSegmentRigidity(ESectionSegment Segment)
 		{
@@ -126,15 +126,15 @@ namespace SteelCollection
 			{
 				case ESectionSegment.eFlange:
 				{
-					return ERigid.eRigid10;
+					return ERigid.eRigid0;
 				};
 				case ESectionSegment.eWeb:
 				{
-					return ERigid.eRigid9;
+					return ERigid.eRigid4;
 				};
 				default:
 				{
-					return ERigid.eRigid10;
+					return ERigid.eRigid0;
 				};
 			}
 		}
@@ -178,17 +178,17 @@ namespace SteelCollection
                         // the model stays one connected open profile for each channel. The segment
                         // support codes match GetSegmentRigidity.
                         ICustomSectionSegment stmp = rtmp.AddSegment(pointstmp[0], pointstmp[1], mtf);
-                        stmp.Rigid = ERigid.eRigid10;
+                        stmp.Rigid = ERigid.eRigid0;
                         stmp = rtmp.AddSegment(pointstmp[1], pointstmp[2], mtw);
-                        stmp.Rigid = ERigid.eRigid9;
+                        stmp.Rigid = ERigid.eRigid4;
                         stmp = rtmp.AddSegment(pointstmp[2], pointstmp[3], mtf);
-                        stmp.Rigid = ERigid.eRigid10;
+                        stmp.Rigid = ERigid.eRigid0;
                         stmp = rtmp.AddSegment(pointstmp[4], pointstmp[5], mtf);
-                        stmp.Rigid = ERigid.eRigid10;
+                        stmp.Rigid = ERigid.eRigid0;
                         stmp = rtmp.AddSegment(pointstmp[5], pointstmp[6], mtw);
-                        stmp.Rigid = ERigid.eRigid9;
+                        stmp.Rigid = ERigid.eRigid4;
                         stmp = rtmp.AddSegment(pointstmp[6], pointstmp[7], mtf);
-                        stmp.Rigid = ERigid.eRigid10;
+                        stmp.Rigid = ERigid.eRigid0;
                         rtmp.CalculateProperties();
                         // The smaller of the two radii is the governing one, so Ri is never larger
                         // than either axis value.

@@ -11,6 +11,7 @@ namespace  SteelCollection {
 		/// The stored numbers reach COM clients, so keep them stable.
 		/// </summary>
 		eRound       = 0,
-		eRectangular = 1
+		eRectangular = 1,
+		EBarShapeRectangle = eRectangular
 	}
 }

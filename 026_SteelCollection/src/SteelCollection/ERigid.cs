@@ -15,6 +15,11 @@ namespace SteelCollection
 		eRigid0 = 0, eRigid1 = 1, eRigid2 = 2,
 		eRigid3 = 3, eRigid4 = 4, eRigid5 = 5,
 		eRigid6 = 6, eRigid7 = 7, eRigid8 = 8,
-		eRigid9 = 9, eRigid10= 10
+		eRigid9 = 9, eRigid10= 10,
+		// Rows of Table B4.1 as the design library names them
+		eRigid = eRigid0, eRigidLess = eRigid1, eRigidMore = eRigid2, eRigidLest = eRigid3,
+		eRigidLeastAlt = eRigid4, eRigidAstAlt = eRigid5, eRigidLestAlt = eRigid6,
+		eRigidSlender = eRigid7, eRigidMost = eRigid8,
+		eNonRigid = eRigid3, eUnstiffenedContiguous = eRigid8
 	}
 }

@@ -23,5 +23,8 @@ namespace SteelCollection
 		/// </summary>
 		eTopPlate = 5,   // THOSE ARE NEW 17 JAN 06 - ICoverPlate
 		eBotPlate = 6,   // THOSE ARE NEW 17 JAN 06 - ICoverPlate
+		// Other spellings of the same segments
+		eT1 = eWeb, ePositivePeakCompression = eWeb,
+		eT2 = eFlange, Normal = eFlange,
 	}
 }

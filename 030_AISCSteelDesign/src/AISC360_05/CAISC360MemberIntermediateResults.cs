@@ -44,7 +44,7 @@ namespace AISCSteelDesign.AISC360_05
 		{
 			double B = 0;
 			double t = 0;
-			mSection.GetCompressionFlange(mDesignCriteria.PositiveMoment, ref B, ref t);
+			mSection.GetCompressionFlange(mDesignCriteria.PositiveMoment, out B, out t);
 			// t·B³/12. For example, B = 10 and t = 1 give 1000/12, about 83.3.
 			return t *Math.Pow(B, 3) / 12;
 		}
@@ -125,8 +125,6 @@ namespace AISCSteelDesign.AISC360_05
 				case ESteelSectionShape.eShapeWideFlange :
 					return true;
 				case ESteelSectionShape.eShapeChannel :
-					return true;
-				case ESteelSectionShape.eShapeHP :
 					return true;
 				case ESteelSectionShape.eShapeCruciformed :
 					return false;
@@ -613,7 +611,7 @@ namespace AISCSteelDesign.AISC360_05
 				{
 					hc = mSection.GetTwiceDistanceCentroidToInsideFaceCompressionFlange(mDesignCriteria.PositiveMoment);
 					tw = mSection.GetOverallWebThickness();
-					mSection.GetCompressionFlange(mDesignCriteria.PositiveMoment, ref Afc, ref Aft);
+					mSection.GetCompressionFlange(mDesignCriteria.PositiveMoment, out Afc, out Aft);
 					return mDesignCode.RatioAw(hc, tw, Afc, Aft);
 				}
 				return 0;
@@ -652,7 +650,7 @@ namespace AISCSteelDesign.AISC360_05
 					{
 						// aw is capped at 10 before it enters Rpg.
 						double aw = Math.Min(this.LTB_aw_IC, 10);
-						mSection.GetCompressionFlange(mDesignCriteria.PositiveMoment, ref B, ref t);
+						mSection.GetCompressionFlange(mDesignCriteria.PositiveMoment, out B, out t);
 
 						double hc = mSection.GetTwiceDistanceCentroidToInsideFaceCompressionFlange(mDesignCriteria.PositiveMoment);
 						double h = mSection.GetClearDistanceBetweenFlanges();
@@ -883,16 +881,12 @@ namespace AISCSteelDesign.AISC360_05
 					}
 				// F4
 				case ESteelSectionShape.eShapeWideFlange :
-				case ESteelSectionShape.eShapeHP :
 				case ESteelSectionShape.eShapeIWithChannelCap :
 				case ESteelSectionShape.eShapeChannel :
 					return LTB_Mn_IAndChannel(Cbr);
 				// F5
 				case ESteelSectionShape.eShapeDoubleChannel:
 					return UnSymmetric_LTB_Mn(Cbr);
-				// F6
-				case ESteelSectionShape.eShapeBuiltUpSectionIWithTopChannelCap :
-					return GalambosMonoSymmetric_LTB_Mn(Cbr);
 				// F7
 				// F8
 				case ESteelSectionShape.eShapeCruciformed :

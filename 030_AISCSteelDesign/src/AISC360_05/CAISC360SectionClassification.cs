@@ -75,7 +75,7 @@ namespace AISCSteelDesign.AISC360_05
                 // Two angles with zero spacing, touching along the segment that is back to back,
                 // have that segment's rigidity forced to non-rigid before the limit is computed.
                 if (MathExtensions.MathEx.IsZero(s2AngleSection.s) && (s2AngleSection.LegsBackToBack == ELegsBackToBack.eLegsBackToBack && Location == ESectionSegment.eWeb
-                                                        || (s2AngleSection.LegsBackToBack == ELegsBackToBack.eLegsBackToBackOptionalReverse) && Location == ESectionSegment.eFlange))
+                                                        || (s2AngleSection.LegsBackToBack == ELegsBackToBack.eLegsBackToBackOptionalReverse) && Location == ESectionSegment.eWeb))
                 {
                     lRigid = ERigid.eNonRigid;
                 }

@@ -288,7 +288,7 @@ namespace AISCSteelDesign.AISC360_05.DesignCode
 
             if (!Section.AngleP.IsZero())
             {
-                MathEx.RotateCoords(Mrx, Mry, Section.AngleP, ref MrPrincipalAxis, ref MtPrincipalAxis);
+                MathEx.RotateCoords(Mrx, Mry, Section.AngleP, out MrPrincipalAxis, out MtPrincipalAxis);
                 Ratio = Math.Abs(MtPrincipalAxis / Mcy);
                 return;
             }
@@ -306,7 +306,7 @@ namespace AISCSteelDesign.AISC360_05.DesignCode
 
             if (!Section.AngleP.IsZero())
             {
-                MathEx.RotateCoords(Mrx, Mry, Section.AngleP, ref MrPrincipalAxis, ref MtPrincipalAxis);
+                MathEx.RotateCoords(Mrx, Mry, Section.AngleP, out MrPrincipalAxis, out MtPrincipalAxis);
                 Ratio = Math.Abs(MrPrincipalAxis / Mcx);
                 return;
             }
@@ -801,7 +801,7 @@ namespace AISCSteelDesign.AISC360_05.DesignCode
                          + ElasticFlexuralBucklingMajorAxis * ElasticFlexuralBucklingMinorAxis;
             double Zeta = -ElasticFlexuralBucklingMajorAxis * ElasticFlexuralBucklingMinorAxis * ElasticTorsionalBuckling;
             
-            SimpleSolver.ThirdGradeEquation(H, Ksi, Eta, Zeta, ref Sol1, ref Sol2, ref Sol3);
+            SimpleSolver.ThirdGradeEquation(H, Ksi, Eta, Zeta, out Sol1, out Sol2, out Sol3);
 
             return Sol1;
         }
@@ -818,7 +818,7 @@ namespace AISCSteelDesign.AISC360_05.DesignCode
 
             // Sol1 alone is returned, so the result assumes the solver puts the governing root
             // first.
-            SimpleSolver.SecondGradeEquation(H, Fex_Fez, Fex_Fez_H, ref Sol1, ref Sol2);
+            SimpleSolver.SecondGradeEquation(H, Fex_Fez, Fex_Fez_H, out Sol1, out Sol2);
 
             return Sol1;
         }
@@ -834,7 +834,7 @@ namespace AISCSteelDesign.AISC360_05.DesignCode
             double Fe_Ksi = -(CriticalStressMinorAxis + CriticalTorsionalStress);
             double Fe_EtaH = CriticalStressMinorAxis * CriticalTorsionalStress;
 
-            SimpleSolver.SecondGradeEquation(H, Fe_Ksi, Fe_EtaH, ref Sol1, ref Sol2);
+            SimpleSolver.SecondGradeEquation(H, Fe_Ksi, Fe_EtaH, out Sol1, out Sol2);
 
             return Sol1;
         }
@@ -1065,7 +1065,7 @@ namespace AISCSteelDesign.AISC360_05.DesignCode
 
             double bfc = 0;   // flange compression width
             double tfc = 0;   // flange compression thickness
-            Section.GetCompressionFlange(PositiveMoment, ref bfc, ref tfc);
+            Section.GetCompressionFlange(PositiveMoment, out bfc, out tfc);
 
             // SteelSection.tw = Overall web thickness
             double tw = Section.GetOverallWebThickness();
@@ -1254,7 +1254,7 @@ namespace AISCSteelDesign.AISC360_05.DesignCode
             {
                 if (IsSingleAnglePrincipalAxis)
                 {
-                    MathEx.RotateCoords(Mr, Mt, Section.AngleP, ref MrPrincipalAxis, ref MtPrincipalAxis);
+                    MathEx.RotateCoords(Mr, Mt, Section.AngleP, out MrPrincipalAxis, out MtPrincipalAxis);
 
                     // The sign of the rotated moment picks the positive or negative modulus; a
                     // small negative value within MathEx.ZERO still counts as positive.

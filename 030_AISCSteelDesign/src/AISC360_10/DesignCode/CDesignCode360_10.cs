@@ -23,7 +23,7 @@ namespace AISCSteelDesign.AISC360_10.DesignCode
         protected override bool SingleAxisFlexureAndAxialInteractionApply(ESteelSectionShape Shape, ESlendernessClassification Class,
                                                                           bool ApplyLTB, bool EffectiveLengthCondition)
         {
-            if (IsRolledMember(Shape) && Class == ESlendernessClassification.eClassNonSlender)
+            if (IsRolledMember(Shape) && Class != ESlendernessClassification.eClassSlender)
             {
                 if (ApplyLTB)
                 {
