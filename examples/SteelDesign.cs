@@ -14,6 +14,7 @@ namespace Examples
       string[] rest = args.Skip(1).ToArray();
       switch (code)
       {
+        case "aisc": return AISC(rest);
         default:
           Console.Error.WriteLine("usage: Examples steel <code> <input file>   (code: as4100, csa, aisc)");
           return 2;
