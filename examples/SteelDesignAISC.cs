@@ -49,7 +49,7 @@ namespace Examples
             custom = last as ISteelCustomSection;
             break;
           case "point": custom.AddPoint(Num(pos[1]), Num(pos[2])); break;
-          case "segment": custom.AddSegment(custom.Points(int.Parse(pos[1])), custom.Points(int.Parse(pos[2])), Num(pos[3])); break;
+          case "segment": last = custom.AddSegment(custom.Points(int.Parse(pos[1])), custom.Points(int.Parse(pos[2])), Num(pos[3])); break;
           case "calculate": custom.CalculateProperties(); break;
           case "member":
           case "tapered":
