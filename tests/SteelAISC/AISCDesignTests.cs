@@ -201,6 +201,21 @@ namespace Tests.SteelAISC
       Assert.Equal(1.0 * Math.Sqrt(E / Fy), noncompact, 6);
     }
 
+    [Theory]
+    [InlineData(ELegsBackToBack.eLLBB)]
+    [InlineData(ELegsBackToBack.eSLBB)]
+    public void DoubleAnglesInContactTakeTheContactRowOnTheBackToBackLeg(ELegsBackToBack legs)
+    {
+      var c = new CSteelCollection();
+      ISteel2AnglesSection s = c.Sections.Add2AnglesSection("2L6X4X3/8", 6, 4, 0.375, 0, 0.875, legs);
+      IAISC360DesignMember m = new CAISCSteelDesign().Get360_05Code(EDesignCode.eAISC_LRFD).CreateMember(s, A992(c));
+      ESlendernessClassification cls; double slenderness, webLimit, flangeLimit;
+      m.SectionClassification.GetCompressionValues(ESectionSegment.eWeb, out cls, out slenderness, out webLimit);
+      m.SectionClassification.GetCompressionValues(ESectionSegment.eFlange, out cls, out slenderness, out flangeLimit);
+      Assert.Equal(0.56 * Math.Sqrt(E / Fy), webLimit, 6);
+      Assert.Equal(0.45 * Math.Sqrt(E / Fy), flangeLimit, 6);
+    }
+
     [Fact]
     public void CompressionWithSlenderFlangesReducesByQs()
     {
