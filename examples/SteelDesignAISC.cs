@@ -69,7 +69,7 @@ namespace Examples
             IAISC341DesignMember M(string n) => n == "-" ? null : (IAISC341DesignMember)members.First(m => m.Key == n).Value;
             last = ((IAISC341_05Code)code).CreateJoint(M(pos[1]), M(pos[2]), M(pos[3]), M(pos[4]));
             joints.Add(last);
-            // the joint reads the first load case of each member joined there
+            // the joint's own forces are the first load case of each member joined there
             IForce F(string n) => n == "-" || forces[M(n)].Count == 0 ? null : forces[M(n)][0];
             var joint = (IAISCRigidFrameJoint)last;
             joint.BottomColumnForce = F(pos[1]); joint.TopColumnForce = F(pos[2]); joint.Beam1Force = F(pos[3]); joint.Beam2Force = F(pos[4]);
@@ -94,9 +94,10 @@ namespace Examples
             Console.WriteLine("  {0,-52} {1}", g.Name.Substring(3), string.Join("  ", g.GetParameters().Select((p, i) => p.Name + "=" + Show(values[i]))));
           }
       }
+      // the joint reads each member's capacities under its first load case
+      foreach (var m in members) if (forces[m.Value].Count > 0) m.Value.CurrentForce = forces[m.Value][0];
       foreach (object j in joints)
       {
-        if (forces.Count > 0) foreach (var m in members) if (forces[m.Value].Count > 0) m.Value.CurrentForce = forces[m.Value][0];
         Console.WriteLine("joint:");
         foreach (PropertyInfo p in j.GetType().GetInterfaces().SelectMany(t => t.GetProperties()).Where(p => p.CanRead && p.PropertyType != typeof(IForce)))
           Console.WriteLine("  {0,-52} {1}", p.Name, Show(p.GetValue(j)));
