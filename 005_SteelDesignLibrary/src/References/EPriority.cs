@@ -9,5 +9,12 @@ namespace SteelDesignLibrary.References
         High = 0,
         Medium,
         Low,
+        Required = High,
+        Standard = High,
+        Optional = Medium,
+        Suplementary = Medium,
+        Informative = Low,
+        Minor = Low,
+        Background = Low,
     }
 }
