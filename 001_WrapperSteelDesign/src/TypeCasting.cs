@@ -10,24 +10,38 @@ namespace WrapperSteelDesign
     public class TypeCasting
     {
         /// <summary>
-        /// Object must be one of this library's wrappers; anything else makes the cast null and
-        /// throws NullReferenceException.
+        /// Object must be a wrapper of any wrapper assembly (WrapperSystem.ITypeCast); anything else
+        /// gives false.
         /// </summary>
         public bool Is(
             [MarshalAs(UnmanagedType.IUnknown), In]
             object Object,
             Guid TypeCast)
         {
-            var originalType = (Object as ITypeCast).GetOriginalObject().GetType();
+            var wrapper = Object as WrapperSystem.ITypeCast;
+            if (wrapper == null)
+            {
+                return false;
+            }
+            var originalType = wrapper.GetOriginalObject().GetType();
             // Looks the interface up by name on the library type; an unknown guid throws in the
             // name lookup.
-            Type implementedInterface = originalType.GetInterface(this.ConvertGuidToWrapperNameInterface(TypeCast));
+            Type implementedInterface = FindLibraryInterface(originalType, this.ConvertGuidToWrapperNameInterface(TypeCast));
             if (implementedInterface == null)
             {
                 return false;
             }
             return implementedInterface.IsAssignableFrom(originalType);
 
+        }
+
+        /// <summary>
+        /// The interface of that simple name in SteelDesignLibrary (or its References namespace): a design
+        /// code's class may also implement its own interface of the same simple name.
+        /// </summary>
+        static Type FindLibraryInterface(Type originalType, string name)
+        {
+            return Array.Find(originalType.GetInterfaces(), i => i.FullName == "SteelDesignLibrary." + name || i.FullName == "SteelDesignLibrary.References." + name);
         }
 
         /// <summary>
@@ -123,7 +137,7 @@ namespace WrapperSteelDesign
             // constructor that does not match.
             try
             {
-                return Activator.CreateInstance(Type.GetType("WrapperSteelDesign.C" + this.ConvertGuidToWrapperNameInterface(TypeCast)), (Object as ITypeCast).GetOriginalObject());
+                return Activator.CreateInstance(Type.GetType("WrapperSteelDesign.C" + this.ConvertGuidToWrapperNameInterface(TypeCast)), (Object as WrapperSystem.ITypeCast).GetOriginalObject());
             }
             catch (Exception)
             {
