@@ -1314,7 +1314,7 @@ namespace AS4100_98
         /// <summary>
         /// Effective flange outstand width.
         /// </summary>
-        public virtual double Bfo(double tf, double Fy, double? DistanceMidPlaneWebToNearerEdgeFlange, double? ClearDistanceBetwenWebs)
+        public virtual double Bfo(double tf, double Fy, double? DistanceMidPlaneWebToNearerEdgeFlange = null, double? ClearDistanceBetwenWebs = null)
         {
             double Limit = 12 * tf / Math.Sqrt(Fy / (250 * Stress.MPa));
             double Outstand = DistanceMidPlaneWebToNearerEdgeFlange ?? 0;

@@ -1,7 +1,6 @@
 using ASSteelDesignLibrary;
 using MathExtensions;
 using SteelDesignLibrary;
-using SteelSections;
 
 namespace AS4100_98
 {

@@ -2,6 +2,7 @@ using SteelDesignLibrary;
 using SteelSectionsLibrary;
 using ASSteelDesignLibrary;
 using System;
+using MathExtensions;
 
 namespace AS4100_98
 {

@@ -1,7 +1,6 @@
 using System;
 using ASSteelDesignLibrary;
 using MathExtensions;
-using SteelDesign;
 using SteelSectionsLibrary;
 namespace AS4100_98
 {

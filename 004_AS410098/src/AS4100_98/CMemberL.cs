@@ -1,4 +1,3 @@
-using SteelDesign;
 using SteelSectionsLibrary;
 using ASSteelDesignLibrary;
 using MathExtensions;

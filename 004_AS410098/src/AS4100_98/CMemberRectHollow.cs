@@ -1,6 +1,5 @@
 using ASSteelDesignLibrary;
 using MathExtensions;
-using SteelDesign;
 using SteelSectionsLibrary;
 
 namespace AS4100_98

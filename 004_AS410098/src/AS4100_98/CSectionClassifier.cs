@@ -3,7 +3,6 @@ using ASSteelDesignLibrary;
 using MathExtensions;
 using SteelSectionsLibrary;
 using System.Collections.Generic;
-using SteelDesign;
 
 namespace AS4100_98
 {

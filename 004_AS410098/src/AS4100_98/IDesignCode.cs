@@ -53,7 +53,7 @@ namespace AS4100_98
         /// A reduced form without deflection inputs, for finding restraint length.
         /// </summary>
         double BetamForRestraintLength(ETransverseLoad TransverseLoad, double M1, double M5);
-        double Bfo(double tf, double Fy, double? DistanceMidPlaneWebToNearerEdgeFlange, double? ClearDistanceBetwenWebs);
+        double Bfo(double tf, double Fy, double? DistanceMidPlaneWebToNearerEdgeFlange = null, double? ClearDistanceBetwenWebs = null);
 
         // Cl. 5.11.5.2
         double BiaxialBendigMemberCompression(double Mx, double PhiMcx, double My, double PhiMiy);

@@ -12,4 +12,13 @@ namespace AS4100_98
         public const int WNG_MOMENT_AMPLIFICATION_FACTOR_SWAY_MEMBERS_FOR_RECTANGULAR_FRAME_USED = 301;
         public const int WNG_DESIGN_AXIAL_FORCE_MORE_THAN_AXIAL_COMPRESSION_MEMBER_CAPACITY = 400;
     }
+
+    /// <summary>
+    /// The moment-amplification warnings under the names the designers use.
+    /// </summary>
+    public static class EWarning
+    {
+        public const int FrameStabilityNotCapturedDirectly = WarningsConstants.WNG_MOMENT_AMPLIFICATION_FACTOR_EXCEEDS_ALLOWABLE;
+        public const int NotRectangularFrameSwayMember = WarningsConstants.WNG_MOMENT_AMPLIFICATION_FACTOR_SWAY_MEMBERS_FOR_RECTANGULAR_FRAME_USED;
+    }
 }
