@@ -30,7 +30,7 @@ namespace WrapperASSteelDesign
 
         double IDesignCode.Alphab(double kf, WrapperSteelSections.EShape Shape, double FlangeThickness, EResidualStressCategory ResidualStressCategory)
         {
-            return mIDesignCode.Alphab(kf, Shape, FlangeThickness, ResidualStressCategory);
+            return mIDesignCode.Alphab(kf, (SteelSectionsLibrary.EShape)Shape, FlangeThickness, (AS4100_98.EResidualStressCategory)ResidualStressCategory);
         }
 
         double IDesignCode.Alphabc(double Betam, double N, double PhiNcy)
@@ -114,12 +114,12 @@ namespace WrapperASSteelDesign
         /// </summary>
         double IDesignCode.Betam(ETransverseLoad TransverseLoad, double M1, double M5, WrapperSystem.INullableDouble DeltaCt, WrapperSystem.INullableDouble DeltaCw)
         {
-            return (mIDesignCode.Betam(TransverseLoad, M1, M5, DeltaCt.Value, DeltaCw.Value));
+            return (mIDesignCode.Betam((ASSteelDesignLibrary.ETransverseLoad)TransverseLoad, M1, M5, DeltaCt.Value, DeltaCw.Value));
         }
 
         double IDesignCode.BetamForRestraintLength(ETransverseLoad TransverseLoad, double M1, double M5)
         {
-            return(mIDesignCode.BetamForRestraintLength(TransverseLoad, M1, M5));
+            return(mIDesignCode.BetamForRestraintLength((ASSteelDesignLibrary.ETransverseLoad)TransverseLoad, M1, M5));
         }
 
         /// <summary>
@@ -239,7 +239,7 @@ namespace WrapperASSteelDesign
 
         double IDesignCode.ke(ECompressionRestraintArrangement CompressionRestraintsArrangement, EFrameType FrameType)
         {
-            return(mIDesignCode.ke(CompressionRestraintsArrangement, FrameType));
+            return(mIDesignCode.ke((AS4100_98.ECompressionRestraintArrangement)CompressionRestraintsArrangement, (AS4100_98.EFrameType)FrameType));
         }
 
         double IDesignCode.kf(double Ae, double Ag)
@@ -249,17 +249,17 @@ namespace WrapperASSteelDesign
 
         double IDesignCode.kl(ERestraintArrangement RestraintArrangement, ELoadLongitudinalPosition LoadLongitudinalPosition, ELoadHeightPosition LoadHeightPosition)
         {
-            return(mIDesignCode.kl(RestraintArrangement, LoadLongitudinalPosition, LoadHeightPosition));
+            return(mIDesignCode.kl((AS4100_98.ERestraintArrangement)RestraintArrangement, (AS4100_98.ELoadLongitudinalPosition)LoadLongitudinalPosition, (AS4100_98.ELoadHeightPosition)LoadHeightPosition));
         }
 
         double IDesignCode.kr(ERestraintArrangement RestraintArrangement, EEndsWithLateralRotationRestraints EndsWithLateralRotationRestraints)
         {
-            return(mIDesignCode.kr(RestraintArrangement, EndsWithLateralRotationRestraints));
+            return(mIDesignCode.kr((AS4100_98.ERestraintArrangement)RestraintArrangement, (AS4100_98.EEndsWithLateralRotationRestraints)EndsWithLateralRotationRestraints));
         }
 
         double IDesignCode.kt(ERestraintArrangement RestraintArrangement, double SegmentLength, double d1, double tf, double tw, int nw)
         {
-            return(mIDesignCode.kt(RestraintArrangement, SegmentLength, d1, tf, tw, nw));
+            return(mIDesignCode.kt((AS4100_98.ERestraintArrangement)RestraintArrangement, SegmentLength, d1, tf, tw, nw));
         }
 
         double IDesignCode.Lambda(double Lambdan, double AlphaB)
@@ -560,7 +560,7 @@ namespace WrapperASSteelDesign
         /// </summary>
         void IDesignCode.SlendernessLimits(EEdgesSupported EdgesSupported, EStressDistribution StressDistribution, EResidualStressCategory ResidualStressCategory, out double Lambdaep, out double Lambdaey, out double Lambdaed)
         {
-            mIDesignCode.SlendernessLimits(EdgesSupported, StressDistribution, ResidualStressCategory, out Lambdaep, out Lambdaey, out Lambdaed);
+            mIDesignCode.SlendernessLimits((AS4100_98.EEdgesSupported)EdgesSupported, (ASSteelDesignLibrary.EStressDistribution)StressDistribution, (AS4100_98.EResidualStressCategory)ResidualStressCategory, out Lambdaep, out Lambdaey, out Lambdaed);
         }
 
         /// <summary>
@@ -568,7 +568,7 @@ namespace WrapperASSteelDesign
         /// </summary>
         void IDesignCode.SlendernessLimitsCircularHollowSection(EResidualStressCategory ResidualStressCategory, out double Lambdaep, out double Lambdaey, out double Lambdaed)
         {
-            mIDesignCode.SlendernessLimitsCircularHollowSection(ResidualStressCategory, out Lambdaep, out Lambdaey, out Lambdaed);
+            mIDesignCode.SlendernessLimitsCircularHollowSection((AS4100_98.EResidualStressCategory)ResidualStressCategory, out Lambdaep, out Lambdaey, out Lambdaed);
         }
 
         double IDesignCode.VbStiffenedWeb(double AlphaVStiffenedWeb, double AlphaD, double AlphaF, double Vw)

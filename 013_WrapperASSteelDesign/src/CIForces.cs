@@ -1,8 +1,5 @@
 using System;
-using SteelDesign;
-using SteelSections;
 using System.Runtime.InteropServices;
-using ASSteelDesign;
 using ASSteelDesignLibrary;
 using WrapperSteelDesign;
 

@@ -1,6 +1,3 @@
-using SteelSections;
-using SteelDesign;
-using ASSteelDesign;
 using ASSteelDesignLibrary;
 using WrapperSteelDesign;
 using System.Runtime.InteropServices;

@@ -1,6 +1,3 @@
-using SteelSections;
-using SteelDesign;
-using ASSteelDesign;
 using AS4100_98;
 using System.Runtime.InteropServices;
 

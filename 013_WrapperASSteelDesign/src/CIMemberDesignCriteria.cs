@@ -1,6 +1,3 @@
-using SteelSections;
-using SteelDesign;
-using ASSteelDesign;
 using WrapperSteelDesign;
 using System.Runtime.InteropServices;
 
@@ -77,13 +74,13 @@ namespace WrapperASSteelDesign
         {
             get
             {
-                return this.mIMemberDesignCriteria.RestraintArrangementTop;
+                return (WrapperASSteelDesign.ERestraintArrangement)this.mIMemberDesignCriteria.RestraintArrangementTop;
 
             }
 
             set
             {
-                this.mIMemberDesignCriteria.RestraintArrangementTop = value;
+                this.mIMemberDesignCriteria.RestraintArrangementTop = (AS4100_98.ERestraintArrangement)value;
 
             }
         }
@@ -92,12 +89,12 @@ namespace WrapperASSteelDesign
         {
             get
             {
-                return this.mIMemberDesignCriteria.RestraintArrangementBottom;
+                return (WrapperASSteelDesign.ERestraintArrangement)this.mIMemberDesignCriteria.RestraintArrangementBottom;
 
             }
             set
             {
-                this.mIMemberDesignCriteria.RestraintArrangementBottom = value;
+                this.mIMemberDesignCriteria.RestraintArrangementBottom = (AS4100_98.ERestraintArrangement)value;
 
             }
         }
@@ -106,12 +103,12 @@ namespace WrapperASSteelDesign
         {
             get
             {
-                return this.mIMemberDesignCriteria.LoadLongitudinalPosition ;
+                return (WrapperASSteelDesign.ELoadLongitudinalPosition)this.mIMemberDesignCriteria.LoadLongitudinalPosition ;
 
             }
             set
             {
-                this.mIMemberDesignCriteria.LoadLongitudinalPosition = value;
+                this.mIMemberDesignCriteria.LoadLongitudinalPosition = (AS4100_98.ELoadLongitudinalPosition)value;
             }
         }
 
@@ -119,11 +116,11 @@ namespace WrapperASSteelDesign
         {
             get
             {
-                return this.mIMemberDesignCriteria.EndsWithLateralRotationRestraintsTop;
+                return (WrapperASSteelDesign.EEndsWithLateralRotationRestraints)this.mIMemberDesignCriteria.EndsWithLateralRotationRestraintsTop;
             }
             set
             {
-                this.mIMemberDesignCriteria.EndsWithLateralRotationRestraintsTop = value;
+                this.mIMemberDesignCriteria.EndsWithLateralRotationRestraintsTop = (AS4100_98.EEndsWithLateralRotationRestraints)value;
 
             }
         }
@@ -132,12 +129,12 @@ namespace WrapperASSteelDesign
         {
             get
             {
-                return this.mIMemberDesignCriteria.EndsWithLateralRotationRestraintsBottom ;
+                return (WrapperASSteelDesign.EEndsWithLateralRotationRestraints)this.mIMemberDesignCriteria.EndsWithLateralRotationRestraintsBottom ;
 
             }
             set
             {
-                this.mIMemberDesignCriteria.EndsWithLateralRotationRestraintsBottom = value;
+                this.mIMemberDesignCriteria.EndsWithLateralRotationRestraintsBottom = (AS4100_98.EEndsWithLateralRotationRestraints)value;
 
             }
         }
@@ -147,12 +144,12 @@ namespace WrapperASSteelDesign
         {
             get
             {
-                return this.mIMemberDesignCriteria.LoadHeightPosition ;
+                return (WrapperASSteelDesign.ELoadHeightPosition)this.mIMemberDesignCriteria.LoadHeightPosition ;
 
             }
             set
             {
-                this.mIMemberDesignCriteria.LoadHeightPosition = value;
+                this.mIMemberDesignCriteria.LoadHeightPosition = (AS4100_98.ELoadHeightPosition)value;
 
             }
         }
@@ -165,12 +162,12 @@ namespace WrapperASSteelDesign
         {
             get
             {
-                return this.mIMemberDesignCriteria.FrameTyper;
+                return (WrapperASSteelDesign.EFrameType)this.mIMemberDesignCriteria.FrameTyper;
 
             }
             set
             {
-                this.mIMemberDesignCriteria.FrameTyper = value;
+                this.mIMemberDesignCriteria.FrameTyper = (AS4100_98.EFrameType)value;
 
             }
         }
@@ -179,12 +176,12 @@ namespace WrapperASSteelDesign
         {
             get
             {
-                return this.mIMemberDesignCriteria.FrameTypet;
+                return (WrapperASSteelDesign.EFrameType)this.mIMemberDesignCriteria.FrameTypet;
 
             }
             set
             {
-                this.mIMemberDesignCriteria.FrameTypet = value;
+                this.mIMemberDesignCriteria.FrameTypet = (AS4100_98.EFrameType)value;
 
             }
         }
@@ -193,12 +190,12 @@ namespace WrapperASSteelDesign
         {
             get
             {
-                return this.mIMemberDesignCriteria.FrameShaper;
+                return (WrapperASSteelDesign.EFrameShape)this.mIMemberDesignCriteria.FrameShaper;
 
             }
             set
             {
-                this.mIMemberDesignCriteria.FrameShaper = value;
+                this.mIMemberDesignCriteria.FrameShaper = (AS4100_98.EFrameShape)value;
 
             }
         }
@@ -207,12 +204,12 @@ namespace WrapperASSteelDesign
         {
             get
             {
-                return this.mIMemberDesignCriteria.FrameShapet;
+                return (WrapperASSteelDesign.EFrameShape)this.mIMemberDesignCriteria.FrameShapet;
 
             }
             set
             {
-                this.mIMemberDesignCriteria.FrameShapet= value;
+                this.mIMemberDesignCriteria.FrameShapet= (AS4100_98.EFrameShape)value;
 
             }
         }
@@ -221,12 +218,12 @@ namespace WrapperASSteelDesign
         {
             get
             {
-                return this.mIMemberDesignCriteria.CompressionRestraintArrangement ;
+                return (WrapperASSteelDesign.ECompressionRestraintArrangement)this.mIMemberDesignCriteria.CompressionRestraintArrangement ;
 
             }
             set
             {
-                this.mIMemberDesignCriteria.CompressionRestraintArrangement = value;
+                this.mIMemberDesignCriteria.CompressionRestraintArrangement = (AS4100_98.ECompressionRestraintArrangement)value;
 
             }
         }
@@ -235,12 +232,12 @@ namespace WrapperASSteelDesign
         {
             get
             {
-                return this.mIMemberDesignCriteria.ResidualStressCategory;
+                return (WrapperASSteelDesign.EResidualStressCategory)this.mIMemberDesignCriteria.ResidualStressCategory;
 
             }
             set
             {
-                this.mIMemberDesignCriteria.ResidualStressCategory = value;
+                this.mIMemberDesignCriteria.ResidualStressCategory = (AS4100_98.EResidualStressCategory)value;
 
             }
         }
@@ -249,11 +246,11 @@ namespace WrapperASSteelDesign
         {
             get
             {
-                return this.mIMemberDesignCriteria.AnalysisType;
+                return (WrapperASSteelDesign.EAnalysisType)this.mIMemberDesignCriteria.AnalysisType;
             }
             set
             {
-                this.mIMemberDesignCriteria.AnalysisType = value;
+                this.mIMemberDesignCriteria.AnalysisType = (AS4100_98.EAnalysisType)value;
             }
         }
 

@@ -81,43 +81,43 @@ namespace WrapperASSteelDesign
             // This cast assumes the engine criteria object also implements
             // AS4100_98.IMemberDesignCriteria. If it does not, the cast throws
             // InvalidCastException on each get or set.
-            get { return ((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).RestraintArrangementTop; }
-            set { ((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).RestraintArrangementTop = value; }
+            get { return (WrapperASSteelDesign.ERestraintArrangement)((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).RestraintArrangementTop; }
+            set { ((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).RestraintArrangementTop = (AS4100_98.ERestraintArrangement)value; }
         }
 
         //interface override
         ERestraintArrangement IMemberDesignCriteria.RestraintArrangementBottom
         {
-            get { return ((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).RestraintArrangementBottom; }
-            set { ((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).RestraintArrangementBottom = value; }
+            get { return (WrapperASSteelDesign.ERestraintArrangement)((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).RestraintArrangementBottom; }
+            set { ((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).RestraintArrangementBottom = (AS4100_98.ERestraintArrangement)value; }
         }
 
         //interface override
         ELoadLongitudinalPosition IMemberDesignCriteria.LoadLongitudinalPosition
         {
-            get { return ((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).LoadLongitudinalPosition; }
-            set { ((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).LoadLongitudinalPosition = value; }
+            get { return (WrapperASSteelDesign.ELoadLongitudinalPosition)((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).LoadLongitudinalPosition; }
+            set { ((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).LoadLongitudinalPosition = (AS4100_98.ELoadLongitudinalPosition)value; }
         }
 
         //interface override
         EEndsWithLateralRotationRestraints IMemberDesignCriteria.EndsWithLateralRotationRestraintsTop
         {
-            get { return ((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).EndsWithLateralRotationRestraintsTop; }
-            set { ((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).EndsWithLateralRotationRestraintsTop = value; }
+            get { return (WrapperASSteelDesign.EEndsWithLateralRotationRestraints)((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).EndsWithLateralRotationRestraintsTop; }
+            set { ((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).EndsWithLateralRotationRestraintsTop = (AS4100_98.EEndsWithLateralRotationRestraints)value; }
         }
 
         //interface override
         EEndsWithLateralRotationRestraints IMemberDesignCriteria.EndsWithLateralRotationRestraintsBottom
         {
-            get { return ((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).EndsWithLateralRotationRestraintsBottom; }
-            set { ((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).EndsWithLateralRotationRestraintsBottom = value; }
+            get { return (WrapperASSteelDesign.EEndsWithLateralRotationRestraints)((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).EndsWithLateralRotationRestraintsBottom; }
+            set { ((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).EndsWithLateralRotationRestraintsBottom = (AS4100_98.EEndsWithLateralRotationRestraints)value; }
         }
 
         //interface override
         ELoadHeightPosition IMemberDesignCriteria.LoadHeightPosition
         {
-            get { return ((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).LoadHeightPosition; }
-            set { ((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).LoadHeightPosition = value; }
+            get { return (WrapperASSteelDesign.ELoadHeightPosition)((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).LoadHeightPosition; }
+            set { ((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).LoadHeightPosition = (AS4100_98.ELoadHeightPosition)value; }
         }
 
         //interface override
@@ -125,50 +125,50 @@ namespace WrapperASSteelDesign
         {
             // FrameTyper and FrameTypet, like FrameShaper and FrameShapet, are separate engine
             // fields. Keep the r and t pairs mapped to their own counterparts.
-            get { return ((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).FrameTyper; }
-            set { ((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).FrameTyper = value; }
+            get { return (WrapperASSteelDesign.EFrameType)((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).FrameTyper; }
+            set { ((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).FrameTyper = (AS4100_98.EFrameType)value; }
         }
 
         //interface override
         EFrameType IMemberDesignCriteria.FrameTypet
         {
-            get { return ((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).FrameTypet; }
-            set { ((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).FrameTypet = value; }
+            get { return (WrapperASSteelDesign.EFrameType)((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).FrameTypet; }
+            set { ((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).FrameTypet = (AS4100_98.EFrameType)value; }
         }
 
         //interface override
         EFrameShape IMemberDesignCriteria.FrameShaper
         {
-            get { return ((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).FrameShaper; }
-            set { ((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).FrameShaper = value; }
+            get { return (WrapperASSteelDesign.EFrameShape)((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).FrameShaper; }
+            set { ((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).FrameShaper = (AS4100_98.EFrameShape)value; }
         }
 
         //interface override
         EFrameShape IMemberDesignCriteria.FrameShapet
         {
-            get { return ((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).FrameShapet; }
-            set { ((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).FrameShapet = value; }
+            get { return (WrapperASSteelDesign.EFrameShape)((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).FrameShapet; }
+            set { ((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).FrameShapet = (AS4100_98.EFrameShape)value; }
         }
 
         //interface override
         ECompressionRestraintArrangement IMemberDesignCriteria.CompressionRestraintArrangement
         {
-            get { return ((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).CompressionRestraintArrangement; }
-            set { ((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).CompressionRestraintArrangement = value; }
+            get { return (WrapperASSteelDesign.ECompressionRestraintArrangement)((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).CompressionRestraintArrangement; }
+            set { ((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).CompressionRestraintArrangement = (AS4100_98.ECompressionRestraintArrangement)value; }
         }
 
         //interface override
         EResidualStressCategory IMemberDesignCriteria.ResidualStressCategory
         {
-            get { return ((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).ResidualStressCategory; }
-            set { ((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).ResidualStressCategory = value; }
+            get { return (WrapperASSteelDesign.EResidualStressCategory)((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).ResidualStressCategory; }
+            set { ((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).ResidualStressCategory = (AS4100_98.EResidualStressCategory)value; }
         }
 
         //interface override
         EAnalysisType IMemberDesignCriteria.AnalysisType
         {
-            get { return ((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).AnalysisType; }
-            set { ((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).AnalysisType = value; }
+            get { return (WrapperASSteelDesign.EAnalysisType)((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).AnalysisType; }
+            set { ((AS4100_98.IMemberDesignCriteria)mITaperedMemberDesignCriteria).AnalysisType = (AS4100_98.EAnalysisType)value; }
         }
 
         CITaperedMemberDesignCriteria_SpacingBetweenStiffeners mSpacingBetweenStiffeners;

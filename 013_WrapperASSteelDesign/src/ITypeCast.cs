@@ -6,8 +6,16 @@ namespace WrapperASSteelDesign
     /// Internal and hidden from COM; used only within managed code to reach the wrapped object.
     /// </summary>
     [ComVisible(false)]
-    interface ITypeCast
+    interface ITypeCast : WrapperSystem.ITypeCast
     {
-        object GetOriginalObject();
+    }
+
+    /// <summary>
+    /// A wrapper that also hands out the library interface it wraps.
+    /// </summary>
+    [ComVisible(false)]
+    interface ITypeCast<T> : ITypeCast
+    {
+        T GetInterface();
     }
 }

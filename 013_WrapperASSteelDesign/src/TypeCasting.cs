@@ -47,17 +47,22 @@ namespace WrapperASSteelDesign
             };
 
         /// <summary>
-        /// Object must implement ITypeCast. Otherwise the as-cast gives null, and the call throws
-        /// NullReferenceException instead of returning false.
+        /// Object must be a wrapper of any wrapper assembly (WrapperSystem.ITypeCast); anything else
+        /// gives false.
         /// </summary>
         public bool Is([In] [MarshalAs(UnmanagedType.IUnknown)] object Object, Guid TypeCast)
         {
+            WrapperSystem.ITypeCast wrapper = Object as WrapperSystem.ITypeCast;
+            if (wrapper == null)
+                return false;
             // Checks the engine type rather than the wrapper, so the answer reflects what the
             // engine object supports.
-            Type type0 = (Object as ITypeCast).GetOriginalObject().GetType();
-            // The lookup is by simple interface name only, so a same-named interface from another
-            // namespace also matches. An unknown Guid throws from the conversion below.
-            Type type1 = type0.GetInterface(ConvertGuidToWrapperNameInterface(TypeCast));
+            Type type0 = wrapper.GetOriginalObject().GetType();
+            // The lookup is by interface name within this standard's namespaces, so the same-named
+            // interface of SteelDesignLibrary does not make it ambiguous. An unknown Guid throws
+            // from the conversion below.
+            string name = ConvertGuidToWrapperNameInterface(TypeCast);
+            Type type1 = Array.Find(type0.GetInterfaces(), i => i.FullName == "AS4100_98." + name || i.FullName == "ASSteelDesignLibrary." + name);
             // A null result means the engine type does not have that interface.
             if (type1 == null)
                 return false;
@@ -78,7 +83,7 @@ namespace WrapperASSteelDesign
                 // CIShearCapacities. Each interface listed needs a class named that way in this
                 // namespace, with a constructor taking the engine object. Type.GetType with a bare
                 // name only searches this assembly and mscorlib.
-                return Activator.CreateInstance(Type.GetType("WrapperASSteelDesign.C" + ConvertGuidToWrapperNameInterface(TypeCast)), (Object as ITypeCast).GetOriginalObject());
+                return Activator.CreateInstance(Type.GetType("WrapperASSteelDesign.C" + ConvertGuidToWrapperNameInterface(TypeCast)), (Object as WrapperSystem.ITypeCast).GetOriginalObject());
             }
             catch (System.Exception)
             {
