@@ -14,6 +14,7 @@ namespace Examples
       string[] rest = args.Skip(1).ToArray();
       switch (code)
       {
+        case "as4100": return AS4100(rest);
         default:
           Console.Error.WriteLine("usage: Examples steel <code> <input file>   (code: as4100, csa, aisc)");
           return 2;
