@@ -5,7 +5,7 @@ using Xunit;
 using Conv = UnitConversions;
 using Wrap = WrapperUnitConversions;
 
-namespace Tests.Units
+namespace Tests.UnitSystems
 {
   public class UnitsTests : IDisposable
   {
