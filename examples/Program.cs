@@ -14,7 +14,7 @@ namespace Examples
       string[] rest = args.Skip(1).ToArray();
       switch (job)
       {
-        case "sections": return Sections.Run(rest);
+        case "sections": return SectionProperties.Run(rest);
         case "steel": return SteelDesign.Run(rest);
         case "concrete": return ConcreteDesign.Run(rest);
         default:

@@ -11,7 +11,7 @@ namespace Examples
   /// WrapperSteelSections.CustomSections (shape = the name of one of its Create methods, without "Create"),
   /// calculates its properties and prints them.
   /// </summary>
-  internal static class Sections
+  internal static class SectionProperties
   {
     public static int Run(string[] args)
     {
