@@ -670,6 +670,7 @@ namespace RAMDatabase
                 foreach (KeyValuePair<int, RecordData> pair in dict)
                 {
                     RecordData recordData = pair.Value;
+                    recordData.AddColumn(column, defaultValue);
                 }
             }
         }
