@@ -17,11 +17,15 @@ namespace Examples
         case "steel": return SteelDesign.Run(rest);
         case "concrete": return ConcreteDesign.Run(rest);
         case "database": return Database.Run(rest);
+        case "messagebox": return MessageBox.Run(rest);
+        case "community-search": return MessageBox.Search(rest);
         default:
           Console.Error.WriteLine("usage: Examples <job> <args>");
           Console.Error.WriteLine("  steel <code> <input file>            design a steel member (as4100, csa, aisc)");
           Console.Error.WriteLine("  concrete <code> <input file>         design a concrete member (csa, nbr)");
           Console.Error.WriteLine("  database <file.sdf> <command> <args>  edit a database through the COM wrapper");
+          Console.Error.WriteLine("  messagebox <title> <message> <icon> <search text>  show the shared message box");
+          Console.Error.WriteLine("  community-search <text>              search the community service (COMMUNITY_SEARCH_URL)");
           return 2;
       }
     }
