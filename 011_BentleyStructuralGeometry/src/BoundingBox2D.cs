@@ -2,6 +2,7 @@ using System;
 using Bentley.Structural.GeometryApi1;
 
 using Bentley.GeometryNET;
+using SC = Bentley.Structural.Geometry.StaticCaster;
 
 namespace Bentley.Structural.Geometry
 {

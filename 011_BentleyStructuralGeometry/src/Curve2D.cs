@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Bentley.GeometryNET;
-using Bentley.Structural.GeometryApi;
 using Bentley.Structural.GeometryApi1;
-using SC = ApiInternals.StructHelpers;
+using SC = Bentley.Structural.Geometry.StaticCaster;
 
 namespace Bentley.Structural.Geometry
     {
@@ -145,22 +144,22 @@ namespace Bentley.Structural.Geometry
             {
             // Every list-returning intersection member here can get null back when nothing
             // intersects, so the cast helper must handle a null list.
-            return SC.Cast(Intersections(SC.Cast(otherCurve)));
+            return SC.Cast1(Intersections(SC.Cast(otherCurve)));
             }
 
         IList<IPoint2D> ICurve2D.IntersectionPoints(ICurve2D otherCurve)
             {
-            return SC.Cast(IntersectionPoints(SC.Cast(otherCurve)));
+            return SC.Cast1(IntersectionPoints(SC.Cast(otherCurve)));
             }
 
         IList<ICurve2D> ICurve2D.IntersectionCurves(ICurve2D otherCurve)
             {
-            return SC.Cast(IntersectionCurves(SC.Cast(otherCurve)));
+            return SC.Cast1(IntersectionCurves(SC.Cast(otherCurve)));
             }
 
         IList<ICurveIntersectionDetails2D> ICurve2D.IntersectionDetails(ICurve2D otherCurve)
             {
-            return SC.Cast(IntersectionDetails(SC.Cast(otherCurve)));
+            return SC.Cast1(IntersectionDetails(SC.Cast(otherCurve)));
             }
 
         ICurve2D ICurve2D.Translated(IVector2D distance)

@@ -6,7 +6,7 @@ using System.Threading;
 using System.Xml;
 using Bentley.GeometryNET;
 using Bentley.Structural.GeometryApi1;
-using SC=Bentley.Structural.Geometry.TypeConversion;
+using SC = Bentley.Structural.Geometry.StaticCaster;
 
 namespace Bentley.Structural.Geometry
 {

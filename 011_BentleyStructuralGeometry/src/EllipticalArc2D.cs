@@ -7,6 +7,7 @@ using System.Threading;
 using System.Xml;
 using Bentley.GeometryNET;
 using Bentley.Structural.GeometryApi1;
+using SC = Bentley.Structural.Geometry.StaticCaster;
 
 namespace Bentley.Structural.Geometry
 	{

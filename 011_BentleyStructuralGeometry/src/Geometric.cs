@@ -1,5 +1,6 @@
 using System;
 using Bentley.Structural.GeometryApi1;
+using SC = Bentley.Structural.Geometry.StaticCaster;
 
 namespace Bentley.Structural.Geometry
 {

@@ -1,5 +1,6 @@
 using System;
 using Bentley.Structural.GeometryApi1;
+using SC = Bentley.Structural.Geometry.StaticCaster;
 
 namespace Bentley.Structural.Geometry
 {
@@ -32,6 +33,7 @@ namespace Bentley.Structural.Geometry
                 {
                     throw new Exception("Conflicting geometry service already set.");
                 }
+                return;
             }
             GeometryServiceSingleton.SetService(s_singleton);
         }

@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.Xml;
 using Bentley.Structural.GeometryApi1;
 using Bentley.GeometryNET;
+using SC = Bentley.Structural.Geometry.StaticCaster;
 
 namespace Bentley.Structural.Geometry
 {

@@ -9,6 +9,7 @@ namespace Bentley.Structural.Geometry
 
     using Bentley.GeometryNET;
     using Bentley.GeometryNET.Structs;
+    using SC = Bentley.Structural.Geometry.StaticCaster;
 
     /// <summary>
     /// Implements the multi-surface shape which is a shape whose perimeter is composed of

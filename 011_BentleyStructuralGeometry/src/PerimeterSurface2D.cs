@@ -6,6 +6,7 @@ namespace Bentley.Structural.Geometry
     using System.Text;
     using System.Xml;
     using Bentley.Structural.GeometryApi1;
+    using SC = Bentley.Structural.Geometry.StaticCaster;
 
     /// <summary>
     /// A Perimeter Surface is surface which has a perimeter and optionally a set of "holes". The

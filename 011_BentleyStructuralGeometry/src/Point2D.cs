@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Xml;
 using Bentley.GeometryNET;
 using Bentley.Structural.GeometryApi1;
+using SC = Bentley.Structural.Geometry.StaticCaster;
 
 namespace Bentley.Structural.Geometry
 {

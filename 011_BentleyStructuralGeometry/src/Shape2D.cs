@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Bentley.GeometryNET;
 using Bentley.Structural.GeometryApi1;
+using SC = Bentley.Structural.Geometry.StaticCaster;
 
 namespace Bentley.Structural.Geometry
 {
@@ -402,9 +403,8 @@ namespace Bentley.Structural.Geometry
             // May result in a null curve vector if entire curve is entirely in or entirely out.
             curveBoundary.AppendSplitCurvesByRegion(boundary, insidePortion, junk, outsidePortion);
 
-            // Only inside and outside pieces are returned, mixed together in one list; callers
-            // cannot tell which piece came from which side.
-            int totalCount = insidePortion.Count + outsidePortion.Count;
+            // Only the pieces inside the region (boundary included) are returned.
+            int totalCount = insidePortion.Count;
             if (totalCount == 0)
             {
                 return null;
@@ -412,7 +412,6 @@ namespace Bentley.Structural.Geometry
 
             List<Curve2D> results = new List<Curve2D>(totalCount);
             BGConverter.AddCurvesToList(insidePortion, results);
-            BGConverter.AddCurvesToList(outsidePortion, results);
 
             if (results.Count == 0)
             {

@@ -1,6 +1,7 @@
 using System;
 using Bentley.GeometryNET;
 using Bentley.Structural.GeometryApi1;
+using SC = Bentley.Structural.Geometry.StaticCaster;
 
 namespace Bentley.Structural.Geometry
 {

@@ -16,5 +16,8 @@ namespace Bentley.Structural.GeometryApi1
         EllipticalArc = 250,
         LineSegment = 300,
         Polyline = 400,
+        MultiCurve = CurveChain,
+        LineSegmentType = LineSegment,
+        Polyline2D = Polyline,
     }
 }

@@ -10,6 +10,8 @@ namespace Bentley.Structural.GeometryApi1
         /// </summary>
         Unset = 0,
         MultiSurface = 100,
-        Surface = 200
+        Surface = 200,
+        MultiSurface2D = MultiSurface,
+        Surface2D = Surface
     }
 }

@@ -8,6 +8,7 @@ namespace Bentley.Structural.GeometryApi1
         /// <summary>
         /// PerimeterSurface is the only non-Unset value, which matches IPerimeterSurface2D.
         /// </summary>
-        PerimeterSurface = 200
+        PerimeterSurface = 200,
+        PerimeterSurface2D = PerimeterSurface
     }
 }
