@@ -16,10 +16,12 @@ namespace Examples
       {
         case "steel": return SteelDesign.Run(rest);
         case "concrete": return ConcreteDesign.Run(rest);
+        case "geometry": return Geometry.Run(rest);
         default:
           Console.Error.WriteLine("usage: Examples <job> <args>");
           Console.Error.WriteLine("  steel <code> <input file>            design a steel member (as4100, csa, aisc)");
           Console.Error.WriteLine("  concrete <code> <input file>         design a concrete member (csa, nbr)");
+          Console.Error.WriteLine("  geometry <file.xml>                  properties of a geometry read from XML, written back");
           return 2;
       }
     }

@@ -190,13 +190,7 @@ namespace Bentley.Structural.Geometry
 
 			reader.ReadStartElement();
 			Point2D center = Point2D.New(reader);
-			reader.ReadEndElement();
-
-			reader.ReadStartElement();
 			Vector2D v0 = Vector2D.New(reader);
-			reader.ReadEndElement();
-
-			reader.ReadStartElement();
 			Vector2D v90 = Vector2D.New(reader);
 			reader.ReadEndElement();
 
