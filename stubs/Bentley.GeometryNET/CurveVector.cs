@@ -755,6 +755,8 @@ namespace Bentley.GeometryNET
         public CurveVector AreaOffset(double distance, double arcAngle, double chamferAngle)
         {
             List<Component> components = Components();
+            if (distance == 0)
+                return FromComponents(components);
             // A full circle stays an exact circle.
             if (components.Count == 1 && components[0].Holes.Count == 0 && components[0].Outer.Leaves.Count == 1)
             {

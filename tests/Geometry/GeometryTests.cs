@@ -63,6 +63,7 @@ namespace Tests.Geometry
       Near(100 + 40 + Math.PI, square.Offset(1).Area(), 1e-4);
       Near(64, square.Offset(-1).Area(), 1e-9);
       Assert.Null(square.Offset(-6));
+      Near(100, square.Offset(0).Area(), 1e-12);
       // A circle stays a circle.
       Near(Math.PI * 9, Create.Circle2D(1, 1, 2).Offset(1).Area(), 1e-12);
       // A hole shrinks when the shape grows.
