@@ -91,6 +91,15 @@ namespace Tests.Geometry
       // A hole cut from the inside keeps the circle exact.
       Near(100 - Math.PI, a.Subtract(Create.Circle2D(5, 5, 1)).Area(), 1e-12);
       Assert.Null(a.Subtract(Rectangle(-1, -1, 11, 11)));
+
+      // Four overlapping bars make a frame: one surface with one hole.
+      IMultiSurface2D bars = Create.MultiSurface2D(new[]
+        { Rectangle(0, 0, 10, 2), Rectangle(0, 8, 10, 10), Rectangle(0, 0, 2, 10), Rectangle(8, 0, 10, 10) });
+      IShape2D frame = bars.Union(Rectangle(0, 0, 1, 1));
+      Assert.Equal(1, frame.SurfaceCount);
+      Assert.Equal(1, frame.Surface(0).HoleCount);
+      Near(64, frame.Area(), 1e-9);
+      Assert.False(frame.Contains(Create.Point2D(5, 5)));
     }
 
     [Fact]
