@@ -109,6 +109,10 @@ namespace Tests.Geometry
       IPoint2D crossing = horizontal.IntersectionPoints(Create.LineSegment2D(4, -1, 4, 1)).Single();
       Near(4, crossing.X, 1e-12);
       Assert.Null(horizontal.IntersectionPoints(Create.LineSegment2D(0, 1, 10, 1)));
+      // Unbounded projections run on along the infinite line; bounded ones stop at the end.
+      Near(15, horizontal.ClosestPointUnbounded(Create.Point2D(15, 3)).X, 1e-12);
+      Near(10, horizontal.ClosestPointBounded(Create.Point2D(15, 3)).X, 1e-12);
+      Near(1.5, horizontal.FractionUnbounded(Create.Point2D(15, 3)), 1e-12);
 
       IEllipticalArc2D circle = Create.CircularArc2D(5, 0, 2, 0, 2 * Math.PI);
       List<double> xs = circle.IntersectionPoints(horizontal).Select(p => p.X).OrderBy(x => x).ToList();
