@@ -14,11 +14,13 @@ namespace Examples
       string[] rest = args.Skip(1).ToArray();
       switch (job)
       {
+        case "sections": return Sections.Run(rest);
         case "steel": return SteelDesign.Run(rest);
         case "concrete": return ConcreteDesign.Run(rest);
         case "geometry": return Geometry.Run(rest);
         default:
           Console.Error.WriteLine("usage: Examples <job> <args>");
+          Console.Error.WriteLine("  sections <shape> <dimensions...>     properties of a steel section");
           Console.Error.WriteLine("  steel <code> <input file>            design a steel member (as4100, csa, aisc)");
           Console.Error.WriteLine("  concrete <code> <input file>         design a concrete member (csa, nbr)");
           Console.Error.WriteLine("  geometry <file.xml>                  properties of a geometry read from XML, written back");
