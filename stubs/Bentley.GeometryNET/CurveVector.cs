@@ -793,7 +793,8 @@ namespace Bentley.GeometryNET
 
         private static double ScaleFor(double size)
         {
-            return 1.0e10 / size;
+            // A power of two, so coordinates that are whole multiples of the grid come back exact.
+            return Math.Pow(2, Math.Floor(Math.Log(1.0e10 / size, 2)));
         }
 
         private static CurveVector Boolean(ClipType clipType, List<Component> a, List<Component> b)
