@@ -632,13 +632,18 @@ namespace Bentley.GeometryNET
             if (regionB == null)
                 return FromComponents(regionA.Components());
             List<Component> a = regionA.Components(), b = regionB.Components();
+            bool meet = BoundariesMeet(regionA, regionB);
             // Regions that neither cross nor contain each other are kept exact, side by side.
-            if (Separate(regionA, regionB))
+            if (Separate(regionA, regionB, meet))
             {
                 List<Component> all = new List<Component>(a);
                 all.AddRange(b);
                 return FromComponents(all);
             }
+            if (Inside(regionA, regionB, meet))
+                return FromComponents(b);
+            if (Inside(regionB, regionA, meet))
+                return FromComponents(a);
             return Boolean(ClipType.Union, a, b);
         }
 
@@ -647,8 +652,13 @@ namespace Bentley.GeometryNET
             if (regionA == null || regionB == null)
                 return null;
             List<Component> a = regionA.Components(), b = regionB.Components();
-            if (Separate(regionA, regionB))
+            bool meet = BoundariesMeet(regionA, regionB);
+            if (Separate(regionA, regionB, meet))
                 return null;
+            if (Inside(regionA, regionB, meet))
+                return FromComponents(a);
+            if (Inside(regionB, regionA, meet))
+                return FromComponents(b);
             return Boolean(ClipType.Intersection, a, b);
         }
 
@@ -660,10 +670,13 @@ namespace Bentley.GeometryNET
             if (regionB == null)
                 return FromComponents(a);
             List<Component> b = regionB.Components();
-            if (Separate(regionA, regionB))
+            bool meet = BoundariesMeet(regionA, regionB);
+            if (Separate(regionA, regionB, meet))
                 return FromComponents(a);
+            if (Inside(regionA, regionB, meet))
+                return null;
             // A hole wholly inside one component, crossing nothing, is kept exact.
-            if (b.Count == 1 && b[0].Holes.Count == 0 && !BoundariesMeet(regionA, regionB))
+            if (b.Count == 1 && b[0].Holes.Count == 0 && !meet)
             {
                 Loop hole = b[0].Outer;
                 foreach (Component component in a)
@@ -735,15 +748,32 @@ namespace Bentley.GeometryNET
         }
 
         /// <summary>The regions have no common area: no boundary contact and no loop of either inside the other.</summary>
-        private static bool Separate(CurveVector regionA, CurveVector regionB)
+        private static bool Separate(CurveVector regionA, CurveVector regionB, bool boundariesMeet)
         {
-            if (BoundariesMeet(regionA, regionB))
+            if (boundariesMeet)
                 return false;
             foreach (Loop loop in regionA.AllLoops())
                 if (regionB.PointInOnOutXY(loop.SamplePoint()) != InOutClassification.OUT)
                     return false;
             foreach (Loop loop in regionB.AllLoops())
                 if (regionA.PointInOnOutXY(loop.SamplePoint()) != InOutClassification.OUT)
+                    return false;
+            return true;
+        }
+
+        /// <summary>
+        /// The inner region lies wholly in the outer one: no boundary contact, every loop of the
+        /// inner one inside the outer and no loop of the outer one inside the inner.
+        /// </summary>
+        private static bool Inside(CurveVector inner, CurveVector outer, bool boundariesMeet)
+        {
+            if (boundariesMeet)
+                return false;
+            foreach (Loop loop in inner.AllLoops())
+                if (outer.PointInOnOutXY(loop.SamplePoint()) != InOutClassification.IN)
+                    return false;
+            foreach (Loop loop in outer.AllLoops())
+                if (inner.PointInOnOutXY(loop.SamplePoint()) == InOutClassification.IN)
                     return false;
             return true;
         }

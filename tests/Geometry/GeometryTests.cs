@@ -91,6 +91,8 @@ namespace Tests.Geometry
       // A hole cut from the inside keeps the circle exact.
       Near(100 - Math.PI, a.Subtract(Create.Circle2D(5, 5, 1)).Area(), 1e-12);
       Assert.Null(a.Subtract(Rectangle(-1, -1, 11, 11)));
+      // A shape wholly inside another: the intersection is that shape, arcs kept exact.
+      Near(Math.PI, a.Intersection(Create.Circle2D(5, 5, 1)).Area(), 1e-12);
 
       // Four overlapping bars make a frame: one surface with one hole.
       IMultiSurface2D bars = Create.MultiSurface2D(new[]
