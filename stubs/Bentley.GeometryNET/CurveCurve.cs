@@ -83,10 +83,18 @@ namespace Bentley.GeometryNET
 
             List<Hit> overlaps = new List<Hit>();
             List<Hit> crossings = new List<Hit>();
+            DRange3d[] rangesB = new DRange3d[piecesB.Count];
+            for (int j = 0; j < piecesB.Count; j++)
+                rangesB[j] = RangeOf(piecesB[j].Primitive, tolerance);
             foreach (CurvePrimitive.Piece pa in piecesA)
             {
-                foreach (CurvePrimitive.Piece pb in piecesB)
+                DRange3d rangeA = RangeOf(pa.Primitive, tolerance);
+                for (int j = 0; j < piecesB.Count; j++)
                 {
+                    CurvePrimitive.Piece pb = piecesB[j];
+                    DRange3d rangeB = rangesB[j];
+                    if (rangeA.Low.X > rangeB.High.X || rangeB.Low.X > rangeA.High.X || rangeA.Low.Y > rangeB.High.Y || rangeB.Low.Y > rangeA.High.Y)
+                        continue;
                     foreach (Hit local in IntersectSimple(pa.Primitive, pb.Primitive, tolerance))
                     {
                         Hit hit = new Hit
@@ -147,6 +155,18 @@ namespace Bentley.GeometryNET
             }
             result.Sort((x, y) => x.A0.CompareTo(y.A0));
             return result;
+        }
+
+        /// <summary>The box of a line or arc, widened by the tolerance.</summary>
+        private static DRange3d RangeOf(CurvePrimitive simple, double tolerance)
+        {
+            DSegment3d segment;
+            DEllipse3d ellipse;
+            DRange3d range = simple.TryGetLine(out segment) ? DRange3d.FromPoints(segment.StartPoint, segment.EndPoint)
+                : simple.TryGetArc(out ellipse) ? DRange3d.FromEllipse(ellipse) : DRange3d.NullRange;
+            range.ExtendX(range.Low.X - tolerance); range.ExtendX(range.High.X + tolerance);
+            range.ExtendY(range.Low.Y - tolerance); range.ExtendY(range.High.Y + tolerance);
+            return range;
         }
 
         private static double Map(CurvePrimitive.Piece piece, double local)
