@@ -20,6 +20,7 @@ namespace Examples
         case "database": return Database.Run(rest);
         case "messagebox": return MessageBox.Run(rest);
         case "community-search": return MessageBox.Search(rest);
+        case "geometry": return Geometry.Run(rest);
         default:
           Console.Error.WriteLine("usage: Examples <job> <args>");
           Console.Error.WriteLine("  sections <shape> <dimensions...>     properties of a steel section");
@@ -28,6 +29,7 @@ namespace Examples
           Console.Error.WriteLine("  database <file.sdf> <command> <args>  edit a database through the COM wrapper");
           Console.Error.WriteLine("  messagebox <title> <message> <icon> <search text>  show the shared message box");
           Console.Error.WriteLine("  community-search <text>              search the community service (COMMUNITY_SEARCH_URL)");
+          Console.Error.WriteLine("  geometry <file.xml>                  properties of a geometry read from XML, written back");
           return 2;
       }
     }
