@@ -36,7 +36,7 @@ namespace Bentley.IsmRssLink
             {
                 RSSDataAccess.ISlabEdge edge = edges.GetAt(i);
 
-                edge.GetCoordinates(ref x1, ref y1, ref x2, ref y2);
+                edge.GetCoordinates(out x1, out y1, out x2, out y2);
                 pts.Add(new DPoint2d(x1, y1));
             }
 

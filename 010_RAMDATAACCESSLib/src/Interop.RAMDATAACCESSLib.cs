@@ -206,6 +206,16 @@ namespace RAMDATAACCESSLib
         EStlNone = 9,
         EStlStar = 10,
         EStlCoreBrace = 11,
+        // Spellings used by the link plug-in
+        SHAPE_I = EStlWF,
+        SHAPE_HOLLOW_RECT = EStlTube,
+        SHAPE_HOLLOW_CIRCLE = EStlPipe,
+        SHAPE_C = EStlChannel,
+        SHAPE_DOUBLE_L = EStlDoubleL,
+        SHAPE_SOLID_L = EStlLSection,
+        SHAPE_SOLID_RECT = EStlFlatBar,
+        SHAPE_SOLID_CIRCLE = EstlRoundBar,
+        UNDEFINED_SHAPE = EStlNone,
     }
 
     /// <summary>
@@ -235,6 +245,10 @@ namespace RAMDATAACCESSLib
     {
         eDSATwoWay = 0,
         eDSAOneWay = 1,
+        // Spellings used by the link plug-in
+        saTwoWaySlab = eDSATwoWay,
+        eTWO_WAY = eDSATwoWay,
+        eONE_WAY = eDSAOneWay,
     }
 
     /// <summary>
@@ -488,6 +502,21 @@ namespace RAMDATAACCESSLib
         /// 0 through 51 stay contiguous, so add new types just before it and raise it.
         /// </summary>
         eTypeLastType = 52
+,
+
+        // Spellings used by the link plug-in
+        NONE = eTypeNone,
+        eOverallModel = eTypeAll,
+        BEAM = eTypeBeam, maBeamSection = eTypeBeam, emtUMT_Beam = eTypeBeam, EBMTID_ConcreteBeamUnique = eTypeBeam,
+        COLUMN = eTypeColumn, MT_COLUMN = eTypeColumn, maColumnSection = eTypeColumn, eColumns = eTypeColumn, ksUTColumn = eTypeColumn,
+        CType_COLUMN = eTypeColumn,
+        BRACE = eTypeBrace, MEMTYPE_VBRACE = eTypeBrace, maVerticalBrace = eTypeBrace,
+        HROOFBRACE = eTypeHorizontalBrace, emtRegHorzBrace = eTypeHorizontalBrace, maHorizontalBeamBraceSection = eTypeHorizontalBrace,
+        eutConcreteShearWall = eTypeWall,
+        eIsolatedFnd = eTypeFoundation,
+        UMT_MAT = eTypeFoundationMatSlab,
+        eMemberTypeDeckMat = eTypeDeckOrSlab,
+        eMemberTypeLSupportRebar = eWallRebar
     };
 
     /// <summary>
@@ -503,6 +532,12 @@ namespace RAMDATAACCESSLib
         eUnitsEnglish = 0, // English and EngRaster
         eUnitsSI = 1, // SI and SIRaster
         eUnitsMetric = 2, // Metric and MetRaster
+        // Spellings used by the link plug-in
+        eUnits_English = eUnitsEnglish, eU_English = eUnitsEnglish, UnitsEnglish = eUnitsEnglish, eUnitEnglish = eUnitsEnglish,
+        eENGLISH = eUnitsEnglish, U_ENGLISH = eUnitsEnglish, EU_ENGLISH = eUnitsEnglish, eEnglish = eUnitsEnglish,
+        eImperial = eUnitsEnglish, I = eUnitsEnglish,
+        eUnits_Metric = eUnitsSI, eU_Metric = eUnitsSI, METRIC = eUnitsSI,
+        eUnits_MetricCMkN = eUnitsMetric, eU_Both = eUnitsMetric,
     }
 
     /// <summary>
@@ -554,6 +589,8 @@ namespace RAMDATAACCESSLib
         eWebOpenOffsetToTop = 1,
         eWebOpenOffsetToCenter = 2,
         eWebOpenOffsetToBot = 3,
+        // Spelling used by the link plug-in (written together with dDistFromTop)
+        E_WEBOPEN_BOTH = eWebOpenOffsetToTop,
     }
 
     /// <summary>
@@ -564,6 +601,9 @@ namespace RAMDATAACCESSLib
     {
         eRectOpening = 0,
         eCircularOpening = 1,
+        // Spellings used by the link plug-in
+        E_WEB_SHAPERT = eRectOpening,
+        E_WEB_ROUND = eCircularOpening,
     }
 
     /// <summary>
