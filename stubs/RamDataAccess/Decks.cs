@@ -27,7 +27,10 @@ namespace RamDataAccess
         public Points Points = new Points();
 
         public int lPropID { get => G<int>(); set => S(value); }
-        public EDeckType eDeckPropType { get => G<EDeckType>(); set => S(value); }
+        /// <summary>Which property table lPropID is in (uids are unique across the tables).</summary>
+        public EDeckType eDeckPropType =>
+            M.ConcSlabProps.Get(lPropID) != null ? EDeckType.eDeckConcrete
+            : M.NonCompDeckProps.Get(lPropID) != null ? EDeckType.eDeckNoncomposite : EDeckType.eDeckComposite;
         public int bDropCap { get => G<int>(); set => S(value); }
         public int lColumnID { get => G<int>(); set => S(value); }
         public double dAngle { get => G<double>(); set => S(value); }

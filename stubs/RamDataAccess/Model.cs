@@ -58,8 +58,12 @@ namespace RamDataAccess
 
         internal PropertyDefinitions GetDefinitions(string kind)
         {
-            var set = PropertyDefinitions.Items.Find(d => d.strKind == kind)
-                      ?? PropertyDefinitions.New(new DefinitionSet { strKind = kind });
+            var set = PropertyDefinitions.Items.Find(d => d.strKind == kind);
+            if (set != null) return set.Definitions;
+            // A kind with no definitions yet joins the model with its first definition.
+            set = new DefinitionSet { strKind = kind };
+            ModelFile.Bind(set, this);
+            set.Definitions.Added = () => { if (!PropertyDefinitions.Items.Contains(set)) PropertyDefinitions.Items.Add(set); };
             return set.Definitions;
         }
 

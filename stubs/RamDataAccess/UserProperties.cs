@@ -16,6 +16,8 @@ namespace RamDataAccess
 
     public class PropertyDefinitions : Coll<IPropertyDefinition, PropertyDefinition>, IPropertyDefinitions
     {
+        internal System.Action Added;
+
         /// <summary>A definition by name, or null.</summary>
         public IPropertyDefinition Get(string name) => Items.Find(d => d.strPropName == name);
 
@@ -23,8 +25,9 @@ namespace RamDataAccess
 
         public void AddPropString(string name, string description, string defaultValue)
         {
-            if (Get(name) == null)
-                New(new PropertyDefinition { strPropName = name, strDescription = description, eType = EDBFieldType.edbString, strDefault = defaultValue });
+            if (Get(name) != null) return;
+            New(new PropertyDefinition { strPropName = name, strDescription = description, eType = EDBFieldType.edbString, strDefault = defaultValue });
+            Added?.Invoke();
         }
     }
 
