@@ -230,13 +230,8 @@ namespace RamDataAccess
         /// <summary>Gives this floor type and everything on it new uids (after a copy).</summary>
         internal void Renumber()
         {
-            lUID = M.NewUid();
-            foreach (var list in new IEnumerable<Element>[] { LayoutBeams.Items, LayoutColumns.Items, LayoutHorizBraces.Items,
-                LayoutWalls.Items, LayoutIsolatedFnds.Items, LayoutContinuousFnds.Items, Decks.Items, SlabEdges.Items,
-                SlabOpeningEdges.Items, LineLoadSets.Items, PointLoadSets.Items, SurfaceLoadSets.Items })
-                foreach (var e in list) e.lUID = M.NewUid();
-            foreach (var wall in LayoutWalls.Items)
-                foreach (var opening in wall.RawOpenings.Items) opening.lUID = M.NewUid();
+            foreach (var e in ModelFile.All(this))
+                if (e.lUID != 0) e.lUID = M.NewUid();
         }
     }
 }

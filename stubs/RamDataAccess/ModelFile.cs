@@ -40,6 +40,15 @@ namespace RamDataAccess
             }
         }
 
+        /// <summary>An object and every object below it.</summary>
+        public static System.Collections.Generic.IEnumerable<Element> All(object o)
+        {
+            if (o is Element e) yield return e;
+            foreach (var child in Children(o))
+                foreach (var item in Items(child)?.Cast<object>() ?? new[] { child })
+                    foreach (var below in All(item)) yield return below;
+        }
+
         /// <summary>A deep copy of an object under the same model (uids are kept).</summary>
         public static T Copy<T>(T o, Model model) where T : Element, new()
         {
