@@ -12,9 +12,9 @@ namespace RAMDATAACCESSLib
     {
         int GetCount();
         IDeck GetAt(int j);
-        void Delete(int p0);
-        IDeck AddDropCap(int rssDeckPropId, int p1, int columnId);
-        IDeck Add(int rssDeckPropId, int p1);
+        void Delete(int uid);
+        IDeck AddDropCap(int propId, int numPoints, int columnId);
+        IDeck Add(int propId, int numPoints);
     }
 
     [ComImport, Guid("732B4781-E3B7-41A6-981E-020E519E9573"), TypeLibType((short)4160)]
@@ -38,7 +38,7 @@ namespace RAMDATAACCESSLib
     {
         int GetCount();
         IPoint GetAt(int j);
-        void Delete(int p0);
+        void Delete(int uid);
         void Add2(double x, double y, double z);
     }
 
@@ -53,7 +53,7 @@ namespace RAMDATAACCESSLib
     {
         int GetCount();
         ICompDeckProp GetAt(int i);
-        ICompDeckProp Add(string p0, double thickness, double p2);
+        ICompDeckProp Add(string deckType, double thickness, double ribHeight);
     }
 
     [ComImport, Guid("B3D1F5E8-7D9F-4270-A48E-7D5B3AA42C01"), TypeLibType((short)4160)]
@@ -72,7 +72,7 @@ namespace RAMDATAACCESSLib
     {
         int GetCount();
         INonCompDeckProp GetAt(int i);
-        INonCompDeckProp Add(string p0);
+        INonCompDeckProp Add(string label);
     }
 
     [ComImport, Guid("BEA5630F-195E-45FF-AC7B-480476DC53A0"), TypeLibType((short)4160)]
@@ -91,7 +91,7 @@ namespace RAMDATAACCESSLib
     {
         int GetCount();
         IConcSlabProp GetAt(int i);
-        IConcSlabProp Add(string p0, double thickness, double p2);
+        IConcSlabProp Add(string label, double thickness, double ribHeight);
     }
 
     [ComImport, Guid("DDDCA440-331A-4DD0-A70C-6F07E095528F"), TypeLibType((short)4160)]

@@ -38,20 +38,20 @@ namespace RAMDATAACCESSLib
     [ComImport, Guid("7C85DFA1-0643-4118-91B1-C4CDCE85952A"), TypeLibType((short)4160)]
     public interface IModelGeometry2
     {
-        void GetColumnSupportInfo(int p0, ref int numVert, ref EUniqueMemberTypeID memType, ref int numHor);
+        void GetColumnSupportInfo(int columnUid, ref int numVert, ref EUniqueMemberTypeID memType, ref int numHor);
     }
 
     [ComImport, Guid("3346F64D-3E33-4C72-9D52-18812A68EBD0"), TypeLibType((short)4160)]
     public interface IGravityLoads1
     {
-        void GetMaxFactoredGravityBeamReact(int p0, ref double Rfe, ref double Rfv, ref double Rimine, ref double Rimini);
-        void GetGravityBeamReact(int p0, ref double Rimltel, ref double Rimltgl, ref double Rfe, ref double Rfv, ref double Rimldel, ref double Rimldgl, ref double Rimltscl, ref double Rimldol, ref double Rimltol, ref double Rimltrl, ref double Rimldrl, ref double Rimldscl);
+        void GetMaxFactoredGravityBeamReact(int beamUid, ref double Rfe, ref double Rfv, ref double Rimine, ref double Rimini);
+        void GetGravityBeamReact(int beamUid, ref double Rimltel, ref double Rimltgl, ref double Rfe, ref double Rfv, ref double Rimldel, ref double Rimldgl, ref double Rimltscl, ref double Rimldol, ref double Rimltol, ref double Rimltrl, ref double Rimldrl, ref double Rimldscl);
     }
 
     [ComImport, Guid("4E695C0F-F1C1-4979-98E5-166D0665497C"), TypeLibType((short)4160)]
     public interface IConcColModState1
     {
-        void GetFinalBarData(int p0, ref SBAR_PATTERN barPattern, ref int numGroups, IntPtr pBarGroupInfos, IntPtr bBarGroupsCovered);
+        void GetFinalBarData(int columnUid, ref SBAR_PATTERN barPattern, ref int numGroups, IntPtr pBarGroupInfos, IntPtr bBarGroupsCovered);
         void GetBarGroup(int gNum, ref string gReiForceLabel, ref string lPenetratedMemberLabel, ref string gLtr1, ref string gLtr2, ref string gLong, ref int gTotalBars, ref int gBarsFlatDir, ref int gBarsLineDir, ref int gBarsCorner, ref int gBarArrangement, ref int gBarFlatDir, ref int gBarLineDir);
     }
 
@@ -64,15 +64,15 @@ namespace RAMDATAACCESSLib
     [ComImport, Guid("4722B5ED-28D0-4B75-9095-B6BDF7B12236"), TypeLibType((short)4160)]
     public interface IMemberData1
     {
-        void GetConcColShearLegs(int p0, ref int numMinLegs, ref int numMajLegs, ref int bottomReinStatus, ref int topReinStatus);
+        void GetConcColShearLegs(int columnUid, ref int numMinLegs, ref int numMajLegs, ref int bottomReinStatus, ref int topReinStatus);
     }
 
     [ComImport, Guid("A6AEC041-3729-4AC5-91EE-32F1CC6CDE45"), TypeLibType((short)4160)]
     public interface IMemberData2
     {
-        void GetNumPensForBeamID(int p0, ref int numWebPennings);
-        void GetPenetrationsIDArray(int p0, int numWebPennings, ref int p2);
-        void GetPenetrationInfo(int p0, int p1, ref double dWidth, ref double dHeight, ref int iShape, ref double dDist, ref double dHalfHeight, ref int iExtend, ref double dHalfWidth, ref double dRadius, ref double dSecondHalfHeight, ref double dSecondRadius);
+        void GetNumPensForBeamID(int beamUid, ref int numWebPennings);
+        void GetPenetrationsIDArray(int beamUid, int numWebPennings, ref int firstId);
+        void GetPenetrationInfo(int beamUid, int penetrationUid, ref double dWidth, ref double dHeight, ref int iShape, ref double dDist, ref double dHalfHeight, ref int iExtend, ref double dHalfWidth, ref double dRadius, ref double dSecondHalfHeight, ref double dSecondRadius);
     }
 
     [ComImport, Guid("6AE3CF58-224E-4AF6-8C3B-6A9943C2DA03"), TypeLibType((short)4160)]

@@ -13,7 +13,7 @@ namespace RAMDATAACCESSLib
         int GetCount();
         IGridSystem GetAt(int i);
         IGridSystem Add(string gridSystemName);
-        void Delete(int p0);
+        void Delete(int uid);
     }
 
     [ComImport, Guid("A146B279-25AD-49B0-B150-42545CFBB195"), TypeLibType((short)4160)]
@@ -34,7 +34,7 @@ namespace RAMDATAACCESSLib
         IModelGrid Get(int uid);
         int GetCount();
         IModelGrid GetAt(int gridIter);
-        void Delete(int p0);
+        void Delete(int uid);
         IModelGrid Add(string label, EGridAxis axis, double coordinate);
     }
 

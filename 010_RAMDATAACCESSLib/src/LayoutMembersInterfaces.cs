@@ -10,7 +10,7 @@ namespace RAMDATAACCESSLib
     [ComImport, Guid("A07E04E2-86FC-4C4E-8504-78A485A1C5C2"), TypeLibType((short)4160)]
     public interface ILayoutBeams
     {
-        void Delete(int p0);
+        void Delete(int uid);
         ILayoutBeam Add(EMATERIALTYPES rssMaterialType, double x1, double y1, double z1, double x2, double y2, double z2);
         ILayoutBeam AddStubCantilever(EMATERIALTYPES rssMaterialType, double x1, double y1, double z1, double x2, double y2, double z2);
     }
@@ -35,9 +35,9 @@ namespace RAMDATAACCESSLib
     [ComImport, Guid("2E4BDB14-9938-45F9-9752-3BF5C6E112BB"), TypeLibType((short)4160)]
     public interface ILayoutColumns
     {
-        void Delete(int p0);
-        ILayoutColumn Add3(EMATERIALTYPES rssMaterialType, double p1, double p2, double p3, double p4, double endElevation, double startElevation, int p7);
-        ILayoutColumn Get(int colId);
+        void Delete(int uid);
+        ILayoutColumn Add3(EMATERIALTYPES rssMaterialType, double xTop, double yTop, double xBot, double yBot, double zTopOffset, double zBotOffset, int isHanger);
+        ILayoutColumn Get(int uid);
     }
 
     [ComImport, Guid("2C8B21D7-A66B-41AE-B479-37EC8A30B27C"), TypeLibType((short)4160)]
@@ -55,7 +55,7 @@ namespace RAMDATAACCESSLib
     [ComImport, Guid("ADC374F0-CBC5-482F-BF58-27432BE0D042"), TypeLibType((short)4160)]
     public interface ILayoutHorizBraces
     {
-        void Delete(int p0);
+        void Delete(int uid);
         ILayoutHorizBrace Add(EMATERIALTYPES rssMaterialType, double x1, double y1, double z1, double x2, double y2, double z2);
     }
 
@@ -69,7 +69,7 @@ namespace RAMDATAACCESSLib
     [ComImport, Guid("1B5A130B-F1CF-41BA-AFDD-34962E4AA97D"), TypeLibType((short)4160)]
     public interface ILayoutWalls
     {
-        void Delete(int p0);
+        void Delete(int uid);
         ILayoutWall Add(EMATERIALTYPES rssMaterialType, double x1, double y1, double topOff1, double botOff1, double x2, double y2, double topOff2, double botOff2, double thickness);
     }
 
@@ -85,8 +85,8 @@ namespace RAMDATAACCESSLib
     [ComImport, Guid("17C47B8F-49A2-41BA-AFBC-79E608B40DA8"), TypeLibType((short)4160)]
     public interface ILayoutIsolatedFnds
     {
-        void Delete(int p0);
-        ILayoutIsolatedFnd Add(EIsolatedFndType p0, double xCenter, double yCenter, double dRssElevation);
+        void Delete(int uid);
+        ILayoutIsolatedFnd Add(EIsolatedFndType type, double xCenter, double yCenter, double dRssElevation);
     }
 
     [ComImport, Guid("7E1F459E-012E-433A-BA81-15C8A129A850"), TypeLibType((short)4160)]
@@ -104,7 +104,7 @@ namespace RAMDATAACCESSLib
     [ComImport, Guid("22CF91B5-0A88-466C-8ADB-A55F80BA6CC4"), TypeLibType((short)4160)]
     public interface ILayoutContinuousFnds
     {
-        void Delete(int p0);
+        void Delete(int uid);
         ILayoutContinuousFnd Add(double dX1, double dY1, double dX2, double dY2, double dRssElevation);
     }
 

@@ -26,7 +26,7 @@ namespace RAMDATAACCESSLib
     [ComImport, Guid("1F8ACC6F-96F2-4CE4-B3E7-1587AECFF6F4"), TypeLibType((short)4160)]
     public interface ILineLoadPropertySets
     {
-        ILineLoadPropertySet Get(int p0);
+        ILineLoadPropertySet Get(int uid);
     }
 
     [ComImport, Guid("9210C345-6096-4830-B9D3-4E2D23655191"), TypeLibType((short)4160)]
@@ -57,7 +57,7 @@ namespace RAMDATAACCESSLib
     [ComImport, Guid("AFB644FA-3737-4349-9DEA-EEE49657BAF3"), TypeLibType((short)4160)]
     public interface IPointLoadPropertySets
     {
-        IPointLoadPropertySet Get(int p0);
+        IPointLoadPropertySet Get(int uid);
     }
 
     [ComImport, Guid("2E5C0193-393B-4AD8-A6B4-7B994FBA57E6"), TypeLibType((short)4160)]
@@ -88,7 +88,7 @@ namespace RAMDATAACCESSLib
     [ComImport, Guid("70C6863B-5DB2-44A2-8A49-606580FE52FF"), TypeLibType((short)4160)]
     public interface ISurfaceLoadPropertySets
     {
-        ISurfaceLoadPropertySet Get(int p0);
+        ISurfaceLoadPropertySet Get(int uid);
     }
 
     [ComImport, Guid("1CB9ED46-7759-4581-B710-D08D20B783CA"), TypeLibType((short)4160)]

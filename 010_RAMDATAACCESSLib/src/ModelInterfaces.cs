@@ -13,7 +13,7 @@ namespace RAMDATAACCESSLib
         EUnits eDisplayUnits { get; set; }
         SCoordinate sOrigin { get; set; }
         IStories GetStories();
-        IWall GetWall(int wallRssId);
+        IWall GetWall(int uid);
         ISteelCriteria GetSteelCriteria();
         IVerticalBraces GetVerticalBraces();
         IConcSectProps GetConcreteSectionProps();
@@ -21,45 +21,45 @@ namespace RAMDATAACCESSLib
         IConcreteCriteria GetConcreteCriteria();
         INonCompDeckProps GetNonCompDeckProps();
         IConcSlabProps GetConcreteSlabProps();
-        IStory GetStory(int p0);
+        IStory GetStory(int uid);
         IGridSystems GetGridSystems();
         IWallDesignGroups GetWallDesignGroups();
         ITable GetGenericTable(string tableName);
-        ILayoutWall GetLayoutWall(int p0);
-        IOtherMaterial GetOtherMaterial(int p0);
-        IConcreteMaterial GetConcreteMaterial(int p0);
-        ISteelMaterial GetSteelMaterial(int p0);
-        IConcSectProp GetConcreteSectionProp(int p0);
-        IIsolatedFnd GetIsolatedFnd(int numVert);
-        IColumn GetColumn(int p0);
-        ILayoutColumn GetLayoutColumn(int p0);
-        ILayoutHorizBrace GetLayoutHorizBrace(int p0);
-        ILayoutBeam GetLayoutBeam(int p0);
+        ILayoutWall GetLayoutWall(int uid);
+        IOtherMaterial GetOtherMaterial(int uid);
+        IConcreteMaterial GetConcreteMaterial(int uid);
+        ISteelMaterial GetSteelMaterial(int uid);
+        IConcSectProp GetConcreteSectionProp(int uid);
+        IIsolatedFnd GetIsolatedFnd(int uid);
+        IColumn GetColumn(int uid);
+        ILayoutColumn GetLayoutColumn(int uid);
+        ILayoutHorizBrace GetLayoutHorizBrace(int uid);
+        ILayoutBeam GetLayoutBeam(int uid);
         ISurfaceLoadPropertySets GetSurfaceLoadPropertySets();
-        ILayoutContinuousFnd GetLayoutContinuousFnd(int p0);
-        ILayoutIsolatedFnd GetLayoutIsolatedFnd(int p0);
-        ICompDeckProp GetCompositeDeckProp(int p0);
-        IConcSlabProp GetConcreteSlabProp(int p0);
-        INonCompDeckProp GetNonCompDeckProp(int p0);
+        ILayoutContinuousFnd GetLayoutContinuousFnd(int uid);
+        ILayoutIsolatedFnd GetLayoutIsolatedFnd(int uid);
+        ICompDeckProp GetCompositeDeckProp(int uid);
+        IConcSlabProp GetConcreteSlabProp(int uid);
+        INonCompDeckProp GetNonCompDeckProp(int uid);
         ILineLoadPropertySets GetLineLoadPropertySets();
         IPointLoadPropertySets GetPointLoadPropertySets();
-        IOtherSectProp GetOtherSectionProp(int p0);
+        IOtherSectProp GetOtherSectionProp(int uid);
         ICompDeckProps GetCompositeDeckProps();
         IFloorTypes GetFloorTypes();
-        IBeam GetBeam(int p0);
-        IHorizBrace GetHorizBrace(int p0);
-        IContinuousFnd GetContinuousFnd(int p0);
-        IDeck GetDeck(int lUID);
+        IBeam GetBeam(int uid);
+        IHorizBrace GetHorizBrace(int uid);
+        IContinuousFnd GetContinuousFnd(int uid);
+        IDeck GetDeck(int uid);
     }
 
     [ComImport, Guid("8B13A923-7E56-4B37-B898-D2CF2A412C5E"), TypeLibType((short)4160)]
     public interface IStories
     {
-        IPropertyDefinitions GetPropertyDefinitions(string p0 = "");
+        IPropertyDefinitions GetPropertyDefinitions(string filter = "");
         int GetCount();
         IStory GetAt(int i);
-        IStory Add(int p0, string name, double storyHeight);
-        void Delete(int p0);
+        IStory Add(int floorTypeUid, string name, double storyHeight);
+        void Delete(int uid);
     }
 
     [ComImport, Guid("D2FE00F0-C9FC-4EAB-A832-0AAFDE48B6A2"), TypeLibType((short)4160)]
@@ -70,7 +70,7 @@ namespace RAMDATAACCESSLib
         double dElevation { get; }
         int lLevel { get; }
         double dFlrHeight { get; set; }
-        IProperty GetProperty(string p0);
+        IProperty GetProperty(string name);
         void IsolateFloorType();
         IFloorType GetFloorType();
         IBeams GetBeams();
@@ -79,7 +79,7 @@ namespace RAMDATAACCESSLib
         IWalls GetWalls();
         IContinuousFnds GetContinuousFnds();
         IIsolatedFnds GetIsolatedFnds();
-        double GetZForPoint(double p0, double p1);
+        double GetZForPoint(double x, double y);
     }
 
     [ComImport, Guid("2521AADF-C8FE-45B0-924D-725E0C752DAD"), TypeLibType((short)4160)]

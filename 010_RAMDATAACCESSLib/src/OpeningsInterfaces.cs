@@ -12,9 +12,9 @@ namespace RAMDATAACCESSLib
     {
         int GetCount();
         IRawWallOpening GetAt(int idx);
-        IRawWallOpening Add(EDA_MEMBER_LOC p0, double p1, double p2, double p3, double p4);
-        void Delete(int p0);
-        IRawWallOpening Get(int p0);
+        IRawWallOpening Add(EDA_MEMBER_LOC corner, double horizontal, double vertical, double width, double height);
+        void Delete(int uid);
+        IRawWallOpening Get(int uid);
     }
 
     [ComImport, Guid("DC271704-AE9F-470B-B512-02C25AF6F386"), TypeLibType((short)4160)]

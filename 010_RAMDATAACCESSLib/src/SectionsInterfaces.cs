@@ -10,11 +10,11 @@ namespace RAMDATAACCESSLib
     [ComImport, Guid("AC79A454-7EB9-466F-9433-37E768EDAC82"), TypeLibType((short)4160)]
     public interface IConcSectProps
     {
-        IPropertyDefinitions GetPropertyDefinitions(string p0 = "");
+        IPropertyDefinitions GetPropertyDefinitions(string filter = "");
         int GetCount();
         IConcSectProp GetAt(int index);
         IConcSectProp AddRect(string label, EUniqueMemberTypeID memType, double dHeight, double dTheWidth);
-        IConcSectProp AddTee(string name, double p1, double p2, double dFlangeThickness, double dDepth, double dWebThickness);
+        IConcSectProp AddTee(string name, double overhangLeft, double overhangRight, double dFlangeThickness, double dDepth, double dWebThickness);
         IConcSectProp AddRound(string name, EUniqueMemberTypeID memType, double dDiameter);
     }
 
@@ -35,13 +35,13 @@ namespace RAMDATAACCESSLib
         double dCrackedAxialFactor { get; set; }
         double dCrackedFactor { get; set; }
         double dCrackedTorsionFactor { get; set; }
-        IProperty GetProperty(string p0);
+        IProperty GetProperty(string name);
     }
 
     [ComImport, Guid("F1C0E3A8-D574-45CF-A603-4156073B6B26"), TypeLibType((short)4160)]
     public interface IOtherSectProps
     {
-        IPropertyDefinitions GetPropertyDefinitions(string p0 = "");
+        IPropertyDefinitions GetPropertyDefinitions(string filter = "");
         int GetCount();
         IOtherSectProp GetAt(int i);
     }
@@ -53,6 +53,6 @@ namespace RAMDATAACCESSLib
         double dDepth { get; set; }
         double dWidth { get; set; }
         EUniqueMemberTypeID eMemType { get; }
-        IProperty GetProperty(string p0);
+        IProperty GetProperty(string name);
     }
 }

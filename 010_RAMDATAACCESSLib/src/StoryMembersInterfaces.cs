@@ -10,10 +10,10 @@ namespace RAMDATAACCESSLib
     [ComImport, Guid("98BA0A29-FAF5-4984-8CFC-DD57B44D2DC6"), TypeLibType((short)4160)]
     public interface IBeams
     {
-        IPropertyDefinitions GetPropertyDefinitions(string p0 = "");
+        IPropertyDefinitions GetPropertyDefinitions(string filter = "");
         int GetCount();
         IBeam GetAt(int j);
-        IBeam Get(int p0);
+        IBeam Get(int uid);
     }
 
     [ComImport, Guid("479ACF3F-6D42-43D0-B87F-10BCE1582056"), TypeLibType((short)4160)]
@@ -45,16 +45,16 @@ namespace RAMDATAACCESSLib
         EFRAMETYPE eFramingType { get; }
         int bComposite { get; }
         double dCamber { get; set; }
-        IProperty GetProperty(string p0);
+        IProperty GetProperty(string name);
         void GetCoordinates(EBeamCoordLoc beamCoordLoc, ref SCoordinate start, ref SCoordinate end);
-        IProperties GetProperties(string p0 = "");
+        IProperties GetProperties(string filter = "");
         ISteelBeamDesignResult GetSteelDesignResult();
     }
 
     [ComImport, Guid("FA339F18-7588-4D18-B3CB-F85432E8F3D4"), TypeLibType((short)4160)]
     public interface IColumns
     {
-        IPropertyDefinitions GetPropertyDefinitions(string p0 = "");
+        IPropertyDefinitions GetPropertyDefinitions(string filter = "");
         int GetCount();
         IColumn GetAt(int j);
     }
@@ -81,9 +81,9 @@ namespace RAMDATAACCESSLib
         int bHanger { get; }
         ESTEEL_SEC eOptimizeShape { get; set; }
         EAnalyzeFlag EAnalyzeFlag { get; set; }
-        IProperty GetProperty(string p0);
+        IProperty GetProperty(string name);
         int GetEndCoordinates(ref SCoordinate start, ref SCoordinate end);
-        IProperties GetProperties(string p0 = "");
+        IProperties GetProperties(string filter = "");
         int GetFinalSpliceSetting();
         void SetRigidLink(double dx, double dy);
     }
@@ -91,10 +91,10 @@ namespace RAMDATAACCESSLib
     [ComImport, Guid("0635101D-3493-48D5-952B-D66F81DB6EC5"), TypeLibType((short)4160)]
     public interface IHorizBraces
     {
-        IPropertyDefinitions GetPropertyDefinitions(string p0 = "");
+        IPropertyDefinitions GetPropertyDefinitions(string filter = "");
         int GetCount();
         IHorizBrace GetAt(int j);
-        IHorizBrace Get(int p0);
+        IHorizBrace Get(int uid);
     }
 
     [ComImport, Guid("DF8AD888-E0AA-4D59-A2C5-3968695AC7E4"), TypeLibType((short)4160)]
@@ -113,18 +113,18 @@ namespace RAMDATAACCESSLib
         string strSectionLabel { get; set; }
         double dDblAngleBackSpacing { get; set; }
         int bDblAngleLLBacktoBack { get; set; }
-        IProperty GetProperty(string p0);
+        IProperty GetProperty(string name);
         void GetEndCoordinates(ref SCoordinate startCoord, ref SCoordinate endCoord);
-        IProperties GetProperties(string p0 = "");
+        IProperties GetProperties(string filter = "");
     }
 
     [ComImport, Guid("3FE3D413-CA3B-4F17-8BFB-597BBB56DAA1"), TypeLibType((short)4160)]
     public interface IVerticalBraces
     {
-        IPropertyDefinitions GetPropertyDefinitions(string p0 = "");
+        IPropertyDefinitions GetPropertyDefinitions(string filter = "");
         int GetCount();
         IVerticalBrace GetAt(int i);
-        void Delete(int p0);
+        void Delete(int uid);
         IVerticalBrace Add(EMATERIALTYPES rssMaterialType, int topStoryUID, double xTop, double yTop, double zTopOff, int botStoryUID, double xBot, double yBot, double zBotOff);
     }
 
@@ -146,10 +146,10 @@ namespace RAMDATAACCESSLib
         int lUID { get; }
         int lStoryAtTopID { get; }
         int lStoryAtBotID { get; }
-        IProperty GetProperty(string p0);
+        IProperty GetProperty(string name);
         void GetEndCoordinates(ref SCoordinate start, ref SCoordinate end);
         void SetEndCoordinates(int topStoryUID, double x, double y, double zOff, int botStoryUID, double x2, double y2, double zOff2);
-        IProperties GetProperties(string p0 = "");
+        IProperties GetProperties(string filter = "");
     }
 
     [ComImport, Guid("12DAFF32-36E6-439B-83F0-E9EE33BC2AAA"), TypeLibType((short)4160)]
@@ -157,7 +157,7 @@ namespace RAMDATAACCESSLib
     {
         int GetCount();
         IWall GetAt(int i);
-        IPropertyDefinitions GetPropertyDefinitions(string p0 = "");
+        IPropertyDefinitions GetPropertyDefinitions(string filter = "");
     }
 
     [ComImport, Guid("430C420E-C4FB-4A0A-8494-0669ED047B52"), TypeLibType((short)4160)]
@@ -168,16 +168,16 @@ namespace RAMDATAACCESSLib
         EMATERIALTYPES eMaterial { get; }
         int lMaterialID { get; }
         EFRAMETYPE eFramingType { get; }
-        IProperty GetProperty(string p0);
-        void GetEndCoordinates(ref SCoordinate p0, ref SCoordinate p1, ref SCoordinate p2, ref SCoordinate p3);
+        IProperty GetProperty(string name);
+        void GetEndCoordinates(ref SCoordinate startTop, ref SCoordinate endTop, ref SCoordinate startBottom, ref SCoordinate endBottom);
         IRawWallOpenings GetRawOpenings();
-        IProperties GetProperties(string p0 = "");
+        IProperties GetProperties(string filter = "");
     }
 
     [ComImport, Guid("DC6586FE-9D8E-4505-8CD2-81AE1A251E85"), TypeLibType((short)4160)]
     public interface IIsolatedFnds
     {
-        IPropertyDefinitions GetPropertyDefinitions(string p0 = "");
+        IPropertyDefinitions GetPropertyDefinitions(string filter = "");
         int GetCount();
         IIsolatedFnd GetAt(int j);
     }
@@ -195,17 +195,17 @@ namespace RAMDATAACCESSLib
         int bDimensionsFromDesign { get; }
         int lUID { get; }
         double dThickness { get; }
-        IProperty GetProperty(string p0);
+        IProperty GetProperty(string name);
         void GetCoordinate(ref SCoordinate coord);
         SFND_REINF_OTHER_DATA GetReinforcementOtherData();
         SFND_ISO_REINF GetReinforcement(EFndReinfLoc loc);
-        IProperties GetProperties(string p0 = "");
+        IProperties GetProperties(string filter = "");
     }
 
     [ComImport, Guid("300D064A-8212-45DA-BCB4-868587671056"), TypeLibType((short)4160)]
     public interface IContinuousFnds
     {
-        IPropertyDefinitions GetPropertyDefinitions(string p0 = "");
+        IPropertyDefinitions GetPropertyDefinitions(string filter = "");
         int GetCount();
         IContinuousFnd GetAt(int j);
     }
@@ -222,8 +222,8 @@ namespace RAMDATAACCESSLib
         int bDimensionsFromDesign { get; }
         int lUID { get; }
         double dThickness { get; }
-        IProperty GetProperty(string p0);
+        IProperty GetProperty(string name);
         void GetCoordinates(ref SCoordinate Start, ref SCoordinate End);
-        IProperties GetProperties(string p0 = "");
+        IProperties GetProperties(string filter = "");
     }
 }

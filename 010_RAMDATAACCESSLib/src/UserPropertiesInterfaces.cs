@@ -12,9 +12,9 @@ namespace RAMDATAACCESSLib
     {
         int GetCount();
         IPropertyDefinition GetAt(int index);
-        void Delete(string DataAccessIsmFileNamePropertyDefinitionKey);
-        void AddPropString(string DataAccessIsmFileNamePropertyDefinitionKey, string p1, string p2);
-        IPropertyDefinition Get(string IsmIdParameterName);
+        void Delete(string name);
+        void AddPropString(string name, string description, string defaultValue);
+        IPropertyDefinition Get(string name);
     }
 
     [ComImport, Guid("D68E6494-BDD0-4A24-9AE4-661CCCE32E51"), TypeLibType((short)4160)]
@@ -27,7 +27,7 @@ namespace RAMDATAACCESSLib
     [ComImport, Guid("9B8CD659-08CD-4E58-9866-F22C9720525A"), TypeLibType((short)4160)]
     public interface IProperties
     {
-        IProperty Get(string p0);
+        IProperty Get(string name);
         int GetCount();
         IProperty GetAt(int i);
     }
@@ -64,7 +64,7 @@ namespace RAMDATAACCESSLib
     public interface IRecords
     {
         int lCount { get; }
-        void DeleteAt(int p0);
+        void DeleteAt(int index);
         IRecord Add();
         IRecord GetAt(int i);
     }

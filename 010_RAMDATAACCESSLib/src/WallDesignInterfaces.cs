@@ -91,7 +91,7 @@ namespace RAMDATAACCESSLib
     public interface IWallBarPlacements
     {
         int GetCount();
-        IWallBarPlacement GetAt(int p0);
+        IWallBarPlacement GetAt(int uid);
     }
 
     [ComImport, Guid("BA4D9679-0174-444E-9DF9-D89911DE2725"), TypeLibType((short)4160)]
@@ -140,7 +140,7 @@ namespace RAMDATAACCESSLib
     public interface IWallSectionDsnCuts
     {
         int GetCount();
-        IWallSectionDsnCut GetAt(int p0);
+        IWallSectionDsnCut GetAt(int uid);
     }
 
     [ComImport, Guid("CDC04204-8D6C-4449-913D-3C872818050A"), TypeLibType((short)4160)]
