@@ -24,6 +24,7 @@ namespace RamDataAccess
             var model = new Model();
             Read(XDocument.Load(path).Root, model, model);
             Bind(model, model);
+            model.lNextUID = Math.Max(model.lNextUID, All(model).Max(e => e.lUID) + 1);
             return model;
         }
 
