@@ -501,8 +501,7 @@ namespace RAMDATAACCESSLib
         /// eTypeLastType is the count of the values before it. Loops and arrays sized by it assume
         /// 0 through 51 stay contiguous, so add new types just before it and raise it.
         /// </summary>
-        eTypeLastType = 52
-,
+        eTypeLastType = 52,
 
         // Spellings used by the link plug-in
         NONE = eTypeNone,
