@@ -261,12 +261,12 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Designer
                     // The absolute value is taken so a negative (hogging) service moment is
                     // compared by size. For example, a service moment of -120 against a yield
                     // moment of 100 raises the warning.
-                    if (Math.Abs(mForce.Mserr.Value).IsGreaterThan(mMyer.Value)) Warnings.Add(EWarningMessages.YieldingAtServicePossibler);
+                    if (Math.Abs(mForce.Mserr.Value).IsGreaterThan(mMyer.Value)) Warnings.Add(WarningsConstants09.WNG_SECTION_YIELD_UNDER_SERVICE_LOAD_ABOUT_MAJOR_AXIS);
                 }
                 if (mForce.Msert != null)
                 {
                     mMyet = mResultCalculator.CalculateIntermediateResult(GetMYieldt);
-                    if (Math.Abs(mForce.Msert.Value).IsGreaterThan(mMyet.Value)) Warnings.Add(EWarningMessages.YieldingAtServicePossiblet);
+                    if (Math.Abs(mForce.Msert.Value).IsGreaterThan(mMyet.Value)) Warnings.Add(WarningsConstants09.WNG_SECTION_YIELD_UNDER_SERVICE_LOAD_ABOUT_MINOR_AXIS);
                 }
             }
         }

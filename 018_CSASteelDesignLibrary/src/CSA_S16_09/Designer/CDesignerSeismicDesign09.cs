@@ -190,15 +190,15 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Designer
             // The adequacy warning is limited to members with an unbraced axis; the slenderness
             // warnings below apply only to braced frames.
             if (!GetMember().IsMemberAdequateForSeismicDesign() && IsMemberInUnbracedFrame())
-                Warnings.Add(EWarnings.MemberNotAdequateForSeismicDesign);
+                Warnings.Add(WarningsConstants09.WNG_COLUMNS_LIMITED_DUCTILITY_MUST_BE_I_SHAPED);
 
             if (IsMemberInBracedFrame())
             {
                 if (GetMember().SeismicSlendernessWarningApply())
-                    Warnings.Add(EWarnings.ReducedSlendernressForSeismicDesign);
+                    Warnings.Add(WarningsConstants09.WNG_BRACE_SLENDERNESS_EXCEED_MAXIMUM_VALUE);
 
                 if (GetMember().SeismicIndividualPartSlendernessWarningApply())
-                    Warnings.Add(EWarnings.MaximumSlendernessRatioForIndividualPartIsExceeded);
+                    Warnings.Add(WarningsConstants09.WNG_BRACE_INDIVIDUAL_PART_SLENDERNESS_EXCEED_MAXIMUM_VALUE);
             }
         }
 

@@ -30,20 +30,25 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
         {
             switch (SegmentType)
             {
-                case ESegmentType.AngleLeg:
-                case ESegmentType.Rectangular:
-                case ESegmentType.RectangularWithLip:
-                case ESegmentType.RectangularWithInclinedLip:
-                case ESegmentType.RectangularWithSemiCircularLip:
+                case ESegmentType.Short_Leg_Angle:
+                case ESegmentType.Long_Leg_Angle:
+                case ESegmentType.Flange_I_C:
+                case ESegmentType.Flange_BuiltUpI:
+                case ESegmentType.Flange_Tee:
+                case ESegmentType.CF_RIGID_UNSTIFFENED:
+                case ESegmentType.CF_RIGID_LIP:
                     return EElementType.SupportedAlongOneEdgeSymmetricAxis;
-                case ESegmentType.Web:
+                case ESegmentType.Web_I_C:
+                case ESegmentType.CF_RIGID_STIFFENED:
+                case ESegmentType.CF_RIGID_WITH_ONE_STIFFENER:
+                case ESegmentType.CF_RIGID_WITH_EDGE_STIFFENER:
                     return EElementType.WebsSupportedOnBothEdges;
-                case ESegmentType.WebWithCenterStiffener:
+                case ESegmentType.Stem_Tee:
                     return EElementType.Stem_T;
-                case ESegmentType.Flange:
-                case ESegmentType.FlangeWithStiffener:
+                case ESegmentType.Flange_RectangularHSS:
+                case ESegmentType.Web_RectangularHSS:
                     return EElementType.FlangesOfRectangularHollow;
-                case ESegmentType.Circle:
+                case ESegmentType.Wall_CircularHSS:
                     return EElementType.CircularHollow;
             }
 

@@ -39,7 +39,7 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
             {
                 case EElementInCompression.BottomElement:
                     return mDesignCode.hoIShapedSections(
-                                                         Depth: mSection.d,
+                                                         d: mSection.d,
                                                          Tgc: -mSection.Tgc,
                                                          tf: 0
                                                          ) / 2;
@@ -50,7 +50,7 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
                 case EElementInCompression.TopElement:
                 default:
                     return mDesignCode.hoIShapedSections(
-                                                         Depth: mSection.d,
+                                                         d: mSection.d,
                                                          Tgc: mSection.Tgc,
                                                          tf: mSection.tf
                                                          ) / 2;
@@ -66,20 +66,20 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
         protected override void AddSegmentsToCompressionClassification(CSectionClassifier SectionClassifier)
         {
             SectionClassifier.AddElement(
-                                         bz: mSection.bf / 2,
-                                         tz: mSection.tf,
+                                         Width: mSection.bf / 2,
+                                         Thickness: mSection.tf,
                                          Fy: GetMaterialFy(),
                                          ElementType: EElementType.SupportedAlongOneEdgeSymmetricAxis
                                          );
             SectionClassifier.AddElement(
-                                         bz: mSection.bf / 2,
-                                         tz: mSection.tf,
+                                         Width: mSection.bf / 2,
+                                         Thickness: mSection.tf,
                                          Fy: GetMaterialFy(),
                                          ElementType: EElementType.SupportedAlongOneEdgeSymmetricAxis
                                          );
             SectionClassifier.AddElement(
-                                         bz: mSection.d,
-                                         tz: mSection.tw,
+                                         Width: mSection.d,
+                                         Thickness: mSection.tw,
                                          Fy: GetMaterialFy(),
                                          ElementType: EElementType.Stem_T
                                          );
@@ -93,14 +93,14 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
                                                                    EElementInCompression ElementInCompression)
         {
             SectionClassifier.AddElement(
-                                         bz: mSection.bf / 2,
-                                         tz: mSection.tf,
+                                         Width: mSection.bf / 2,
+                                         Thickness: mSection.tf,
                                          Fy: GetMaterialFy(),
                                          ElementType: EElementType.SupportedAlongOneEdgeSymmetricAxis
                                          );
             SectionClassifier.AddElement(
-                                         bz: mSection.d,
-                                         tz: mSection.tw,
+                                         Width: mSection.d,
+                                         Thickness: mSection.tw,
                                          Fy: GetMaterialFy(),
                                          ElementType: EElementType.Stem_T
                                          );
@@ -114,9 +114,9 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
         protected override double GetNonEffectiveInertiarrPos()
         {
             return mDesignCode.SteinerInertiaOfSegment(
-                                                       Length: mSection.bf - GetFlangeEffectiveWidth(),
-                                                       Thickness: mSection.tf,
-                                                       ProximityAxisToNeutralAxis: GetDistanceToNeutralAxistPos() - mSection.tf / 2
+                                                       b: mSection.bf - GetFlangeEffectiveWidth(),
+                                                       t: mSection.tf,
+                                                       DistanceToAxis: GetDistanceToNeutralAxistPos() - mSection.tf / 2
                                                        );
         }
 
@@ -136,8 +136,8 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
         protected override double GetNonEffectiveInertiattPos()
         {
             return mDesignCode.InertiaOfSegment(
-                                                Depth: mSection.tf,
-                                                Width: mSection.bf - GetFlangeEffectiveWidth()
+                                                b: mSection.tf,
+                                                t: mSection.bf - GetFlangeEffectiveWidth()
                                                 );
         }
 
@@ -255,11 +255,11 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
         public override double FeFlexuralTorsionalBuckling(double Fex, double Fey, double Fez)
         {
             return mDesignCode.Feyz(
-                                    Fy: Fey,
-                                    Fz: Fez,
-                                    Rsc: mSection.RscP,
-                                    Tsc: mSection.TscP,
-                                    r0: mSection.r0
+                                    Fey: Fey,
+                                    Fez: Fez,
+                                    xo: mSection.RscP,
+                                    yo: mSection.TscP,
+                                    ro: mSection.r0
                                     );
         }
 
@@ -281,9 +281,9 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
             {
                 return Math.Min(
                                 mDesignCode.omega3(
-                                                   Omega2: Omega2,
-                                                   CompressionFangeInertia: CompressionFlangeInertia.Value,
-                                                   PositiveTForMoment: mSection.IttP
+                                                   omega2: Omega2,
+                                                   Iyc: CompressionFlangeInertia.Value,
+                                                   Iy: mSection.IttP
                                                    ),
                                 1
                                 );
@@ -301,8 +301,8 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
                 case EElementInCompression.TopElement:
                 default:
                     return mDesignCode.InertiaOfSegment(
-                                                        Depth: mSection.tf,
-                                                        Width: mSection.bf
+                                                        b: mSection.tf,
+                                                        t: mSection.bf
                                                         );
             }
         }

@@ -40,7 +40,7 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
             {
                 case EElementInCompression.BottomElement:
                     return mDesignCode.hoIShapedSections(
-                                                         Depth: mSection.d,
+                                                         d: mSection.d,
                                                          Tgc: -mSection.Tgc,
                                                          tf: 0
                                                          ) / 2;
@@ -49,7 +49,7 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
                 case EElementInCompression.TopElement:
                 default:
                     return mDesignCode.hoIShapedSections(
-                                                         Depth: mSection.d,
+                                                         d: mSection.d,
                                                          Tgc: mSection.Tgc,
                                                          tf: mSection.t
                                                          ) / 2;
@@ -87,7 +87,7 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
             return mDesignCode.SlendernessRatio(
                                                  K: mDesignCode.ComponentPartEffectiveSlendernessFactor
                                                                 (
-                                                                 IsTightlyBoltedOrWelded:
+                                                                 SnugTigthBolt:
                                                                         mSection.SnugTightBoltedConnectors
                                                                  ),
                                                  L: mSection.A,
@@ -100,7 +100,7 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
             return mDesignCode.SlendernessRatio(
                                                  K: mDesignCode.ComponentPartEffectiveSlendernessFactor
                                                                 (
-                                                                 IsTightlyBoltedOrWelded:
+                                                                 SnugTigthBolt:
                                                                         mSection.SnugTightBoltedConnectors
                                                                  ),
                                                  L: mSection.A,
@@ -118,26 +118,26 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
         protected override void AddSegmentsToCompressionClassification(CSectionClassifier SectionClassifier)
         {
             SectionClassifier.AddElement(
-                                         bz: mSection.b,
-                                         tz: mSection.t,
+                                         Width: mSection.b,
+                                         Thickness: mSection.t,
                                          Fy: GetMaterialFy(),
                                          ElementType: EElementType.SupportedAlongOneEdgeSymmetricAxis
                                          );
             SectionClassifier.AddElement(
-                                         bz: mSection.b,
-                                         tz: mSection.t,
+                                         Width: mSection.b,
+                                         Thickness: mSection.t,
                                          Fy: GetMaterialFy(),
                                          ElementType: EElementType.SupportedAlongOneEdgeSymmetricAxis
                                          );
             SectionClassifier.AddElement(
-                                         bz: mSection.d,
-                                         tz: mSection.t,
+                                         Width: mSection.d,
+                                         Thickness: mSection.t,
                                          Fy: GetMaterialFy(),
                                          ElementType: EElementType.SupportedAlongOneEdgeUnsymmetricAxis
                                          );
             SectionClassifier.AddElement(
-                                         bz: mSection.d,
-                                         tz: mSection.t,
+                                         Width: mSection.d,
+                                         Thickness: mSection.t,
                                          Fy: GetMaterialFy(),
                                          ElementType: EElementType.SupportedAlongOneEdgeUnsymmetricAxis
                                          );
@@ -147,14 +147,14 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
                                                                    EElementInCompression ElementInCompression)
         {
             SectionClassifier.AddElement(
-                                         bz: mSection.b,
-                                         tz: mSection.t,
+                                         Width: mSection.b,
+                                         Thickness: mSection.t,
                                          Fy: GetMaterialFy(),
                                          ElementType: EElementType.SupportedAlongOneEdgeSymmetricAxis
                                          );
             SectionClassifier.AddElement(
-                                         bz: mSection.d,
-                                         tz: mSection.t,
+                                         Width: mSection.d,
+                                         Thickness: mSection.t,
                                          Fy: GetMaterialFy(),
                                          ElementType: EElementType.SupportedAlongOneEdgeUnsymmetricAxis
                                          );
@@ -163,9 +163,9 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
         protected override double GetNonEffectiveInertiarrPos()
         {
             return mDesignCode.SteinerInertiaOfSegment(
-                                                       Length: mSection.b - GetFlangeEffectiveWidth(),
-                                                       Thickness: mSection.t,
-                                                       ProximityAxisToNeutralAxis: GetDistanceToNeutralAxistPos() - mSection.t / 2
+                                                       b: mSection.b - GetFlangeEffectiveWidth(),
+                                                       t: mSection.t,
+                                                       DistanceToAxis: GetDistanceToNeutralAxistPos() - mSection.t / 2
                                                        );
         }
 
@@ -177,8 +177,8 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
         protected override double GetNonEffectiveInertiattPos()
         {
             return mDesignCode.InertiaOfSegment(
-                                                Depth: mSection.t,
-                                                Width: mSection.b - GetFlangeEffectiveWidth()
+                                                b: mSection.t,
+                                                t: mSection.b - GetFlangeEffectiveWidth()
                                                 );
         }
 
@@ -316,8 +316,8 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
             double LComponent = GetComponentPartSlendernessRatior();
 
             return mDesignCode.EquivalentSlendernessRatioForBuiltUpmembers(
-                                                                           WholeMemberSlendernessRatio: LWholeMember,
-                                                                           ComponentPartSlendernessRatio: LComponent
+                                                                           ro: LWholeMember,
+                                                                           ri: LComponent
                                                                            );
         }
 
@@ -327,8 +327,8 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
             double LComponent = GetComponentPartSlendernessRatiot();
 
             return mDesignCode.EquivalentSlendernessRatioForBuiltUpmembers(
-                                                                           WholeMemberSlendernessRatio: LWholeMember,
-                                                                           ComponentPartSlendernessRatio: LComponent
+                                                                           ro: LWholeMember,
+                                                                           ri: LComponent
                                                                            );
         }
 
@@ -357,13 +357,13 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
             return Math.Min(
                             mDesignCode.MaximumSpacingForHotRolledBuiltUpMembers
                                 (
-                                SlendernessRatio: SlendernessRatior.Value,
-                                Ri: mSection.BuiltUpPropertiesr.Ri
+                                MemberSlendernessAsAWhole: SlendernessRatior.Value,
+                                ri: mSection.BuiltUpPropertiesr.Ri
                                 ),
                             mDesignCode.MaximumSpacingForHotRolledBuiltUpMembers
                                 (
-                                SlendernessRatio: SlendernessRatiot.Value,
-                                Ri: mSection.BuiltUpPropertiest.Ri
+                                MemberSlendernessAsAWhole: SlendernessRatiot.Value,
+                                ri: mSection.BuiltUpPropertiest.Ri
                                 )
                             );
         }
@@ -371,11 +371,11 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
         public override double FeFlexuralTorsionalBuckling(double Fex, double Fey, double Fez)
         {
             return mDesignCode.Feyz(
-                                    Fy: Fey,
-                                    Fz: Fez,
-                                    Rsc: mSection.RscP,
-                                    Tsc: mSection.TscP,
-                                    r0: mSection.r0
+                                    Fey: Fey,
+                                    Fez: Fez,
+                                    xo: mSection.RscP,
+                                    yo: mSection.TscP,
+                                    ro: mSection.r0
                                     );
         }
 
@@ -390,8 +390,8 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
                 case EElementInCompression.TopElement:
                 default:
                     return 2 * mDesignCode.InertiaOfSegment(
-                                                            Depth: mSection.t,
-                                                            Width: mSection.b
+                                                            b: mSection.t,
+                                                            t: mSection.b
                                                             );
             }
         }
@@ -410,9 +410,9 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
             {
                 return Math.Min(
                                 mDesignCode.omega3(
-                                                   Omega2: Omega2,
-                                                   CompressionFangeInertia: CompressionFlangeInertia.Value,
-                                                   PositiveTForMoment: mSection.IttP
+                                                   omega2: Omega2,
+                                                   Iyc: CompressionFlangeInertia.Value,
+                                                   Iy: mSection.IttP
                                                    ),
                                 1
                                 );

@@ -30,7 +30,7 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
         private double GetDepthOfWebInCompression()
         {
             return mDesignCode.hoIShapedSections(
-                                                  Depth: mSection.d,
+                                                  d: mSection.d,
                                                   Tgc: mSection.Tgc,
                                                   tf: mSection.tf
                                                   ) / 2;
@@ -42,22 +42,22 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
         protected override void AddSegmentsToCompressionClassification(CSectionClassifier SectionClassifier)
         {
             SectionClassifier.AddElement(
-                                         bz: mSection.bf,
-                                         tz: mSection.tf,
+                                         Width: mSection.bf,
+                                         Thickness: mSection.tf,
                                          Fy: GetMaterialFy(),
                                          ElementType: EElementType.SupportedAlongOneEdgeSymmetricAxis
                                          );
             SectionClassifier.AddElement(
-                                         bz: mSection.bf,
-                                         tz: mSection.tf,
+                                         Width: mSection.bf,
+                                         Thickness: mSection.tf,
                                          Fy: GetMaterialFy(),
                                          ElementType: EElementType.SupportedAlongOneEdgeSymmetricAxis
                                          );
             // The web is classified by its clear depth between the flanges, d - 2tf, as an element
             // supported on both edges.
             SectionClassifier.AddElement(
-                                         bz: mSection.d - 2 * mSection.tf,
-                                         tz: mSection.tw,
+                                         Width: mSection.d - 2 * mSection.tf,
+                                         Thickness: mSection.tw,
                                          Fy: GetMaterialFy(),
                                          ElementType: EElementType.WebsSupportedOnBothEdges
                                          );
@@ -67,14 +67,14 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
                                                                    EElementInCompression ElementInCompression)
         {
             SectionClassifier.AddElement(
-                                         bz: mSection.bf,
-                                         tz: mSection.tf,
+                                         Width: mSection.bf,
+                                         Thickness: mSection.tf,
                                          Fy: GetMaterialFy(),
                                          ElementType: EElementType.SupportedAlongOneEdgeSymmetricAxis
                                          );
             SectionClassifier.AddElement(
-                                         bz: mSection.d - 2 * mSection.tf,
-                                         tz: mSection.tw,
+                                         Width: mSection.d - 2 * mSection.tf,
+                                         Thickness: mSection.tw,
                                          Fy: GetMaterialFy(),
                                          ElementType: EElementType.WebsSupportedOnBothEdges
                                          );
@@ -83,9 +83,9 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
         protected override double GetNonEffectiveInertiarrPos()
         {
             return mDesignCode.SteinerInertiaOfSegment(
-                                                       Length: mSection.bf - GetFlangeEffectiveWidth(),
-                                                       Thickness: mSection.tf,
-                                                       ProximityAxisToNeutralAxis: GetDistanceToNeutralAxistPos() - mSection.tf / 2
+                                                       b: mSection.bf - GetFlangeEffectiveWidth(),
+                                                       t: mSection.tf,
+                                                       DistanceToAxis: GetDistanceToNeutralAxistPos() - mSection.tf / 2
                                                        );
         }
 
@@ -101,8 +101,8 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
         protected override double GetNonEffectiveInertiattPos()
         {
             return mDesignCode.InertiaOfSegment(
-                                                Depth: mSection.tf,
-                                                Width: mSection.bf - GetFlangeEffectiveWidth()
+                                                b: mSection.tf,
+                                                t: mSection.bf - GetFlangeEffectiveWidth()
                                                 );
         }
 
@@ -206,8 +206,8 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
         public override double? CompressionFlangeInertia(EElementInCompression ElementInCompression)
         {
             return mDesignCode.InertiaOfSegment(
-                                                Depth: mSection.tf,
-                                                Width: mSection.bf
+                                                b: mSection.tf,
+                                                t: mSection.bf
                                                 );
         }
 

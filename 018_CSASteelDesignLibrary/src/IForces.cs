@@ -1,0 +1,7 @@
+namespace CSASteelDesignLibrary
+{
+	/// <summary>
+	/// The CSA load cases of a member.
+	/// </summary>
+	public interface IForces : SteelDesignLibrary.IForces<IForce, IForces> { }
+}
