@@ -18,10 +18,10 @@ namespace WrapperCSASteelDesign {
         /// type.
         /// </summary>
         EBoltsAndWeldsDistribution IBuiltUpMemberDesignCriteria09.BoltsAndWeldsDistribution {
-            get { return mIBuiltUpMemberDesignCriteria09.BoltsAndWeldsDistribution; }
+            get { return (WrapperCSASteelDesign.EBoltsAndWeldsDistribution)mIBuiltUpMemberDesignCriteria09.BoltsAndWeldsDistribution; }
             // Assigns straight onto the wrapped object, so the change is seen by everything else
             // that holds it.
-            set { mIBuiltUpMemberDesignCriteria09.BoltsAndWeldsDistribution = value; }
+            set { mIBuiltUpMemberDesignCriteria09.BoltsAndWeldsDistribution = (CSASteelDesignLibrary.CSA_S16_09.Member.EBoltsAndWeldsDistribution)value; }
         }
 
         [ComVisible(false)]

@@ -50,7 +50,7 @@ public class CIDesignCode09:ITypeCast,IDesignCode09
     double IDesignCode09.AxialTensionMaximumSlendernessRatio(
         EStructureType StructureType)
     {return this.mIDesignCode09.AxialTensionMaximumSlendernessRatio(
-            StructureType);}
+            (CSASteelDesignLibrary.CSA_S16_09.Member.EStructureType)StructureType);}
     double IDesignCode09.MaximumSpacingForInContactHotRolledShapesInTension(
         double ri)
     {return this.mIDesignCode09.MaximumSpacingForInContactHotRolledShapesInTension(
@@ -71,7 +71,7 @@ public class CIDesignCode09:ITypeCast,IDesignCode09
     void IDesignCode09.MaximumWidthToThicknessRatioLimitForAxialCompression(
             EElementType ElementType, double Fy, out double Limit)
     {double VarLimit;this.mIDesignCode09.MaximumWidthToThicknessRatioLimitForAxialCompression(
-            ElementType, Fy, out VarLimit);Limit=VarLimit;}
+            (CSASteelDesignLibrary.CSA_S16_09.DesignCode.EElementType)ElementType, Fy, out VarLimit);Limit=VarLimit;}
     /// <summary>
     /// Cf and PhiCy arrive as INullableDouble wrappers, but the library takes plain doubles. Their
     /// Value is read here, so passing a null wrapper throws a NullReferenceException before the
@@ -82,12 +82,12 @@ public class CIDesignCode09:ITypeCast,IDesignCode09
             INullableDouble PhiCy, out double Limit1, out double Limit2, 
             out double Limit3)
     {double VarLimit1;double VarLimit2;double VarLimit3;this.mIDesignCode09.MaximumWidthToThicknessRatioLimitsForFlexuralCompression(
-            ElementType, Fy, Cf.Value, PhiCy.Value, out VarLimit1, 
+            (CSASteelDesignLibrary.CSA_S16_09.DesignCode.EElementType)ElementType, Fy, Cf.Value, PhiCy.Value, out VarLimit1, 
             out VarLimit2, out VarLimit3);Limit1=VarLimit1;Limit2=VarLimit2;
             Limit3=VarLimit3;}
     double IDesignCode09.EffectiveWidth(EElementType ElementType, 
         double Fy, double ElementThickness)
-    {return this.mIDesignCode09.EffectiveWidth(ElementType, Fy, ElementThickness
+    {return this.mIDesignCode09.EffectiveWidth((CSASteelDesignLibrary.CSA_S16_09.DesignCode.EElementType)ElementType, Fy, ElementThickness
             );}
     double IDesignCode09.BendingAndTorsionNormalStresses(double Mx, 
         double Sx, double My, double Sy, double Mfl, double Syflange, 
@@ -251,16 +251,16 @@ public class CIDesignCode09:ITypeCast,IDesignCode09
     {return this.mIDesignCode09.MomentRatiok(M1, M2);}
     double IDesignCode09.Omega1(ETransverseLoad TransverseLoad, 
         double k)
-    {return this.mIDesignCode09.Omega1(TransverseLoad, k);}
+    {return this.mIDesignCode09.Omega1((CSASteelDesignLibrary.ETransverseLoad)TransverseLoad, k);}
     double IDesignCode09.Ce(double E, double I, double L)
     {return this.mIDesignCode09.Ce(E, I, L);}
     double IDesignCode09.U1Member(EFrameType FrameType, double Omega1, 
         double Cf, double Ce)
-    {return this.mIDesignCode09.U1Member(FrameType, Omega1, Cf, 
+    {return this.mIDesignCode09.U1Member((CSASteelDesignLibrary.CSA_S16_09.Member.EFrameType)FrameType, Omega1, Cf, 
             Ce);}
     double IDesignCode09.U1LTBx(EFrameType FrameType, double Omega1, 
         double Cf, double Ce)
-    {return this.mIDesignCode09.U1LTBx(FrameType, Omega1, Cf, Ce
+    {return this.mIDesignCode09.U1LTBx((CSASteelDesignLibrary.CSA_S16_09.Member.EFrameType)FrameType, Omega1, Cf, Ce
             );}
     double IDesignCode09.AxialTensionAndBending(double Tf, double Tr, 
         double Mfx, double Mrx, double Mfy, double Mry)
@@ -321,8 +321,8 @@ public class CIDesignCode09:ITypeCast,IDesignCode09
     double IDesignCode09.EffectiveLengthFactors(EFrameType FrameType, 
         ECompressionEndConditions EndConditions, EEffectiveLengthFactorValueType 
             EffectiveLengthValueType)
-    {return this.mIDesignCode09.EffectiveLengthFactors(FrameType, 
-            EndConditions, EffectiveLengthValueType);}
+    {return this.mIDesignCode09.EffectiveLengthFactors((CSASteelDesignLibrary.CSA_S16_09.Member.EFrameType)FrameType, 
+            (CSASteelDesignLibrary.CSA_S16_09.Member.ECompressionEndConditions)EndConditions, (CSASteelDesignLibrary.CSA_S16_09.Member.EEffectiveLengthFactorValueType)EffectiveLengthValueType);}
     double IDesignCode09.MinimumEffectiveSlendernessRatioForPlanarTrusses(
         double L, double rPy)
     {return this.mIDesignCode09.MinimumEffectiveSlendernessRatioForPlanarTrusses(
@@ -564,8 +564,8 @@ public int Length{get{return mArray.Length;}}
     /// be reached through an IForce reference. The enum values are passed through without any
     /// conversion.
     /// </summary>
-    EForceType IForce.LoadType{get{return this.mIForce.LoadType;} 
-        set{this.mIForce.LoadType=value;} }
+    EForceType IForce.LoadType{get{return (WrapperCSASteelDesign.EForceType)this.mIForce.LoadType;} 
+        set{this.mIForce.LoadType=(CSASteelDesignLibrary.EForceType)value;} }
     public double Ma{get{return this.mIForce.Ma;} set{this.mIForce.Ma
         =value;} }
     public double Mb{get{return this.mIForce.Mb;} set{this.mIForce.Mb
@@ -582,10 +582,10 @@ public int Length{get{return mArray.Length;}}
         =value;} }
     public double M2t{get{return this.mIForce.M2t;} set{this.mIForce.M2t
         =value;} }
-    ETransverseLoad IForce.TransverseLoadr{get{return this.mIForce.TransverseLoadr
-        ;} set{this.mIForce.TransverseLoadr=value;} }
-    ETransverseLoad IForce.TransverseLoadt{get{return this.mIForce.TransverseLoadt
-        ;} set{this.mIForce.TransverseLoadt=value;} }
+    ETransverseLoad IForce.TransverseLoadr{get{return (WrapperCSASteelDesign.ETransverseLoad)this.mIForce.TransverseLoadr
+        ;} set{this.mIForce.TransverseLoadr=(CSASteelDesignLibrary.ETransverseLoad)value;} }
+    ETransverseLoad IForce.TransverseLoadt{get{return (WrapperCSASteelDesign.ETransverseLoad)this.mIForce.TransverseLoadt
+        ;} set{this.mIForce.TransverseLoadt=(CSASteelDesignLibrary.ETransverseLoad)value;} }
     public double Mfgr{get{return this.mIForce.Mfgr;} set{this.mIForce.Mfgr
         =value;} }
     public double Mftr{get{return this.mIForce.Mftr;} set{this.mIForce.Mftr

@@ -47,11 +47,11 @@ namespace WrapperCSASteelDesign
 		{
 			get
 			{
-				return this.mIMemberDesignCriteria09.FrameTyper;
+				return (WrapperCSASteelDesign.EFrameType)this.mIMemberDesignCriteria09.FrameTyper;
 			}
 			set
 			{
-				this.mIMemberDesignCriteria09.FrameTyper = value;
+				this.mIMemberDesignCriteria09.FrameTyper = (CSASteelDesignLibrary.CSA_S16_09.Member.EFrameType)value;
 			}
 		}
 
@@ -59,11 +59,11 @@ namespace WrapperCSASteelDesign
 		{
 			get
 			{
-				return this.mIMemberDesignCriteria09.FrameTypet;
+				return (WrapperCSASteelDesign.EFrameType)this.mIMemberDesignCriteria09.FrameTypet;
 			}
 			set
 			{
-				this.mIMemberDesignCriteria09.FrameTypet = value;
+				this.mIMemberDesignCriteria09.FrameTypet = (CSASteelDesignLibrary.CSA_S16_09.Member.EFrameType)value;
 			}
 		}
 
@@ -71,11 +71,11 @@ namespace WrapperCSASteelDesign
 		{
 			get
 			{
-				return this.mIMemberDesignCriteria09.MemberAxialCondition;
+				return (WrapperCSASteelDesign.EMemberAxialCondition)this.mIMemberDesignCriteria09.MemberAxialCondition;
 			}
 			set
 			{
-				this.mIMemberDesignCriteria09.MemberAxialCondition = value;
+				this.mIMemberDesignCriteria09.MemberAxialCondition = (CSASteelDesignLibrary.CSA_S16_09.Member.EMemberAxialCondition)value;
 			}
 		}
 
@@ -83,11 +83,11 @@ namespace WrapperCSASteelDesign
 		{
 			get
 			{
-				return this.mIMemberDesignCriteria09.StructureType;
+				return (WrapperCSASteelDesign.EStructureType)this.mIMemberDesignCriteria09.StructureType;
 			}
 			set
 			{
-				this.mIMemberDesignCriteria09.StructureType = value;
+				this.mIMemberDesignCriteria09.StructureType = (CSASteelDesignLibrary.CSA_S16_09.Member.EStructureType)value;
 			}
 		}
 
@@ -107,11 +107,11 @@ namespace WrapperCSASteelDesign
 		{
 			get
 			{
-				return this.mIMemberDesignCriteria09.CompressionEndConditionsr;
+				return (WrapperCSASteelDesign.ECompressionEndConditions)this.mIMemberDesignCriteria09.CompressionEndConditionsr;
 			}
 			set
 			{
-				this.mIMemberDesignCriteria09.CompressionEndConditionsr = value;
+				this.mIMemberDesignCriteria09.CompressionEndConditionsr = (CSASteelDesignLibrary.CSA_S16_09.Member.ECompressionEndConditions)value;
 			}
 		}
 
@@ -119,11 +119,11 @@ namespace WrapperCSASteelDesign
 		{
 			get
 			{
-				return this.mIMemberDesignCriteria09.CompressionEndConditionst;
+				return (WrapperCSASteelDesign.ECompressionEndConditions)this.mIMemberDesignCriteria09.CompressionEndConditionst;
 			}
 			set
 			{
-				this.mIMemberDesignCriteria09.CompressionEndConditionst = value;
+				this.mIMemberDesignCriteria09.CompressionEndConditionst = (CSASteelDesignLibrary.CSA_S16_09.Member.ECompressionEndConditions)value;
 			}
 		}
 
@@ -131,11 +131,11 @@ namespace WrapperCSASteelDesign
 		{
 			get
 			{
-				return this.mIMemberDesignCriteria09.EffectiveLengthFactorValueType;
+				return (WrapperCSASteelDesign.EEffectiveLengthFactorValueType)this.mIMemberDesignCriteria09.EffectiveLengthFactorValueType;
 			}
 			set
 			{
-				this.mIMemberDesignCriteria09.EffectiveLengthFactorValueType = value;
+				this.mIMemberDesignCriteria09.EffectiveLengthFactorValueType = (CSASteelDesignLibrary.CSA_S16_09.Member.EEffectiveLengthFactorValueType)value;
 			}
 		}
 
@@ -244,11 +244,11 @@ namespace WrapperCSASteelDesign
 		{
 			get
 			{
-				return this.mIMemberDesignCriteria09.ManufacturingCategory;
+				return (WrapperCSASteelDesign.EManufacturingCategory)this.mIMemberDesignCriteria09.ManufacturingCategory;
 			}
 			set
 			{
-				this.mIMemberDesignCriteria09.ManufacturingCategory = value;
+				this.mIMemberDesignCriteria09.ManufacturingCategory = (CSASteelDesignLibrary.CSA_S16_09.Member.EManufacturingCategory)value;
 			}
 		}
 
@@ -292,11 +292,11 @@ namespace WrapperCSASteelDesign
 		{
 			get
 			{
-				return this.mIMemberDesignCriteria09.AnalysisType;
+				return (WrapperCSASteelDesign.EAnalysisType)this.mIMemberDesignCriteria09.AnalysisType;
 			}
 			set
 			{
-				this.mIMemberDesignCriteria09.AnalysisType = value;
+				this.mIMemberDesignCriteria09.AnalysisType = (CSASteelDesignLibrary.CSA_S16_09.Member.EAnalysisType)value;
 			}
 		}
 
@@ -324,11 +324,11 @@ namespace WrapperCSASteelDesign
 		{
 			get
 			{
-				return this.mIMemberDesignCriteria09.TorqueType;
+				return (WrapperCSASteelDesign.ETorqueType)this.mIMemberDesignCriteria09.TorqueType;
 			}
 			set
 			{
-				this.mIMemberDesignCriteria09.TorqueType = value;
+				this.mIMemberDesignCriteria09.TorqueType = (CSASteelDesignLibrary.CSA_S16_09.Member.ETorqueType)value;
 			}
 		}
 
@@ -348,11 +348,11 @@ namespace WrapperCSASteelDesign
 		{
 			get
 			{
-				return this.mIMemberDesignCriteria09.LoadHeightPosition;
+				return (WrapperCSASteelDesign.ELoadHeightPosition)this.mIMemberDesignCriteria09.LoadHeightPosition;
 			}
 			set
 			{
-				this.mIMemberDesignCriteria09.LoadHeightPosition = value;
+				this.mIMemberDesignCriteria09.LoadHeightPosition = (CSASteelDesignLibrary.CSA_S16_09.Member.ELoadHeightPosition)value;
 			}
 		}
 

@@ -26,11 +26,11 @@ namespace WrapperCSASteelDesign
 		{
 			get
 			{
-				return this.mISeismicDesignCriteria09.MemberType;
+				return (WrapperCSASteelDesign.EMemberType)this.mISeismicDesignCriteria09.MemberType;
 			}
 			set
 			{
-				this.mISeismicDesignCriteria09.MemberType = value;
+				this.mISeismicDesignCriteria09.MemberType = (CSASteelDesignLibrary.CSA_S16_09.Member.EMemberType)value;
 			}
 		}
 

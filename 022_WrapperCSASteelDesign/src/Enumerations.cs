@@ -54,7 +54,8 @@ namespace WrapperCSASteelDesign
     {
         None = 0,
         Theoretical = 1,
-        Recommended = 2
+        Recommended = 2,
+        Calculated = 3
     }
 
     #endregion

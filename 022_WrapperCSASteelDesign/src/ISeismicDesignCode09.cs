@@ -1,9 +1,7 @@
 using System;
 using WrapperSystem;
-using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using CSASteelDesignLibrary.CSA_S16_09.SeismicDesignCode;
-using CSASteelDesignLibrary.Constants;
 
 namespace WrapperCSASteelDesign
 {

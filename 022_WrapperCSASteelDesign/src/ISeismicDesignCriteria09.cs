@@ -1,12 +1,9 @@
 using System;
 using System.Runtime;
 using WrapperSystem;
-using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using CSASteelDesignLibrary.CSA_S16_09.Member;
 using WrapperSteelDesign;
-using SteelDesign;
-using CSASteelDesignLibrary.Constants;
 
 namespace WrapperCSASteelDesign
 {

@@ -1,10 +1,8 @@
 using System;
-using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using WrapperSteelDesign;
 using CSASteelDesignLibrary.CSA_S16_09.Results;
 using WrapperSystem;
-using SteelDesign;
 
 namespace WrapperCSASteelDesign
 {

@@ -1,11 +1,8 @@
 using System;
 using WrapperSystem;
-using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using CSASteelDesignLibrary.CSA_S16_09.Member;
 using WrapperSteelDesign;
-using SteelDesign;
-using CSASteelDesignLibrary.Constants;
 
 namespace WrapperCSASteelDesign
 {

@@ -1,5 +1,4 @@
 using System;
-using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using WrapperSteelDesign;
 using CSASteelDesignLibrary.CSA_S16_09.Results;

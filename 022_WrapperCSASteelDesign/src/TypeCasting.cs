@@ -77,20 +77,24 @@ ISeismicDesignIntermediateResults09 */
                                    };
         /// <summary>
         /// Answers whether the library object behind a wrapper implements the interface named by
-        /// the GUID. A null argument, or one that is not an ITypeCast, throws
-        /// NullReferenceException, and an unknown GUID throws from the conversion.
+        /// the GUID. An object that is no wrapper (WrapperSystem.ITypeCast) gives false, and an
+        /// unknown GUID throws from the conversion.
         /// </summary>
         public bool Is([MarshalAs(UnmanagedType.IUnknown)] [In] object Object, Guid TypeCast)
         {
-            var originalType = (Object as ITypeCast).GetOriginalObject().GetType();
+            var wrapper = Object as WrapperSystem.ITypeCast;
+            if (wrapper == null) return false;
+            var originalType = wrapper.GetOriginalObject().GetType();
 
-            // Type.GetInterface matches by simple name, so the library interface must have the
-            // same name as the wrapper interface for this lookup to succeed.
-            Type isType = originalType.GetInterface(ConvertGuidToWrapperNameInterface(TypeCast));
+            // The library interface has the same simple name as the wrapper interface; it is looked
+            // up within CSASteelDesignLibrary, so a same-named interface of SteelDesignLibrary (as
+            // CMaterial's IMaterial) does not make the lookup ambiguous.
+            string name = ConvertGuidToWrapperNameInterface(TypeCast);
+            Type isType = Array.Find(originalType.GetInterfaces(), i => i.Name == name && i.Namespace.StartsWith("CSASteelDesignLibrary"));
 
             if (isType == null) return false;
-            // GetInterface already returned an interface of originalType, so this check only fails
-            // if the name lookup returns something odd.
+            // Array.Find returned an interface of originalType, so this check only fails if the
+            // lookup returns something odd.
             return isType.IsAssignableFrom(originalType);
         }
 
@@ -104,7 +108,7 @@ ISeismicDesignIntermediateResults09 */
                 // searches this assembly and mscorlib.
                 Type asType = Type.GetType("WrapperCSASteelDesign.C" +
                                            ConvertGuidToWrapperNameInterface(TypeCast));
-                var arg = (Object as ITypeCast).GetOriginalObject();
+                var arg = (Object as WrapperSystem.ITypeCast).GetOriginalObject();
                 return Activator.CreateInstance(asType, new[] { arg });
             }
             catch (Exception)
