@@ -15,6 +15,7 @@ namespace Examples
       switch (code)
       {
         case "as4100": return AS4100(rest);
+        case "csa": return CSA(rest);
         default:
           Console.Error.WriteLine("usage: Examples steel <code> <input file>   (code: as4100, csa, aisc)");
           return 2;

@@ -22,21 +22,15 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Results {
       private const int SEISMIC_DESIGN_MAXIMUM_SLENDERNESS_RATIO = 5;
       private const int SEISMIC_DESIGN_MAXIMUM_SLENDERNESS_RATIO_INDIVIDUAL_PART = 6;
       private const int SEISMIC_DESIGN_SLENDERNESS_RATIO_INDIVIDUAL_PART = 7;
-      /// <summary>
-      /// This index and SEISMIC_DESIGN_PROBABLE_TENSILE_RESISTANCE share the value 8, so
-      /// MaximumWidthToThicknessRatio and ProbableTensileResistance return the same list, and a
-      /// write through one shows up through the other.
-      /// </summary>
-      private const int SEISMIC_DESIGN_MAXIMUM_WIDTH_TO_THICKNESS_RATIO = 8;
       private const int SEISMIC_DESIGN_PROBABLE_TENSILE_RESISTANCE = 8;
       private const int SEISMIC_DESIGN_CR = 9;
       private const int SEISMIC_DESIGN_PROBABLE_COMPRESSIVE_RESISTANCE = 10;
       private const int SEISMIC_DESIGN_PROBABLE_POSTBUCKLING_COMPRESSIVE_RESISTANCE = 11;
+      private const int SEISMIC_DESIGN_MAXIMUM_WIDTH_TO_THICKNESS_RATIO = 12;
       /// <summary>
-      /// Passed to the base constructor as the number of result lists; the table holds only 12
-      /// slots because two indices share one.
+      /// Passed to the base constructor as the number of result lists.
       /// </summary>
-      private const int SEISMIC_DESIGN_COUNT = 12;
+      private const int SEISMIC_DESIGN_COUNT = 13;
 
       /// <summary>
       /// Section classes are stored here rather than in the base table, one entry per applied

@@ -88,14 +88,14 @@ namespace CSASteelDesignLibrary.CSA_S16_09.SeismicDesignCode {
 
       public virtual double LcrForDuctileFrame( double Fy, double ry, double k ) {
          mReferenceList.AddReference( 513, EPriority.Minor );
-         // Fy is divided directly by stress-unit constants, so it must be passed in the same
-         // internal units, and Fy of zero gives infinity.
-         return ( 17250 * UnitConversions.Stress.MPa + 15500 * UnitConversions.Stress.MPa * k / Fy ) * ry;
+         // (17250 + 15500 k) MPa / Fy times ry: Fy must be passed in the current stress units,
+         // and Fy of zero gives infinity.
+         return ( 17250 * UnitConversions.Stress.MPa + 15500 * UnitConversions.Stress.MPa * k ) / Fy * ry;
       }
 
       public virtual double LcrForModeratelyDuctileFrame( double Fy, double ry, double k ) {
          mReferenceList.AddReference( 513, EPriority.Minor );
-         return ( 25000 * UnitConversions.Stress.MPa + 15000 * UnitConversions.Stress.MPa * k / Fy ) * ry;
+         return ( 25000 * UnitConversions.Stress.MPa + 15000 * UnitConversions.Stress.MPa * k ) / Fy * ry;
       }
 
       public virtual double MaximumFactoredAxialLoadForDuctileMomentFrames( double A, double Fy ) {
