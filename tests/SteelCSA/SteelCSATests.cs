@@ -10,8 +10,10 @@ namespace Tests.SteelCSA
 {
   /// <summary>
   /// CSA S16-09 member design through the COM classes of WrapperCSASteelDesign, as the steel-design host
-  /// calls them (N, mm, 350W steel). The configuration is process-wide, so every test sets it.
+  /// calls them (N, mm, 350W steel). The configuration and the units are process-wide, so every test sets
+  /// them and the class shares the SteelDesign collection (run one at a time).
   /// </summary>
+  [Collection("SteelDesign")]
   public class SteelCSATests
   {
     const double Fy = 350, Fu = 450, E = 200000;
