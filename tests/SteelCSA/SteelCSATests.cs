@@ -205,6 +205,28 @@ namespace Tests.SteelCSA
     }
 
     [Fact]
+    public void DoubleAngleConnectorSpacingAbove19_1_4RaisesItsOwnWarning()
+    {
+      ICSA_S16_09Code code = Code(false);
+      foreach (double spacing in new[] { 600.0, 2000.0 })
+      {
+        var s = (ISectionDoubleAngle)new Sections().Create2Angles("2L102x76x9.5", 102, 76, 9.5, 10, 0, ELegsBackToBack.eLLBB);
+        s.Area = 3200; s.IrrP = 3.2e6; s.IttP = 5.0e6; s.ZrrP = 57e3; s.ZttP = 80e3; s.SrrPPos = s.SrrPNeg = 31e3; s.SttPPos = s.SttPNeg = 50e3;
+        s.J = 96e3; s.TscP = 25; s.r0 = 55; s.A = spacing; s.BuiltUpPropertiesr.Ri = 16.3;
+        IMemberDesign09 member = Member(code, s, 3000);
+        Braced(member.Criteria, 3000);
+        member.Criteria.ConsiderSlendernessWarnings = true;
+        IForces forces = code.CreateForces();
+        Force(forces, 1, -200e3);
+        IMemberDesignResults09 r = member.Design(forces);
+        int[] warnings = Enumerable.Range(0, r.Warnings.Count).Select(i => r.Warnings[i]).ToArray();
+        // 19.1.4: the spacing of the connectors keeps each angle's slenderness below 0.75 KL/r of the whole member.
+        Assert.Equal(spacing > 1000, warnings.Contains((int)EWarningsConstants09.WNG_COMPRESSION_MEMBERS_INTEMEDIATE_CONNECTORS_SPACING_EXCEED_MAXIMUM_VALUE));
+        Assert.DoesNotContain((int)EWarningsConstants09.WNG_COMPRESSION_MEMBERS_SLENDERNESS_MAJOR_AXIS_EXCEED_MAXIMUM_VALUE, warnings);
+      }
+    }
+
+    [Fact]
     public void CreateMemberRefusesAShapeWithoutACSAMember()
     {
       ICSA_S16_09Code code = Code(false);

@@ -157,8 +157,7 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Designer
         private void CalculateSlendernessWarnings()
         {
             // Each axis is checked only when its slenderness ratio was produced. The x and y
-            // checks add warning codes 202 and 203; the built-up connector check below also adds
-            // 202.
+            // checks add warning codes 202 and 203; the built-up connector check below adds 204.
             if (mCompressionCapacitiesCalculator.SlendernessRatiox != null && GetMember().AxialCompressionMaximumSlendernessWarningApply(mForce.PsCompression, mCompressionCapacitiesCalculator.SlendernessRatiox.Value))
                 Warnings.Add(202); //Exceed maximum allowed slenderness
             if (mCompressionCapacitiesCalculator.SlendernessRatioy != null && GetMember().AxialCompressionMaximumSlendernessWarningApply(mForce.PsCompression, mCompressionCapacitiesCalculator.SlendernessRatioy.Value))
@@ -168,7 +167,7 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Designer
         private void CalculateBuiltUpConnectorWarnings()
         {
             if (GetMember().IntermediateConnectiorWarningApplyInCompression(mForce.PsCompression, IntermediateResultToNullable(mCompressionCapacitiesCalculator.SlendernessRatiox), IntermediateResultToNullable(mCompressionCapacitiesCalculator.SlendernessRatioy)))
-                Warnings.Add(202);
+                Warnings.Add(WarningsConstants09.WNG_COMPRESSION_MEMBERS_INTEMEDIATE_CONNECTORS_SPACING_EXCEED_MAXIMUM_VALUE);
         }
         #endregion
 

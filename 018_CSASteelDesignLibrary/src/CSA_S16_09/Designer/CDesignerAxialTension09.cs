@@ -71,7 +71,7 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Designer
         private void CalculateBuiltUpConnectorWarnings()
         {
             if (GetMember().IntermediateConnectiorInTensionWarningApply(mForce.PsTension))
-                Warnings.Add(202);
+                Warnings.Add(WarningsConstants09.WNG_COMPRESSION_MEMBERS_INTEMEDIATE_CONNECTORS_SPACING_EXCEED_MAXIMUM_VALUE);
         }
 
         #endregion
