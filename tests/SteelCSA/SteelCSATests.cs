@@ -192,6 +192,22 @@ namespace Tests.SteelCSA
     }
 
     [Fact]
+    public void CustomSectionClassifiesItsWebAsSupportedOnBothEdges()
+    {
+      ICSA_S16_09Code code = Code(false);
+      // Flange outstands 100/15 and a web of 270/10: a class 1 I; as outstands the web would be class 4.
+      ISectionCustom section = new CustomSections().CreateSectionI("custom I", 300, 200, 10, 15);
+      section.CalculateProperties();
+      IMemberDesign09 member = Member(code, section, 2000);
+      Braced(member.Criteria, 2000);
+      IForces forces = code.CreateForces();
+      Force(forces, 1, -100e3, 50e6);
+      IMemberDesignResults09 r = member.Design(forces);
+      Assert.Equal(ESectionClass.Class1, r.BendingIntermediateResults.SectionClassification[0].SectionClass);
+      Assert.Equal(ESectionClass.Class1, r.AxialCompressionIntermediateResults.SectionClassification[0].SectionClass);
+    }
+
+    [Fact]
     public void TensionAndBendingAddTheirRatios()
     {
       ICSA_S16_09Code code = Code(false);
