@@ -16,6 +16,7 @@ namespace Examples
       {
         case "aisc": return AISC(rest);
         case "as4100": return AS4100(rest);
+        case "csa": return CSA(rest);
         default:
           Console.Error.WriteLine("usage: Examples steel <code> <input file>   (code: as4100, csa, aisc)");
           return 2;
