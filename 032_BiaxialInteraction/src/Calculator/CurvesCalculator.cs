@@ -1,7 +1,7 @@
 using BiaxialInteraction.Materials;
 using BiaxialInteraction.Surface;
-using BiaxialUnits.Base;
 using MathExtensions;
+using XYZ = MathExtensions.XYZ;
 
 namespace BiaxialInteraction.Calculator
     {

@@ -1,9 +1,9 @@
 using MathExtensions;
+using XYZ = MathExtensions.XYZ;
 
 using BiaxialInteraction.Sections;
 using BiaxialInteraction.Surface;
 
-using BiaxialUnits.Base;
 
 namespace BiaxialInteraction.Calculator
     {

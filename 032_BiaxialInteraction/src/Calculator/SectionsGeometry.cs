@@ -47,9 +47,7 @@ namespace BiaxialInteraction.Calculator
                 {
                     continue;
                 }
-                // The locals are reused from the previous section, so LimitsXY may carry over
-                // earlier extents; the merge below still keeps the overall minimum and maximum.
-                MathXYZ.LimitsXY(section.Curves, ref minX, ref maxX, ref minY, ref maxY);
+                MathXYZ.LimitsXY(section.Curves, out minX, out maxX, out minY, out maxY);
                 if (m_minY.HasValue && m_maxY.HasValue && m_minX.HasValue && m_maxX.HasValue)
                 {
                     m_minY = Math.Min(m_minY.Value, minY);

@@ -2,7 +2,6 @@ using BiaxialInteraction.Calculator;
 using BiaxialInteraction.Sections;
 using BiaxialInteraction.Surface;
 using MathExtensions;
-using BiaxialUnits;
 
 namespace BiaxialInteraction.DesignCode
 {

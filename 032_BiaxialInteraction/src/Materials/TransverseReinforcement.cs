@@ -6,7 +6,9 @@ namespace BiaxialInteraction.Materials
     public enum TransverseReinforcement{
         Spiral,
         Tie,
-        Other
+        Other,
+        Hoop,
+        Ties = Tie
     }
 
 

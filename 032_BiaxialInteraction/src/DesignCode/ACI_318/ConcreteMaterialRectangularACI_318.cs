@@ -1,6 +1,5 @@
 using System;
 using MathExtensions;
-using BiaxialUnits;
 
 namespace BiaxialInteraction.DesignCode.ACI_318
 {
@@ -25,10 +24,10 @@ namespace BiaxialInteraction.DesignCode.ACI_318
 
             // beta1 is 0.85 up to 4 ksi and drops 0.05 per ksi beyond that, bottoming out at 0.65;
             // for example 6 ksi gives 0.75.
-            if (MathEx.IsLessOrEqualThan(m_fc, 4D * Base.Stress.Ksi))
+            if (MathEx.IsLessOrEqualThan(m_fc, 4D * BiaxialUnits.Base.Stress.Ksi))
                 beta1 = 0.85;
             else
-                beta1 = Math.Max(0.65, 0.2 * (1D - m_fc / (4D * Base.Stress.Ksi)) + 0.85);
+                beta1 = Math.Max(0.65, 0.2 * (1D - m_fc / (4D * BiaxialUnits.Base.Stress.Ksi)) + 0.85);
 
             if (strain < (1D - beta1) * m_epsilon)
                 return 0.0;

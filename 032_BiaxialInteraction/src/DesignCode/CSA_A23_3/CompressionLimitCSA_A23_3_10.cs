@@ -12,7 +12,7 @@ namespace BiaxialInteraction.DesignCode.CSA_A23_3
 
         #region Protected methods
         /// <summary>
-        /// Same factors as the ACI version: 0.85 for spiral, 0.8 for tie or other, and the full
+        /// Same factors as the ACI version: 0.85 for spiral, 0.8 for tie, hoop or other, and the full
         /// strength otherwise. The limit does not vary with theta.
         /// </summary>
         protected override double GetCompressionLimit(int thetaIndex)
@@ -24,6 +24,7 @@ namespace BiaxialInteraction.DesignCode.CSA_A23_3
                     return 0.85*m_interactionSurface.CompressiveStrength;
                     }
                 case TransverseReinforcement.Tie:
+                case TransverseReinforcement.Hoop:
                 case TransverseReinforcement.Other:
                     {
                     return 0.8*m_interactionSurface.CompressiveStrength;

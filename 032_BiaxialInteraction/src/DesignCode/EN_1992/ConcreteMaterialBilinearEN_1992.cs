@@ -1,5 +1,4 @@
 using BiaxialInteraction.Materials;
-using BiaxialUnits.Base;
 
 namespace BiaxialInteraction.DesignCode.EN_1992
     {
@@ -35,7 +34,7 @@ namespace BiaxialInteraction.DesignCode.EN_1992
             {
             m_alphaCC = alphacc;
             m_gammaC = gammac;
-            double fck_MPa = fck / Stress.MPa;
+            double fck_MPa = fck / BiaxialUnits.Base.Stress.MPa;
             // fck is first converted to MPa. For example, fck 70 MPa gives 0.00175 +
             // 0.55*(20/40)/1000 = 0.002025.
             m_Ec3 = fck_MPa <= 50 ? 0.0017500 : 0.00175 +  0.55*((fck_MPa - 50)/40)/1000 ;

@@ -1,6 +1,5 @@
 using System;
 using BiaxialInteraction.Materials;
-using BiaxialUnits.Base;
 
 namespace BiaxialInteraction.DesignCode.EN_1992
     {
@@ -35,7 +34,7 @@ namespace BiaxialInteraction.DesignCode.EN_1992
             {
             m_alphaCC = alphacc;
             m_gammaC = gammac;
-            double fck_MPa = fck / Stress.MPa;
+            double fck_MPa = fck / BiaxialUnits.Base.Stress.MPa;
             // Above 50 MPa the peak strain grows with fck. The exponent n in the next line falls
             // from 2 toward 1.4 as fck approaches 90 MPa.
             m_Ec2 = fck_MPa <= 50 ? 0.0020 : 0.002 + 0.085*Math.Pow((fck_MPa - 50),0.53)/1000;

@@ -1,5 +1,4 @@
 using BiaxialInteraction.Materials;
-using BiaxialUnits.Base;
 
 namespace BiaxialInteraction.DesignCode.EN_1992
     {
@@ -32,7 +31,7 @@ namespace BiaxialInteraction.DesignCode.EN_1992
         public ConcreteMaterialRectangularEN_1992(double ecu3, double fck, double alphacc, double gammac)
             {
             m_ecu3 = ecu3;
-            double fck_MPa = fck / Stress.MPa;
+            double fck_MPa = fck / BiaxialUnits.Base.Stress.MPa;
             // fck is in MPa here. For example, fck 70 gives lambda 0.75 and eta 0.9.
             m_lambda = fck_MPa <= 50 ? 0.8 : 0.8 - (fck_MPa - 50) / 400;
             m_eta = fck_MPa <= 50 ? 1.0 : 1.0 - (fck_MPa - 50) / 200;

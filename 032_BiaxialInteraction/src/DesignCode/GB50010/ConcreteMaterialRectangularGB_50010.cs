@@ -1,7 +1,6 @@
 using BiaxialInteraction.Materials;
 using MathExtensions;
 using System;
-using BiaxialUnits.Base;
 
 namespace BiaxialInteraction.DesignCode.GB50010
     {
