@@ -49,7 +49,7 @@ namespace BiaxialInteraction.Calculator
             for (int i = 0; i <= 500; i++)
             {
                 double Old_c = c;
-                if (!this.mDepthSolver.Root(ref c, 0.00001, 50))
+                if (!this.mDepthSolver.Root(ref c, 0.00001, 50, false))
                 {
                     // On Newton failure the start depth is halved and retried.
                     c = Old_c / 2;

@@ -2,7 +2,6 @@ using BiaxialInteraction.Materials;
 using BiaxialInteraction.Section;
 using MathExtensions;
 using MathExtensions.XYZ;
-using UnitConversions.UnitStrategies.Length;
 
 namespace BiaxialInteraction.Calculator
 {
@@ -128,8 +127,8 @@ namespace BiaxialInteraction.Calculator
                 IRebars RebarsStrip = this.GetTopRebars(YCurve);
                 // Bar area is removed from the concrete so that steel is not counted twice.
                 DataArea[i] = CurvesStrip.Area - RebarsStrip.Area;
-                DataGravityCenter[i].x = CurvesStrip.Area * CurvesStrip.GravityCenter.X - RebarsStrip.Area * RebarsStrip.GravityCenter.X;
-                DataGravityCenter[i].y = CurvesStrip.Area * CurvesStrip.GravityCenter.Y - RebarsStrip.Area * RebarsStrip.GravityCenter.Y;
+                DataGravityCenter[i] = new xyz(CurvesStrip.Area * CurvesStrip.GravityCenter.X - RebarsStrip.Area * RebarsStrip.GravityCenter.X,
+                    CurvesStrip.Area * CurvesStrip.GravityCenter.Y - RebarsStrip.Area * RebarsStrip.GravityCenter.Y);
 
                 if (!MathEx.IsZero(DataArea[i]))
                     DataGravityCenter[i] = (1 / DataArea[i]) * DataGravityCenter[i];

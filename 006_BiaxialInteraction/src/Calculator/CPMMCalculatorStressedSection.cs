@@ -75,7 +75,7 @@ namespace BiaxialInteraction.Calculator
 
             // The guess is Alpha minus 90 degrees, converted to radians.
             mTheta = (mForce.Alpha - 90.0) * Math.PI / 180;
-            Solver.Root(ref mTheta, 0.00001, 50);
+            Solver.Root(ref mTheta, 0.00001, 50, false);
 
             // Reads the angle back from the section rotation, the one the last evaluation actually
             // applied.
@@ -106,9 +106,10 @@ namespace BiaxialInteraction.Calculator
             this.CalculatePMMForGivenNeutralAxis(
                 mEpsilon / EPSILON_CORRECTION,
                 mc,
-                out mforce.z,
-                out mforce.x,
-                out mforce.y);
+                out double forceZ,
+                out double forceX,
+                out double forceY);
+            mforce = new MathExtensions.XYZ.xyz(forceX, forceY, forceZ);
 
             // Brings the computed moments back to the unrotated axes so they can be compared with
             // the load.
@@ -249,7 +250,7 @@ namespace BiaxialInteraction.Calculator
                     solver.onGetFunctionY =
                         new MathExtensions.Solvers.DonGetFunctionY(GetStress);
 
-                    Result = solver.Root(ref mEpsilon, 1e-07, 50);
+                    Result = solver.Root(ref mEpsilon, 1e-07, 50, false);
                 }
                 else
                 {
@@ -260,7 +261,7 @@ namespace BiaxialInteraction.Calculator
                         InitializeVars(Step);
 
                         Result =
-                            new CNewtonRaphson(this).Root(1e-07, 100);
+                            new CNewtonRaphson(this).Root(1e-07, 100, false);
 
                         if (Result)
                         {

@@ -162,7 +162,7 @@ namespace BiaxialInteraction.DesignCode
             // A moment of zero length takes the x direction, so that the intersection line is
             // still defined.
             if (direction.Length() < MathEx.ZERO)
-                direction.x = 1;
+                direction = new xyz(1, direction.y);
 
             //Look in the curves for a interpolation
             IForceLimit p;

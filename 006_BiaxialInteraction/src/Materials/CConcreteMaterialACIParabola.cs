@@ -1,6 +1,4 @@
 using UnitConversions;
-using UnitConversions.UnitStrategies.Force;
-using UnitConversions.UnitStrategies.Length;
 
 namespace BiaxialInteraction.Materials
 {

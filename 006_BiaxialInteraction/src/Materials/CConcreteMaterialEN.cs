@@ -1,9 +1,6 @@
 using MathExtensions;
 using System;
 using UnitConversions;
-using UnitConversions.UnitStrategies.Force;
-using UnitConversions.UnitStrategies.Length;
-using UnitConversions.UnitStrategies.Pressure;
 
 namespace BiaxialInteraction.Materials
 {

@@ -1,6 +1,7 @@
 using System;
 
 using MathExtensions;
+using XYZ = MathExtensions.XYZ;
 
 namespace BiaxialInteraction.Section
 {

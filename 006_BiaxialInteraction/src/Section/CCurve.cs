@@ -28,7 +28,7 @@ namespace BiaxialInteraction.Section
       }
       xyz gravityCenter = default(xyz);
       // The points are copied to an array, so later edits to the curve do not affect this call.
-      MathXYZ.CalculateGravityCenterAndArea(mCurve.ToArray(), ref gravityCenter, ref mArea);
+      MathXYZ.GravityCenterAndAreaXY(mCurve.ToArray(), out gravityCenter, out mArea);
       mGravityCenter = new SXY(gravityCenter);
     }
 

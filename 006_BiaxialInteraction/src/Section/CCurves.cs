@@ -45,8 +45,7 @@ namespace BiaxialInteraction.Section
       {
         curveArea = curve.Area;
         mArea += curveArea;
-        moment.x = moment.x + curveArea * curve.GravityCenter.X;
-        moment.y = moment.y + curveArea * curve.GravityCenter.Y;
+        moment = new xyz(moment.x + curveArea * curve.GravityCenter.X, moment.y + curveArea * curve.GravityCenter.Y);
       }
       // When the total area is zero, the raw moment sum is returned as the centre rather than
       // dividing by zero.

@@ -1,4 +1,5 @@
 using MathExtensions;
+using XYZ = MathExtensions.XYZ;
 
 namespace BiaxialInteraction.Section
 {

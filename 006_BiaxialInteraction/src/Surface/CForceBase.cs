@@ -22,19 +22,19 @@ namespace BiaxialInteraction.Surface
     public double P
     {
       get { return mForce.z; }
-      set { mForce.z = value; }
+      set { mForce = new xyz(mForce.x, mForce.y, value); }
     }
 
     public double Mxx
     {
       get { return mForce.x; }
-      set { mForce.x = value; }
+      set { mForce = new xyz(value, mForce.y, mForce.z); }
     }
 
     public double Myy
     {
       get { return mForce.y; }
-      set { mForce.y = value; }
+      set { mForce = new xyz(mForce.x, value, mForce.z); }
     }
 
     /// <summary>

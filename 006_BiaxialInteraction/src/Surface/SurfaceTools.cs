@@ -230,11 +230,11 @@ namespace BiaxialInteraction.Surface
                     P2,
                     Force1,
                     Force2,
-                    ref Intsect))
+                    out Intsect))
                 {
                     // Keeps only an intersection lying in the same direction from Force1 as
                     // Force2.
-                    if (Force1.DifferenceU(Intsect) == Force1.DifferenceU(Force2))
+                    if (Force1.SubtractU(Intsect) == Force1.SubtractU(Force2))
                     {
                         if (MathXYZ.PointWithinLine(Intsect, P1, P2, TinyMoment) ||
                             Intsect.CloseTo(P1, TinyMoment) ||
