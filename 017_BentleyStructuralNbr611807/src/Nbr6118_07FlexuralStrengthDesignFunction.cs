@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Bentley.MathExtensions;
-using Bentley.Structural.BiaxialInteraction;
-using Bentley.Structural.BiaxialInteraction.Surface;
+using BiaxialInteraction;
+using BiaxialInteraction.Surface;
 using Bentley.Structural.ConcreteDesignCore;
 
 namespace Bentley.Structural.Nbr6118_07

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Bentley.Structural.BiaxialInteraction;
+using BiaxialInteraction;
 using Bentley.Structural.GeometryApi1;
 using Bentley.Structural.MathExtensions;
 using Bentley.Structural.UnitsApi1;

@@ -1,4 +1,4 @@
-using Bentley.Structural.BiaxialInteraction;
+using BiaxialInteraction;
 using Bentley.Structural.GeometryApi1;
 using System.Collections.Generic;
 using System.Linq;

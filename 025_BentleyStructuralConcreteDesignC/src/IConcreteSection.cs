@@ -1,6 +1,6 @@
 using System;
-using Bentley.Structural.BiaxialInteraction;
-using Bentley.Structural.BiaxialInteraction.Stresses;
+using BiaxialInteraction;
+using BiaxialInteraction.Stresses;
 using Bentley.Structural.GeometryApi1;
 
 namespace Bentley.Structural.ConcreteDesignCore

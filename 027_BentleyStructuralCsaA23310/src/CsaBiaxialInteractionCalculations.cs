@@ -4,7 +4,6 @@ using Bentley.Structural.ConcreteDesignCore;
 
 using Bentley.Structural.ConcreteDesignCore.DataTypes.Section;
 
-using BiaxialInteraction = Bentley.Structural.BiaxialInteraction;
 using ConcreteDesignCore =  Bentley.Structural.ConcreteDesignCore;
 
 namespace Bentley.Structural.CsaA23_3_10

@@ -1,4 +1,4 @@
-using Bentley.Structural.BiaxialInteraction.Surface;
+using BiaxialInteraction.Surface;
 using Bentley.Structural.ConcreteDesignCore;
 using Bentley.Structural.CsaA23_3_10.XmlSchema;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 
-using Bentley.Structural.BiaxialInteraction.Surface;
+using BiaxialInteraction.Surface;
 using Bentley.Structural.CsaA23_3_10.XmlSchema;
 using Bentley.Structural.ConcreteDesignCore;
 
