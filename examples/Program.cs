@@ -16,10 +16,14 @@ namespace Examples
       {
         case "steel": return SteelDesign.Run(rest);
         case "concrete": return ConcreteDesign.Run(rest);
+        case "biaxial": return Biaxial.Run(rest);
+        case "biaxial-builder": return Biaxial.RunBuilder(rest);
         default:
           Console.Error.WriteLine("usage: Examples <job> <args>");
           Console.Error.WriteLine("  steel <code> <input file>            design a steel member (as4100, csa, aisc)");
           Console.Error.WriteLine("  concrete <code> <input file>         design a concrete member (csa, nbr)");
+          Console.Error.WriteLine("  biaxial <input file>                 P-Mx-My interaction check of a concrete section");
+          Console.Error.WriteLine("  biaxial-builder <input file>         the same through the COM builder, with bar-size optimizer");
           return 2;
       }
     }
