@@ -34,13 +34,14 @@ namespace BiaxialInteraction.DesignCode.ACI_318
 
 		/// <summary>
 		/// Capacity under uniform compression is computed once and cached, so the indices only
-		/// matter for the first call. Every point then shares the same depth and strain limit.
+		/// matter for the first call. The compression strain limit is read from the last step
+		/// (uniform compression), since the tension steps carry other top strains.
 		/// </summary>
 		private void CalculatePinc (int ThetaIndex, int StrainIndex)
 		{
 		    if (m_pinc != null) return;
 		    IStrainDistribution strainDistribution = m_interactionSurface.Surface[
-                ThetaIndex, StrainIndex].StrainDistribution;
+                ThetaIndex, m_interactionSurface.StrainLength - 1].StrainDistribution;
             double depth = m_interactionSurface.Surface[ThetaIndex, StrainIndex].Depth;
 		    SectionsGeometry globalSections = new SectionsGeometry(m_interactionSurface.Sections);
             IStrainDistribution strainPmax = new StrainDistributionCompression(strainDistribution.CompressionStrainLimit,
