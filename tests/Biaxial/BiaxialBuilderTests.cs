@@ -1,0 +1,95 @@
+using System.Linq;
+using BiaxialInteraction;
+using BiaxialInteraction.Calculator;
+using BiaxialInteraction.DesignCode;
+using BiaxialInteraction.Materials;
+using BiaxialInteraction.Section;
+using BiaxialInteraction.Surface;
+using Xunit;
+
+namespace Tests.Biaxial
+{
+  /// <summary>
+  /// 006 through its COM factory, as a COM host (and the biaxial-builder example) uses it; units N and mm.
+  /// </summary>
+  [Collection("Biaxial")]
+  public class BiaxialBuilderTests
+  {
+    private readonly IBiaxialBuilder m_host = new CBiaxialBuilder();
+    private readonly IConcreteMaterial m_concrete;
+    private readonly ISteelMaterial m_steel;
+    private readonly IBars m_bars;
+
+    public BiaxialBuilderTests()
+    {
+      m_host.Units = WrapperUnitConversions.EUnits.N_mm;
+      m_concrete = m_host.CreateConcreteMaterialACIRectangular(0.003, 28);
+      m_steel = m_host.CreateSteelMaterialPlastic(200000, 420, ETransverseReinforcement.Tie);
+      m_bars = m_host.CreateBarsEuropean();
+    }
+
+    private IBar Bar(string name) => Enumerable.Range(0, m_bars.Count).Select(i => m_bars[i]).First(b => b.Name == name);
+
+    private ICurveForcesData Forces(params (double P, double Mxx, double Myy)[] loads)
+    {
+      ICurveForcesData forces = m_host.CreateForces();
+      for (int i = 0; i < loads.Length; i++)
+        forces.Add(i + 1, "L" + (i + 1), loads[i].P * 1e3, loads[i].Mxx * 1e6, loads[i].Myy * 1e6);
+      return forces;
+    }
+
+    private IInteractionSurface Design(IPMMCalculator calculator, IBiaxialSection section, IDesignCode code) =>
+      code.EnforceCompressionLimit(code.EnforceReductionFactor(calculator.CalculateInteractionSurface(section, m_steel, m_concrete, 36)));
+
+    [Fact]
+    public void BuilderSurfaceMatchesHandCheckAndRatesLoads()
+    {
+      IBiaxialSection section = m_host.Sections.CreateRectangular(400, 400, 40, Bar("25"), 2, 2);
+      IPMMCalculator calculator = m_host.CreatePMMCalculator();
+      IInteractionSurface nominal = calculator.CalculateInteractionSurface(section, m_steel, m_concrete, 36);
+      Assert.Equal(23.8 * (160000 - 1964) + 420 * 1964, nominal.CompressiveStrength, 3);
+      Assert.Equal(-420 * 1964, nominal.TensileStrength, 3);
+
+      IDesignCode code = m_host.CreateDesignCodeACI_318_05();
+      IInteractionSurface design = code.EnforceCompressionLimit(code.EnforceReductionFactor(nominal));
+      Assert.Equal(0.80 * 0.65 * nominal.CompressiveStrength, design.CompressiveStrength, 3);
+      ICurveForcesResult results = design.Calculate(Forces((design.CompressiveStrength / 1e3, 0, 0), (800, 150, 0), (1500, 250, 200)));
+      Assert.Equal(1.0, results[0].Ratio, 6);
+      Assert.InRange(results[1].Ratio, 0.5, 0.9);
+      Assert.True(results[2].Ratio > 1.5);
+      Assert.Equal(2, results.CriticalRatioIndex);
+    }
+
+    [Fact]
+    public void OptimizerSetsTheSmallestPassingBar()
+    {
+      IBiaxialSection section = m_host.Sections.CreateRectangular(400, 400, 40, Bar("16"), 2, 2);
+      IPMMCalculator calculator = m_host.CreatePMMCalculator();
+      IDesignCode code = m_host.CreateDesignCodeACI_318_99();
+      ICurveForcesData forces = Forces((800, 110, 110), (1500, 100, 50), (300, 120, 80));
+
+      Assert.True(calculator.Optimize(m_bars, section, m_concrete, m_steel, code, forces, 36));
+      Assert.Equal("25", section.Rebars[0].Bar.Name);
+      Assert.True(Design(calculator, section, code).Calculate(forces).CriticalRatio.Ratio < 1);
+      for (int i = 0; i < section.Rebars.Count; i++)
+        section.Rebars[i].Bar = Bar("20");
+      Assert.True(Design(calculator, section, code).Calculate(forces).CriticalRatio.Ratio >= 1);
+    }
+
+    [Fact]
+    public void StressedSectionCarriesTheLoad()
+    {
+      IBiaxialSection section = m_host.Sections.CreateRectangular(400, 400, 40, Bar("25"), 2, 2);
+      ICurveForcesData forces = Forces((800, 110, 110));
+      IStressedSection stressed = m_host.CreatePMMCalculator().CalculateStressedSection(section, m_steel, m_concrete, forces[0]);
+      Assert.NotNull(stressed);
+      // Equal moments on a square section: the neutral axis lies along a diagonal.
+      Assert.Equal(135.0, (stressed.NeutralAxisAngle % 360 + 360) % 360, 1);
+      Assert.InRange(stressed.Epsilon, 0.0005, 0.003);
+      Assert.InRange(stressed.NeutralAxisDepth, 0, 400 * System.Math.Sqrt(2));
+      // The most compressed corner carries the top-fibre strain.
+      ICurve outline = section.Curves[0];
+      Assert.Equal(stressed.Epsilon, Enumerable.Range(0, outline.Count).Max(i => stressed.GetPointStrain(outline[i].X, outline[i].Y)), 9);
+    }
+  }
+}
