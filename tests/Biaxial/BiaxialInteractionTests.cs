@@ -24,16 +24,21 @@ namespace Tests.Biaxial
   {
     private static readonly double mm, MPa, kN, kNm;
 
+    private static void SetUnits() => BiaxialUnits.SetUnits(new UnitSystemSpec
+    {
+      Angle = AngleUnit.Degree, Force = ForceUnit.Newton, Length = LengthUnit.Meter, Mass = MassUnit.Kilogram,
+      TemperatureAbsolute = TemperatureAbsoluteUnit.Celcius, TemperatureChange = TemperatureChangeUnit.Celcius, Time = TimeUnit.Second
+    });
+
     static BiaxialInteractionTests()
     {
-      BiaxialUnits.SetUnits(new UnitSystemSpec
-      {
-        Angle = AngleUnit.Degree, Force = ForceUnit.Newton, Length = LengthUnit.Meter, Mass = MassUnit.Kilogram,
-        TemperatureAbsolute = TemperatureAbsoluteUnit.Celcius, TemperatureChange = TemperatureChangeUnit.Celcius, Time = TimeUnit.Second
-      });
+      SetUnits();
       mm = BiaxialUnits.Base.Length.Millimeter; MPa = BiaxialUnits.Base.Stress.MPa;
       kN = BiaxialUnits.Base.Force.KiloNewton; kNm = BiaxialUnits.Base.Moment.KiloNewtonMeter;
     }
+
+    // The unit system is process-wide; other parts' tests may set their own.
+    public BiaxialInteractionTests() => SetUnits();
 
     private static Bar Bar(string name) => ToolsDesignCode.CreateBarsEuropean().First(b => b.Description == name);
 
