@@ -61,6 +61,16 @@ namespace Tests.Biaxial
     }
 
     [Fact]
+    public void GbConcreteRisesAsAParabolaToItsPeakStrain()
+    {
+      // fcu 30 MPa: e0 = 0.002 + 0.5 (30 - 50) 1e-5 = 0.0019, design fc = 0.88 0.76 30 / 1.4 = 14.3, n = 2.
+      IConcreteMaterial gb = m_host.CreateConcreteMaterialGBRectanglular(0.0033, 30);
+      Assert.Equal(14.3 * 0.75, gb.GetStress(0.00095), 9);
+      Assert.Equal(14.3, gb.GetStress(0.0019), 9);
+      Assert.Equal(14.3, gb.GetStress(0.003), 9);
+    }
+
+    [Fact]
     public void OptimizerSetsTheSmallestPassingBar()
     {
       IBiaxialSection section = m_host.Sections.CreateRectangular(400, 400, 40, Bar("16"), 2, 2);

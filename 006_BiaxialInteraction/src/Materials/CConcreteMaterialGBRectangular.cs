@@ -25,9 +25,8 @@ namespace BiaxialInteraction.Materials
 
 		private double CalcEpsilon0()
 		{
-			// Computed from the raw fc property; with fc under 50 the second term is negative and
-			// scaled by 1e6.
-			return 0.002 + 0.5 * (fc - 50.0) * 1000000.0;
+			// Computed from the raw fc property (MPa); e.g. fc 30 gives 0.002 - 0.0001 = 0.0019.
+			return 0.002 + 0.5 * (fc - 50.0) * 1e-5;
 		}
 
 		private int CalcN()

@@ -15,7 +15,7 @@ namespace BiaxialInteraction.DesignCode.GB50010
             {
             // This value and CalcN depend on m_fcu. They are recomputed on every GetStress call,
             // because only m_fcu is stored.
-            return 0.002 + 0.5 * (m_fcu - 50) * 1e6;
+            return 0.002 + 0.5 * (m_fcu - 50) * 1e-5;
             }
 
         private int CalcN()
