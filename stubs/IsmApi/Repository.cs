@@ -1,0 +1,151 @@
+// Stand-in for the model-repository API: the repository file. A repository is one readable XML file (format in
+// the README, section Stand-ins): one element per object, named after its kind, with its Id and its property
+// values as attributes, references to other objects as Ids, and geometry values as child elements. Reading
+// applies the filter; updating merges the model into the file; update-application diffs the file against a model.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Xml.Linq;
+
+namespace Bentley.Structural.Ism.Api_3_0
+{
+    static class Repository
+    {
+        const string RootName = "IsmRepository";
+
+        internal static void Write(string path, IEnumerable<IsmObject> objects, IsmUserUnits units, string description)
+        {
+            var root = new XElement(RootName, new XAttribute("version", IsmEntryPoint.ApiMajorVersion + "." + IsmEntryPoint.ApiMinorVersion),
+                new XAttribute("units", units));
+            if (!string.IsNullOrEmpty(description))
+                root.SetAttributeValue("description", description);
+            root.Add(objects.Select(o => ToXml(o, "R")));
+            new XDocument(root).Save(path);
+        }
+
+        internal static XElement ToXml(IsmObject obj, string numberFormat)
+        {
+            var e = new XElement(obj.GetType().Name, new XAttribute("Id", obj.Id));
+            foreach (var pair in obj.Values.OrderBy(p => p.Key, StringComparer.Ordinal))
+            {
+                var value = pair.Value;
+                if (value is Geometry)
+                    e.Add(new XElement(pair.Key, ((Geometry)value).ToXml()));
+                else if (value is string[])
+                    e.Add(new XElement(pair.Key, ((string[])value).Select(id => new XElement("Ref", id))));
+                else if (value is double[])
+                    e.SetAttributeValue(pair.Key, string.Join(" ", ((double[])value).Select(d => d.ToString(numberFormat, CultureInfo.InvariantCulture))));
+                else if (value is List<IIsmPoint2D>)
+                    e.Add(new XElement(pair.Key, ((List<IIsmPoint2D>)value).Select(p => ((Geometry)p).ToXml())));
+                else if (value is double)
+                    e.SetAttributeValue(pair.Key, ((double)value).ToString(numberFormat, CultureInfo.InvariantCulture));
+                else
+                    e.SetAttributeValue(pair.Key, Convert.ToString(value, CultureInfo.InvariantCulture));
+            }
+            return e;
+        }
+
+        static IsmObject FromXml(XElement e)
+        {
+            var type = typeof(Repository).Assembly.GetType(typeof(Repository).Namespace + "." + e.Name.LocalName);
+            if (type == null || !typeof(IsmObject).IsAssignableFrom(type) || type.IsAbstract)
+                throw new FormatException("Unknown repository object " + e.Name);
+            var obj = (IsmObject)Activator.CreateInstance(type, true);
+            foreach (var a in e.Attributes().Where(a => a.Name != "Id"))
+                obj.Values[a.Name.LocalName] = ParseValue(obj.PropertyType(a.Name.LocalName), a.Value);
+            foreach (var c in e.Elements())
+            {
+                if (c.Elements("Ref").Any() || obj.PropertyType(c.Name.LocalName) == typeof(string[]) || !c.HasElements)
+                    obj.Values[c.Name.LocalName] = c.Elements("Ref").Select(r => r.Value).ToArray();
+                else if (obj.PropertyType(c.Name.LocalName) == typeof(List<IIsmPoint2D>))
+                    obj.Values[c.Name.LocalName] = c.Elements().Select(g => (IIsmPoint2D)Geometry.FromXml(g)).ToList();
+                else
+                    obj.Values[c.Name.LocalName] = Geometry.FromXml(c.Elements().First());
+            }
+            return obj;
+        }
+
+        static object ParseValue(Type type, string text)
+        {
+            if (type == null || type == typeof(string) || typeof(IIsmObject).IsAssignableFrom(type))
+                return text;
+            type = Nullable.GetUnderlyingType(type) ?? type;
+            if (type.IsEnum)
+                return Enum.Parse(type, text);
+            if (type == typeof(double[]))
+                return text.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(Geometry.Parse).ToArray();
+            return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+        }
+
+        // The whole file, unfiltered.
+        static IsmModel ReadAll(string path)
+        {
+            var root = XDocument.Load(path).Root;
+            if (root == null || root.Name != RootName)
+                throw new FormatException(path + " is not a repository file");
+            var model = new IsmModel();
+            foreach (var e in root.Elements())
+            {
+                var obj = FromXml(e);
+                string id = (string)e.Attribute("Id");
+                if (model.FindObject(id) != null)
+                    throw new FormatException("Id " + id + " is used twice in " + path);
+                model.Add(obj, id);
+            }
+            return model;
+        }
+
+        static bool Keeps(IsmModelFilterByMap filter, IsmObject obj) { return filter == null || filter.KeepObject(obj); }
+
+        // Reads the file and drops every object the filter does not keep (decided on the whole file, so that
+        // back-references are complete). References to dropped objects then read as null.
+        internal static IsmModel Read(string path, IsmModelFilterByMap filter)
+        {
+            var model = ReadAll(path);
+            foreach (var obj in model.Objects.Where(o => !Keeps(filter, o)).ToList())
+                model.Remove(obj);
+            return model;
+        }
+
+        // Merge: the file's objects the filter keeps are replaced by the model's objects of the same Id, or removed
+        // when the model has no such object; the model's other objects are added; objects the filter does not keep stay.
+        internal static void Update(string path, IsmModel model, IsmModelFilterByMap filter, IsmUserUnits units, string description)
+        {
+            var file = ReadAll(path);
+            var merged = new List<IsmObject>();
+            foreach (var obj in file.Objects)
+            {
+                var mine = model.FindObject(obj.Id) as IsmObject;
+                if (mine != null)
+                    merged.Add(mine);
+                else if (!Keeps(filter, obj))
+                    merged.Add(obj);
+            }
+            var ids = new HashSet<string>(merged.Select(o => o.Id));
+            merged.AddRange(model.Objects.Where(o => !ids.Contains(o.Id)));
+            Write(path, merged, units, description);
+        }
+
+        // Added: in the file, not in the model. Modified: in both with other property values. Removed: in the model
+        // and at the last exchange (its shadow model), no longer in the file. Added and modified objects are the
+        // file's own objects (UpdatedModel's).
+        internal static IIsmUpdateApplicationInfo Diff(IsmModel model, IsmModel updated, IsmModelFilterByMap filter)
+        {
+            var info = new UpdateApplicationInfo { UpdatedModel = updated };
+            var shadow = model.ShadowModel;
+            foreach (var obj in updated.Objects)
+            {
+                var mine = model.FindObject(obj.Id) as IsmObject;
+                if (mine == null)
+                    info.AddedObjects.Add(obj);
+                else if (mine.GetType() != obj.GetType() || !XNode.DeepEquals(ToXml(mine, "G10"), ToXml(obj, "G10")))
+                    info.ModifiedObjects.Add(obj);
+            }
+            foreach (var obj in model.Objects)
+                if (updated.FindObject(obj.Id) == null && (shadow == null || shadow.FindObject(obj.Id) != null) && Keeps(filter, obj))
+                    info.RemovedObjects.Add(obj);
+            return info;
+        }
+    }
+}
