@@ -158,10 +158,10 @@ namespace Bentley.Structural.Ism.Api_3_0
         {
             var location = member.Location;
             var axis = location.UnitVector();
-            var refDirection = member.Orientation == null ? null : member.Orientation.Minus(axis.Times(member.Orientation.DotProduct(axis)));
+            // Local Z along the member, local Y (the profile's depth) along the orientation: the profile turns with it.
+            var refDirection = member.Orientation == null ? null : member.Orientation.CrossProduct(axis);
             if (refDirection != null && refDirection.Magnitude() < 1e-9)
                 refDirection = null;
-            // Local Z along the member, local X along the orientation: the profile turns with it.
             int placement = Add("IFCLOCALPLACEMENT(" + Ref(buildingPlacement) + "," + Ref(Placement(location.StartPoint, axis, refDirection)) + ")");
             double length = location.Length;
             int line = Add("IFCPOLYLINE((" + Ref(Point(0, 0, 0)) + "," + Ref(Point(0, 0, length)) + "))");

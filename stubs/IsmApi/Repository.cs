@@ -38,12 +38,22 @@ namespace Bentley.Structural.Ism.Api_3_0
                     e.SetAttributeValue(pair.Key, string.Join(" ", ((double[])value).Select(d => d.ToString(numberFormat, CultureInfo.InvariantCulture))));
                 else if (value is List<IIsmPoint2D>)
                     e.Add(new XElement(pair.Key, ((List<IIsmPoint2D>)value).Select(p => ((Geometry)p).ToXml())));
+                else if (value is Enum)
+                    e.SetAttributeValue(pair.Key, EnumName((Enum)value));
                 else if (value is double)
                     e.SetAttributeValue(pair.Key, ((double)value).ToString(numberFormat, CultureInfo.InvariantCulture));
                 else
                     e.SetAttributeValue(pair.Key, Convert.ToString(value, CultureInfo.InvariantCulture));
             }
             return e;
+        }
+
+        // The first declared of the names that share the value (the enums carry aliases).
+        static string EnumName(Enum value)
+        {
+            var field = value.GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static)
+                .OrderBy(f => f.MetadataToken).FirstOrDefault(f => Equals(f.GetValue(null), value));
+            return field == null ? value.ToString() : field.Name;
         }
 
         static IsmObject FromXml(XElement e)
