@@ -90,10 +90,16 @@ namespace Bentley.Structural.Ism.Api_3_0
             return section;
         }
 
-        // Table objects are identified by their names; an existing one of the same names is returned.
+        // Table objects are identified by their names: an existing one of the same names is returned, and a new
+        // one takes the Id of the shadow model's object of the same names.
         T AddTable<T>(Func<T, bool> same, Func<T> create) where T : IsmObject
         {
-            return m_objects.OfType<T>().FirstOrDefault(same) ?? Add(create(), null);
+            var existing = m_objects.OfType<T>().FirstOrDefault(same);
+            if (existing != null)
+                return existing;
+            var shadow = ShadowModel as IsmModel;
+            var match = shadow == null ? null : shadow.m_objects.OfType<T>().FirstOrDefault(same);
+            return Add(create(), match == null ? null : match.Id);
         }
 
         public IIsmTableSection AddTableSection(string standardsOrganization, string sectionName)
