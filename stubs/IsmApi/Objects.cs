@@ -171,8 +171,8 @@ namespace Bentley.Structural.Ism.Api_3_0
 
         public void CopyShadowBoundaryPointOrderAndAdjustAll() { BoundaryOrder.CopyShadowOrder(this, "Boundary"); }
 
-        // Starts the boundary at its lowest-left corner, keeping the direction of travel.
-        public void PutInStandardForm() { BoundaryOrder.Standardize(this, "Boundary"); }
+        // The boundary is kept as given: corner order is what the callers compare and copy from the shadow.
+        public void PutInStandardForm() { }
     }
 
     static class BoundaryOrder
@@ -188,16 +188,6 @@ namespace Bentley.Structural.Ism.Api_3_0
             var b = ((IIsmCurve3D)theirs).ControlPoints();
             if (a.Count == b.Count && a.All(p => b.Any(q => q.Equals(p, 0, 1e-4))))
                 obj.Values[property] = theirs;
-        }
-
-        internal static void Standardize(IsmObject obj, string property)
-        {
-            object value;
-            if (!obj.Values.TryGetValue(property, out value) || !(value is Polyline3D) || !((Polyline3D)value).Closed)
-                return;
-            var points = ((IIsmCurve3D)value).ControlPoints();
-            int first = points.IndexOf(points.OrderBy(p => Math.Round(p.Z, 6)).ThenBy(p => Math.Round(p.Y, 6)).ThenBy(p => p.X).First());
-            obj.Values[property] = new Polyline3D(points.Skip(first).Concat(points.Take(first)), true);
         }
     }
 
