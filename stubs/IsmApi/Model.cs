@@ -74,8 +74,16 @@ namespace Bentley.Structural.Ism.Api_3_0
         public IIsmCurveMember AddCurveMember(string id) { return Add(new CurveMember(), id); }
         public IIsmSurfaceMember AddSurfaceMember(string id) { return Add(new SurfaceMember(), id); }
         public IIsmStory AddStory(string id) { return Add(new Story(), id); }
-        public IIsmCartesianGrid AddCartesianGrid(string id) { return Add(new CartesianGrid(), id); }
-        public IIsmRadialGrid AddRadialGrid(string id) { return Add(new RadialGrid(), id); }
+        public IIsmCartesianGrid AddCartesianGrid(string id) { return Placed(Add(new CartesianGrid(), id)); }
+        public IIsmRadialGrid AddRadialGrid(string id) { return Placed(Add(new RadialGrid(), id)); }
+
+        // A new grid lies at the global origin along the global axes.
+        static T Placed<T>(T grid) where T : Grid
+        {
+            grid.Values["Origin"] = new Point3D(0, 0, 0);
+            grid.SetRAxisSAxis(new Point3D(1, 0, 0), new Point3D(0, 1, 0));
+            return grid;
+        }
         public IIsmConcrete AddConcrete(string id) { return Add(new Concrete(), id); }
         public IIsmSteel AddSteel(string id) { return Add(new Steel(), id); }
         public IIsmRebarMaterial AddRebarMaterial(string id) { return Add(new RebarMaterial(), id); }

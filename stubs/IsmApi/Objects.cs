@@ -439,7 +439,8 @@ namespace Bentley.Structural.Ism.Api_3_0
         public IIsmSurfaceForceMemberLoad AddSurfaceForce(IIsmSurfaceMember member, string name) { return AddLoad(new SurfaceForceMemberLoad(), member, name); }
     }
 
-    // Loads: the "CopyShadowForceInMemberCoordinatesAndAdjustLoads" command takes the shadow's force values.
+    // Loads: the "CopyShadowForceInMemberCoordinatesAndAdjustLoads" command keeps the shadow's force and moment
+    // values where they equal the new ones within tolerance, so that an unchanged load reads as unchanged.
     abstract class MemberLoad : IsmObject
     {
         internal string LoadCase { get { return Get<string>(); } }
@@ -457,10 +458,15 @@ namespace Bentley.Structural.Ism.Api_3_0
         {
             if (command != "CopyShadowForceInMemberCoordinatesAndAdjustLoads")
                 throw new NotSupportedException(command);
-            if (Shadow == null)
+            var shadow = Shadow;
+            if (shadow == null)
                 return false;
-            CopyShadowProperty("Force");
-            CopyShadowProperty("Moment");
+            foreach (var name in new[] { "Force", "Moment" })
+            {
+                object mine, theirs;
+                if (Values.TryGetValue(name, out mine) && shadow.Values.TryGetValue(name, out theirs) && ((IIsmPoint3D)mine).Equals((IIsmPoint3D)theirs, 1e-9, 1e-9))
+                    Values[name] = theirs;
+            }
             return true;
         }
     }
