@@ -11,7 +11,8 @@ namespace Bentley.IsmRssLink
         CreateRepository,
         CreateFromRepository,
         UpdateRepository,
-        UpdateFromRepository
+        UpdateFromRepository,
+        Export = CreateRepository
     }
 
 }

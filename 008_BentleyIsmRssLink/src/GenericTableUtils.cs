@@ -26,7 +26,7 @@ namespace Bentley.IsmRssLink
         /// Values that repeat keep only the first key met in enumeration order, so swapping back is
         /// lossless only when the map is one-to-one.
         /// </summary>
-        public static Dictionary<T1, T0> SwapKeyValues<T0, T1>(Dictionary<T0, T1> d)
+        public static Dictionary<T1, T0> SwapKeyValues<T0, T1>(this Dictionary<T0, T1> d)
         {
             Dictionary<T1, T0> res = new Dictionary<T1, T0>();
             foreach (var kvp in d)

@@ -21,7 +21,7 @@ namespace Bentley.IsmRssLink
         /// <summary>
         /// Converts 2d vector on XY that ISM reports to the rotating angle in degree.
         /// </summary>
-        public static double GetRotationAngle(Api_3_0.IIsmPoint3D orientationVector)
+        public static double GetRotationAngle(this Api_3_0.IIsmPoint3D orientationVector)
         {
             // A missing orientation vector means no rotation.
             if (orientationVector == null)

@@ -70,7 +70,7 @@ namespace Bentley.IsmRssLink
             return DoubleEqualsTiny(a.Value, b.Value);
         }
 
-        public static bool DoubleEqualsTiny(double a, double b)
+        public static bool DoubleEqualsTiny(this double a, double b)
         {
             const double tol = 0.0001;
             // The comparison is strict, so a difference of exactly 0.0001 is unequal.
@@ -100,7 +100,7 @@ namespace Bentley.IsmRssLink
             return DoubleEquals(value1, value2, 0.0, absoluteTolerance);
         }
 
-        public static bool DoubleEquals(double value1, double value2)
+        public static bool DoubleEquals(this double value1, double value2)
         {
             return DoubleEquals(value1, value2, 0.0, 0.000001);
         }
@@ -119,7 +119,7 @@ namespace Bentley.IsmRssLink
             return DoubleEquals(value, 0.0, absoluteTolerance);
         }
 
-        public static bool DoubleEqualsZero(double value)
+        public static bool DoubleEqualsZero(this double value)
         {
             return DoubleEquals(value, 0.0, 0.000001);
         }

@@ -11,6 +11,7 @@ namespace Bentley.IsmRssLink
     {
         private readonly IModel m_Model;
         private const string m_StringFieldDefaultValue = "n/a";
+        public const string TableDefaultFieldValue = m_StringFieldDefaultValue;
 
         /// <summary>
         /// Clear table

@@ -30,7 +30,7 @@ namespace Bentley.IsmRssLink.IsmHandlers
 
             if (!ismCurve.LoadResistance.HasValue)
             {
-                StatusReportMethods.ReportWarning(TaskContext.CurrentTask, Properties.StringTable.ids_WrnLoadResistanceNotSet, ismCurve);
+                StatusReportMethods.ReportWarning(TaskContext.CurrentTask, StringTable.ids_WrnLoadResistanceNotSet, ismCurve);
                 layoutColumn.eFramingType = RAMDATAACCESSLib.EFRAMETYPE.E_FRAMING_LGRAV;
                 return;
             }
@@ -285,7 +285,7 @@ namespace Bentley.IsmRssLink.IsmHandlers
                 }
 
                 if (!bIsSectionMapped)
-                    StatusReportMethods.ReportWarning(TaskContext.CurrentTask, Properties.StringTable.ids_SectionNotMapped, ismCurveMember);
+                    StatusReportMethods.ReportWarning(TaskContext.CurrentTask, StringTable.ids_SectionNotMapped, ismCurveMember);
 
                 bool bFirstSegment = (i == 0);
                 bool bLastSegment = (i == columnSegments.Count - 1);
@@ -326,7 +326,7 @@ namespace Bentley.IsmRssLink.IsmHandlers
             // When the section is unmapped this warning is issued again after the loop, in
             // addition to the per-segment warnings.
             if (!bIsSectionMapped)
-                StatusReportMethods.ReportWarning(TaskContext.CurrentTask, Properties.StringTable.ids_SectionNotMapped, ismCurveMember);
+                StatusReportMethods.ReportWarning(TaskContext.CurrentTask, StringTable.ids_SectionNotMapped, ismCurveMember);
         }
 
         /// <summary>
@@ -649,7 +649,7 @@ namespace Bentley.IsmRssLink.IsmHandlers
 
             if (rssMaterialType == RAMDATAACCESSLib.EMATERIALTYPES.E_MB_USER1)
             {
-                StatusReportMethods.ReportWarning(TaskContext.CurrentTask, Properties.StringTable.ids_WrnMaterialIsNotSteelOrConcrete, ismCurveMember);
+                StatusReportMethods.ReportWarning(TaskContext.CurrentTask, StringTable.ids_WrnMaterialIsNotSteelOrConcrete, ismCurveMember);
             }
 
             GetEndPoints(ismCurveMember, out IIsmPoint3D pStart, out IIsmPoint3D pEnd);
@@ -1007,7 +1007,7 @@ namespace Bentley.IsmRssLink.IsmHandlers
 
             if (ismCurve.LoadResistance == null)
             {
-                StatusReportMethods.ReportWarning(TaskContext.CurrentTask, Properties.StringTable.ids_WrnLoadResistanceNotSet, ismCurve);
+                StatusReportMethods.ReportWarning(TaskContext.CurrentTask, StringTable.ids_WrnLoadResistanceNotSet, ismCurve);
                 layoutBeam.eFramingType = RAMDATAACCESSLib.EFRAMETYPE.E_FRAMING_LGRAV;                                   
                 return;
             }
@@ -1822,7 +1822,7 @@ namespace Bentley.IsmRssLink.IsmHandlers
                 }
 
                 if (!bIsSectionMapped)
-                    StatusReportMethods.ReportWarning(TaskContext.CurrentTask, Properties.StringTable.ids_SectionNotMapped, ismCurveMember);
+                    StatusReportMethods.ReportWarning(TaskContext.CurrentTask, StringTable.ids_SectionNotMapped, ismCurveMember);
 
                 bool bFirstSegment = (i == 0);
                 bool bLastSegment = (i == beamSegments.Count - 1);
@@ -1872,7 +1872,7 @@ namespace Bentley.IsmRssLink.IsmHandlers
             }
 
             if (!bIsSectionMapped)
-                StatusReportMethods.ReportWarning(TaskContext.CurrentTask, Properties.StringTable.ids_SectionNotMapped, ismCurveMember);
+                StatusReportMethods.ReportWarning(TaskContext.CurrentTask, StringTable.ids_SectionNotMapped, ismCurveMember);
         }
 
         /// <summary>
@@ -1982,7 +1982,7 @@ namespace Bentley.IsmRssLink.IsmHandlers
             int storyIndex = GetAttachmentStoryIndex(ismCurveMember);
             if (storyIndex == -1)
             {
-                StatusReportMethods.ReportError(TaskContext.CurrentTask, Properties.StringTable.ids_ErrNoSuitableLevelFound, ismCurveMember);
+                StatusReportMethods.ReportError(TaskContext.CurrentTask, StringTable.ids_ErrNoSuitableLevelFound, ismCurveMember);
                 return;
             }
 
@@ -1998,7 +1998,7 @@ namespace Bentley.IsmRssLink.IsmHandlers
 
             if (bIsSteel == false && bIsConcrete == false && bIsJoist == false)
             {
-                StatusReportMethods.ReportWarning(TaskContext.CurrentTask, Properties.StringTable.ids_WrnMaterialIsNotSteelOrConcrete, ismCurveMember);
+                StatusReportMethods.ReportWarning(TaskContext.CurrentTask, StringTable.ids_WrnMaterialIsNotSteelOrConcrete, ismCurveMember);
             }
 
             List<IIsmPoint3D> beamPoints = GetBeamPoints(ismCurveMember, out bool bIsStartConnected, out bool bIsEndConnected, out List<IIsmPoint3D> offsets, out List<SupportType> supportsData);
@@ -2434,7 +2434,7 @@ namespace Bentley.IsmRssLink.IsmHandlers
             // Check only steel or concrete material
             if (bIsSteel == false && bIsConcrete == false)
             {
-                StatusReportMethods.ReportWarning(TaskContext.CurrentTask, Properties.StringTable.ids_WrnMaterialIsNotSteelOrConcrete, ismCurveMember);
+                StatusReportMethods.ReportWarning(TaskContext.CurrentTask, StringTable.ids_WrnMaterialIsNotSteelOrConcrete, ismCurveMember);
             }
 
             bool bIsSectionMapped = false;
@@ -2489,7 +2489,7 @@ namespace Bentley.IsmRssLink.IsmHandlers
             }
 
             if (!bIsSectionMapped)
-                StatusReportMethods.ReportWarning(TaskContext.CurrentTask, Properties.StringTable.ids_SectionNotMapped, ismCurveMember);
+                StatusReportMethods.ReportWarning(TaskContext.CurrentTask, StringTable.ids_SectionNotMapped, ismCurveMember);
 
             SetHorizontalBraceFixities(ismCurveMember, rssHorizontalBrace);
 
@@ -2503,7 +2503,7 @@ namespace Bentley.IsmRssLink.IsmHandlers
             int storyIndex = GetAttachmentStoryIndex(ismCurveMember);
             if (storyIndex == -1)
             {
-                StatusReportMethods.ReportError(TaskContext.CurrentTask, Properties.StringTable.ids_ErrNoSuitableLevelFound, ismCurveMember);
+                StatusReportMethods.ReportError(TaskContext.CurrentTask, StringTable.ids_ErrNoSuitableLevelFound, ismCurveMember);
                 return;
             }
 
@@ -2702,7 +2702,7 @@ namespace Bentley.IsmRssLink.IsmHandlers
             // Check only steel or concrete material
             if (bIsSteel == false && bIsConcrete == false)
             {
-                StatusReportMethods.ReportWarning(TaskContext.CurrentTask, Properties.StringTable.ids_WrnMaterialIsNotSteelOrConcrete, ismCurveMember);
+                StatusReportMethods.ReportWarning(TaskContext.CurrentTask, StringTable.ids_WrnMaterialIsNotSteelOrConcrete, ismCurveMember);
             }
 
             ReflectionUtils.SetProperties(rssVerticalBrace, braceProps);
@@ -2775,7 +2775,7 @@ namespace Bentley.IsmRssLink.IsmHandlers
             }
 
             if (!bIsSectionMapped)
-                StatusReportMethods.ReportWarning(TaskContext.CurrentTask, Properties.StringTable.ids_SectionNotMapped, ismCurveMember);
+                StatusReportMethods.ReportWarning(TaskContext.CurrentTask, StringTable.ids_SectionNotMapped, ismCurveMember);
 
             SetVerticalBraceFixities(ismCurveMember, rssVerticalBrace);
 
@@ -2792,7 +2792,7 @@ namespace Bentley.IsmRssLink.IsmHandlers
             int storyIndex = GetAttachmentStoryIndex(ismCurveMember);
             if (storyIndex == -1)
             {
-                StatusReportMethods.ReportError(TaskContext.CurrentTask, Properties.StringTable.ids_ErrNoSuitableLevelFound, ismCurveMember);
+                StatusReportMethods.ReportError(TaskContext.CurrentTask, StringTable.ids_ErrNoSuitableLevelFound, ismCurveMember);
                 return;
             }
 
@@ -2855,7 +2855,7 @@ namespace Bentley.IsmRssLink.IsmHandlers
 
         protected override string GetElementName()
         {
-            return Properties.StringTable.ids_CurveMember;
+            return StringTable.ids_CurveMember;
         }
 
         protected override IsmObjectType[] GetIsmObjectType()
@@ -2961,14 +2961,14 @@ namespace Bentley.IsmRssLink.IsmHandlers
 
         public override void Import()
         {
-            ActionName = Properties.StringTable.ids_Import;
+            ActionName = StringTable.ids_Import;
 
             ProcessCurveMembersInOrder(ImportedItems, new Action<IIsmObject>(_ImportElement));
         }
 
         public override void Modify()
         {
-            ActionName = Properties.StringTable.ids_Modify;
+            ActionName = StringTable.ids_Modify;
 
             ProcessCurveMembersInOrder(ModifiedItems, new Action<IIsmObject>(_ModifyElement));
         }
@@ -2992,13 +2992,13 @@ namespace Bentley.IsmRssLink.IsmHandlers
         { 
             if (ismCurveMember.Location == null)
             {
-                description = Properties.StringTable.ids_ErrLocationNotSet;
+                description = StringTable.ids_ErrLocationNotSet;
                 return false;
             }
 
             if (ismCurveMember.Location.CurveType != IsmCurve3DType.eLineSegment)
             {
-                description = Properties.StringTable.ids_ErrLocationIsNotLineSegment;
+                description = StringTable.ids_ErrLocationIsNotLineSegment;
                 return false;
             }            
                         
@@ -3009,7 +3009,7 @@ namespace Bentley.IsmRssLink.IsmHandlers
                 if (ismCurveMember.LoadResistance.Value == IsmLoadResistance.None ||
                     ismCurveMember.LoadResistance.Value == IsmLoadResistance.NonStructural)
                 {
-                    description = Properties.StringTable.ids_ErrLoadResistanceNoneOrNonStructural;
+                    description = StringTable.ids_ErrLoadResistanceNoneOrNonStructural;
                     return false;
                 }
             }
@@ -3147,14 +3147,14 @@ namespace Bentley.IsmRssLink.IsmHandlers
                 rssConcreteMaterial.dFpc = ismConcreteMaterial.CompressiveStrength.Value;
             }
             else
-                StatusReportMethods.ReportError(TaskContext.CurrentTask, Properties.StringTable.ids_ErrCompressiveStrengthNotSet, ismConcreteMaterial);
+                StatusReportMethods.ReportError(TaskContext.CurrentTask, StringTable.ids_ErrCompressiveStrengthNotSet, ismConcreteMaterial);
 
             if (ismConcreteMaterial.PoissonsRatio != null)
             {
                 rssConcreteMaterial.dPoissonsRatio = ismConcreteMaterial.PoissonsRatio.Value;
             }
             else
-                StatusReportMethods.ReportError(TaskContext.CurrentTask, Properties.StringTable.ids_ErrPoissonsRationNotSet, ismConcreteMaterial);
+                StatusReportMethods.ReportError(TaskContext.CurrentTask, StringTable.ids_ErrPoissonsRationNotSet, ismConcreteMaterial);
 
             // Elastic modulus and tensile strength are not written for vertical braces. A value of
             // -1 means the property is calculated.
@@ -3172,7 +3172,7 @@ namespace Bentley.IsmRssLink.IsmHandlers
                     rssConcreteMaterial.dElasticModulus = -1;
                 }
                 else
-                    StatusReportMethods.ReportError(TaskContext.CurrentTask, Properties.StringTable.ids_ErrElasticModulusNotSet, ismConcreteMaterial);
+                    StatusReportMethods.ReportError(TaskContext.CurrentTask, StringTable.ids_ErrElasticModulusNotSet, ismConcreteMaterial);
             }
 
             if (memUse != IsmCurveMemberUse.VerticalBrace)
@@ -3189,7 +3189,7 @@ namespace Bentley.IsmRssLink.IsmHandlers
                     rssConcreteMaterial.dFct = -1;
                 }
                 else
-                    StatusReportMethods.ReportError(TaskContext.CurrentTask, Properties.StringTable.ids_ErrTensileStrengthNotSet, ismConcreteMaterial);
+                    StatusReportMethods.ReportError(TaskContext.CurrentTask, StringTable.ids_ErrTensileStrengthNotSet, ismConcreteMaterial);
             }
 
             if (ismConcreteMaterial.UnitMass != null)
@@ -3198,7 +3198,7 @@ namespace Bentley.IsmRssLink.IsmHandlers
                 rssConcreteMaterial.dUnitWeight = ismConcreteMaterial.UnitMass.Value * 1728;
             }
             else
-                StatusReportMethods.ReportError(TaskContext.CurrentTask, Properties.StringTable.ids_ErrUnitMassNotSet, ismConcreteMaterial);
+                StatusReportMethods.ReportError(TaskContext.CurrentTask, StringTable.ids_ErrUnitMassNotSet, ismConcreteMaterial);
         }
 
         public static void SetMaterial(IIsmSteel ismSteelMaterial, RAMDATAACCESSLib.ISteelMaterial rssSteelMaterial)
@@ -3208,7 +3208,7 @@ namespace Bentley.IsmRssLink.IsmHandlers
                 rssSteelMaterial.dFy = ismSteelMaterial.YieldStress.Value;
             }
             else
-                StatusReportMethods.ReportError(TaskContext.CurrentTask, Properties.StringTable.ids_ErrYieldStressNotSet, ismSteelMaterial);
+                StatusReportMethods.ReportError(TaskContext.CurrentTask, StringTable.ids_ErrYieldStressNotSet, ismSteelMaterial);
         }
 
         /// <summary>
@@ -3225,7 +3225,7 @@ namespace Bentley.IsmRssLink.IsmHandlers
 
             if (rssSection == null)
             {
-                StatusReportMethods.ReportError(TaskContext.CurrentTask, Properties.StringTable.ids_ErrNoMatchingConcreteSection, ismCurveMember.Section);
+                StatusReportMethods.ReportError(TaskContext.CurrentTask, StringTable.ids_ErrNoMatchingConcreteSection, ismCurveMember.Section);
                 return 0;
             }
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using Bentley.Structural.Ism.Api_3_0;
-using GeometryUtils;
+using static Bentley.IsmRssLink.GeometryUtils;
 using Bentley.Geometry;
 
 namespace Bentley.IsmRssLink.IsmHandlers

@@ -604,7 +604,7 @@ namespace Bentley.IsmRssLink.IsmHandlers
 
             //  if the columns are not parallel choose the closest column only
             if (projColumns[0] != projColumns[1]) {
-                ILineSegment3D projSegment = GeometryUtils.CreateSegment(
+                IIsmLineSegment3D projSegment = GeometryUtils.CreateSegment(
                     GetPoint(projColumns[0].Location.EndPoint),
                     GetPoint(projColumns[1].Location.EndPoint));
                 DSegment3d projSegmentApi = GeometryUtils.ConvertSegment(projSegment);

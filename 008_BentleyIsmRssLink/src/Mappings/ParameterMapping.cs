@@ -263,15 +263,15 @@ namespace Bentley.IsmRssLink.Mappings {
                   break;
               case IsmParametricShapeKind.ISM_SOLID_CIRCLE:
                   parameterValues = new double[1];
-                  parametricShape.GetSolidCircleDimensions(ref parameterValues[0]);
+                  parametricShape.GetSolidCircleDimensions(out parameterValues[0]);
                   break;
               case IsmParametricShapeKind.ISM_SOLID_RECTANGLE:
                   parameterValues = new double[2];
-                  parametricShape.GetSolidRectangleDimensions(ref parameterValues[0], ref parameterValues[1]);
+                  parametricShape.GetSolidRectangleDimensions(out parameterValues[0], out parameterValues[1]);
                   break;
               case IsmParametricShapeKind.ISM_T_SHAPE:
                   parameterValues = new double[4];
-                  parametricShape.GetTShapeDimensions(ref parameterValues[0], ref parameterValues[1], ref parameterValues[2], ref parameterValues[3]);
+                  parametricShape.GetTShapeDimensions(out parameterValues[0], out parameterValues[1], out parameterValues[2], out parameterValues[3]);
                   break;
           }
           // Shape kinds not listed above give null.
@@ -305,7 +305,7 @@ namespace Bentley.IsmRssLink.Mappings {
       /// <param name="parametricShape">ISM parametric section to compare to</param>
       /// <returns>True if values are equal, otherwise false</returns>
       public virtual bool EqualsTo(IIsmFixedParametricSection parametricShape) {
-        return this.EqualsTo(parametricShape, null);
+        return this.EqualsTo(parametricShape, (int?)null);
       }
 
       /// <summary>
@@ -328,6 +328,14 @@ namespace Bentley.IsmRssLink.Mappings {
           MathUtils.RoundToPrecision(rssParams, (int)precision);
         }
         return MathUtils.DoubleEqualsTiny(shapeVales, rssParams);
+      }
+
+      /// <summary>
+      /// Compares values of a passed ISM parametric section to values of this class instance;
+      /// names are never compared, so every stringency compares shape kind and values.
+      /// </summary>
+      public bool EqualsTo(IIsmFixedParametricSection parametricShape, Settings.MatchStringency? stringency) {
+        return EqualsTo(parametricShape, (int?)null);
       }
 
       /// <summary>

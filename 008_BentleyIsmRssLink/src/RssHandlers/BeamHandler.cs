@@ -695,7 +695,7 @@ namespace Bentley.IsmRssLink.RssHandlers
                 {
                     StatusReportMethods.ReportError(TaskContext.CurrentTask,
                         "An error occurred during the export of beam reinforcement (Error message: " + ex.Message + ")",
-                        StringTable.ids_Rebar);
+                        StringTable.ids_Rebar, LogMessage.IdType.Unknown);
                 }
             }
         }

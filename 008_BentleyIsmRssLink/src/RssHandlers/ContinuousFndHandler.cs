@@ -42,7 +42,7 @@ namespace Bentley.IsmRssLink.RssHandlers
             RAMDATAACCESSLib.IConcreteMaterial rssConcreteMaterial = RssData.Model.GetConcreteMaterial(rssContinuousFnd.lMaterialID);
 
             IIsmConcrete ismMaterial = MaterialUtils.FindConcreteIsmMaterial(
-                RssData, IsmData.Model, rssConcreteMaterial, RAMDATAACCESSLib.EUniqueMemberTypeID.UMT_MAT);
+                RssData, IsmData.Model, rssConcreteMaterial, RAMDATAACCESSLib.EUniqueMemberTypeID.UMT_MAT) as IIsmConcrete;
 
             return ismMaterial;
         }

@@ -13,7 +13,7 @@ namespace Bentley.IsmRssLink.RssHandlers
         /// 
         /// Use DatumUtility.UpdateDatums to do that.
         /// </summary>
-        public static IIsmSection CopyShadowSection(IIsmCurveMember ismCurve, IsmData ismData)
+        public static IIsmSection CopyShadowSection(this IIsmCurveMember ismCurve, IsmData ismData)
         {
             IIsmSection copySection = null;
 
@@ -113,8 +113,8 @@ namespace Bentley.IsmRssLink.RssHandlers
 				// Location is compared only after applying the new placement point, so the stored
 				// line is shifted onto the same reference as locationLine.
 				ismCurve.SetPlacementPointAndAdjustLocation (placementPoint);
-				var	dist0 = ismCurve.Location.ControlPoint (0), dist1 = ismCurve.Location.ControlPoint (1), 
-					cd0 = locationLine.ControlPoint (0), cd1 = locationLine.ControlPoint (1);
+				var	dist0 = ismCurve.Location.ControlPoint (0); var dist1 = ismCurve.Location.ControlPoint (1);
+				var	cd0 = locationLine.ControlPoint (0); var cd1 = locationLine.ControlPoint (1);
 				// Counts as unchanged when both ends match within 0.0001, either in the same order
 				// or swapped, so a reversed member keeps its stored geometry.
 				locationDiffers = (!dist0.Equals (cd0, 0d, 0.0001) || !dist1.Equals (cd1, 0d, 0.0001)) && 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Bentley.Geometry;
 using Bentley.IsmRssLink.Mappings;
-using Bentley.IsmRssLink.Reporting;
 using Bentley.IsmRssLink.Utils;
 using Bentley.Structural.Ism.Api_3_0;
 using RAMDATAACCESSLib;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Bentley.IsmRssLink.Config;
 using Bentley.Structural.Ism.Api_3_0;
 using Bentley.Geometry;
 using Bentley.IsmRssLink.Utils;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Bentley.Structural.Ism.Api_3_0;
-using GeometryUtils = Bentley.Structural.Ism.Api_3_0.GeometryUtils;
+using GeometryUtils = Bentley.IsmRssLink.GeometryUtils;
 using RAMDATAACCESSLib;
 
 namespace Bentley.IsmRssLink.RssHandlers

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Bentley.Structural.Ism.Api_3_0;
-using Bentley.IsmRssLink.Config;
 using Bentley.IsmRssLink.Utils;
 using Bentley.Structural.Ism.Api;
 

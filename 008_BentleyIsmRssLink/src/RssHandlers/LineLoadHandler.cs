@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 using Bentley.Structural.Ism.Api_3_0;
-using GeometryUtils = Bentley.Structural.Ism.Api_3_0.GeometryUtils;
+using GeometryUtils = Bentley.IsmRssLink.GeometryUtils;
 
 namespace Bentley.IsmRssLink.RssHandlers
 {

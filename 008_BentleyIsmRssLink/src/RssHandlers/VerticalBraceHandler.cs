@@ -4,7 +4,6 @@ using System.Resources;
 using Bentley.IsmRssLink.Mappings;
 using Bentley.Geometry;
 using Bentley.Structural.Ism.Api_3_0;
-using Bentley.IsmRssLink.Properties;
 using RAMDATAACCESSLib;
 
 namespace Bentley.IsmRssLink.RssHandlers

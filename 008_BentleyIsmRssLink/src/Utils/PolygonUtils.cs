@@ -451,7 +451,7 @@ namespace Bentley.IsmRssLink.Utils
     /// </summary>
     /// <param name="polygon"></param>
     /// <returns></returns>
-    public static List<IntPoint> PolygonToClipperPoly2d(IEnumerable<DPoint2d> polygon)
+    public static List<IntPoint> PolygonToClipperPoly2d(this IEnumerable<DPoint2d> polygon)
     {
       return PolygonToClipperPoly2d(polygon, CLIPPER_POINT_MULTIPLIER);
     }
@@ -647,7 +647,7 @@ namespace Bentley.IsmRssLink.Utils
     /// </summary>
     /// <param name="polygon"></param>
     /// <returns></returns>
-    public static List<DPoint2d> ClipperPolyToPolygon2d(IEnumerable<IntPoint> polygon)
+    public static List<DPoint2d> ClipperPolyToPolygon2d(this IEnumerable<IntPoint> polygon)
     {
       return ClipperPolyToPolygon2d(polygon, CLIPPER_POINT_MULTIPLIER);
     }
@@ -1021,7 +1021,7 @@ namespace Bentley.IsmRssLink.Utils
     /// </summery>
     /// <param name="poly">this polygon is suppose to already be on a plain</param>
     /// <returns>the polygone in "Bentley.Geometry.DPoint2d" class </returns>
-    public static List<DPoint2d> IsmPolygon2dToPolygon2d(List<IIsmPoint2D> poly)
+    public static List<DPoint2d> IsmPolygon2dToPolygon2d(this List<IIsmPoint2D> poly)
     {
       var returnPoly2d = new List<DPoint2d>();
 
@@ -1033,7 +1033,7 @@ namespace Bentley.IsmRssLink.Utils
       return returnPoly2d;
     }
 
-    public static List<IIsmPoint2D> Polygon2dToIsmPolygon2d(List<DPoint2d> poly)
+    public static List<IIsmPoint2D> Polygon2dToIsmPolygon2d(this List<DPoint2d> poly)
     {
       var returnPoly2d = new List<IIsmPoint2D>();
 
@@ -1090,7 +1090,7 @@ namespace Bentley.IsmRssLink.Utils
     /// <param name="boundary">the polygon with 3D points- CCW oriented</param>
     /// <param name="plane">the plane on which the points lie on</param>
     /// <returns>polygon in 2D space</returns>
-    public static List<IIsmPoint2D> TransformToPlane(List<IsmPoint> boundary, DPlane3d plane)
+    public static List<IIsmPoint2D> TransformToPlane(this List<IsmPoint> boundary, DPlane3d plane)
     {
       // Only worldToLocal is used; points then lie near the plane's Z = 0, and the later
       // conversion keeps only X and Y.
@@ -1113,7 +1113,7 @@ namespace Bentley.IsmRssLink.Utils
     /// <param name="boundary"></param>
     /// <param name="plane"></param>
     /// <returns></returns>
-    public static List<IsmPoint> TransformToWorld(List<IIsmPoint2D> boundary, DPlane3d plane)
+    public static List<IsmPoint> TransformToWorld(this List<IIsmPoint2D> boundary, DPlane3d plane)
     {
       DTransform3d localToWorld, worldToLocal;
       plane.GetTransforms(out localToWorld, out worldToLocal);
@@ -1130,7 +1130,7 @@ namespace Bentley.IsmRssLink.Utils
 
     /// <summery>Calculate the normal vector from polygon on 3D plane</summery>
     /// <returns>Point3D- normal vector</returns>
-    public static IsmPoint GetPolygonNormalVector(IList<IsmPoint> points)
+    public static IsmPoint GetPolygonNormalVector(this IList<IsmPoint> points)
     {
       IsmPoint normalVector;
       double DFactor;

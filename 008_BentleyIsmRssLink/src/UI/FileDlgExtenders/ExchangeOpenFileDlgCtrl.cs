@@ -1,0 +1,49 @@
+using System.Windows.Forms;
+
+namespace Bentley.IsmRssLink.UI.FileDlgExtenders
+{
+    /// <summary>
+    /// The repository file dialog: opens or saves a file through the standard file dialog of the
+    /// chosen type, set up from the FileDlg properties.
+    /// </summary>
+    internal class ExchangeOpenFileDlgCtrl
+    {
+        public string FileDlgCaption { get; set; }
+        public string FileDlgFilter { get; set; }
+        public int FileDlgFilterIndex { get; set; }
+        public bool FileDlgAddExtension { get; set; }
+        public string FileDlgDefaultExt { get; set; }
+        public bool FileDlgShowHelp { get; set; }
+        public bool FileDlgEnableOkBtn { get; set; }
+        public FileDialogType FileDlgType { get; set; }
+        public bool FileDlgCheckFileExists { get; set; }
+        public string FileDlgInitialDirectory { get; set; }
+        public string FileDlgFileName { get; set; }
+
+        /// <summary>
+        /// The standard dialog shown by the last ShowDialog.
+        /// </summary>
+        public FileDialog MSDialog { get; private set; }
+
+        public DialogResult ShowDialog()
+        {
+            return ShowDialog(null);
+        }
+
+        public DialogResult ShowDialog(IWin32Window owner)
+        {
+            MSDialog = FileDlgType == FileDialogType.OpenFileDlg ? (FileDialog)new OpenFileDialog() : new SaveFileDialog();
+            MSDialog.Title = FileDlgCaption;
+            MSDialog.Filter = FileDlgFilter;
+            // The standard dialog counts filters from 1.
+            MSDialog.FilterIndex = FileDlgFilterIndex + 1;
+            MSDialog.AddExtension = FileDlgAddExtension;
+            MSDialog.DefaultExt = FileDlgDefaultExt;
+            MSDialog.ShowHelp = FileDlgShowHelp;
+            MSDialog.CheckFileExists = FileDlgCheckFileExists;
+            MSDialog.InitialDirectory = FileDlgInitialDirectory;
+            MSDialog.FileName = FileDlgFileName;
+            return owner == null ? MSDialog.ShowDialog() : MSDialog.ShowDialog(owner);
+        }
+    }
+}
