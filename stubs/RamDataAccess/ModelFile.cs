@@ -24,6 +24,7 @@ namespace RamDataAccess
             var model = new Model();
             Read(XDocument.Load(path).Root, model, model);
             Bind(model, model);
+            model.lNextUID = Math.Max(model.lNextUID, All(model).Max(e => e.lUID) + 1);
             return model;
         }
 
@@ -38,6 +39,15 @@ namespace RamDataAccess
                 Bind(child, model);
                 foreach (var item in Items(child) ?? new object[0]) Bind(item, model);
             }
+        }
+
+        /// <summary>An object and every object below it.</summary>
+        public static System.Collections.Generic.IEnumerable<Element> All(object o)
+        {
+            if (o is Element e) yield return e;
+            foreach (var child in Children(o))
+                foreach (var item in Items(child)?.Cast<object>() ?? new[] { child })
+                    foreach (var below in All(item)) yield return below;
         }
 
         /// <summary>A deep copy of an object under the same model (uids are kept).</summary>
