@@ -81,7 +81,6 @@ namespace Bentley.Structural.Ism.Api_3_0
         IsmJoistMemberObj,
         IsmSpaceObj,
         IsmCurveMemberObj,
-        IsmFeatureSubtractionObj,
         IsmCurveLoadObj,
         IsmPointLoadObj,
         IsmPointLoadOnSpectrumObj,
@@ -97,7 +96,6 @@ namespace Bentley.Structural.Ism.Api_3_0
         IsmRebarSpiralLinearObj,
         IsmRebarSurfaceObj,
         IsmStraightRebarSurfaceObj,
-        IsmRebarLayerObj,
     }
 
     // Four families (ISM_*, *_FIXED_PARAMETRIC_SECTION, Ism*Section, short table names): one value per shape.

@@ -406,9 +406,10 @@ namespace Bentley.Structural.Ism.Api_3_0
         internal string Member { get { return Get<string>(); } }
     }
 
+    // Both kinds of curve-member feature are of the filter's curve-member feature kind.
     partial class FeatureSubtraction : IsmObject, IIsmFeatureSubtraction
     {
-        public override IsmObjectType IsmType { get { return IsmObjectType.IsmFeatureSubtractionObj; } }
+        public override IsmObjectType IsmType { get { return IsmObjectType.IsmCurveMemberObj; } }
         internal override string OwnerId { get { return Values.ContainsKey("Member") ? (string)Values["Member"] : null; } }
         internal string Member { get { return Get<string>(); } }
     }
@@ -552,9 +553,10 @@ namespace Bentley.Structural.Ism.Api_3_0
         }
     }
 
+    // Parallel bars counted across a width: of the filter's kind for counted parallel bars.
     partial class LayerParallelRebar : Rebar, IIsmLayerParallelRebar
     {
-        public override IsmObjectType IsmType { get { return IsmObjectType.IsmRebarLayerObj; } }
+        public override IsmObjectType IsmType { get { return IsmObjectType.IsmRebarCircleObj; } }
         public void SetUniformStartHookDirection(double direction) { Values["StartHookDirection"] = direction; }
         public void SetUniformEndHookDirection(double direction) { Values["EndHookDirection"] = direction; }
         internal double? StartHookDirection { get { return Get<double?>(); } }
