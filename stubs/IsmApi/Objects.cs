@@ -11,9 +11,9 @@ namespace Bentley.Structural.Ism.Api_3_0
     {
         public override IsmObjectType IsmType { get { return IsmObjectType.IsmFeatureCurveObj; } }
 
-        T AddChild<T>(T child) where T : IsmObject
+        T AddChild<T>(T child, string id = null) where T : IsmObject
         {
-            Model.Add(child, null);
+            Model.Add(child, id);
             child.Values["Member"] = Id;
             return child;
         }
@@ -88,7 +88,7 @@ namespace Bentley.Structural.Ism.Api_3_0
 
         public void SetPlacementPointAndAdjustLocation(IsmSectionPlacementPoint placementPoint) { PlacementPoint = placementPoint; }
 
-        // Takes the shadow's stud zones when their stud counts add up to the given count.
+        // Takes the shadow's stud zones, with their Ids, when their stud counts add up to the given count.
         public bool CopyShadowShearStudZones(int studCount)
         {
             var shadow = Shadow as CurveMember;
@@ -98,7 +98,7 @@ namespace Bentley.Structural.Ism.Api_3_0
                 Model.Remove(zone);
             foreach (ShearStudZone zone in shadow.ShearStudZonesInOrder)
             {
-                var copy = AddChild(new ShearStudZone());
+                var copy = AddChild(new ShearStudZone(), zone.Id);
                 foreach (var pair in zone.Values)
                     if (pair.Key != "Member")
                         copy.Values[pair.Key] = pair.Value;
