@@ -33,6 +33,11 @@ namespace Bentley.Structural.Ism.Api_3_0
 
         static string Ref(int id) { return "#" + id; }
 
+        int m_ownerHistory;
+
+        // GlobalId and OwnerHistory, the first two attributes of every rooted entity.
+        string Root(string key) { return Str(GlobalId(key)) + "," + Ref(m_ownerHistory) + ","; }
+
         static string List(IEnumerable<int> ids) { return "(" + string.Join(",", ids.Select(Ref)) + ")"; }
 
         // The 22-character IFC form of a GUID made from the MD5 of the Id, so that repeated exports are equal.
@@ -71,24 +76,28 @@ namespace Bentley.Structural.Ism.Api_3_0
 
         string Build(IsmModel model, string fileName, IsmUserUnits units, string applicationName)
         {
+            int organization = Add("IFCORGANIZATION($," + Str(applicationName ?? "") + ",$,$,$)");
+            int user = Add("IFCPERSONANDORGANIZATION(" + Ref(Add("IFCPERSON($,$,'',$,$,$,$,$)")) + "," + Ref(organization) + ",$)");
+            int application = Add("IFCAPPLICATION(" + Ref(organization) + ",'3.0'," + Str(applicationName ?? "") + "," + Str(applicationName ?? "") + ")");
+            m_ownerHistory = Add("IFCOWNERHISTORY(" + Ref(user) + "," + Ref(application) + ",$,.ADDED.,$,$,$,0)");
             int origin = Placement(new Point3D(0, 0, 0), null, null);
             int context = Add("IFCGEOMETRICREPRESENTATIONCONTEXT($,'Model',3,1.E-05," + Ref(origin) + ",$)");
-            int project = Add("IFCPROJECT(" + Str(GlobalId("project")) + ",$," + Str(applicationName) + ",$,$,$,$,(" + Ref(context) + ")," + Ref(LengthUnits(units)) + ")");
+            int project = Add("IFCPROJECT(" + Root("project") + Str(applicationName) + ",$,$,$,$,(" + Ref(context) + ")," + Ref(LengthUnits(units)) + ")");
             int sitePlacement = Add("IFCLOCALPLACEMENT($," + Ref(origin) + ")");
-            int site = Add("IFCSITE(" + Str(GlobalId("site")) + ",$,'Site',$,$," + Ref(sitePlacement) + ",$,$,.ELEMENT.,$,$,$,$,$)");
+            int site = Add("IFCSITE(" + Root("site") + "'Site',$,$," + Ref(sitePlacement) + ",$,$,.ELEMENT.,$,$,$,$,$)");
             int buildingPlacement = Add("IFCLOCALPLACEMENT(" + Ref(sitePlacement) + "," + Ref(origin) + ")");
-            int building = Add("IFCBUILDING(" + Str(GlobalId("building")) + ",$,'Building',$,$," + Ref(buildingPlacement) + ",$,$,.ELEMENT.,$,$,$)");
-            Add("IFCRELAGGREGATES(" + Str(GlobalId("project-site")) + ",$,$,$," + Ref(project) + ",(" + Ref(site) + "))");
-            Add("IFCRELAGGREGATES(" + Str(GlobalId("site-building")) + ",$,$,$," + Ref(site) + ",(" + Ref(building) + "))");
+            int building = Add("IFCBUILDING(" + Root("building") + "'Building',$,$," + Ref(buildingPlacement) + ",$,$,.ELEMENT.,$,$,$)");
+            Add("IFCRELAGGREGATES(" + Root("project-site") + "$,$," + Ref(project) + ",(" + Ref(site) + "))");
+            Add("IFCRELAGGREGATES(" + Root("site-building") + "$,$," + Ref(site) + ",(" + Ref(building) + "))");
 
             var storeys = new Dictionary<string, int>();
             foreach (var story in model.Objects.OfType<Story>())
             {
                 int placement = Add("IFCLOCALPLACEMENT(" + Ref(buildingPlacement) + "," + Ref(origin) + ")");
-                storeys[story.Id] = Add("IFCBUILDINGSTOREY(" + Str(GlobalId(story.Id)) + ",$," + Str(story.Name ?? story.Id) + ",$,$," + Ref(placement) + ",$,$,.ELEMENT.," + Num(story.ReferenceElevation ?? 0.0) + ")");
+                storeys[story.Id] = Add("IFCBUILDINGSTOREY(" + Root(story.Id) + Str(story.Name ?? story.Id) + ",$,$," + Ref(placement) + ",$,$,.ELEMENT.," + Num(story.ReferenceElevation ?? 0.0) + ")");
             }
             if (storeys.Count > 0)
-                Add("IFCRELAGGREGATES(" + Str(GlobalId("building-storeys")) + ",$,$,$," + Ref(building) + "," + List(storeys.Values) + ")");
+                Add("IFCRELAGGREGATES(" + Root("building-storeys") + "$,$," + Ref(building) + "," + List(storeys.Values) + ")");
 
             var contained = new Dictionary<int, List<int>>();
             Action<IIsmStory, int> contain = (story, element) =>
@@ -103,7 +112,7 @@ namespace Bentley.Structural.Ism.Api_3_0
             foreach (var member in model.Objects.OfType<SurfaceMember>().Where(m => m.Boundary != null))
                 contain(member.Story, SurfaceMember(member, context, buildingPlacement));
             foreach (var pair in contained)
-                Add("IFCRELCONTAINEDINSPATIALSTRUCTURE(" + Str(GlobalId("contained" + pair.Key)) + ",$,$,$," + List(pair.Value) + "," + Ref(pair.Key) + ")");
+                Add("IFCRELCONTAINEDINSPATIALSTRUCTURE(" + Root("contained" + pair.Key) + "$,$," + List(pair.Value) + "," + Ref(pair.Key) + ")");
 
             string time = DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture);
             return "ISO-10303-21;\nHEADER;\nFILE_DESCRIPTION(('ViewDefinition [CoordinationView]'),'2;1');\n"
@@ -181,7 +190,7 @@ namespace Bentley.Structural.Ism.Api_3_0
                 case IsmCurveMemberUse.GeneralBeam: entity = "IFCBEAM"; break;
                 default: entity = "IFCMEMBER"; break;
             }
-            return Add(entity + "(" + Str(GlobalId(member.Id)) + ",$," + Str(member.Id) + ",$,$," + Ref(placement) + "," + Ref(shape) + "," + Str(member.Id) + ")");
+            return Add(entity + "(" + Root(member.Id) + Str(member.Id) + ",$,$," + Ref(placement) + "," + Ref(shape) + "," + Str(member.Id) + ")");
         }
 
         int SurfaceMember(SurfaceMember member, int context, int buildingPlacement)
@@ -206,7 +215,7 @@ namespace Bentley.Structural.Ism.Api_3_0
             else
                 representations.Add(Add("IFCSHAPEREPRESENTATION(" + Ref(context) + ",'FootPrint','Curve2D',(" + Ref(polyline) + "))"));
             int shape = Add("IFCPRODUCTDEFINITIONSHAPE($,$," + List(representations) + ")");
-            string head = Str(GlobalId(member.Id)) + ",$," + Str(member.Name ?? member.Id) + ",$,$," + Ref(placement) + "," + Ref(shape) + "," + Str(member.Id);
+            string head = Root(member.Id) + Str(member.Name ?? member.Id) + ",$,$," + Ref(placement) + "," + Ref(shape) + "," + Str(member.Id);
             switch (member.Use)
             {
                 case IsmSurfaceMemberUse.BEARING_WALL: return Add("IFCWALL(" + head + ")");
