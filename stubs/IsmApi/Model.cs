@@ -173,13 +173,18 @@ namespace Bentley.Structural.Ism.Api_3_0
                 Remove(o);
         }
 
-        bool IsReferenced(IsmObject obj) { return m_objects.Any(o => o != obj && o.ReferencedIds().Contains(obj.Id)); }
+        // Removes the objects of the kind that no other object refers to.
+        void RemoveUnreferenced(Func<IsmObject, bool> kind)
+        {
+            var referenced = new HashSet<string>(m_objects.SelectMany(o => o.ReferencedIds()));
+            RemoveWhere<IsmObject>(o => kind(o) && !referenced.Contains(o.Id));
+        }
 
-        public void RemoveUnusedSections() { RemoveWhere<FixedParametricSection>(s => !IsReferenced(s)); }
-        public void RemoveUnusedMaterials() { RemoveWhere<IsmObject>(o => (o is Concrete || o is Steel || o is CompositeDeck) && !IsReferenced(o)); }
-        public void RemoveUnusedRebarMaterials() { RemoveWhere<RebarMaterial>(m => !IsReferenced(m)); }
-        public void RemoveUnusedTableSteelJoists() { RemoveWhere<IsmObject>(j => (j is TableSteelJoist || j is SjiParallelChordJoistGirder) && !IsReferenced(j)); }
-        public void RemoveUnusedTableSteelDecks() { RemoveWhere<TableSteelDeck>(d => !IsReferenced(d)); }
+        public void RemoveUnusedSections() { RemoveUnreferenced(o => o is FixedParametricSection); }
+        public void RemoveUnusedMaterials() { RemoveUnreferenced(o => o is Concrete || o is Steel || o is CompositeDeck); }
+        public void RemoveUnusedRebarMaterials() { RemoveUnreferenced(o => o is RebarMaterial); }
+        public void RemoveUnusedTableSteelJoists() { RemoveUnreferenced(o => o is TableSteelJoist || o is SjiParallelChordJoistGirder); }
+        public void RemoveUnusedTableSteelDecks() { RemoveUnreferenced(o => o is TableSteelDeck); }
         public void RemoveUnusedNodes() { RemoveWhere<Node>(n => n.Members.Count == 0); }
 
         internal static double NodeTolerance(IsmModel model) { return model.m_nodeMergingTolerance; }

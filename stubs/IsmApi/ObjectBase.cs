@@ -90,10 +90,21 @@ namespace Bentley.Structural.Ism.Api_3_0
             return type == typeof(string[]) || type != null && typeof(IIsmObject).IsAssignableFrom(type);
         }
 
+        static readonly Dictionary<Tuple<Type, string>, Type> s_propertyTypes = new Dictionary<Tuple<Type, string>, Type>();
+
         internal Type PropertyType(string property)
         {
-            var info = GetType().GetProperty(property, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
-            return info == null ? null : info.PropertyType;
+            var key = Tuple.Create(GetType(), property);
+            Type type;
+            lock (s_propertyTypes)
+            {
+                if (!s_propertyTypes.TryGetValue(key, out type))
+                {
+                    var info = GetType().GetProperty(property, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
+                    s_propertyTypes[key] = type = info == null ? null : info.PropertyType;
+                }
+            }
+            return type;
         }
 
         // The references to other objects, for Id changes and removal.
