@@ -209,11 +209,12 @@ namespace Bentley.Structural.Ism.Api_3_0
             return a.All(p => b.Any(q => near(p, q))) && b.All(q => a.Any(p => near(p, q)));
         }
 
-        // Adopts the Id of the shadow object of the same kind at the same place (within tolerance).
+        // Adopts the Id of the shadow object of the same kind at the same place (within tolerance), unless this
+        // object already has a shadow.
         public void CopyShadowId(double tolerance)
         {
             var shadowModel = Model.ShadowModel as IsmModel;
-            if (shadowModel == null)
+            if (shadowModel == null || Shadow != null)
                 return;
             var key = PlaceKey();
             var match = shadowModel.Objects.FirstOrDefault(o => o.GetType() == GetType() && o.Id != Id
