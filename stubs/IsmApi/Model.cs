@@ -18,12 +18,11 @@ namespace Bentley.Structural.Ism.Api_3_0
 
         internal T Add<T>(T obj, string id) where T : IsmObject
         {
-            if (string.IsNullOrEmpty(id) || m_byId.ContainsKey(id))
-                id = Guid.NewGuid().ToString();
-            obj.Id = id;
+            obj.IdGiven = !string.IsNullOrEmpty(id) && !m_byId.ContainsKey(id);
+            obj.Id = obj.IdGiven ? id : Guid.NewGuid().ToString();
             obj.Model = this;
             m_objects.Add(obj);
-            m_byId.Add(id, obj);
+            m_byId.Add(obj.Id, obj);
             return obj;
         }
 
@@ -39,6 +38,7 @@ namespace Bentley.Structural.Ism.Api_3_0
             string oldId = obj.Id;
             m_byId.Remove(oldId);
             obj.Id = newId;
+            obj.IdGiven = true;
             m_byId.Add(newId, obj);
             foreach (var o in m_objects)
                 o.ReplaceReference(oldId, newId);

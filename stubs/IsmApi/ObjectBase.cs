@@ -17,6 +17,9 @@ namespace Bentley.Structural.Ism.Api_3_0
 
         public string Id { get; internal set; }
 
+        // Whether the Id was given by the caller (or adopted from the shadow model) rather than made here.
+        internal bool IdGiven { get; set; }
+
         public abstract IsmObjectType IsmType { get; }
 
         public string ShortId { get { return Id != null && Id.Length > 8 ? Id.Substring(0, 8) : Id; } }

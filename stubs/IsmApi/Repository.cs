@@ -138,12 +138,12 @@ namespace Bentley.Structural.Ism.Api_3_0
         }
 
         // Added: in the file, not in the model. Modified: in both with other property values. Removed: in the model
-        // and at the last exchange (its shadow model), no longer in the file. Added and modified objects are the
-        // file's own objects (UpdatedModel's).
+        // under an Id its caller gave (one the repository issued before), no longer in the file; an object made
+        // without an Id is new on the model's side. Added and modified objects are the file's own objects
+        // (UpdatedModel's).
         internal static IIsmUpdateApplicationInfo Diff(IsmModel model, IsmModel updated, IsmModelFilterByMap filter)
         {
             var info = new UpdateApplicationInfo { UpdatedModel = updated };
-            var shadow = model.ShadowModel;
             foreach (var obj in updated.Objects)
             {
                 var mine = model.FindObject(obj.Id) as IsmObject;
@@ -153,7 +153,7 @@ namespace Bentley.Structural.Ism.Api_3_0
                     info.ModifiedObjects.Add(obj);
             }
             foreach (var obj in model.Objects)
-                if (updated.FindObject(obj.Id) == null && (shadow == null || shadow.FindObject(obj.Id) != null) && Keeps(filter, obj))
+                if (obj.IdGiven && updated.FindObject(obj.Id) == null && Keeps(filter, obj))
                     info.RemovedObjects.Add(obj);
             return info;
         }
