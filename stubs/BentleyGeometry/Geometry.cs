@@ -6,9 +6,7 @@ namespace Bentley.Geometry
 {
     public struct Angle
     {
-        public Angle(double radians) : this() { Radians = radians; }
-
-        public static Angle FromDegrees(double degrees) { return new Angle(degrees * Math.PI / 180.0); }
+        internal Angle(double radians) : this() { Radians = radians; }
 
         public double Radians { get; set; }
 
@@ -19,8 +17,6 @@ namespace Bentley.Geometry
         }
 
         public double Cos { get { return Math.Cos(Radians); } }
-
-        public double Sin { get { return Math.Sin(Radians); } }
 
         // To [0, 2pi).
         public Angle NormalizeToPositive()
@@ -82,17 +78,15 @@ namespace Bentley.Geometry
 
         public DVector3d(double x, double y, double z) : this() { X = x; Y = y; Z = z; }
 
-        public DVector3d(ref DPoint3d start, ref DPoint3d end) : this(end.X - start.X, end.Y - start.Y, end.Z - start.Z) { }
-
         public double X { get; set; }
         public double Y { get; set; }
         public double Z { get; set; }
 
         public double Magnitude { get { return Math.Sqrt(X * X + Y * Y + Z * Z); } }
 
-        public double DotProduct(ref DVector3d other) { return X * other.X + Y * other.Y + Z * other.Z; }
+        internal double DotProduct(ref DVector3d other) { return X * other.X + Y * other.Y + Z * other.Z; }
 
-        public DVector3d CrossProduct(ref DVector3d other)
+        internal DVector3d CrossProduct(ref DVector3d other)
         {
             return new DVector3d(Y * other.Z - Z * other.Y, Z * other.X - X * other.Z, X * other.Y - Y * other.X);
         }
@@ -157,7 +151,7 @@ namespace Bentley.Geometry
             get { DPoint3d s = StartPoint, e = EndPoint; return s.Distance(ref e); }
         }
 
-        public DPoint3d PointAtFraction(double fraction)
+        internal DPoint3d PointAtFraction(double fraction)
         {
             DPoint3d s = StartPoint, e = EndPoint;
             return new DPoint3d(s.X + fraction * (e.X - s.X), s.Y + fraction * (e.Y - s.Y), s.Z + fraction * (e.Z - s.Z));
@@ -223,8 +217,8 @@ namespace Bentley.Geometry
             Normal = new DVector3d(nx, ny, nz);
         }
 
-        public DPoint3d Origin { get; set; }
-        public DVector3d Normal { get; set; }
+        internal DPoint3d Origin { get; set; }
+        internal DVector3d Normal { get; set; }
 
         DVector3d UnitNormal
         {

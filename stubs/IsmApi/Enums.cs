@@ -13,7 +13,7 @@ namespace Bentley.Structural.Ism.Api_3_0
         DataProvidedInSetPropertyCommand,
     }
 
-    public enum IsmCurve2DType { eLineSegment, ePolyline, eCircle, eRectangle, eCurveChain }
+    public enum IsmCurve2DType { eLineSegment, ePolyline, eCircle, eRectangle }
 
     public enum IsmCurve3DType { eLineSegment, ePolyline }
 
@@ -38,7 +38,7 @@ namespace Bentley.Structural.Ism.Api_3_0
         EdgeMember,
     }
 
-    public enum IsmExtrusionPlacement { AtStart, AtEnd, Centered }
+    public enum IsmExtrusionPlacement { AtEnd }
 
     public enum IsmFeatureAdditionUse { LoadResistingSystemEnum, OtherWebStiffener }
 
@@ -135,7 +135,7 @@ namespace Bentley.Structural.Ism.Api_3_0
 
     public enum IsmSteelJoistBearing { IsmSteelJoistBearingEnd }
 
-    public enum IsmSteelJoistKind { Joist, Girder }
+    public enum IsmSteelJoistKind { Girder }
 
     public enum IsmSurfaceMemberBendingBehavior
     {
