@@ -18,12 +18,11 @@ namespace Bentley.Structural.Ism.Api_3_0
 
         internal T Add<T>(T obj, string id) where T : IsmObject
         {
-            if (string.IsNullOrEmpty(id) || m_byId.ContainsKey(id))
-                id = Guid.NewGuid().ToString();
-            obj.Id = id;
+            obj.IdGiven = !string.IsNullOrEmpty(id) && !m_byId.ContainsKey(id);
+            obj.Id = obj.IdGiven ? id : Guid.NewGuid().ToString();
             obj.Model = this;
             m_objects.Add(obj);
-            m_byId.Add(id, obj);
+            m_byId.Add(obj.Id, obj);
             return obj;
         }
 
@@ -39,6 +38,7 @@ namespace Bentley.Structural.Ism.Api_3_0
             string oldId = obj.Id;
             m_byId.Remove(oldId);
             obj.Id = newId;
+            obj.IdGiven = true;
             m_byId.Add(newId, obj);
             foreach (var o in m_objects)
                 o.ReplaceReference(oldId, newId);
@@ -173,13 +173,18 @@ namespace Bentley.Structural.Ism.Api_3_0
                 Remove(o);
         }
 
-        bool IsReferenced(IsmObject obj) { return m_objects.Any(o => o != obj && o.ReferencedIds().Contains(obj.Id)); }
+        // Removes the objects of the kind that no other object refers to.
+        void RemoveUnreferenced(Func<IsmObject, bool> kind)
+        {
+            var referenced = new HashSet<string>(m_objects.SelectMany(o => o.ReferencedIds()));
+            RemoveWhere<IsmObject>(o => kind(o) && !referenced.Contains(o.Id));
+        }
 
-        public void RemoveUnusedSections() { RemoveWhere<FixedParametricSection>(s => !IsReferenced(s)); }
-        public void RemoveUnusedMaterials() { RemoveWhere<IsmObject>(o => (o is Concrete || o is Steel || o is CompositeDeck) && !IsReferenced(o)); }
-        public void RemoveUnusedRebarMaterials() { RemoveWhere<RebarMaterial>(m => !IsReferenced(m)); }
-        public void RemoveUnusedTableSteelJoists() { RemoveWhere<IsmObject>(j => (j is TableSteelJoist || j is SjiParallelChordJoistGirder) && !IsReferenced(j)); }
-        public void RemoveUnusedTableSteelDecks() { RemoveWhere<TableSteelDeck>(d => !IsReferenced(d)); }
+        public void RemoveUnusedSections() { RemoveUnreferenced(o => o is FixedParametricSection); }
+        public void RemoveUnusedMaterials() { RemoveUnreferenced(o => o is Concrete || o is Steel || o is CompositeDeck); }
+        public void RemoveUnusedRebarMaterials() { RemoveUnreferenced(o => o is RebarMaterial); }
+        public void RemoveUnusedTableSteelJoists() { RemoveUnreferenced(o => o is TableSteelJoist || o is SjiParallelChordJoistGirder); }
+        public void RemoveUnusedTableSteelDecks() { RemoveUnreferenced(o => o is TableSteelDeck); }
         public void RemoveUnusedNodes() { RemoveWhere<Node>(n => n.Members.Count == 0); }
 
         internal static double NodeTolerance(IsmModel model) { return model.m_nodeMergingTolerance; }

@@ -17,6 +17,9 @@ namespace Bentley.Structural.Ism.Api_3_0
 
         public string Id { get; internal set; }
 
+        // Whether the Id was given by the caller (or adopted from the shadow model) rather than made here.
+        internal bool IdGiven { get; set; }
+
         public abstract IsmObjectType IsmType { get; }
 
         public string ShortId { get { return Id != null && Id.Length > 8 ? Id.Substring(0, 8) : Id; } }
@@ -90,10 +93,21 @@ namespace Bentley.Structural.Ism.Api_3_0
             return type == typeof(string[]) || type != null && typeof(IIsmObject).IsAssignableFrom(type);
         }
 
+        static readonly Dictionary<Tuple<Type, string>, Type> s_propertyTypes = new Dictionary<Tuple<Type, string>, Type>();
+
         internal Type PropertyType(string property)
         {
-            var info = GetType().GetProperty(property, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
-            return info == null ? null : info.PropertyType;
+            var key = Tuple.Create(GetType(), property);
+            Type type;
+            lock (s_propertyTypes)
+            {
+                if (!s_propertyTypes.TryGetValue(key, out type))
+                {
+                    var info = GetType().GetProperty(property, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
+                    s_propertyTypes[key] = type = info == null ? null : info.PropertyType;
+                }
+            }
+            return type;
         }
 
         // The references to other objects, for Id changes and removal.
@@ -198,11 +212,12 @@ namespace Bentley.Structural.Ism.Api_3_0
             return a.All(p => b.Any(q => near(p, q))) && b.All(q => a.Any(p => near(p, q)));
         }
 
-        // Adopts the Id of the shadow object of the same kind at the same place (within tolerance).
+        // Adopts the Id of the shadow object of the same kind at the same place (within tolerance), unless this
+        // object already has a shadow.
         public void CopyShadowId(double tolerance)
         {
             var shadowModel = Model.ShadowModel as IsmModel;
-            if (shadowModel == null)
+            if (shadowModel == null || Shadow != null)
                 return;
             var key = PlaceKey();
             var match = shadowModel.Objects.FirstOrDefault(o => o.GetType() == GetType() && o.Id != Id

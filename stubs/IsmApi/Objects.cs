@@ -11,9 +11,9 @@ namespace Bentley.Structural.Ism.Api_3_0
     {
         public override IsmObjectType IsmType { get { return IsmObjectType.IsmFeatureCurveObj; } }
 
-        T AddChild<T>(T child) where T : IsmObject
+        T AddChild<T>(T child, string id = null) where T : IsmObject
         {
-            Model.Add(child, null);
+            Model.Add(child, id);
             child.Values["Member"] = Id;
             return child;
         }
@@ -88,7 +88,7 @@ namespace Bentley.Structural.Ism.Api_3_0
 
         public void SetPlacementPointAndAdjustLocation(IsmSectionPlacementPoint placementPoint) { PlacementPoint = placementPoint; }
 
-        // Takes the shadow's stud zones when their stud counts add up to the given count.
+        // Takes the shadow's stud zones, with their Ids, when their stud counts add up to the given count.
         public bool CopyShadowShearStudZones(int studCount)
         {
             var shadow = Shadow as CurveMember;
@@ -98,7 +98,7 @@ namespace Bentley.Structural.Ism.Api_3_0
                 Model.Remove(zone);
             foreach (ShearStudZone zone in shadow.ShearStudZonesInOrder)
             {
-                var copy = AddChild(new ShearStudZone());
+                var copy = AddChild(new ShearStudZone(), zone.Id);
                 foreach (var pair in zone.Values)
                     if (pair.Key != "Member")
                         copy.Values[pair.Key] = pair.Value;
@@ -406,9 +406,10 @@ namespace Bentley.Structural.Ism.Api_3_0
         internal string Member { get { return Get<string>(); } }
     }
 
+    // Both kinds of curve-member feature are of the filter's curve-member feature kind.
     partial class FeatureSubtraction : IsmObject, IIsmFeatureSubtraction
     {
-        public override IsmObjectType IsmType { get { return IsmObjectType.IsmFeatureSubtractionObj; } }
+        public override IsmObjectType IsmType { get { return IsmObjectType.IsmCurveMemberObj; } }
         internal override string OwnerId { get { return Values.ContainsKey("Member") ? (string)Values["Member"] : null; } }
         internal string Member { get { return Get<string>(); } }
     }
@@ -552,9 +553,10 @@ namespace Bentley.Structural.Ism.Api_3_0
         }
     }
 
+    // Parallel bars counted across a width: of the filter's kind for counted parallel bars.
     partial class LayerParallelRebar : Rebar, IIsmLayerParallelRebar
     {
-        public override IsmObjectType IsmType { get { return IsmObjectType.IsmRebarLayerObj; } }
+        public override IsmObjectType IsmType { get { return IsmObjectType.IsmRebarCircleObj; } }
         public void SetUniformStartHookDirection(double direction) { Values["StartHookDirection"] = direction; }
         public void SetUniformEndHookDirection(double direction) { Values["EndHookDirection"] = direction; }
         internal double? StartHookDirection { get { return Get<double?>(); } }
