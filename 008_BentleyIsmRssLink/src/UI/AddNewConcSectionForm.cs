@@ -1161,12 +1161,11 @@ namespace Bentley.IsmRssLink.UI
             // 
             // imageListDimensions
             // 
-            this.imageListDimensions.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageListDimensions.ImageStream")));
             this.imageListDimensions.TransparentColor = System.Drawing.Color.Transparent;
-            this.imageListDimensions.Images.SetKeyName(0, "circcol.PNG");
-            this.imageListDimensions.Images.SetKeyName(1, "rectbeam.PNG");
-            this.imageListDimensions.Images.SetKeyName(2, "rectcol.PNG");
-            this.imageListDimensions.Images.SetKeyName(3, "teebeam.PNG");
+            this.imageListDimensions.Images.Add("circcol.PNG", new System.Drawing.Bitmap(16, 16));
+            this.imageListDimensions.Images.Add("rectbeam.PNG", new System.Drawing.Bitmap(16, 16));
+            this.imageListDimensions.Images.Add("rectcol.PNG", new System.Drawing.Bitmap(16, 16));
+            this.imageListDimensions.Images.Add("teebeam.PNG", new System.Drawing.Bitmap(16, 16));
             // 
             // AddNewConcSectionForm
             // 

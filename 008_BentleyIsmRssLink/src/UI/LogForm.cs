@@ -723,10 +723,9 @@ namespace Bentley.IsmRssLink.UI
             // 
             // imageList
             // 
-            this.imageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList.ImageStream")));
             this.imageList.TransparentColor = System.Drawing.Color.Transparent;
-            this.imageList.Images.SetKeyName(0, "copyid.png");
-            this.imageList.Images.SetKeyName(1, "saveHS.png");
+            this.imageList.Images.Add("copyid.png", new System.Drawing.Bitmap(16, 16));
+            this.imageList.Images.Add("saveHS.png", new System.Drawing.Bitmap(16, 16));
             // 
             // btnCopy
             // 

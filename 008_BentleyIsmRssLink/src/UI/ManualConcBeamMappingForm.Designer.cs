@@ -78,11 +78,10 @@ namespace Bentley.IsmRssLink.UI
             // 
             // imageList
             // 
-            this.imageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList.ImageStream")));
             this.imageList.TransparentColor = System.Drawing.Color.Transparent;
-            this.imageList.Images.SetKeyName(0, "circle.png");
-            this.imageList.Images.SetKeyName(1, "rec.PNG");
-            this.imageList.Images.SetKeyName(2, "tee.PNG");
+            this.imageList.Images.Add("circle.png", new System.Drawing.Bitmap(16, 16));
+            this.imageList.Images.Add("rec.PNG", new System.Drawing.Bitmap(16, 16));
+            this.imageList.Images.Add("tee.PNG", new System.Drawing.Bitmap(16, 16));
             // 
             // btnAdd
             // 
