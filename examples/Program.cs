@@ -17,11 +17,13 @@ namespace Examples
         case "sections": return Sections.Run(rest);
         case "steel": return SteelDesign.Run(rest);
         case "concrete": return ConcreteDesign.Run(rest);
+        case "rsslink": return RssLink.Run(rest);
         default:
           Console.Error.WriteLine("usage: Examples <job> <args>");
           Console.Error.WriteLine("  sections <shape> <dimensions...>     properties of a steel section");
           Console.Error.WriteLine("  steel <code> <input file>            design a steel member (as4100, csa, aisc)");
           Console.Error.WriteLine("  concrete <code> <input file>         design a concrete member (csa, nbr)");
+          Console.Error.WriteLine("  rsslink <command> <args>             the analysis program's link to a model repository");
           return 2;
       }
     }

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Windows.Forms;
 
 namespace Bentley.IsmRssLink.UI.FileDlgExtenders
@@ -37,13 +38,18 @@ namespace Bentley.IsmRssLink.UI.FileDlgExtenders
             MSDialog.Filter = FileDlgFilter;
             // The standard dialog counts filters from 1.
             MSDialog.FilterIndex = FileDlgFilterIndex + 1;
-            MSDialog.AddExtension = FileDlgAddExtension;
+            // The extension is added here: the standard dialog would take only the last part of
+            // a double extension such as "ism.dgn" from the filter.
+            MSDialog.AddExtension = false;
             MSDialog.DefaultExt = FileDlgDefaultExt;
             MSDialog.ShowHelp = FileDlgShowHelp;
             MSDialog.CheckFileExists = FileDlgCheckFileExists;
             MSDialog.InitialDirectory = FileDlgInitialDirectory;
             MSDialog.FileName = FileDlgFileName;
-            return owner == null ? MSDialog.ShowDialog() : MSDialog.ShowDialog(owner);
+            var result = owner == null ? MSDialog.ShowDialog() : MSDialog.ShowDialog(owner);
+            if (result == DialogResult.OK && FileDlgAddExtension && !string.IsNullOrEmpty(FileDlgDefaultExt) && !Path.HasExtension(MSDialog.FileName))
+                MSDialog.FileName = MSDialog.FileName + "." + FileDlgDefaultExt;
+            return result;
         }
     }
 }
