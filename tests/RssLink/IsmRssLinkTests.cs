@@ -134,6 +134,44 @@ namespace Tests.RssLink
             }
         }
 
+        const string SmallModel = @"<Model eUnits='eUnitsEnglish' eDisplayUnits='eUnitsEnglish' strMasterTable='ramaisc.tab' strDeckTable='deck.dck' lNextUID='10'>
+  <Stories><Story lUID='1' strLabel='Level 1' lFloorTypeID='2' dFlrHeight='144' /></Stories>
+  <FloorTypes><FloorType lUID='2' strLabel='Floor' /></FloorTypes>
+</Model>";
+
+        // While a job waits in its mapping dialog, another job is refused and CancelTask marks the
+        // job; once the dialog is accepted the job ends Cancelled and writes no repository.
+        [Fact]
+        public void CancelTaskEndsTheRunningJobAsCancelled()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "rsslink-cancel-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string rss = Path.Combine(dir, "Frame.rss"), repository = Path.Combine(dir, "Frame.ism.dgn");
+            File.WriteAllText(rss, SmallModel);
+            try
+            {
+                using (var host = new LinkHost())
+                {
+                    string refused = null;
+                    var answered = LinkHost.AnswerLater("ManualMappingDialog", form =>
+                    {
+                        refused = host.Call(l => { string m = ""; l.CreateRepository(host.Hwnd, rss, Path.Combine(dir, "Second.ism.dgn"), true, ref m); return m; });
+                        host.Call(l => { l.CancelTask(); return 0; });
+                        LinkHost.Find<Button>(form, "btnOk").PerformClick();
+                    });
+                    Assert.Equal("", host.Call(l => { string m = ""; l.CreateRepository(host.Hwnd, rss, repository, true, ref m); return m; }));
+                    Assert.True(answered.Result);
+                    Assert.Equal(2, host.WaitForStatus());
+                    Assert.Equal("A previous task is still running.", refused);
+                    Assert.False(File.Exists(repository));
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
         static void Press(Form form, string text)
         {
             LinkHost.AllControls(form).OfType<Button>().First(b => b.Text == text).PerformClick();
