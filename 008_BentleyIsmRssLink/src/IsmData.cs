@@ -134,7 +134,7 @@ namespace Bentley.IsmRssLink
             string ismLinkDllPath = Assembly.GetExecutingAssembly().Location;
             string dirName = new FileInfo(ismLinkDllPath).Directory.FullName;
             // The filter library must sit in the same folder as this assembly.
-            filterDllPath = dirName + "\\" + "Bentley.IsmRssLinkModelFilter.dll";
+            filterDllPath = Path.Combine(dirName, "Bentley.IsmRssLinkModelFilter.dll");
             filterClassName = "IsmRssLinkModelFilter.IsmStructureFilter";
             filterInitializer = string.Empty;
         }

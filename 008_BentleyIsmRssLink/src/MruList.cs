@@ -160,8 +160,8 @@ namespace Bentley.IsmRssLink
             if ((mruList[0])[1] != string.Empty)
             {
                 // With no match, only the directory of the newest ISM path is offered, with a
-                // trailing backslash so it reads as a folder and not a file.
-                return Path.GetDirectoryName((mruList[0])[1]) + "\\";
+                // trailing separator so it reads as a folder and not a file.
+                return Path.GetDirectoryName((mruList[0])[1]) + Path.DirectorySeparatorChar;
             }
 
             //if there is no MRU information at all for current RSS path.

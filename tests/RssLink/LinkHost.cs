@@ -34,6 +34,7 @@ namespace Tests.RssLink
                 m_Ready.Set();
                 Application.Run(m_Window);
             });
+            m_Ui.IsBackground = true;
             m_Ui.SetApartmentState(ApartmentState.STA);
             m_Ui.Start();
             m_Ready.Wait();
@@ -42,7 +43,11 @@ namespace Tests.RssLink
         /// <summary>Runs a call of the link on the host's thread, as the host makes it.</summary>
         public T Call<T>(Func<IsmRssLink, T> call)
         {
-            return (T)m_Window.Invoke(new Func<T>(() => call(Link)));
+            var result = m_Window.BeginInvoke(new Func<T>(() => call(Link)));
+            // A dialog left open fails the test instead of holding the run.
+            if (!result.AsyncWaitHandle.WaitOne(60000))
+                throw new TimeoutException("the call did not return");
+            return (T)m_Window.EndInvoke(result);
         }
 
         /// <summary>The status the link sent with its window message (1 Completed, 2 Cancelled, 3 Exception); -1 when none came.</summary>
@@ -67,7 +72,15 @@ namespace Tests.RssLink
             var end = DateTime.Now.AddMilliseconds(milliseconds);
             while (DateTime.Now < end)
             {
-                var form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == formTypeName && f.Visible && f.IsHandleCreated);
+                Form form = null;
+                try
+                {
+                    form = Application.OpenForms.Cast<Form>().ToArray().LastOrDefault(f => f.GetType().Name == formTypeName && f.Visible && f.IsHandleCreated);
+                }
+                catch (InvalidOperationException)
+                {
+                    // The list changed while it was read (a window of another thread opened or closed).
+                }
                 if (form != null)
                 {
                     Thread.Sleep(200);
