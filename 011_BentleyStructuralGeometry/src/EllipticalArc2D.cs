@@ -7,6 +7,7 @@ using System.Threading;
 using System.Xml;
 using Bentley.GeometryNET;
 using Bentley.Structural.GeometryApi1;
+using SC = Bentley.Structural.Geometry.StaticCaster;
 
 namespace Bentley.Structural.Geometry
 	{
@@ -189,13 +190,7 @@ namespace Bentley.Structural.Geometry
 
 			reader.ReadStartElement();
 			Point2D center = Point2D.New(reader);
-			reader.ReadEndElement();
-
-			reader.ReadStartElement();
 			Vector2D v0 = Vector2D.New(reader);
-			reader.ReadEndElement();
-
-			reader.ReadStartElement();
 			Vector2D v90 = Vector2D.New(reader);
 			reader.ReadEndElement();
 
