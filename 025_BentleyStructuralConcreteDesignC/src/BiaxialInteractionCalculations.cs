@@ -5,6 +5,7 @@ using BiaxialInteraction.Sections;
 using BiaxialInteraction.Stresses;
 using BiaxialInteraction.Surface;
 using BiaxialInteraction.Calculator;
+using BiaxialInteraction.Materials;
 
 namespace Bentley.Structural.ConcreteDesignCore
 {

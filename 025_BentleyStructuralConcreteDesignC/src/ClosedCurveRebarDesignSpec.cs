@@ -2,7 +2,6 @@ namespace Bentley.Structural.ConcreteDesignCore {
   using System;
   using System.Collections.Generic;
   using System.Linq;
-  using Bentley.MathExtensions;
   using Bentley.Structural.GeometryApi1;
 
   /// <summary>

@@ -71,6 +71,20 @@ namespace Bentley.Structural.ConcreteDesignCore
             return ret;
         }
 
+        public Crits Criteria
+        {
+            get
+            {
+                var criteria = new Crits();
+                foreach (var analysis in m_designRuleAnalyses.Values)
+                {
+                    criteria = criteria.WithCriteriaAdded(analysis.Criteria);
+                }
+
+                return criteria;
+            }
+        }
+
         public IReadOnlyList<ErrType> Errors
         {
             get

@@ -190,6 +190,34 @@ namespace Bentley.Structural.ConcreteDesignCore
             m_status = m_status.WithCriterionAdded(criterion);
         }
 
+        public void AddResult(ResName resultName, AnalysRes resultValue)
+        {
+            if (m_fullyBuilt)
+            {
+                throw new Exception("cannot modify object after FinishedBuilding()");
+            }
+
+            AnalysRes oldResult;
+            if (!m_minValueResults.TryGetValue(resultName, out oldResult) || resultValue.Actual < oldResult.Actual)
+            {
+                m_minValueResults[resultName] = resultValue;
+            }
+
+            if (!m_maxValueResults.TryGetValue(resultName, out oldResult) || resultValue.Actual > oldResult.Actual)
+            {
+                m_maxValueResults[resultName] = resultValue;
+            }
+
+            // A ratio within the tolerance of the stored critical one does not replace it.
+            if (!m_criticalResults.TryGetValue(resultName, out oldResult) ||
+                resultValue.DemandCapacityRatio > oldResult.DemandCapacityRatio + CriticalRatioTolerance(resultName, resultValue))
+            {
+                m_criticalResults[resultName] = resultValue;
+            }
+
+            AddCriterion(resultValue.Criterion);
+        }
+
         public void AddError(ErrType error)
         {
             if (m_fullyBuilt)

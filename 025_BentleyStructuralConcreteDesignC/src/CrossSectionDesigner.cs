@@ -45,6 +45,19 @@ namespace Bentley.Structural.ConcreteDesignCore
         // to implementers.
         protected abstract SectDesRuleAnalys InternalAnalyze(ConcSect concreteSection, RebSect rebarSection, IList<SectForce> force, double spanRatio, bool includeEquations);
 
+        // The rebar this designer adds to the working design for the given forces.
+        public SectDes Design(ConcSect concreteSection, RebSect fixedRebar, SectDes workingDesign,
+            IList<SectForce> force, SectDesSpec designSpec, SectDesData designData, double spanRatio)
+        {
+            return InternalDesign(concreteSection, fixedRebar, workingDesign, force, designSpec, designData, spanRatio);
+        }
+
+        // The check of the given rebar under this designer's rule.
+        public SectDesRuleAnalys Analyze(ConcSect concreteSection, RebSect rebarSection, IList<SectForce> force, double spanRatio, bool includeEquations)
+        {
+            return InternalAnalyze(concreteSection, rebarSection, force, spanRatio, includeEquations);
+        }
+
         public int DesignPass
         {
             get

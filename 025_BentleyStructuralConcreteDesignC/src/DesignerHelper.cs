@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using BiaxialInteraction;
 using Bentley.Structural.GeometryApi1;
-using Bentley.Structural.MathExtensions;
 using Bentley.Structural.UnitsApi1;
 using Bentley.Structural.Units;
 
@@ -28,6 +27,7 @@ namespace Bentley.Structural.ConcreteDesignCore
         where SectDesigner : CrossSectionDesigner<SectDesigner, SectDes, SectAnalys, SectDesRuleAnalys, ConcSect, ConcSectComp, ConcSectProp, RebSect, RebSectComp, IndRebSect, SectForce, SectForceSet, SectDesSpec, SectDesData, RebDesSpec, RebDesData, BarPos, SSD, SD, FD, AnalysRes, ErrType, WarnType, Crit, Crits, ResName, SSCType, RuleType, ShpType>
         where SectDes : ICrossSectionDesign<SectDes, RebSect, ErrType, WarnType>, new()
         where SectAnalys : ICrossSectionAnalysis<SectAnalys, SectDesRuleAnalys, RuleType, ErrType, WarnType, Crits>, new()
+        where SectDesRuleAnalys : ICrossSectionDesignRuleAnalysis<SectDesRuleAnalys, AnalysRes, ErrType, WarnType, Crit, Crits, ResName>
         where SectForceSet : ICrossSectionForceSet<SectForce, RuleType>
         where SectForce : ICrossSectionForce<SectForce>
         where ConcSect : IConcreteSection<ConcSect, ConcSectComp, ConcSectProp, SSD, SD, FD, SSCType, ShpType>
@@ -148,6 +148,183 @@ namespace Bentley.Structural.ConcreteDesignCore
                     throw new System.Exception("invalid edge direction in ConcreteCoverToBarCenter");
             }
             return ConcreteCoverToBarCenter(concreteSection, barLocation, coverDirection, excludeHoles);
+        }
+
+        // Designs a cross section: the designers run pass by pass (ascending DesignPass), each on the
+        // forces of the force sets that use its rule. Designs of one pass are incorporated into each
+        // other, and each pass adds its rebar to the working design the next pass starts from.
+        public static SectDes Design(List<SectDesigner> designers, ConcSect concreteSection, RebSect fixedRebar,
+            List<SectForceSet> forceSets, SectDesSpec designSpec, double spanRatio)
+        {
+            SectDesData designData = new SectDesData();
+            designData.SetDesignSpec(designSpec);
+            SectDes workingDesign = default(SectDes);
+            foreach (var pass in designers.GroupBy(x => x.DesignPass).OrderBy(x => x.Key))
+            {
+                SectDes passDesign = default(SectDes);
+                foreach (SectDesigner designer in pass)
+                {
+                    SectDes design = designer.Design(concreteSection, fixedRebar, workingDesign,
+                        SectionForces(forceSets, designer.Rule), designSpec, designData, spanRatio);
+                    passDesign = passDesign == null ? design : passDesign.WithDesignIncorporated(design);
+                }
+                workingDesign = workingDesign == null ? passDesign : workingDesign.WithDesignAdded(passDesign);
+            }
+            return workingDesign == null ? new SectDes() : workingDesign;
+        }
+
+        // The frame form of Design; with no designers the result is the default (null) design.
+        public static FrDes Design(List<FrDesigner> designers, Fr frame, FrDes fixedRebar,
+            List<FrForceSet> forceSets, FrDesSpec designSpec)
+        {
+            FrDesData designData = new FrDesData();
+            designData.SetSpanData(designSpec);
+            FrDes workingDesign = default(FrDes);
+            foreach (var pass in designers.GroupBy(x => x.DesignPass).OrderBy(x => x.Key))
+            {
+                FrDes passDesign = default(FrDes);
+                foreach (FrDesigner designer in pass)
+                {
+                    FrDes design = designer.Design(frame, fixedRebar, workingDesign,
+                        FrameForces(forceSets, designer.DesignRule), designSpec, designData);
+                    passDesign = passDesign == null ? design : passDesign.WithDesignIncorporated(design);
+                }
+                workingDesign = workingDesign == null ? passDesign : workingDesign.WithDesignAdded(passDesign);
+            }
+            return workingDesign;
+        }
+
+        // Checks a cross section: one rule analysis per designer, merged per rule.
+        public static SectAnalys Analyze(List<SectDesigner> designers, ConcSect concreteSection, RebSect rebar,
+            List<SectForceSet> forceSets, double spanRatio, bool includeEquations)
+        {
+            SectAnalys analysis = new SectAnalys();
+            foreach (SectDesigner designer in designers.OrderBy(x => x.DesignPass))
+            {
+                analysis.AddResult(designer.Rule, designer.Analyze(concreteSection, rebar,
+                    SectionForces(forceSets, designer.Rule), spanRatio, includeEquations));
+            }
+            analysis.FinishedBuilding();
+            return analysis;
+        }
+
+        // The frame form of Analyze; with no designers the result is the default (null) analysis.
+        public static FrAnalys Analyze(List<FrDesigner> designers, Fr frame, FrDes rebar,
+            List<FrForceSet> forceSets, bool includeEquations)
+        {
+            FrAnalys analysis = default(FrAnalys);
+            foreach (FrDesigner designer in designers.OrderBy(x => x.DesignPass))
+            {
+                FrAnalys designerAnalysis = designer.Analyze(frame, rebar, FrameForces(forceSets, designer.DesignRule), includeEquations);
+                analysis = analysis == null ? designerAnalysis : analysis.WithAnalysisIncorporated(designerAnalysis);
+            }
+            return analysis;
+        }
+
+        private static List<SectForce> SectionForces(IEnumerable<SectForceSet> forceSets, RuleType designRule)
+        {
+            return forceSets.Where(x => x.UsesDesignRule(designRule)).SelectMany(x => x.SectionForces).ToList();
+        }
+
+        private static List<FrForce> FrameForces(IEnumerable<FrForceSet> forceSets, RuleType designRule)
+        {
+            return forceSets.Where(x => x.UsesDesignRule(designRule)).SelectMany(x => x.FrameForces).ToList();
+        }
+
+        // Finds the least added rebar laid by the design spec for which the design function's ratio is
+        // at most 0 (its limit) with the fixed rebar: one area for every design group is found first
+        // (doubling, then bisection), then each group is reduced alone as far as the limit allows.
+        // Areas are rounded to 0.002 % of Ac and capped at 10 % of Ac per group. The errors and
+        // warnings are those of the design function's check of the final rebar.
+        public static void GenericDesign(ConcSect concreteSection, RebSect fixedRebar, IEnumerable<SectForce> sectionForces,
+            SectDesSpec designSpec, SectDesData designData, DesFunc designFunction,
+            out RebSect designedRebar, out IList<ErrType> errors, out IList<WarnType> warnings)
+        {
+            List<SectForce> forces = sectionForces.ToList();
+            Crits criteria = new Crits().WithCriterionAdded(designFunction.CriteriaType);
+            designedRebar = designSpec.CreateDesignableRebarSection(criteria, criteria, designData);
+            List<int> groups = designSpec.DesignGroupIndexes();
+            double asRoundingFactor = concreteSection.SectionProperties.Ac * 0.00002;
+            double asMax = concreteSection.SectionProperties.Ac * 0.1;
+            Dictionary<int, double> areas = groups.ToDictionary(x => x, x => 0.0);
+
+            if (forces.Count > 0 && groups.Count > 0 && !Passes(concreteSection, fixedRebar, designedRebar, forces, designFunction))
+            {
+                double asFail = 0;
+                double asPass = asRoundingFactor;
+                while (!PassesWithAreas(concreteSection, fixedRebar, designedRebar, forces, designFunction, groups, asPass))
+                {
+                    asFail = asPass;
+                    if (asPass >= asMax)
+                        break;
+                    asPass = Math.Min(2 * asPass, asMax);
+                }
+                while (asPass - asFail > asRoundingFactor)
+                {
+                    double asNext = (asPass + asFail) / 2;
+                    if (PassesWithAreas(concreteSection, fixedRebar, designedRebar, forces, designFunction, groups, asNext))
+                        asPass = asNext;
+                    else
+                        asFail = asNext;
+                }
+                foreach (int group in groups)
+                    areas[group] = asPass;
+
+                // Each group alone is lowered towards zero while the others keep their areas.
+                bool passes = PassesWithAreas(concreteSection, fixedRebar, designedRebar, forces, designFunction, groups, asPass);
+                for (int i = 0; passes && groups.Count > 1 && i < groups.Count; i++)
+                {
+                    int group = groups[i];
+                    double groupPass = areas[group];
+                    double groupFail = 0;
+                    designedRebar.SetAs(group, 0.0, DevelopmentType.Tension);
+                    if (Passes(concreteSection, fixedRebar, designedRebar, forces, designFunction))
+                        groupPass = 0;
+                    while (groupPass - groupFail > asRoundingFactor)
+                    {
+                        double asNext = (groupPass + groupFail) / 2;
+                        designedRebar.SetAs(group, asNext, DevelopmentType.Tension);
+                        if (Passes(concreteSection, fixedRebar, designedRebar, forces, designFunction))
+                            groupPass = asNext;
+                        else
+                            groupFail = asNext;
+                    }
+                    areas[group] = groupPass;
+                    designedRebar.SetAs(group, groupPass, DevelopmentType.Tension);
+                }
+            }
+
+            foreach (int group in groups)
+            {
+                designedRebar.SetAs(group, areas[group], DevelopmentType.Tension);
+            }
+            // Laid out again with the bar size and layers the spec data reached.
+            designedRebar.UpdateBarLayout(designSpec, designData);
+            designedRebar.FinishedBuilding();
+
+            errors = new List<ErrType>();
+            warnings = new List<WarnType>();
+            if (forces.Count > 0)
+            {
+                SectDesRuleAnalys check = designFunction.DesignCheck(concreteSection, designedRebar.WithOtherRebarAdded(fixedRebar), forces, false);
+                errors = check.Errors.ToList();
+                warnings = check.Warnings.ToList();
+            }
+        }
+
+        private static bool PassesWithAreas(ConcSect concreteSection, RebSect fixedRebar, RebSect designedRebar, IList<SectForce> forces,
+            DesFunc designFunction, IEnumerable<int> groups, double As)
+        {
+            foreach (int group in groups)
+            {
+                designedRebar.SetAs(group, As, DevelopmentType.Tension);
+            }
+            return Passes(concreteSection, fixedRebar, designedRebar, forces, designFunction);
+        }
+
+        private static bool Passes(ConcSect concreteSection, RebSect fixedRebar, RebSect designedRebar, IList<SectForce> forces, DesFunc designFunction)
+        {
+            return designFunction.DesignRatio(concreteSection, designedRebar.WithOtherRebarAdded(fixedRebar), forces) <= 0.0;
         }
 
         public static SectDesRuleAnalys GenericCheck(ConcSect concreteSection, RebSect rebarSection, IList<SectForce> sectionForces, DesFunc designFunction, bool includeEquations)

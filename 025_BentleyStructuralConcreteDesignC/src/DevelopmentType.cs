@@ -6,6 +6,7 @@ namespace Bentley.Structural.ConcreteDesignCore
 	public enum DevelopmentType
 	{
 		Raw,
-		Tension = 2
+		Tension = 2,
+		Compression = 1
 	}
 }

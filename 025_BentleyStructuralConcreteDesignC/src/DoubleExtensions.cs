@@ -31,6 +31,16 @@ namespace Bentley.Structural.ConcreteDesignCore
             return value1.ToleranceEquals(value2, 0.0, absoluteTolerance);
         }
 
+        /// <summary>
+        /// The proportional tolerance of the one-argument comparisons.
+        /// </summary>
+        private const double DefaultProportionalTolerance = 1e-6;
+
+        public static bool ToleranceEquals(this double value1, double value2)
+        {
+            return value1.ToleranceEquals(value2, DefaultProportionalTolerance, 0.0);
+        }
+
         public static bool ToleranceGreaterThanOrEqualTo(this double value1, double value2, double proportionalTolerance, double absoluteTolerance)
         {
             if (proportionalTolerance > 1.0 || proportionalTolerance < 0.0)
@@ -73,6 +83,11 @@ namespace Bentley.Structural.ConcreteDesignCore
         public static bool ToleranceLessThanOrEqualTo(this double value1, double value2, double absoluteTolerance)
         {
             return value1.ToleranceLessThanOrEqualTo(value2, 0.0, absoluteTolerance);
+        }
+
+        public static bool ToleranceLessThanOrEqualTo(this double value1, double value2)
+        {
+            return value1.ToleranceLessThanOrEqualTo(value2, DefaultProportionalTolerance, 0.0);
         }
     }
 }

@@ -40,6 +40,20 @@ namespace Bentley.Structural.ConcreteDesignCore
             get { return m_spanAnalyses; }
         }
 
+        public Crits Criteria
+        {
+            get
+            {
+                var criteria = new Crits();
+                foreach (var analysis in m_spanAnalyses)
+                {
+                    criteria = criteria.WithCriteriaAdded(analysis.Criteria);
+                }
+
+                return criteria;
+            }
+        }
+
         public IReadOnlyList<ErrType> Errors
         {
             get { return m_errors; }

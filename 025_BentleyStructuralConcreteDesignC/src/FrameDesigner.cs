@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using SUT = Bentley.Structural.Units.StructuralUnitsTools;
 
 namespace Bentley.Structural.ConcreteDesignCore
 {

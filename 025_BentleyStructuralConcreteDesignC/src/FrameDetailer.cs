@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SUT = Bentley.Structural.Units.StructuralUnitsTools;
 
 namespace Bentley.Structural.ConcreteDesignCore
 {
@@ -89,6 +88,40 @@ namespace Bentley.Structural.ConcreteDesignCore
             rightSupportMinSpanRatio = SpanRatioTools.SnapSpanRatio(rightSupportMinSpanRatio);
             spanMinSpanRatio = SpanRatioTools.SnapSpanRatio(spanMinSpanRatio);
             spanMaxSpanRatio = SpanRatioTools.SnapSpanRatio(spanMaxSpanRatio);
+        }
+
+        // The envelope (incorporated rebar) of the section designs in the left support, mid-span and
+        // right support regions of a span; a region without sections gives empty rebar.
+        protected void CalculatePeakDesigns(Sp span, SpDes spanDesign, out RebSect leftSupportRebar,
+            out RebSect spanRebar, out RebSect rightSupportRebar)
+        {
+            double leftSupportMaxSpanRatio, rightSupportMinSpanRatio;
+            double spanMinSpanRatio, spanMaxSpanRatio;
+            DefineSupportAndSpanRegions(span.SpanData, out leftSupportMaxSpanRatio,
+                                    out rightSupportMinSpanRatio, out spanMinSpanRatio,
+                                    out spanMaxSpanRatio);
+            RebSect left = default(RebSect), right = default(RebSect), middle = default(RebSect);
+            for (int i = 0; i < spanDesign.SpanRatios.Count; i++)
+            {
+                double spanRatio = spanDesign.SpanRatios[i];
+                RebSect rebar = spanDesign.SectionDesigns[i].Rebar;
+                if (spanRatio <= leftSupportMaxSpanRatio)
+                    left = left == null ? rebar : left.WithOtherRebarIncorporated(rebar);
+                if (spanRatio >= rightSupportMinSpanRatio)
+                    right = right == null ? rebar : right.WithOtherRebarIncorporated(rebar);
+                if (spanRatio >= spanMinSpanRatio && spanRatio <= spanMaxSpanRatio)
+                    middle = middle == null ? rebar : middle.WithOtherRebarIncorporated(rebar);
+            }
+            leftSupportRebar = left == null ? EmptyRebar() : left;
+            spanRebar = middle == null ? EmptyRebar() : middle;
+            rightSupportRebar = right == null ? EmptyRebar() : right;
+        }
+
+        private static RebSect EmptyRebar()
+        {
+            RebSect rebar = new RebSect();
+            rebar.FinishedBuilding();
+            return rebar;
         }
 
         // this is a fairly complex method because we need to find the maximum moments

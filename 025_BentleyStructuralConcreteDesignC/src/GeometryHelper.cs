@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Bentley.STAAD.MathExtensions;
 using Bentley.Structural.GeometryApi1;
 
 using Bentley.Structural.Units;

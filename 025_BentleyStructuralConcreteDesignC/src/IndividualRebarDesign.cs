@@ -21,6 +21,11 @@ namespace Bentley.Structural.ConcreteDesignCore
             m_transverseRebarZones = SortedTransverseZones(transverseZones);
         }
 
+        private static List<TransRebZone> SortedTransverseZones(IEnumerable<TransRebZone> transverseZones)
+        {
+            return transverseZones.OrderBy(zone => zone.StartRatio).ToList();
+        }
+
         public IReadOnlyList<IndRebGrp> RebarGroups
         {
             get { return m_individualRebarGroups; }

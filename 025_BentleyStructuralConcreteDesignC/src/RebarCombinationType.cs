@@ -12,6 +12,10 @@ namespace Bentley.Structural.ConcreteDesignCore
 		/// <summary>
 		/// Merges by adding the other design's rebar.
 		/// </summary>
-		Addition
+		Addition,
+		/// <summary>
+		/// Same as Incorporation: per bar group the design with the larger steel area governs.
+		/// </summary>
+		Worst = Incorporation
 	}
 }

@@ -1,5 +1,4 @@
 namespace Bentley.Structural.ConcreteDesignCore {
-  using Bentley.MathExtensions;
 
   /// <summary>
   /// Describes reinforcing steel by yield strength Fy and elastic modulus Es.

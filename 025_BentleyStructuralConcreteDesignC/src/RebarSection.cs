@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using BiaxialInteraction;
 using Bentley.Structural.GeometryApi1;
-using Bentley.Structural.MathExtensions;
 
 namespace Bentley.Structural.ConcreteDesignCore
 {
@@ -139,6 +138,108 @@ namespace Bentley.Structural.ConcreteDesignCore
             }
 
             return rebarSection1.NewRebarSection(newLongitudinalRebar, newRebarSection.TransverseRebarMaterialX, newRebarSection.TransverseRebarMaterialY, newAsvDensityX, newAsvDensityY, newRebarSection.ShearMaxSpacingX, newRebarSection.ShearMaxSpacingY, newTransverseTypeX, newTransverseTypeY);
+        }
+
+        /// <summary>
+        /// Merges the components of one design spec from two sections. Addition sums the areas bar by bar
+        /// where both lay the same bars, else keeps both; Incorporation (Worst) keeps the group with the
+        /// larger raw area, then the larger developed area.
+        /// </summary>
+        private static List<RebSectComp> CombineLongitudinalRebar(IReadOnlyList<RebSectComp> rebar1, IReadOnlyList<RebSectComp> rebar2, RebarCombinationType combinationType)
+        {
+            List<RebSectComp> combined = new List<RebSectComp>(rebar1.Count + rebar2.Count);
+            if (rebar1.Count == 0 || rebar2.Count == 0)
+            {
+                combined.AddRange(rebar1);
+                combined.AddRange(rebar2);
+                return combined;
+            }
+
+            if (combinationType == RebarCombinationType.Addition)
+            {
+                bool sameBars = rebar1.Count == rebar2.Count;
+                for (int i = 0; sameBars && i < rebar1.Count; i++)
+                {
+                    sameBars = rebar1[i].BarLocations().Count == rebar2[i].BarLocations().Count &&
+                               rebar1[i].RebarType.IsEquivalent(rebar2[i].RebarType);
+                }
+
+                if (!sameBars)
+                {
+                    combined.AddRange(rebar1);
+                    combined.AddRange(rebar2);
+                    return combined;
+                }
+
+                for (int i = 0; i < rebar1.Count; i++)
+                {
+                    RebSectComp comp1 = rebar1[i];
+                    RebSectComp comp2 = rebar2[i];
+                    IReadOnlyList<IPoint2D> locations = comp1.BarLocations();
+                    List<double> AsDev = new List<double>(locations.Count);
+                    List<double> AsRaw = new List<double>(locations.Count);
+                    for (int bar = 0; bar < locations.Count; bar++)
+                    {
+                        AsDev.Add(comp1.AsAtLocation(bar, DevelopmentType.Tension) + comp2.AsAtLocation(bar, DevelopmentType.Tension));
+                        AsRaw.Add(comp1.AsAtLocation(bar, DevelopmentType.Raw) + comp2.AsAtLocation(bar, DevelopmentType.Raw));
+                    }
+
+                    combined.Add(comp1.NewRebarSectionComponent(locations, AsDev, CombinedCriteria(comp1.CriteriaDevTension, comp2.CriteriaDevTension),
+                        AsRaw, CombinedCriteria(comp1.CriteriaRaw, comp2.CriteriaRaw), comp1.RebarType, comp1.BarPosition, comp1.DesignSpec));
+                }
+
+                return combined;
+            }
+
+            double AsRaw1 = rebar1.Sum(x => x.AsRaw);
+            double AsRaw2 = rebar2.Sum(x => x.AsRaw);
+            bool firstGoverns = AsRaw1 > AsRaw2 || (AsRaw1 == AsRaw2 && rebar1.Sum(x => x.AsDevTension) >= rebar2.Sum(x => x.AsDevTension));
+            combined.AddRange(firstGoverns ? rebar1 : rebar2);
+            return combined;
+        }
+
+        private static Crits CombinedCriteria(Crits criteria1, Crits criteria2)
+        {
+            if (criteria1 == null)
+                return criteria2;
+            if (criteria2 == null)
+                return criteria1;
+            return criteria1.WithCriteriaAdded(criteria2);
+        }
+
+        /// <summary>
+        /// Lays the bars of each design spec anew from the spec and its current design data (bar size,
+        /// number of layers), keeping the areas and criteria of the components laid so far.
+        /// </summary>
+        public void UpdateBarLayout(SectDesSpec designSpec, SectDesData designData)
+        {
+            List<RebSectComp> newLongitudinalRebar = new List<RebSectComp>(m_longitudinalRebar.Count);
+            List<RebSectComp> relaid = new List<RebSectComp>(m_longitudinalRebar.Count);
+            for (int index = 0; index < designSpec.DesignSpecCount; index++)
+            {
+                RebDesSpec rebarDesignSpec = designSpec.RebarDesignSpec(index);
+                IReadOnlyList<RebSectComp> components = LongitudinalBarsForDesignSpec(rebarDesignSpec);
+                if (components.Count == 0)
+                    continue;
+
+                Crits criteriaDevTension = default(Crits);
+                Crits criteriaRaw = default(Crits);
+                bool designable = false;
+                foreach (RebSectComp component in components)
+                {
+                    criteriaDevTension = CombinedCriteria(criteriaDevTension, component.CriteriaDevTension);
+                    criteriaRaw = CombinedCriteria(criteriaRaw, component.CriteriaRaw);
+                    designable |= !component.FullyBuilt;
+                }
+
+                newLongitudinalRebar.AddRange(rebarDesignSpec.CreateRebarSectionComponent(components.Sum(x => x.AsDevTension), criteriaDevTension,
+                    components.Sum(x => x.AsRaw), criteriaRaw, 0.0, 1.0, double.PositiveInfinity, designData.RebarDesignSpecData(index), designable));
+                relaid.AddRange(components);
+            }
+
+            // Components of no spec in the design spec stay as they are.
+            newLongitudinalRebar.AddRange(m_longitudinalRebar.Where(x => !relaid.Contains(x)));
+            m_longitudinalRebar = newLongitudinalRebar;
         }
 
         // calculates layer information given a list of locations

@@ -719,7 +719,7 @@ namespace Bentley.Structural.ConcreteDesignCore
                 barList.Remove(1);
                 }
             // A closed geometric has 0 and 1 at the same point, so bars at both would coincide.
-            if (ReinforcedGeometric.IsClosed(0.001) && barList.Contains(0) && barList.Contains(1))
+            if (ReinforcedGeometric.IsClosed(0.001, 0.0) && barList.Contains(0) && barList.Contains(1))
                 {
                 throw new Exception("calculated bars at both start and end of closed geometric - did you forget to specify skip start or skip end?");
                 }

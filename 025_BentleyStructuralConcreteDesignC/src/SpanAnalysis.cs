@@ -74,6 +74,19 @@ namespace Bentley.Structural.ConcreteDesignCore
         {
             get { return m_spanRatios; }
         }
+        public Crits Criteria
+        {
+            get
+            {
+                var criteria = new Crits();
+                foreach (var analysis in m_sectionAnalyses)
+                {
+                    criteria = criteria.WithCriteriaAdded(analysis.Criteria);
+                }
+
+                return criteria;
+            }
+        }
         public IReadOnlyList<ErrType> Errors
         {
             get { return m_errors; }

@@ -1,4 +1,3 @@
-using SUT = Bentley.Structural.Units.StructuralUnitsTools;
 
 namespace Bentley.Structural.ConcreteDesignCore
 {

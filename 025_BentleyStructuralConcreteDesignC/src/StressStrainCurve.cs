@@ -1,5 +1,4 @@
 using System;
-using Bentley.Units;
 
 namespace Bentley.Structural.ConcreteDesignCore
 {

@@ -12,6 +12,7 @@ namespace Bentley.Structural.ConcreteDesignCore
 		Open,
 		Closed,
 		Hoop,
-		Spiral
+		Spiral,
+		CrossTie
 	}
 }
