@@ -484,6 +484,13 @@ namespace Bentley.Structural.CsaA23_3_10
     }
 
     /// <summary>
+    /// How the bars of a cross section may be laid out; a handle created by the calculator.
+    /// </summary>
+    public interface ICsaCrossSectionDesignSpec
+    {
+    }
+
+    /// <summary>
     /// Forces at one cross section. My, Vx and Tz are zero unless they were given at creation.
     /// </summary>
     public interface ICsaCrossSectionForce
@@ -571,6 +578,20 @@ namespace Bentley.Structural.CsaA23_3_10
 
         // Return a new design with additional longitudinal reinforcement of another design added
         ICsaFrameDesign WithDesignAdded(ICsaFrameDesign otherDesign);
+    }
+
+    /// <summary>
+    /// Frame-wide data; a handle created by the calculator.
+    /// </summary>
+    public interface ICsaFrameData
+    {
+    }
+
+    /// <summary>
+    /// The span design specs of a frame; a handle created by the calculator.
+    /// </summary>
+    public interface ICsaFrameDesignSpec
+    {
     }
 
     /// <summary>
@@ -662,6 +683,13 @@ namespace Bentley.Structural.CsaA23_3_10
 
         // Get bar coating
         BarCoating BarCoating { get; }
+    }
+
+    /// <summary>
+    /// How the bars along one line or curve may be laid out; a handle created by the calculator.
+    /// </summary>
+    public interface ICsaRebarDesignSpec
+    {
     }
 
     public interface ICsaRebarMaterial
@@ -860,6 +888,13 @@ namespace Bentley.Structural.CsaA23_3_10
     }
 
     /// <summary>
+    /// The cross-section design specs along a span; a handle created by the calculator.
+    /// </summary>
+    public interface ICsaSpanDesignSpec
+    {
+    }
+
+    /// <summary>
     /// Forces along a span, each at a span ratio.
     /// </summary>
     public interface ICsaSpanForce
@@ -1003,7 +1038,8 @@ namespace Bentley.Structural.CsaA23_3_10
         Open,
         Closed,
         Hoop,
-        Spiral
+        Spiral,
+        CrossTie
     }
 
 }

@@ -1,6 +1,4 @@
 using Bentley.Structural.ConcreteDesignCore;
-using Bentley.Structural.ConcreteDesignCore.DataTypes;
-using Bentley.Structural.ConcreteDesignCore.DataTypes.Section;
 
 namespace Bentley.Structural.CsaA23_3_10
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Bentley.Structural.ConcreteDesignCore;
 
-using Bentley.Structural.ConcreteDesignCore.DataTypes.Section;
 
 using ConcreteDesignCore =  Bentley.Structural.ConcreteDesignCore;
 
@@ -61,10 +60,10 @@ namespace Bentley.Structural.CsaA23_3_10
             // empty or mixed list falls through to Ties.
             int numX = rebarSection.TransverseBarTypeX.Count;
             int numY = rebarSection.TransverseBarTypeY.Count;
-            bool spirandLx = numX == 1 && rebarSection.TransverseBarTypeX[0] == ConcreteDesignCore.DataTypes.Section.TransverseRebarType.Spiral;
-            bool spirandLy = numY == 1 && rebarSection.TransverseBarTypeY[0] == ConcreteDesignCore.DataTypes.Section.TransverseRebarType.Spiral;
-            bool hoopAndLx = numX == 1 && rebarSection.TransverseBarTypeX[0] == ConcreteDesignCore.DataTypes.Section.TransverseRebarType.Hoop;
-            bool hoopAndLy = numY == 1 && rebarSection.TransverseBarTypeY[0] == ConcreteDesignCore.DataTypes.Section.TransverseRebarType.Hoop;
+            bool spirandLx = numX == 1 && rebarSection.TransverseBarTypeX[0] == TransverseRebarType.Spiral;
+            bool spirandLy = numY == 1 && rebarSection.TransverseBarTypeY[0] == TransverseRebarType.Spiral;
+            bool hoopAndLx = numX == 1 && rebarSection.TransverseBarTypeX[0] == TransverseRebarType.Hoop;
+            bool hoopAndLy = numY == 1 && rebarSection.TransverseBarTypeY[0] == TransverseRebarType.Hoop;
             BiaxialInteraction.Materials.TransverseReinforcement designCodeTranRebarType;
             // Spiral needs a single spiral in both directions; spiral in one and hoop in the other
             // gives Hoop.

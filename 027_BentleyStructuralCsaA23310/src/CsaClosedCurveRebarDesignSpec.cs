@@ -106,7 +106,7 @@ namespace Bentley.Structural.CsaA23_3_10
 					// IncrementBarSize returning false means no larger bar is left, so the next
 					// option is tried.
 					if (designData.IncrementBarSize())
-						return base.CreateRebarSectionComponent(AsDevTension, criteriaDevTension, AsRaw, criteriaRaw, geometricStartFraction, geometricEndFraction,
+						return this.CreateRebarSectionComponent(AsDevTension, criteriaDevTension, AsRaw, criteriaRaw, geometricStartFraction, geometricEndFraction,
 						                                        maxAllowableBarCenterSpacing, designData, designable);
 				}
 				else if (designOption == DesignOption.IncreaseBarLayers)
@@ -114,7 +114,7 @@ namespace Bentley.Structural.CsaA23_3_10
 					if (activeNumBarsRatio <= 1)
 						break;
 					if (designData.IncrementNumLayers())
-						return base.CreateRebarSectionComponent(AsDevTension, criteriaDevTension, AsRaw, criteriaRaw, geometricStartFraction, geometricEndFraction,
+						return this.CreateRebarSectionComponent(AsDevTension, criteriaDevTension, AsRaw, criteriaRaw, geometricStartFraction, geometricEndFraction,
 						                                        maxAllowableBarCenterSpacing, designData, designable);
 				}
 			}

@@ -534,7 +534,7 @@ namespace Bentley.Structural.CsaA23_3_10
         {
             // The ratio is snapped before any lookup, so the section search, the bar count and the
             // start and end tests all use the same position.
-            frameRatio = frameRatio.SnapSpanRatio();
+            frameRatio = SpanRatioTools.SnapSpanRatio(frameRatio);
 
             int firstIndex, lastIndex;
             double firstDistance, lastDistance;

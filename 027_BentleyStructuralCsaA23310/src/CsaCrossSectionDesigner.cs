@@ -517,7 +517,7 @@ namespace Bentley.Structural.CsaA23_3_10
 			{
 			// Only a spiral transverse type is designed here. Any other type gives an empty
 			// design.
-			if (designSpec.TransverseBarType != TransverseRebarType.Spiral)
+			if ((TransverseRebarType)designSpec.TransverseBarType != TransverseRebarType.Spiral)
 				return new CsaCrossSectionDesign();
 
 			double fCActual = concreteSection.SectionProperties.FcMax;

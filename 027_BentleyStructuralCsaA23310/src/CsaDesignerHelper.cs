@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Bentley.Structural.AnalyticalCore.StructuralAnalysis;
 using Bentley.Structural.GeometryApi1;
 using Bentley.Structural.ConcreteDesignCore;
 
@@ -76,7 +75,7 @@ namespace Bentley.Structural.CsaA23_3_10
             // be read before the next group is processed, and locations, areas and barDiameters
             // are indexed in parallel.
             CalcRebarComponentInfo(frame, rebarDesign, rebarGroup, spanRatio, code,
-                ref barDiameters, ref areas, ref locations, ref bMismatch);
+                out barDiameters, out areas, out locations, out bMismatch);
             // The mismatch flag is ORed across all groups, so one group with duplicates is enough
             // to raise the section warning.
             mismatchEncountered = mismatchEncountered | bMismatch;
@@ -159,9 +158,9 @@ namespace Bentley.Structural.CsaA23_3_10
       {
         CalcRegionTransverseBarDetailingInfo(rebarDesign, sectionRatios, spanStops[iSpan],
             transverseDiameters[iSpan], transverseSpacings[iSpan],
-            endPositions[iSpan], ref positions,
-            ref extensionLengths, ref asvDensityX, ref asvDensityY, ref sections,
-            ref transverseTypes, ref zoneStops);
+            endPositions[iSpan], out positions,
+            out extensionLengths, out asvDensityX, out asvDensityY, out sections,
+            out transverseTypes, out zoneStops);
 
         // Each zone receives a single-element density and type array taken from the parallel
         // per-zone lists filled for this region.
@@ -204,15 +203,15 @@ namespace Bentley.Structural.CsaA23_3_10
       // each region produces its own rebar group.
       foreach (IInternalCsaRebarDesignSpec rebarDesignSpec in allRebarDesignSpecs)
       {
-        CalcBarRegionInfo(frame, rebarDesignSpec, rebarDesign, ref regionStarts, ref regionStops,
-            ref maxBarsPerRegion, ref regionPadding, ref frameRatios);
+        CalcBarRegionInfo(frame, rebarDesignSpec, rebarDesign, out regionStarts, out regionStops,
+            out maxBarsPerRegion, out regionPadding, out frameRatios);
         for (int i = 0; i < regionStarts.Count; i++)
         {
           CalcRegionBarDetailingInfo(frameRatios, regionStarts[i], regionStops[i],
               maxBarsPerRegion[i], regionPadding[i],
               frame, rebarDesign, rebarDesignSpec, code, hookIndex, continuousBarFraction, 
-              ref locations, ref areas, ref barDiameters, ref hookStart,
-              ref hookEnd, ref barSection);
+              out locations, out areas, out barDiameters, out hookStart,
+              out hookEnd, out barSection);
           
           var rebarGeometries = new List<CsaIndividualRebarGeometry>();
           // locations, areas, barDiameters, hookStart and hookEnd are parallel lists refilled for

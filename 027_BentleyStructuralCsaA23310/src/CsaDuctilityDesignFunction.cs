@@ -1,6 +1,5 @@
 using BiaxialInteraction.Surface;
 using Bentley.Structural.ConcreteDesignCore;
-using Bentley.Structural.CsaA23_3_10.XmlSchema;
 
 namespace Bentley.Structural.CsaA23_3_10 {
     /// <summary>

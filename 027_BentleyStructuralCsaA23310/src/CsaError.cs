@@ -14,5 +14,6 @@ namespace Bentley.Structural.CsaA23_3_10
         AboveMaximumShearCapacity,
         EffectiveShearDepthOrWidthEqualToZero,
         BiaxialInteractionCalculationError,
+        NoEquilibriumCrackedSection,
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 
 using BiaxialInteraction.Surface;
-using Bentley.Structural.CsaA23_3_10.XmlSchema;
 using Bentley.Structural.ConcreteDesignCore;
 
 namespace Bentley.Structural.CsaA23_3_10 {

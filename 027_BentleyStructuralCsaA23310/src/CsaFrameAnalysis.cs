@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Bentley.Structural.CsaA23_3_10.XmlSchema;
 using Bentley.Structural.ConcreteDesignCore;
 
 namespace Bentley.Structural.CsaA23_3_10

@@ -1,4 +1,3 @@
-using Bentley.Structural.CsaA23_3_10.XmlSchema;
 using Bentley.Structural.ConcreteDesignCore;
 
 namespace Bentley.Structural.CsaA23_3_10

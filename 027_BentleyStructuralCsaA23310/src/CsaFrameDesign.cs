@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using Bentley.Structural.ConcreteDesignCore;
-using Bentley.Structural.CsaA23_3_10.XmlSchema;
 
 namespace Bentley.Structural.CsaA23_3_10
 {

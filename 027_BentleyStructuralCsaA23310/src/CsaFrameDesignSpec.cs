@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using ConcreteDesignCore = Bentley.Structural.ConcreteDesignCore;
-using Api = Bentley.Structural.CsaA23_3_10.XmlSchema;
 
 namespace Bentley.Structural.CsaA23_3_10
 {

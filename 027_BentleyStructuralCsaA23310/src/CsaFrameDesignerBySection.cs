@@ -153,7 +153,7 @@ namespace Bentley.Structural.CsaA23_3_10
                 // The base fills the section, error and warning lists through ref parameters for
                 // each span in turn.
                 base.SpanAnalysisData((CsaSpan)frame.Spans[spanIndex], (CsaSpanDesign)frameRebar.SpanDesigns[spanIndex],
-                                    spanForces, includeEquations, ref sectionAnalyses, ref errors, ref warnings);
+                                    spanForces, includeEquations, out sectionAnalyses, out errors, out warnings);
 
                 CsaSpanAnalysis spanAnalysis = new CsaSpanAnalysis(sectionAnalyses, frame.Spans[spanIndex].SectionSpanRatios, errors, warnings);
                 spanAnalyses.Add(spanAnalysis);

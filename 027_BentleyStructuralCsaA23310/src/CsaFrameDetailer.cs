@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Bentley.Structural.ConcreteDesignCore;
-using Bentley.Structural.CsaA23_3_10.XmlSchema;
 using Bentley.Structural.GeometryApi1;
 
-using MathExt = Bentley.Structural.Dep.MathExtensions;
 
 namespace Bentley.Structural.CsaA23_3_10 {
     /// <summary>
@@ -43,7 +41,7 @@ namespace Bentley.Structural.CsaA23_3_10 {
 
                 //get peak rebar design
                 CsaRebarSection supportTopLongitudinalRebar, supportBottomLongitudinalRebar, spanBottomLongitudinalRebar;
-                CalculatePeakDesigns(currentSpan, spanDegignSpan, out supportTopLongitudinalRebar, out supportBottomLongitudinalRebar, out spanBottomLongitudinalRebar);
+                CalculatePeakDesigns(currentSpan, spanDegignSpan, out supportTopLongitudinalRebar, out spanBottomLongitudinalRebar, out supportBottomLongitudinalRebar);
                 // Interior spans carry 1/4 of midspan bottom steel through the supports; end spans
                 // carry 1/3.
                 bool isSpanBottomRebarPercentageDependentOnSupportRebars = !currentSpan.SpanData.IsStartSpan && !currentSpan.SpanData.IsEndSpan;

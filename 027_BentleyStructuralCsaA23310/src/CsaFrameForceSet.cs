@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using Bentley.Structural.CsaA23_3_10.XmlSchema;
 using Bentley.Structural.ConcreteDesignCore;
 
 namespace Bentley.Structural.CsaA23_3_10

@@ -110,7 +110,7 @@ namespace Bentley.Structural.CsaA23_3_10
 					// The retry is given the original total areas, not the per-layer shares, so a
 					// new layer count divides them again.
 					if (designData.IncrementBarSize())
-						return base.CreateRebarSectionComponent(AsDevTension, criteriaDevTension, AsRaw, criteriaRaw, geometricStartFraction, geometricEndFraction,
+						return this.CreateRebarSectionComponent(AsDevTension, criteriaDevTension, AsRaw, criteriaRaw, geometricStartFraction, geometricEndFraction,
 						                                        maxAllowableBarCenterSpacing, designData, designable);
 				}
 				else if (designOption == DesignOption.IncreaseBarLayers)
@@ -120,7 +120,7 @@ namespace Bentley.Structural.CsaA23_3_10
 					// IncrementNumLayers returning false means no more layers are allowed, so the
 					// search moves on to the next option.
 					if (designData.IncrementNumLayers())
-						return base.CreateRebarSectionComponent(AsDevTension, criteriaDevTension, AsRaw, criteriaRaw, geometricStartFraction, geometricEndFraction,
+						return this.CreateRebarSectionComponent(AsDevTension, criteriaDevTension, AsRaw, criteriaRaw, geometricStartFraction, geometricEndFraction,
 						                                        maxAllowableBarCenterSpacing, designData, designable);
 				}
 			}

@@ -66,38 +66,38 @@ namespace Bentley.Structural.CsaA23_3_10
         {
             // Addition and Incorporation are separate combination modes handled by CombineRebar.
             // The interface overloads cast their argument, so they only accept a CsaRebarSection.
-            return CombineRebar(this, ((CsaRebarSection)otherRebarSection).Cast<CsaRebarSection>(), RebarCombinationType.Addition.Cast<CsaCriteria.RebarCombinationType>());
+            return CombineRebar(this, (CsaRebarSection)otherRebarSection, SC.Cast(RebarCombinationType.Addition));
         }
 
         public ICsaRebarSection WithOtherRebarIncorporated(ICsaRebarSection otherRebarSection)
         {
-            return CombineRebar(this, ((CsaRebarSection)otherRebarSection).Cast<CsaRebarSection>(), RebarCombinationType.Incorporation.Cast<CsaCriteria.RebarCombinationType>());
+            return CombineRebar(this, (CsaRebarSection)otherRebarSection, SC.Cast(RebarCombinationType.Incorporation));
         }
 
         public override CsaRebarSection WithOtherRebarAdded(CsaRebarSection otherRebarSection)
         {
-            return CombineRebar(this, otherRebarSection, RebarCombinationType.Addition.Cast<CsaCriteria.RebarCombinationType>());
+            return CombineRebar(this, otherRebarSection, SC.Cast(RebarCombinationType.Addition));
         }
 
         public override CsaRebarSection WithOtherRebarIncorporated(CsaRebarSection otherRebarSection)
         {
-            return CombineRebar(this, ((CsaRebarSection)otherRebarSection).Cast<CsaRebarSection>(), RebarCombinationType.Incorporation.Cast<CsaCriteria.RebarCombinationType>());
+            return CombineRebar(this, (CsaRebarSection)otherRebarSection, SC.Cast(RebarCombinationType.Incorporation));
         }
 
         public new IReadOnlyList<ICsaRebarSectionComponent> LongitudinalBars{get {return base.LongitudinalBars;}}
 
         public new IReadOnlyList<ICsaRebarSectionComponent> RebarAtPosition(BarPosition barPosition)
         {
-            return base.RebarAtPosition(barPosition).Cast<IReadOnlyList<ICsaRebarSectionComponent>>();
+            return SC.Cast(base.RebarAtPosition(barPosition));
         }
 
         /// <summary>
         /// Each call builds a new list, so the spiral check below rebuilds these lists on every
         /// loop test.
         /// </summary>
-        public IReadOnlyList<TransverseRebarType> TransverseBarTypeX { get { return base.TransverseBarTypeX.ToList().Cast<IReadOnlyList<TransverseRebarType>>(); } }
+        public IReadOnlyList<TransverseRebarType> TransverseBarTypeX { get { return SC.Cast(base.TransverseBarTypeX.ToList()); } }
 
-        public IReadOnlyList<TransverseRebarType> TransverseBarTypeY { get { return base.TransverseBarTypeY.ToList().Cast<IReadOnlyList<TransverseRebarType>>(); } }
+        public IReadOnlyList<TransverseRebarType> TransverseBarTypeY { get { return SC.Cast(base.TransverseBarTypeY.ToList()); } }
 
         public bool HasTransverseSpiralReinforcement
         {

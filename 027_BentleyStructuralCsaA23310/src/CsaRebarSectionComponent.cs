@@ -98,7 +98,7 @@ namespace Bentley.Structural.CsaA23_3_10
         {
             // The public DevelopmentType is mapped onto the criteria's own development enum, so
             // the two enums must stay in step.
-            return base.AsAtLocation(index, development.Cast<CsaCriteria.AsDevType>());
+            return base.AsAtLocation(index, SC.Cast(development));
         }
         #endregion
 

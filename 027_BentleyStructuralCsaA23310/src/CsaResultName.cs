@@ -105,5 +105,15 @@ namespace Bentley.Structural.CsaA23_3_10
         NeutralAxisDepthRatio,
         NumBars,
         BarDiameter,
+        ALFaX = SkinReinforcementDensityX,
+        ALFaY = SkinReinforcementDensityY,
+        VcyMax = VrMaxY,
+        VcxMax = VrMaxX,
+        VsEffY = VsY,
+        VsEffX = VsX,
+        VcEffY = VcY,
+        VcEffX = VcX,
+        VerY = VrY,
+        VerX = VrX,
     }
 }

@@ -11,5 +11,7 @@ namespace Bentley.Structural.CsaA23_3_10
         Flanged,
         Round,
         General,
+        Rectangle,
+        Rectangular = Rectangle,
     }
 }

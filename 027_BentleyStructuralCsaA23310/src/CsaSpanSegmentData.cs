@@ -21,7 +21,7 @@ namespace Bentley.Structural.CsaA23_3_10
         /// the two enums must stay aligned.
         /// </summary>
         public CsaSpanSegmentData(MemberType memberType, ExposureType exposureType)
-            : base(memberType.Cast<ConcreteDesignCore.MemberType>(),  exposureType)
+            : base(SC.Cast(memberType),  exposureType)
         {
         }
 
@@ -30,7 +30,7 @@ namespace Bentley.Structural.CsaA23_3_10
         /// <summary>
         /// Hides the base member to return the Csa enum instead of the core one.
         /// </summary>
-        public new MemberType SegMemberType { get { return base.SegMemberType.Cast<MemberType>(); } }
+        public new MemberType SegMemberType { get { return SC.Cast(base.SegMemberType); } }
 
         public new ExposureType Exposure { get { return base.Exposure; } }
 

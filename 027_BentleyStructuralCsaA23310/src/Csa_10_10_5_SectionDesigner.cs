@@ -43,16 +43,16 @@ namespace Bentley.Structural.CsaA23_3_10
             // fixedRebar contributes nothing.
             if (fixedRebar != null)
             {
-                foreach (CsaRebarSectionComponent rebar in fixedRebar.LongitudinalBars)
-                    fixedTotal += rebar.AsDevTension;
+                foreach (CsaRebarSectionComponent component in fixedRebar.LongitudinalBars)
+                    fixedTotal += component.AsDevTension;
             }
             double designTotal = 0;
             // Bars already in the working design also count, so this stage only adds what is still
             // missing.
             if (workingDesign != null)
             {
-                foreach (CsaRebarSectionComponent rebar in workingDesign.Rebar.LongitudinalBars)
-                    designTotal += rebar.AsDevTension;
+                foreach (CsaRebarSectionComponent component in workingDesign.Rebar.LongitudinalBars)
+                    designTotal += component.AsDevTension;
             }
             // Existing steel is measured by AsDevTension, so bars credited with less developed
             // area count for less than their full area.

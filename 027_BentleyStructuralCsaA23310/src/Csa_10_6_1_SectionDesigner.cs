@@ -28,7 +28,7 @@ namespace Bentley.Structural.CsaA23_3_10
             var designFunction = new Csa_10_6_1_DesignFunction();
             // Fixed rebar is always included, with or without a working design, so the design only
             // ever adds bars on top of it.
-            CsaRebarSection r = workingDesign == null ? fixedRebar : workingDesign.Rebar.WithOtherRebarAdded(fixedRebar).Cast<CsaRebarSection>();
+            CsaRebarSection r = workingDesign == null ? fixedRebar : SC.Cast(workingDesign.Rebar.WithOtherRebarAdded(fixedRebar));
             CsaCrossSectionDesign sectionDesign = new CsaCrossSectionDesign();
             // Each force is designed on its own, and every pass starts from the rebar already
             // accumulated in sectionDesign, so bars added for earlier forces are kept when later
@@ -37,7 +37,7 @@ namespace Bentley.Structural.CsaA23_3_10
             {
                 // The combined set of accumulated plus fixed rebar is the starting point handed to
                 // the generic design for this force.
-                var temp = sectionDesign.Rebar.WithOtherRebarAdded(r).Cast<CsaRebarSection>();
+                var temp = SC.Cast(sectionDesign.Rebar.WithOtherRebarAdded(r));
                 var tempForces = new List<CsaCrossSectionForce>(1);
                 tempForces.Add(force);
                 sectionDesign = sectionDesign.WithDesignAdded(CsaDesignerHelper.GenericDesign(concreteSection, temp, tempForces,
@@ -50,7 +50,7 @@ namespace Bentley.Structural.CsaA23_3_10
             IList<CsaCrossSectionForce> forces, double spanRatio, bool includeEquations)
         {
             var designFunction = new Csa_10_6_1_DesignFunction();
-            return GenericCheck(concreteSection, rebar, forces, designFunction, includeEquations);
+            return CsaDesignerHelper.GenericCheck(concreteSection, rebar, forces, designFunction, includeEquations);
         }
 
         #endregion
@@ -116,7 +116,7 @@ namespace Bentley.Structural.CsaA23_3_10
             private void calcStressSpacingParameters(CsaConcreteSection concreteSection, CsaRebarSection rebarSection, CrossSectionStrain sectionStrain, out double A, out double minDc,
                 out double maxEpoxyRebarStress, out double maxUncoatedRebarStress, Boolean designing)
             {
-                CsaConcreteSectionProperties cs = concreteSection.SectionProperties.Cast<CsaConcreteSectionProperties>();
+                CsaConcreteSectionProperties cs = SC.Cast(concreteSection.SectionProperties);
                 A = cs.Ac;
                 // Seeded with the largest section dimension so that any real bar depth found later
                 // is smaller.
@@ -144,8 +144,8 @@ namespace Bentley.Structural.CsaA23_3_10
                     minDc = 0;
                     foreach (var bar in bars)
                     {
-                        Boolean epoxyCoated = bar.RebarType.BarCoating.Cast<BarCoating>() == BarCoating.Epoxy;
-                        var curve = bar.RebarType.RebarMaterial.Cast<CsaRebarMaterial>().GetStressStrainCurve(StressStrainCurveType.Service);
+                        Boolean epoxyCoated = bar.RebarType.BarCoating == BarCoating.Epoxy;
+                        var curve = SC.Cast(bar.RebarType.RebarMaterial).GetStressStrainCurve(StressStrainCurveType.Service);
                         var barLocs = bar.BarLocations();
                         for (int j = 0; j < barLocs.Count; j++)
                         {
@@ -154,7 +154,7 @@ namespace Bentley.Structural.CsaA23_3_10
                                 continue;
                             var barLoc = barLocs[j];
                             double strain = sectionStrain.Strain(barLoc);
-                            CsaRebarMaterial writeBarMat = bar.RebarType.RebarMaterial.Cast<CsaRebarMaterial>();
+                            CsaRebarMaterial writeBarMat = SC.Cast(bar.RebarType.RebarMaterial);
                             double stress = curve.Stress(strain);
                             if (epoxyCoated)
                             {
@@ -193,8 +193,8 @@ namespace Bentley.Structural.CsaA23_3_10
                 }
                 foreach (var bar in bars)
                 {
-                    Boolean epoxyCoated = bar.RebarType.BarCoating.Cast<BarCoating>() == BarCoating.Epoxy;
-                    var curve = bar.RebarType.RebarMaterial.Cast<CsaRebarMaterial>().GetStressStrainCurve(StressStrainCurveType.Service);
+                    Boolean epoxyCoated = bar.RebarType.BarCoating == BarCoating.Epoxy;
+                    var curve = SC.Cast(bar.RebarType.RebarMaterial).GetStressStrainCurve(StressStrainCurveType.Service);
                     var barLocs = bar.BarLocations();
                     for (int j = 0; j < barLocs.Count; j++)
                     {
@@ -203,7 +203,7 @@ namespace Bentley.Structural.CsaA23_3_10
                             continue;
                         var barLoc = barLocs[j];
                         double strain = sectionStrain.Strain(barLoc);
-                        CsaRebarMaterial writeBarMat = bar.RebarType.RebarMaterial.Cast<CsaRebarMaterial>();
+                        CsaRebarMaterial writeBarMat = SC.Cast(bar.RebarType.RebarMaterial);
                         double stress;
                         // When designing, stress is linear elastic (Es · strain) and is not capped
                         // by the service curve.
@@ -371,7 +371,7 @@ namespace Bentley.Structural.CsaA23_3_10
 
             public double DesignRatio(CsaConcreteSection concreteSection, CsaRebarSection rebarSection, CsaCrossSectionForce sectionForce)
             {
-                CrossSectionStrain cs = CrackedEquilibriumStrain(concreteSection, rebarSection, sectionForce, CurveType);
+                CrossSectionStrain cs = CsaDesignerHelper.CrackedEquilibriumStrain(concreteSection, rebarSection, sectionForce, CurveType);
                 if (!cs.HasEquilibrium)
                 {
                     return Double.PositiveInfinity;
@@ -425,7 +425,7 @@ namespace Bentley.Structural.CsaA23_3_10
                 CsaCrossSectionDesignRuleAnalysis designResults = new CsaCrossSectionDesignRuleAnalysis();
                 // Equilibrium is not tested here; calcStressSpacingParameters turns its absence
                 // into infinite stresses.
-                CrossSectionStrain cs = CrackedEquilibriumStrain(concreteSection, rebarSection, sectionForce, CurveType);
+                CrossSectionStrain cs = CsaDesignerHelper.CrackedEquilibriumStrain(concreteSection, rebarSection, sectionForce, CurveType);
                 // 10.6.1
                 double dc;
                 double A;

@@ -50,7 +50,7 @@ namespace Bentley.Structural.CsaA23_3_10
         {
             // Bending about X uses the Y shear core, and the reverse. The depth tested is the
             // core's extent in the direction perpendicular to the bending axis.
-            CsaConcreteSection shearCore = aboutXAxis ? concreteSection.ConcreteSubSection(SubsectionType.ShearCoreY) : concreteSection.ConcreteSubSection(SubsectionType.ShearCoreX);
+            CsaConcreteSection shearCore = aboutXAxis ? concreteSection.ConcreteSubSection(SC.Cast(SubsectionType.ShearCoreY)) : concreteSection.ConcreteSubSection(SC.Cast(SubsectionType.ShearCoreX));
             CsaConcreteSectionProperties shearCoreProp = (CsaConcreteSectionProperties) shearCore.SectionProperties;
             double spacing = aboutXAxis ? shearCoreProp.MaxY - shearCoreProp.MinY : shearCoreProp.MaxX - shearCoreProp.MinX;
             // Skin reinforcement applies only when the core depth is more than 750 mm. A depth
@@ -567,7 +567,7 @@ namespace Bentley.Structural.CsaA23_3_10
             List<CsaWarning> warnings = new List<CsaWarning>();
             bool noEquilibriumCase;
             IShape2D reinforcedRegion = ReinforcedRegion(concreteSection, rebarSection, forces, aboutXAxis, out noEquilibriumCase);
-            CsaConcreteSection shearCore = aboutXAxis ? concreteSection.ConcreteSubSection(SubsectionType.ShearCoreY) : concreteSection.ConcreteSubSection(SubsectionType.ShearCoreX);
+            CsaConcreteSection shearCore = aboutXAxis ? concreteSection.ConcreteSubSection(SC.Cast(SubsectionType.ShearCoreY)) : concreteSection.ConcreteSubSection(SC.Cast(SubsectionType.ShearCoreX));
             // When any load case lacks equilibrium, the whole shear core is treated as reinforced.
             // This overrides the region built from the other cases.
             if (noEquilibriumCase)
@@ -630,7 +630,7 @@ namespace Bentley.Structural.CsaA23_3_10
                         endFraction = 1;
 
                     // (2) calculate the designed rebar area and number.
-                    double rebarArea = rebarSectionComponent.AsWithinRegion(startFraction, endFraction, DevelopmentType.Tension);
+                    double rebarArea = rebarSectionComponent.AsWithinRegion(startFraction, endFraction, SC.Cast(DevelopmentType.Tension));
                     int numBarLocs = rebarSectionComponent.NumBarLocationsWithinRegion(startFraction, endFraction);
                     designedLongitudinalRebarArea += rebarArea;
                     designedLongitudinalRebarNum += numBarLocs;
@@ -768,7 +768,7 @@ namespace Bentley.Structural.CsaA23_3_10
             CsaResultName resultType = aboutXAxis ? CsaResultName.ALFaX : CsaResultName.ALFaY;
             bool noEquilibriumCase;
             IShape2D reinforcedRegion = ReinforcedRegion(concreteSection, rebarSection, forces, aboutXAxis, out noEquilibriumCase);
-            CsaConcreteSection shearCore = aboutXAxis ? concreteSection.ConcreteSubSection(SubsectionType.ShearCoreY) : concreteSection.ConcreteSubSection(SubsectionType.ShearCoreX);
+            CsaConcreteSection shearCore = aboutXAxis ? concreteSection.ConcreteSubSection(SC.Cast(SubsectionType.ShearCoreY)) : concreteSection.ConcreteSubSection(SC.Cast(SubsectionType.ShearCoreX));
             if (noEquilibriumCase)
                 reinforcedRegion = shearCore.SectionShape;
             if (RequiresSkinReinforcement(concreteSection, aboutXAxis))
@@ -830,7 +830,7 @@ namespace Bentley.Structural.CsaA23_3_10
                             continue;
 
                         // 2. calculate the designed rebar area and number.                        
-                        double rebarArea = rebarSectionComponent.AsWithinRegion(startFraction, endFraction, DevelopmentType.Tension);
+                        double rebarArea = rebarSectionComponent.AsWithinRegion(startFraction, endFraction, SC.Cast(DevelopmentType.Tension));
                         int numBarLocs = rebarSectionComponent.NumBarLocationsWithinRegion(startFraction, endFraction);
                         designedLongitudinalRebarArea += rebarArea;
                         designedLongitudinalRebarNum += numBarLocs;

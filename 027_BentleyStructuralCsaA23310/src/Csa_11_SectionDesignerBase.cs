@@ -3,11 +3,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Bentley.Structural.ConcreteDesignCore;
-using Bentley.Structural.ConcreteDesignCore.Units;
 using Bentley.Structural.GeometryApi1;
 using Bentley.Structural.Threading;
 using Bentley.Structural.UnitsApi1;
-using SC=Bentley.Structural.Threading.ParallelismSafeCast;
 
 namespace Bentley.Structural.CsaA23_3_10
 {
@@ -362,7 +360,7 @@ namespace Bentley.Structural.CsaA23_3_10
                         double maxHoleCutoff = curve.FractionBounded(holePoint1);
                         double minHoleCutoff = curve.FractionBounded(holePoint2);
                         if (maxHoleCutoff >= 1 || minHoleCutoff <= 0) continue;
-                        IGeometric1D geoPortion = curve.Portion(maxHoleCutoff, minHoleCutoff);
+                        ICurve2D geoPortion = curve.Portion(maxHoleCutoff, minHoleCutoff);
                         remove = geoPortion.Length();
                     }
                     double length = curve.Length() - remove;
@@ -1208,7 +1206,7 @@ namespace Bentley.Structural.CsaA23_3_10
             }
             else
             {
-                CsaRebarSection fixedRebarTemp = workingDesign.Rebar;
+                CsaRebarSection fixedRebarTemp = SC.Cast(workingDesign.Rebar);
                 modifiedLongRebar = SC.Cast(fixedRebarTemp.WithOtherRebarAdded(fixedRebar));
             }
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Bentley.GeometryNET;
 
 namespace Bentley.Structural.CsaA23_3_10
 {

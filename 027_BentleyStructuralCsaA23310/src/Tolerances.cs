@@ -1,4 +1,3 @@
-using Bentley.GeometryNET;
 
 namespace Bentley.Structural.CsaA23_3_10
 {
