@@ -232,99 +232,113 @@ namespace Bentley.Structural.ConcreteDesignCore
         }
 
         // Finds the least added rebar laid by the design spec for which the design function's ratio is
-        // at most 0 (its limit) with the fixed rebar: one area for every design group is found first
-        // (doubling, then bisection), then each group is reduced alone as far as the limit allows.
-        // Areas are rounded to 0.002 % of Ac and capped at 10 % of Ac per group. The errors and
-        // warnings are those of the design function's check of the final rebar.
+        // at most 0 (its limit) together with the fixed rebar, as the two combine: one area for every
+        // rebar design spec is found first (doubling, then bisection), then each design group is reduced
+        // alone as far as the limit allows. Each trial is laid out by the specs from the bar size and
+        // layers the design data held on entry; the final layout leaves its choice in the design data.
+        // Areas are rounded to 0.002 % of Ac and capped at 10 % of Ac per spec. The errors and warnings
+        // are those of the design function's check of the final rebar.
         public static void GenericDesign(ConcSect concreteSection, RebSect fixedRebar, IEnumerable<SectForce> sectionForces,
             SectDesSpec designSpec, SectDesData designData, DesFunc designFunction,
             out RebSect designedRebar, out IList<ErrType> errors, out IList<WarnType> warnings)
         {
             List<SectForce> forces = sectionForces.ToList();
             Crits criteria = new Crits().WithCriterionAdded(designFunction.CriteriaType);
-            designedRebar = designSpec.CreateDesignableRebarSection(criteria, criteria, designData);
             List<int> groups = designSpec.DesignGroupIndexes();
             double asRoundingFactor = concreteSection.SectionProperties.Ac * 0.00002;
             double asMax = concreteSection.SectionProperties.Ac * 0.1;
             Dictionary<int, double> areas = groups.ToDictionary(x => x, x => 0.0);
+            int[] barIndexes = new int[designSpec.DesignSpecCount];
+            int[] numLayers = new int[designSpec.DesignSpecCount];
+            for (int i = 0; i < designSpec.DesignSpecCount; i++)
+            {
+                barIndexes[i] = designData.RebarDesignSpecData(i).CurrentBarIndex;
+                numLayers[i] = designData.RebarDesignSpecData(i).CurrentNumLayers;
+            }
 
-            if (forces.Count > 0 && groups.Count > 0 && !Passes(concreteSection, fixedRebar, designedRebar, forces, designFunction))
+            Func<RebSect> layout = () =>
+            {
+                List<RebSectComp> components = new List<RebSectComp>();
+                for (int i = 0; i < designSpec.DesignSpecCount; i++)
+                {
+                    RebDesSpec rebarDesignSpec = designSpec.RebarDesignSpec(i);
+                    RebDesData rebarDesignData = designData.RebarDesignSpecData(i);
+                    rebarDesignData.SetData(barIndexes[i], numLayers[i], rebarDesignSpec.BarTypeCount - 1, rebarDesignSpec.MaxNumLayers);
+                    double As = areas[rebarDesignSpec.DesignGroup];
+                    if (As > 0)
+                        components.AddRange(rebarDesignSpec.CreateRebarSectionComponent(As, criteria, As, criteria, 0.0, 1.0, double.PositiveInfinity, rebarDesignData, false));
+                }
+
+                RebSect rebar = new RebSect().NewRebarSection(components);
+                rebar.FinishedBuilding();
+                return rebar;
+            };
+            Func<bool> passes = () =>
+            {
+                RebSect rebar = layout();
+                return designFunction.DesignRatio(concreteSection, fixedRebar == null ? rebar : rebar.WithOtherRebarAdded(fixedRebar), forces) <= 0.0;
+            };
+            Action<IEnumerable<int>, double> setAreas = (setGroups, As) =>
+            {
+                foreach (int group in setGroups)
+                    areas[group] = As;
+            };
+
+            if (forces.Count > 0 && groups.Count > 0 && !passes())
             {
                 double asFail = 0;
                 double asPass = asRoundingFactor;
-                while (!PassesWithAreas(concreteSection, fixedRebar, designedRebar, forces, designFunction, groups, asPass))
+                setAreas(groups, asPass);
+                while (!passes())
                 {
                     asFail = asPass;
                     if (asPass >= asMax)
                         break;
                     asPass = Math.Min(2 * asPass, asMax);
+                    setAreas(groups, asPass);
                 }
                 while (asPass - asFail > asRoundingFactor)
                 {
                     double asNext = (asPass + asFail) / 2;
-                    if (PassesWithAreas(concreteSection, fixedRebar, designedRebar, forces, designFunction, groups, asNext))
+                    setAreas(groups, asNext);
+                    if (passes())
                         asPass = asNext;
                     else
                         asFail = asNext;
                 }
-                foreach (int group in groups)
-                    areas[group] = asPass;
+                setAreas(groups, asPass);
 
                 // Each group alone is lowered towards zero while the others keep their areas.
-                bool passes = PassesWithAreas(concreteSection, fixedRebar, designedRebar, forces, designFunction, groups, asPass);
-                for (int i = 0; passes && groups.Count > 1 && i < groups.Count; i++)
+                for (int i = 0; groups.Count > 1 && asPass > asFail && i < groups.Count; i++)
                 {
-                    int group = groups[i];
-                    double groupPass = areas[group];
+                    int[] group = { groups[i] };
+                    double groupPass = areas[groups[i]];
                     double groupFail = 0;
-                    designedRebar.SetAs(group, 0.0, DevelopmentType.Tension);
-                    if (Passes(concreteSection, fixedRebar, designedRebar, forces, designFunction))
+                    setAreas(group, 0.0);
+                    if (passes())
                         groupPass = 0;
                     while (groupPass - groupFail > asRoundingFactor)
                     {
                         double asNext = (groupPass + groupFail) / 2;
-                        designedRebar.SetAs(group, asNext, DevelopmentType.Tension);
-                        if (Passes(concreteSection, fixedRebar, designedRebar, forces, designFunction))
+                        setAreas(group, asNext);
+                        if (passes())
                             groupPass = asNext;
                         else
                             groupFail = asNext;
                     }
-                    areas[group] = groupPass;
-                    designedRebar.SetAs(group, groupPass, DevelopmentType.Tension);
+                    setAreas(group, groupPass);
                 }
             }
 
-            foreach (int group in groups)
-            {
-                designedRebar.SetAs(group, areas[group], DevelopmentType.Tension);
-            }
-            // Laid out again with the bar size and layers the spec data reached.
-            designedRebar.UpdateBarLayout(designSpec, designData);
-            designedRebar.FinishedBuilding();
-
+            designedRebar = layout();
             errors = new List<ErrType>();
             warnings = new List<WarnType>();
             if (forces.Count > 0)
             {
-                SectDesRuleAnalys check = designFunction.DesignCheck(concreteSection, designedRebar.WithOtherRebarAdded(fixedRebar), forces, false);
+                SectDesRuleAnalys check = designFunction.DesignCheck(concreteSection, fixedRebar == null ? designedRebar : designedRebar.WithOtherRebarAdded(fixedRebar), forces, false);
                 errors = check.Errors.ToList();
                 warnings = check.Warnings.ToList();
             }
-        }
-
-        private static bool PassesWithAreas(ConcSect concreteSection, RebSect fixedRebar, RebSect designedRebar, IList<SectForce> forces,
-            DesFunc designFunction, IEnumerable<int> groups, double As)
-        {
-            foreach (int group in groups)
-            {
-                designedRebar.SetAs(group, As, DevelopmentType.Tension);
-            }
-            return Passes(concreteSection, fixedRebar, designedRebar, forces, designFunction);
-        }
-
-        private static bool Passes(ConcSect concreteSection, RebSect fixedRebar, RebSect designedRebar, IList<SectForce> forces, DesFunc designFunction)
-        {
-            return designFunction.DesignRatio(concreteSection, designedRebar.WithOtherRebarAdded(fixedRebar), forces) <= 0.0;
         }
 
         public static SectDesRuleAnalys GenericCheck(ConcSect concreteSection, RebSect rebarSection, IList<SectForce> sectionForces, DesFunc designFunction, bool includeEquations)

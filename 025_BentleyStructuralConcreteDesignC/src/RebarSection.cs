@@ -142,8 +142,9 @@ namespace Bentley.Structural.ConcreteDesignCore
 
         /// <summary>
         /// Merges the components of one design spec from two sections. Addition sums the areas bar by bar
-        /// where both lay the same bars, else keeps both; Incorporation (Worst) keeps the group with the
-        /// larger raw area, then the larger developed area.
+        /// where both lay the same bars on the same lines and those bars can carry the sum; otherwise the spec lays the summed area anew,
+        /// with the larger bar and layer count of the two (its design options may raise them further).
+        /// Incorporation (Worst) keeps the group with the larger raw area, then the larger developed area.
         /// </summary>
         private static List<RebSectComp> CombineLongitudinalRebar(IReadOnlyList<RebSectComp> rebar1, IReadOnlyList<RebSectComp> rebar2, RebarCombinationType combinationType)
         {
@@ -155,20 +156,43 @@ namespace Bentley.Structural.ConcreteDesignCore
                 return combined;
             }
 
+            Crits criteriaDevTension = default(Crits);
+            Crits criteriaRaw = default(Crits);
+            foreach (RebSectComp component in rebar1.Concat(rebar2))
+            {
+                criteriaDevTension = CombinedCriteria(criteriaDevTension, component.CriteriaDevTension);
+                criteriaRaw = CombinedCriteria(criteriaRaw, component.CriteriaRaw);
+            }
+
             if (combinationType == RebarCombinationType.Addition)
             {
                 bool sameBars = rebar1.Count == rebar2.Count;
                 for (int i = 0; sameBars && i < rebar1.Count; i++)
                 {
-                    sameBars = rebar1[i].BarLocations().Count == rebar2[i].BarLocations().Count &&
-                               rebar1[i].RebarType.IsEquivalent(rebar2[i].RebarType);
+                    sameBars = rebar1[i].RebarType.IsEquivalent(rebar2[i].RebarType) &&
+                               rebar1[i].BarLocations().Count == rebar2[i].BarLocations().Count &&
+                               ((rebar1[i].AsRaw + rebar2[i].AsRaw) / rebar1[i].RebarType.UnitAs).ToleranceLessThanOrEqualTo(rebar1[i].BarLocations().Count) &&
+                               rebar1[i].ReinforcedGeometric.Equals(rebar2[i].ReinforcedGeometric, 1e-9, 0.0);
                 }
 
+                RebDesSpec spec = rebar1[0].DesignSpec;
                 if (!sameBars)
                 {
-                    combined.AddRange(rebar1);
-                    combined.AddRange(rebar2);
-                    return combined;
+                    RebDesData designData = new RebDesData();
+                    designData.SetRebarDesignSpec(spec);
+                    int barIndex = 0;
+                    foreach (RebSectComp component in rebar1.Concat(rebar2))
+                    {
+                        for (int i = 0; i < spec.BarTypeCount; i++)
+                        {
+                            if (spec.BarType(i).IsEquivalent(component.RebarType))
+                                barIndex = Math.Max(barIndex, i);
+                        }
+                    }
+
+                    designData.SetData(barIndex, Math.Max(rebar1.Count, rebar2.Count), spec.BarTypeCount - 1, spec.MaxNumLayers);
+                    return spec.CreateRebarSectionComponent(rebar1.Concat(rebar2).Sum(x => x.AsDevTension), criteriaDevTension,
+                        rebar1.Concat(rebar2).Sum(x => x.AsRaw), criteriaRaw, 0.0, 1.0, double.PositiveInfinity, designData, false);
                 }
 
                 for (int i = 0; i < rebar1.Count; i++)

@@ -12,7 +12,6 @@ namespace Bentley.Structural.ConcreteDesignCore
 		Open,
 		Closed,
 		Hoop,
-		Spiral,
-		CrossTie
+		Spiral
 	}
 }

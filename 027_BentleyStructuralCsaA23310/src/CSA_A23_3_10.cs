@@ -1039,7 +1039,8 @@ namespace Bentley.Structural.CsaA23_3_10
         Closed,
         Hoop,
         Spiral,
-        CrossTie
+        // Cross ties do not confine: 7.6.5.2 counts only the types above CrossTie (Closed, Hoop, Spiral).
+        CrossTie = Open
     }
 
 }

@@ -6,9 +6,10 @@ namespace Bentley.Structural.CsaA23_3_10
     public enum DevelopmentType
     {
         /// <summary>
-        /// The values are explicit and skip 1; the core enum must use the same numbers.
+        /// The values are explicit; the core enum must use the same numbers.
         /// </summary>
         Raw = 0,
         Tension = 2,
+        Compression = 1,
     }
 }
