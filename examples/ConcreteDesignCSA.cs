@@ -144,8 +144,10 @@ namespace Examples
       ICsaFrameAnalysis analysis = calc.Analyze(criteria, frame, design, forceSets, true);
       Console.WriteLine("governing ratios:");
       ICsaSpanAnalysis spanAnalysis = analysis.SpanAnalyses[0];
-      foreach (ICsaCrossSectionAnalysis sectionAnalysis in spanAnalysis.SectionAnalyses.Take(1))
+      for (int i = 0; i < spanAnalysis.SectionAnalyses.Count; i++)
       {
+        ICsaCrossSectionAnalysis sectionAnalysis = spanAnalysis.SectionAnalyses[i];
+        Console.WriteLine(" at span ratio {0:0.##}:", spanAnalysis.SpanRatios[i]);
         foreach (DesignRule rule in sectionAnalysis.RuleTypes)
         {
           ICsaCrossSectionDesignRuleAnalysis ruleAnalysis = sectionAnalysis.DesignRuleAnalysis(rule);
