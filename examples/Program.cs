@@ -17,12 +17,22 @@ namespace Examples
         case "sections": return SectionProperties.Run(rest);
         case "steel": return SteelDesign.Run(rest);
         case "concrete": return ConcreteDesign.Run(rest);
+        case "biaxial": return Biaxial.Run(rest);
+        case "biaxial-builder": return Biaxial.RunBuilder(rest);
+        case "database": return Database.Run(rest);
+        case "messagebox": return MessageBox.Run(rest);
+        case "community-search": return MessageBox.Search(rest);
         case "geometry": return Geometry.Run(rest);
         default:
           Console.Error.WriteLine("usage: Examples <job> <args>");
           Console.Error.WriteLine("  sections <shape> <dimensions...>     properties of a steel section");
           Console.Error.WriteLine("  steel <code> <input file>            design a steel member (as4100, csa, aisc)");
           Console.Error.WriteLine("  concrete <code> <input file>         design a concrete member (csa, nbr)");
+          Console.Error.WriteLine("  biaxial <input file>                 P-Mx-My interaction check of a concrete section");
+          Console.Error.WriteLine("  biaxial-builder <input file>         the same through the COM builder, with bar-size optimizer");
+          Console.Error.WriteLine("  database <file.sdf> <command> <args>  edit a database through the COM wrapper");
+          Console.Error.WriteLine("  messagebox <title> <message> <icon> <search text>  show the shared message box");
+          Console.Error.WriteLine("  community-search <text>              search the community service (COMMUNITY_SEARCH_URL)");
           Console.Error.WriteLine("  geometry <file.xml>                  properties of a geometry read from XML, written back");
           return 2;
       }
