@@ -1,6 +1,5 @@
 namespace Bentley.Structural.Nbr6118_07
 {
-    using Bentley.Structural.Nbr;
 
     /// <summary>
     /// Holds an empty method body and performs no work.

@@ -18,5 +18,10 @@ namespace Bentley.Structural.Nbr6118_07
             : base(name, forces, applicableDesignRules)
         {
         }
+
+        IReadOnlyList<INbrCrossSectionForce> INbrCrossSectionForceSet.SectionForces
+        {
+            get { return SectionForces; }
+        }
     }
 }

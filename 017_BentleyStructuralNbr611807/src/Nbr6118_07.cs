@@ -31,7 +31,8 @@ namespace Bentley.Structural.Nbr6118_07
 		SkinReinforcementDensityY,
 		SkinReinforcementDensityX,
 		FlexureStrength,
-		AxialStrength
+		AxialStrength,
+		NeutralAxisDepthRatio
 	}
 
 	public enum NbrShapeType

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Bentley.MathExtensions;
 using BiaxialInteraction;
 using BiaxialInteraction.Surface;
 using Bentley.Structural.ConcreteDesignCore;
@@ -149,6 +148,28 @@ namespace Bentley.Structural.Nbr6118_07
         {
             m_stressStrainCurveType = curveType;
             m_neutralAxisDepthRatioLimit =  neutralAxisDepthRatioLimit;
+        }
+
+        /// <summary>
+        /// Uses the same strength surface as the flexural check, so the neutral axis depth comes
+        /// from the same stress model.
+        /// </summary>
+        public override InteractionSurface InteractionSurface(NbrConcreteSection concreteSection, NbrRebarSection rebarSection)
+        {
+            return NbrBiaxialInteractionCalculations.Instance().InteractionSurface(concreteSection, rebarSection, m_stressStrainCurveType);
+        }
+
+        /// <summary>
+        /// Reports x/d against the range 0 to the limit. NBR results carry no equation text, so
+        /// includeEquation changes nothing.
+        /// </summary>
+        protected override NbrCrossSectionDesignRuleAnalysis GetAnalysis(double neutralAxisDepthRatio, double neutralAxisDepth, double effectiveDepth, double neutralAxisDepthRatioLimit, NbrCriterion criterion, NbrCrossSectionForce force, bool includeEquation)
+        {
+            var ret = new NbrCrossSectionDesignRuleAnalysis();
+            var result = new NbrAnalysisResult(neutralAxisDepthRatio, 0, neutralAxisDepthRatioLimit, CriteriaType, force.Name);
+            ret.AddResult(NbrResultName.NeutralAxisDepthRatio, result);
+            ret.FinishedBuilding();
+            return ret;
         }
 
         public override NbrCriterion CriteriaType

@@ -1,4 +1,3 @@
-using Bentley.Structural.Concrete;
 using Bentley.Structural.ConcreteDesignCore;
 using Bentley.Structural.GeometryApi1;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using BiaxialInteraction;
-using BiaxialInteraction.Design.RfemBiaxialDesign;
 using BiaxialInteraction.Calculator;
 using BiaxialInteraction.Surface;
 using System.Linq;

@@ -3,7 +3,6 @@ namespace Bentley.Structural.Nbr6118_07
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using Bentley.Structural.AciApi1Wrapper;
     using Bentley.Structural.Units;
     using Bentley.Structural.ConcreteDesignCore;
     using Bentley.Structural.GeometryApi1;

@@ -115,6 +115,16 @@ namespace Bentley.Structural.Nbr6118_07
 	{
 		public NbrSpanDesign()
 		{}
+
+		public INbrCrossSectionDesign SectionDesignAtSpanRatio(double spanRatio)
+		{
+			return base.SectionDesignAtSpanRatio(spanRatio);
+		}
+
+		public IReadOnlyList<INbrCrossSectionDesign> SectionDesigns
+		{
+			get { return base.SectionDesigns; }
+		}
 	}
 
 	internal class NbrSpanDesignSpec : SpanDesignSpec<NbrSpanData, NbrSpan, NbrSpanSegment, NbrConcreteSection,

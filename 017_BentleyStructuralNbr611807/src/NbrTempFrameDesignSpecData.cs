@@ -1,7 +1,5 @@
 namespace Bentley.Structural.Nbr6118_07
 {
-    using Bentley.Structural.AciApi1;
-    using Bentley.Structural.Nbr;
     using Bentley.Structural.ConcreteDesignCore;
     
     /// <summary>
