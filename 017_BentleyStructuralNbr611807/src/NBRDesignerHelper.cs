@@ -155,7 +155,7 @@ namespace Bentley.Structural.Nbr6118_07
         public static bool HasSignificantBending(NbrConcreteSection concreteSection, NbrCrossSectionForce force,
                                                  bool aboutXAxis)
         {
-            const double tolerance = 0.05 * NbrUnits.MPa;
+            double tolerance = 0.05 * NbrUnits.MPa;
             NbrCrossSectionForce principalForce;
 
             if (aboutXAxis)

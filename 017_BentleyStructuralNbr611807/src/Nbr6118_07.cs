@@ -94,7 +94,8 @@ namespace Bentley.Structural.Nbr6118_07
 	{
 		Tension,
 		Bending,
-		Compression
+		Compression,
+		Diagonal
 	}
 
 	public enum StressStrainCurveType

@@ -58,12 +58,12 @@ namespace Bentley.Structural.Nbr6118_07
             // The moment is signed by its alpha angle, so demand and capacities lie on one signed
             // axis. The projected capacity points below are signed the same way, so a negative
             // demand can be compared with them.
-            double desiredMoment = criticalForce.Mu*SignFactorForAlphaAngle(criticalForce.Alpha);
+            double desiredMoment = criticalForce.Mu*NbrBiaxialInteractionCalculations.SignFactorForAlphaAngle(criticalForce.Alpha);
 
             // Near-zero moments are snapped to exactly zero. Otherwise rounding noise from a
             // purely axial load could sit just outside a zero-width capacity range and trip the
             // checks below.
-            if (desiredMoment.ToleranceEquals(0.0, SmallMomentTolerance(concreteSection, criticalForce)))
+            if (desiredMoment.ToleranceEquals(0.0, NbrBiaxialInteractionCalculations.SmallMomentTolerance(concreteSection, criticalForce)))
                 desiredMoment = 0.0;
 
             double minMomentCapacity = 0.0;
@@ -73,9 +73,9 @@ namespace Bentley.Structural.Nbr6118_07
             if (criticalForceResult.HorizontalProjectedPoint != null && opposingCriticalMomentResult.HorizontalProjectedPoint != null)
             {
                 double mu1 = criticalForceResult.HorizontalProjectedPoint.Mu*
-                                    SignFactorForAlphaAngle(criticalForceResult.HorizontalProjectedPoint.Alpha);
+                                    NbrBiaxialInteractionCalculations.SignFactorForAlphaAngle(criticalForceResult.HorizontalProjectedPoint.Alpha);
                 double mu2 = opposingCriticalMomentResult.HorizontalProjectedPoint.Mu*
-                               SignFactorForAlphaAngle(opposingCriticalMomentResult.HorizontalProjectedPoint.Alpha);
+                               NbrBiaxialInteractionCalculations.SignFactorForAlphaAngle(opposingCriticalMomentResult.HorizontalProjectedPoint.Alpha);
                 // The two projected points may come in either order, so min and max are taken
                 // rather than assumed.
                 minMomentCapacity = Math.Min(mu1,mu2);
@@ -504,9 +504,9 @@ namespace Bentley.Structural.Nbr6118_07
                     spanForces.Add(frameForce.SpanForces[spanIndex] as NbrSpanForce);
                 }
 
-                IReadOnlyList<NbrCrossSectionAnalysis> sectionAnalyses;
-                IReadOnlyList<NbrError> errors;
-                IReadOnlyList<NbrWarning> warnings;
+                List<NbrCrossSectionAnalysis> sectionAnalyses;
+                List<NbrError> errors;
+                List<NbrWarning> warnings;
                 SpanAnalysisData(frame.Spans[spanIndex] as NbrSpan, frameRebar.SpanDesigns[spanIndex] as NbrSpanDesign, spanForces, includeEquations, out sectionAnalyses, out errors, out warnings);
 
                 // The span analysis reuses the span's section ratios, so sectionAnalyses are
@@ -639,7 +639,7 @@ namespace Bentley.Structural.Nbr6118_07
                 foreach (NbrFrameForce force in frameForces)
                 {
                     NbrSpanForce spanForce = (NbrSpanForce)force.SpanForces[spanIndex];
-                    DefineSupportAndSpanMaxMoments(span, true, spanForce, out leftSupportM, out rightSupportM, out spanM);
+                    DefineSupportAndSpanMaxMoments(span, true, spanForce, ref leftSupportM, ref rightSupportM, ref spanM);
                 }
                 // The larger of the two support moments is used, so a negative value here means
                 // both supports are in hogging.

@@ -125,7 +125,7 @@ namespace Bentley.Structural.Nbr6118_07
             {
                 return 1.0 * m_instance.m_gammaCMultiplicationFactor;
             }
-            else if (loadingType == LoadingType.Normal)
+            else if (loadingType == LoadingType.Persistent)
             {
                 return 1.4 * m_instance.m_gammaCMultiplicationFactor;
             }
@@ -149,7 +149,7 @@ namespace Bentley.Structural.Nbr6118_07
             {
                 return 1;
             }
-            else if ((loadingType == LoadingType.Normal || loadingType == LoadingType.Transient))
+            else if ((loadingType == LoadingType.Persistent || loadingType == LoadingType.Transient))
             {
                 return 1.15;
             }

@@ -71,7 +71,7 @@ namespace Bentley.Structural.Nbr6118_07
             IList<NbrError> errors;
             IList<NbrWarning> warnings;
 
-            DesignerHelper.GenericDesign(
+            NbrDesignerHelper.GenericDesign(
                concreteSection,
                allRebar,
                sectionForces,
@@ -105,7 +105,7 @@ namespace Bentley.Structural.Nbr6118_07
       {
          var designFunction = new Nbr_17_3_3_2_DesignFunction();
 
-         return DesignerHelper.GenericCheck(
+         return NbrDesignerHelper.GenericCheck(
             concreteSection,
             rebar,
             forces,
@@ -225,7 +225,7 @@ namespace Bentley.Structural.Nbr6118_07
             wk2 = 0;
 
             // iterate to equilibrium to get a cracked cross-section strain
-            var strains = DesignerHelper.CrackedEquilibriumStrain(concreteSection, rebarSection, sectionForce, CurveType);
+            var strains = NbrDesignerHelper.CrackedEquilibriumStrain(concreteSection, rebarSection, sectionForce, CurveType);
             double rebarStrain = strains.Strain(rebarLocation);
             // A bar in compression returns with every output at zero. Its crack width is then 0,
             // so it never raises wmax.
@@ -234,7 +234,7 @@ namespace Bentley.Structural.Nbr6118_07
                return;
             }
             // make a list of all components for easier access later
-            var rebarComponents = rebarSection.LongitudinalBars.ToList();
+            var rebarComponents = rebarSection.LongitudinalBars.Select(c => SC.Cast(c)).ToList();
 
             double areaBar = 0;
             double eta1 = 1.0;
@@ -252,7 +252,7 @@ namespace Bentley.Structural.Nbr6118_07
 
             foreach (var comp in rebarComponents)
             {
-               var curve = comp.RebarType.Material.GetStressStrainCurve(CurveType);
+               var curve = SC.Cast(comp.RebarType.Material).GetStressStrainCurve(CurveType);
                var locations = comp.BarLocations();
                for (var i = 0; i < locations.Count; ++i)
                {
@@ -397,25 +397,25 @@ namespace Bentley.Structural.Nbr6118_07
             var myLoc = myComp.BarLocations()[myTag];
 
             // get dimension hcr (below Eq 78 in NBR 17 Ed 3)
-            double rebarCover = DesignerHelper.ConcreteCoverToBarCenter(
+            double rebarCover = NbrDesignerHelper.ConcreteCoverToBarCenter(
                concreteSection,
                myLoc,
-               BarPosition.Top,
+               SC.Cast(BarPosition.Top),
                false);
-            double zCover = DesignerHelper.ConcreteCoverToBarCenter(
+            double zCover = NbrDesignerHelper.ConcreteCoverToBarCenter(
                concreteSection,
                myLoc,
-               BarPosition.Bottom,
+               SC.Cast(BarPosition.Bottom),
                false);
-            double yCover = DesignerHelper.ConcreteCoverToBarCenter(
+            double yCover = NbrDesignerHelper.ConcreteCoverToBarCenter(
                concreteSection,
                myLoc,
-               BarPosition.Left,
+               SC.Cast(BarPosition.Left),
                false);
-            double xCover = DesignerHelper.ConcreteCoverToBarCenter(
+            double xCover = NbrDesignerHelper.ConcreteCoverToBarCenter(
                concreteSection,
                myLoc,
-               BarPosition.Right,
+               SC.Cast(BarPosition.Right),
                false);
 
             // 17.bag1

@@ -49,6 +49,8 @@ namespace Bentley.Structural.Nbr6118_07
                 if (Math.Abs(segment.UnitVector().DotProduct(sectionDir.UnitVector())) > 0.707)
                 {
                     IList<ICurve2D> curveIntersections = reinforcedRegion.IntersectionCurves(segment);
+                    if (curveIntersections == null)
+                        continue;
                     foreach (var curveIntersection in curveIntersections)
                     {
                         // Intersecting a straight perimeter segment with the region yields only
@@ -322,10 +324,10 @@ namespace Bentley.Structural.Nbr6118_07
             {
                 NbrAnalysisResult result = new NbrAnalysisResult(0, 0, double.PositiveInfinity, Criterion, "");
                 analysis.AddResult(resultName, result);
-                NbrAnalysisResult result2 = new NbrAnalysisResult(0, 0, double.PositiveInfinity, Criterion, "");
-                analysis.AddResult(NbrResultName.As, result2);
-                NbrAnalysisResult result3 = new NbrAnalysisResult(0, double.NegativeInfinity, _maxCSpacing, Criterion, "");
-                analysis.AddResult(NbrResultName.BarCenterSpacing, result3);
+                NbrAnalysisResult noCoreAsResult = new NbrAnalysisResult(0, 0, double.PositiveInfinity, Criterion, "");
+                analysis.AddResult(NbrResultName.As, noCoreAsResult);
+                NbrAnalysisResult noCoreSpacingResult = new NbrAnalysisResult(0, double.NegativeInfinity, _maxCSpacing, Criterion, "");
+                analysis.AddResult(NbrResultName.BarCenterSpacing, noCoreSpacingResult);
                 analysis.FinishedBuilding();
                 return analysis;
             }

@@ -433,7 +433,7 @@ namespace Bentley.Structural.Nbr6118_07
 
         private double Vc(NbrConcreteSection concreteSection, NbrCrossSectionForce force, double effectiveDepth, double effectiveWidth, double VRd2, bool axisY)
         {
-            if (m_calculationType == ShearCalculationType.ModelI_Only)
+            if (m_calculationType == ShearCalculationType.ModelI_With_Constant_Theta)
                 return VcModelI(concreteSection, force, effectiveDepth, effectiveWidth);
             else
                 return VcVcModelII(concreteSection, force, effectiveDepth, effectiveWidth, VRd2, axisY);
@@ -674,7 +674,7 @@ namespace Bentley.Structural.Nbr6118_07
             double min45 = PI / 6;
             double max45 = PI / 4;
 
-            if (m_calculationType == ShearCalculationType.ModelI_Only)
+            if (m_calculationType == ShearCalculationType.ModelI_With_Constant_Theta)
                 return PI / 4;
 
             if (CanIgnoreTorsion(force, torsionCore))
