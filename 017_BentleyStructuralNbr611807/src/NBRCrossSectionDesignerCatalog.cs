@@ -47,11 +47,13 @@ namespace Bentley.Structural.Nbr6118_07
         }
 
         /// <summary>
-        /// The indexer throws KeyNotFoundException for a criterion with no registered designer.
+        /// Returns null for a criterion with no registered designer; the calculator drops those.
         /// </summary>
         public static NbrCrossSectionDesigner GetDesigner(NbrCriterion criterion)
         {
-            return m_designers[criterion];
+            NbrCrossSectionDesigner designer;
+            m_designers.TryGetValue(criterion, out designer);
+            return designer;
         }
     }
 }

@@ -566,11 +566,13 @@ namespace Bentley.Structural.Nbr6118_07
             AddDesigner(new NbrFrameDesignerBySection(new Nbr_14_6_4_3_SectionDesigner()));
         }
         /// <summary>
-        /// An unregistered criterion throws KeyNotFoundException from the dictionary indexer.
+        /// Returns null for a criterion with no registered designer; the calculator drops those.
         /// </summary>
         public static IInternalNbrFrameDesigner GetDesigner(NbrCriterion criterion)
         {
-            return m_designers[criterion];
+            IInternalNbrFrameDesigner designer;
+            m_designers.TryGetValue(criterion, out designer);
+            return designer;
         }
         #endregion
 
