@@ -14,6 +14,7 @@ namespace Examples
       string[] rest = args.Skip(1).ToArray();
       switch (code)
       {
+        case "nbr": return NBR(rest);
         default:
           Console.Error.WriteLine("usage: Examples concrete <code> <input file>   (code: csa, nbr)");
           return 2;

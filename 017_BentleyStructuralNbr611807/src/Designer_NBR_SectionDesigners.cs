@@ -595,12 +595,13 @@ namespace Bentley.Structural.Nbr6118_07
 
         protected override NbrCrossSectionDesign InternalDesign(NbrConcreteSection concreteSection, NbrRebarSection fixedRebar, NbrCrossSectionDesign workingDesign, IList<NbrCrossSectionForce> forces, NbrCrossSectionDesignSpec designSpec, NbrTempCrossSectionDesignSpecData designData, double spanRatio)
         {
-            // Both fixedRebar and workingDesign are dereferenced without a null check, so this
-            // rule needs both to be present.
+            // fixedRebar is dereferenced without a null check; the first design pass has no
+            // working design yet.
             double fixedSteel = fixedRebar.TotalAsDevTension;
             double fy = fixedRebar.MinFy();
 
             double designSteel = 0;
+            if (workingDesign != null)
             foreach (NbrRebarSectionComponent component in workingDesign.Rebar.LongitudinalBars)
             {
                 designSteel += component.AsDevTension;

@@ -550,8 +550,11 @@ namespace Bentley.Structural.Nbr6118_07
 
         private static void Init()
         {
+            AddDesigner(new NbrFrameDesignerBySection(new Nbr_17_3_5_2_1_SectionDesigner()));
+            AddDesigner(new NbrFrameDesignerBySection(new Nbr_17_3_5_2_3_SectionDesigner()));
             AddDesigner(new NbrFrameDesignerBySection(new Nbr_17_3_5_3_SectionDesigner()));
             AddDesigner(new NbrFrameDesignerBySection(new Nbr_17_3_5_2_4_SectionDesigner()));
+            AddDesigner(new NbrFrameDesignerBySection(new Nbr_18_3_2_2_SectionDesigner()));
 
             AddDesigner(new NbrFrameDesignerBySection(new Nbr_18_4_2_2_SectionDesigner()));
             AddDesigner(new NbrFrameDesignerBySection(new Nbr_18_4_3_SectionDesigner()));

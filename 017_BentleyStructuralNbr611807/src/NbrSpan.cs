@@ -78,13 +78,12 @@ namespace Bentley.Structural.Nbr6118_07
 
 				var otherSection = SC.Cast(SectionAnalyses[i]);
 				var toAddSection = SC.Cast(otherAnalysis.SectionAnalyses[i]);
-				// Each per-section merge supplies its errors and warnings. The result is built
-				// from the sectionAnalyses list, which starts empty and is not added to inside
-				// this loop.
+				// Each per-section merge supplies its errors and warnings.
 				var withIncorporated = otherSection.WithAnalysisIncorporated(toAddSection);
 
 				errors.AddRange(withIncorporated.Errors);
 				warnings.AddRange(withIncorporated.Warnings);
+				sectionAnalyses.Add(withIncorporated);
 			}
 
 			// Distinct relies on the equality defined for NbrError and NbrWarning. Each section
