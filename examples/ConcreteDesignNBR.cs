@@ -95,7 +95,7 @@ namespace Examples
         { BarPosition.Left, Create.LineSegment2D(-b / 2 + e, h / 2 - e, -b / 2 + e, -h / 2 + e) },
       };
       var designRules = new[] { DesignRule.MinimumDesign, DesignRule.ServiceDesign, DesignRule.StrengthDesign, DesignRule.DuctilityDesign };
-      Console.WriteLine("NBR 6118:2007, {0} {1} x {2}, length {3}, cover {4}, units {5} {6}", kind, b, h, length, cover, units.Force, units.Length);
+      Console.WriteLine("NBR 6118:2007, {0} {1} x {2}, length {3}, cover {4}", kind, b, h, length, cover);
       Console.WriteLine("criteria: " + string.Join(" ", criteria.Select(c => c.ToUserString())));
 
       if (job == "span")
