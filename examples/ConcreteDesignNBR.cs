@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using Bentley.Structural.Geometry;
 using Bentley.Structural.GeometryApi1;
 using Bentley.Structural.Nbr6118_07;
 using Bentley.Structural.UnitsApi1;
@@ -13,9 +12,10 @@ namespace Examples
   internal static partial class ConcreteDesign
   {
     /// <summary>
-    /// NBR 6118:2007: reads one rectangular member from a plain input file (format in the README), designs
-    /// its rebar (a column or beam section, or a beam span) or checks given rebar through INbrCalculator,
-    /// and prints the rebar, the governing ratios and the errors and warnings.
+    /// NBR 6118:2007: reads one rectangular column or beam span from a plain input file (format in the
+    /// README; MPa, mm, kN, kN·m, kg/m³), designs its rebar along the span through INbrCalculator and checks
+    /// the design, or checks given rebar at the section, and prints the rebar, the governing ratios with
+    /// their clauses, errors and warnings.
     /// </summary>
     static int NBR(string[] args)
     {
@@ -24,190 +24,186 @@ namespace Examples
         Console.Error.WriteLine("usage: Examples concrete nbr <input file>");
         return 2;
       }
-      GeometryService.InstallForApi1();
+      Bentley.Structural.Geometry.GeometryService.InstallForApi1();
       INbrCalculator calc = NbrCalculations.Calculator();
-      var units = new UnitSystemSpec { Angle = AngleUnit.Radian, Force = ForceUnit.Newton, Length = LengthUnit.Millimeter, Mass = MassUnit.Kilogram,
-        TemperatureAbsolute = TemperatureAbsoluteUnit.Celcius, TemperatureChange = TemperatureChangeUnit.Celcius, Time = TimeUnit.Second };
-      INbrConcreteMaterial concrete = null;
-      INbrRebarMaterial steel = null;
-      var bars = new List<KeyValuePair<string, INbrIndividualRebarSection>>();
-      INbrIndividualRebarSection stirrup = null;
-      string kind = "column", job = "design";
-      double b = 0, h = 0, length = 0, cover = 0, stirrupSpacing = 0, minSpacing = 0, maxSpacing = 0;
+      calc.SetCurrentUnitSystem(new UnitSystemSpec
+      {
+        Angle = AngleUnit.Degree, Force = ForceUnit.Newton, Length = LengthUnit.Millimeter, Mass = MassUnit.Kilogram,
+        TemperatureAbsolute = TemperatureAbsoluteUnit.Celcius, TemperatureChange = TemperatureChangeUnit.Celcius, Time = TimeUnit.Second
+      });
+
+      MemberType memberType = MemberType.Column;
       ExposureType exposure = ExposureType.ClassI;
+      double width = 0, depth = 0, cover = 30, span = 3000, fck = 25, wc = 2500, aggregate = 19, fy = 500, es = 210000, tieArea = 31.2, tieSpacing = 150;
+      var barAreas = new List<double>();
       var criteria = new List<NbrCriterion>();
-      var forces = new List<Dictionary<string, string>>();
-      var rows = new List<string[]>();
+      var criteriaWords = new List<string>();
+      var forces = new List<Tuple<string, double, double[], LoadingType>>();
+      var placed = new List<Tuple<BarPosition, int, double>>();
       foreach (string line in File.ReadAllLines(args[0]))
       {
         string[] w = line.Split('#')[0].Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
         if (w.Length == 0) continue;
-        Dictionary<string, string> named = Nbr.Named(w.Skip(1));
+        double[] n = w.Skip(1).Select(v => double.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out double x) ? x : double.NaN).ToArray();
         switch (w[0])
         {
-          case "units":
-            units.Force = (ForceUnit)Enum.Parse(typeof(ForceUnit), w[1]);
-            units.Length = (LengthUnit)Enum.Parse(typeof(LengthUnit), w[2]);
-            calc.SetCurrentUnitSystem(units);
+          case "member": memberType = (MemberType)Enum.Parse(typeof(MemberType), w[1], true); break;
+          case "section": width = n[1]; depth = n[2]; break;
+          case "cover": cover = n[0]; break;
+          case "span": span = n[0]; break;
+          case "exposure": exposure = (ExposureType)Enum.Parse(typeof(ExposureType), w[1], true); break;
+          case "concrete": fck = n[0]; wc = n[1]; aggregate = n[2]; break;
+          case "rebar": fy = n[0]; es = n[1]; break;
+          case "bars": barAreas.AddRange(n); break;
+          case "ties": tieArea = n[0]; if (n.Length > 1) tieSpacing = n[1]; break;
+          case "criteria": criteriaWords.AddRange(w.Skip(1)); break;
+          case "force":
+            // force <load case> <span ratio> <Pz> <Mx> <My> [<Vy> <Vx> <Tz>] [persistent|transient|accidental]
+            LoadingType loading = w.Skip(3).Any(v => char.IsLetter(v[0])) ? (LoadingType)Enum.Parse(typeof(LoadingType), w.Skip(3).First(v => char.IsLetter(v[0])), true) : LoadingType.Persistent;
+            forces.Add(Tuple.Create(w[1], n[1], n.Skip(2).Where(v => !double.IsNaN(v)).ToArray(), loading));
             break;
-          case "concrete":
-            concrete = named.ContainsKey("Ec")
-              ? calc.CreateConcreteMaterial(Nbr.Number(named["fck"]), Nbr.Number(named["Ec"]), Nbr.Number(named["Wc"]), Nbr.Number(named["agg"]))
-              : calc.CreateConcreteMaterial(Nbr.Number(named["fck"]), Nbr.Number(named["Wc"]), Nbr.Number(named["agg"]));
-            break;
-          case "steel": steel = calc.CreateRebarMaterial(Nbr.Number(named["fy"]), Nbr.Number(named["Es"])); break;
-          case "bar": bars.Add(new KeyValuePair<string, INbrIndividualRebarSection>(w[1], calc.CreateRebarType(Nbr.Number(w[2]), steel, BarCoating.None, RebarSurfaceType.Deformed))); break;
-          case "stirrup":
-            stirrup = calc.CreateRebarType(Nbr.Number(w[2]), steel, BarCoating.None, RebarSurfaceType.Deformed);
-            stirrupSpacing = named.ContainsKey("spacing") ? Nbr.Number(named["spacing"]) : 0;
-            break;
-          case "member":
-            kind = w[1]; b = Nbr.Number(w[2]); h = Nbr.Number(w[3]); length = Nbr.Number(w[4]);
-            cover = Nbr.Number(named["cover"]);
-            exposure = (ExposureType)Enum.Parse(typeof(ExposureType), named["exposure"]);
-            break;
-          case "spacing": minSpacing = Nbr.Number(named["min"]); maxSpacing = Nbr.Number(named["max"]); break;
-          case "criteria":
-            foreach (string clause in w.Skip(1))
-              criteria.Add(Enum.GetValues(typeof(NbrCriterion)).Cast<NbrCriterion>().First(c => c.ToUserString() == clause));
-            break;
-          case "force": named["name"] = w[1]; forces.Add(named); break;
-          case "rebar": rows.Add(w.Skip(1).ToArray()); job = "check"; break;
-          case "span": job = "span"; break;
+          case "place": placed.Add(Tuple.Create((BarPosition)Enum.Parse(typeof(BarPosition), w[1], true), (int)n[1], n[2])); break;
           default: throw new InvalidDataException("unknown line: " + line);
         }
       }
 
-      // One rectangle b (along x) by h (along y) centred on the origin; the bars lie on the lines at
-      // cover + stirrup from each face.
-      MemberType memberType = kind == "beam" ? MemberType.Beam : MemberType.Column;
-      INbrSpanSegmentData ssd = calc.CreateSpanSegmentData(memberType, exposure);
-      INbrSpanData sd = calc.CreateSpanData(length, true, true, 0, 0, 0, 0, true, true);
-      INbrFrameData fd = calc.CreateFrameData();
-      ISurface2D shape = Create.Polygon2D(new[] { -b / 2, b / 2, b / 2, -b / 2 }, new[] { -h / 2, -h / 2, h / 2, h / 2 });
-      INbrConcreteSection section = calc.CreateConcreteSection(shape, concrete, true, true, true, cover, cover, cover, cover, ssd, sd, fd, NbrShapeType.General);
-      double e = cover + stirrup.Diameter;
-      var faces = new Dictionary<BarPosition, ICurve2D>
-      {
-        { BarPosition.Bottom, Create.LineSegment2D(-b / 2 + e, -h / 2 + e, b / 2 - e, -h / 2 + e) },
-        { BarPosition.Top, Create.LineSegment2D(b / 2 - e, h / 2 - e, -b / 2 + e, h / 2 - e) },
-        { BarPosition.Right, Create.LineSegment2D(b / 2 - e, -h / 2 + e, b / 2 - e, h / 2 - e) },
-        { BarPosition.Left, Create.LineSegment2D(-b / 2 + e, h / 2 - e, -b / 2 + e, -h / 2 + e) },
-      };
-      var designRules = new[] { DesignRule.MinimumDesign, DesignRule.ServiceDesign, DesignRule.StrengthDesign, DesignRule.DuctilityDesign };
-      Console.WriteLine("NBR 6118:2007, {0} {1} x {2}, length {3}, cover {4}", kind, b, h, length, cover);
-      Console.WriteLine("criteria: " + string.Join(" ", criteria.Select(c => c.ToUserString())));
+      // Materials and bar sizes
+      INbrConcreteMaterial concrete = calc.CreateConcreteMaterial(fck, wc * 1e-9, aggregate);
+      INbrRebarMaterial steel = calc.CreateRebarMaterial(fy, es);
+      List<INbrIndividualRebarSection> bars = barAreas.Select(a => calc.CreateRebarType(a, steel, BarCoating.None, RebarSurfaceType.Deformed)).ToList();
+      INbrIndividualRebarSection tie = calc.CreateRebarType(tieArea, steel, BarCoating.None, RebarSurfaceType.Deformed);
 
-      if (job == "span")
+      // Section, span and frame: a rectangle centred on the origin
+      INbrSpanSegmentData segment = calc.CreateSpanSegmentData(memberType, exposure);
+      foreach (string c in criteriaWords)
+        criteria.AddRange(Nbr.Criteria(c, segment));
+      INbrSpanData spanData = calc.CreateSpanData(span, true, true, 0, 0, 0, 0, true, true);
+      INbrFrameData frameData = calc.CreateFrameData();
+      IShape2D outline = Create.Polygon2D(new[] { -width / 2, width / 2, width / 2, -width / 2 }, new[] { -depth / 2, -depth / 2, depth / 2, depth / 2 });
+      INbrConcreteSection section = calc.CreateConcreteSection(outline, concrete, true, true, true, cover, cover, cover, cover, segment, spanData, frameData, NbrShapeType.General);
+
+      // The bar lines at cover + tie + half a bar from each face; the bar centres lie on them
+      Func<double, Dictionary<BarPosition, ICurve2D>> faces = diameter =>
       {
-        // A beam span: top and bottom rows, forces at span ratios, designed and checked along the span.
-        INbrSpan span = calc.CreatePrismaticSpan(section, 0, 1, 4, ssd, sd);
-        INbrFrame frame = calc.CreateFrame(new[] { span }, fd);
-        var specs = new List<INbrRebarDesignSpec> { Nbr.Spec(calc, section, faces, BarPosition.Top, bars, minSpacing, maxSpacing, 2, 0), Nbr.Spec(calc, section, faces, BarPosition.Bottom, bars, minSpacing, maxSpacing, 2, 1) };
-        INbrCrossSectionDesignSpec sectionSpec = calc.CreateCrossSectionDesignSpec(specs, stirrup, stirrup, TransverseRebarType.Closed);
-        INbrFrameDesignSpec frameSpec = calc.CreateFrameDesignSpec(frame, new[] { calc.CreateSpanDesignSpec(span, sectionSpec) });
-        var frameForces = forces.GroupBy(f => f["name"]).Select(g => calc.CreateFrameForce(g.Key, true, new[] {
-          calc.CreateSpanForce(g.Key, true, g.Select(f => Nbr.Force(calc, f)), g.Select(f => Nbr.Number(f["at"]))) })).ToList();
-        var forceSets = new[] { calc.CreateFrameForceSet("forces", frameForces, designRules) };
-        INbrFrameDesign design = calc.Design(criteria, frame, null, forceSets, frameSpec);
-        INbrFrameAnalysis analysis = calc.Analyze(criteria, frame, design, forceSets, false);
-        INbrSpanDesign spanDesign = design.SpanDesigns[0];
-        for (int i = 0; i < spanDesign.SpanRatios.Count; i++)
+        double x = width / 2 - cover - tie.Diameter - diameter / 2, y = depth / 2 - cover - tie.Diameter - diameter / 2;
+        return new Dictionary<BarPosition, ICurve2D>
         {
-          Console.WriteLine("at span ratio {0}:", spanDesign.SpanRatios[i]);
-          Nbr.PrintRebar(spanDesign.SectionDesigns[i].Rebar);
-          Nbr.PrintRatios(analysis.SpanAnalyses[0].SectionAnalyses[i], designRules);
-        }
-        Nbr.PrintMessages(spanDesign.Errors.Concat(analysis.Errors), spanDesign.Warnings.Concat(analysis.Warnings));
+          { BarPosition.Bottom, Create.LineSegment2D(-x, -y, x, -y) },
+          { BarPosition.Top, Create.LineSegment2D(x, y, -x, y) },
+          { BarPosition.Right, Create.LineSegment2D(x, -y, x, y) },
+          { BarPosition.Left, Create.LineSegment2D(-x, y, -x, -y) },
+        };
+      };
+      var rules = new[] { DesignRule.MinimumDesign, DesignRule.ServiceDesign, DesignRule.StrengthDesign, DesignRule.DuctilityDesign };
+      Func<Tuple<string, double, double[], LoadingType>, INbrCrossSectionForce> force = f => calc.CreateSectionForce(f.Item1, Create.Point2D(0, 0),
+        f.Item3[0] * 1e3, f.Item3[1] * 1e6, Nbr.Value(f.Item3, 3) * 1e3, f.Item3[2] * 1e6, Nbr.Value(f.Item3, 4) * 1e3, Nbr.Value(f.Item3, 5) * 1e6, f.Item4);
+
+      Console.WriteLine("NBR 6118:2007 {0}, rectangle {1} x {2} mm, fck {3} MPa, fy {4} MPa, {5}; criteria: {6}", memberType, width, depth, fck, fy, exposure,
+        string.Join(", ", criteria.Select(c => c.ToUserString())));
+
+      if (placed.Count > 0)
+      {
+        // Check given rebar: place <face> <number of bars> <bar area>, spread evenly along the face
+        var components = placed.Select(p =>
+        {
+          INbrIndividualRebarSection bar = calc.CreateRebarType(p.Item3, steel, BarCoating.None, RebarSurfaceType.Deformed);
+          var ratios = Enumerable.Range(0, p.Item2).Select(i => p.Item2 == 1 ? 0.5 : (double)i / (p.Item2 - 1)).ToList();
+          return calc.CreateRebarSectionComponent(faces(bar.Diameter)[p.Item1], ratios, p.Item2 * p.Item3, p.Item2 * p.Item3, bar, p.Item1);
+        }).ToList();
+        double asv = 2 * tieArea / tieSpacing;
+        INbrRebarSection rebar = calc.CreateRebarSection(components, tie, tie, new List<double> { asv }, new List<double> { asv }, tieSpacing, tieSpacing,
+          new List<TransverseRebarType> { TransverseRebarType.Closed }, new List<TransverseRebarType> { TransverseRebarType.Closed });
+        Console.WriteLine("given rebar:");
+        Nbr.PrintRebar(rebar);
+        var sectionForces = new[] { calc.CreateSectionForceSet("loads", forces.Select(force), rules) };
+        INbrCrossSectionAnalysis check = calc.Analyze(criteria, section, rebar, sectionForces, 0.5, true);
+        Console.WriteLine("governing ratios:");
+        Nbr.PrintRatios(check, rules);
+        Nbr.PrintMessages(rules.Select(r => check.DesignRuleAnalysis(r)).Where(r => r != null).SelectMany(r => r.Errors),
+          rules.Select(r => check.DesignRuleAnalysis(r)).Where(r => r != null).SelectMany(r => r.Warnings));
         return 0;
       }
 
-      var sectionForces = new[] { calc.CreateSectionForceSet("forces", forces.Select(f => Nbr.Force(calc, f)), designRules) };
-      INbrRebarSection rebar;
-      var errors = new List<NbrError>();
-      var warnings = new List<NbrWarning>();
-      if (job == "check")
+      // Design along the span: bottom and top rows; a column also has side rows without the corner bars
+      INbrSpan nbrSpan = calc.CreatePrismaticSpan(section, 0, 1, 2, segment, spanData);
+      INbrFrame frame = calc.CreateFrame(new[] { nbrSpan }, frameData);
+      int top = memberType == MemberType.Beam ? 1 : 0;
+      var lines = faces(bars.Max(b => b.Diameter));
+      var specs = new List<INbrRebarDesignSpec> { Nbr.Spec(calc, section, lines[BarPosition.Bottom], BarPosition.Bottom, bars, aggregate, 2, 0, false),
+        Nbr.Spec(calc, section, lines[BarPosition.Top], BarPosition.Top, bars, aggregate, 2, top, false) };
+      if (memberType == MemberType.Column)
       {
-        // Given rebar: rebar <face> <number of bars> <bar name>; the bars are spread evenly along the face.
-        var components = new List<INbrRebarSectionComponent>();
-        foreach (string[] row in rows)
-        {
-          var position = (BarPosition)Enum.Parse(typeof(BarPosition), row[0], true);
-          int n = int.Parse(row[1]);
-          INbrIndividualRebarSection bar = bars.First(x => x.Key == row[2]).Value;
-          var ratios = Enumerable.Range(0, n).Select(i => n == 1 ? 0.5 : (double)i / (n - 1)).ToList();
-          components.Add(calc.CreateRebarSectionComponent(faces[position], ratios, n * bar.UnitAs, n * bar.UnitAs, bar, position));
-        }
-        rebar = calc.CreateRebarSection(components, stirrup, stirrup, new List<double> { 2 * stirrup.UnitAs / stirrupSpacing }, new List<double> { 2 * stirrup.UnitAs / stirrupSpacing },
-          stirrupSpacing, stirrupSpacing, new List<TransverseRebarType> { TransverseRebarType.Closed }, new List<TransverseRebarType> { TransverseRebarType.Closed });
+        specs.Add(Nbr.Spec(calc, section, lines[BarPosition.Right], BarPosition.Right, bars, aggregate, 0, 0, true));
+        specs.Add(Nbr.Spec(calc, section, lines[BarPosition.Left], BarPosition.Left, bars, aggregate, 0, 0, true));
       }
-      else
+      INbrCrossSectionDesignSpec sectionSpec = calc.CreateCrossSectionDesignSpec(specs, tie, tie, TransverseRebarType.Closed);
+      INbrFrameDesignSpec frameSpec = calc.CreateFrameDesignSpec(frame, new[] { calc.CreateSpanDesignSpec(nbrSpan, sectionSpec) });
+
+      // Loads: one span force per load case
+      var frameForces = forces.GroupBy(f => f.Item1).Select(g => calc.CreateFrameForce(g.Key, true, new[] {
+        calc.CreateSpanForce(g.Key, true, g.Select(force), g.Select(f => f.Item2)) })).ToList();
+      var forceSets = new[] { calc.CreateFrameForceSet("loads", frameForces, rules) };
+
+      INbrFrameDesign design = calc.Design(criteria, frame, null, forceSets, frameSpec);
+      INbrSpanDesign spanDesign = design.SpanDesigns[0];
+      INbrFrameAnalysis analysis = calc.Analyze(criteria, frame, design, forceSets, true);
+      for (int i = 0; i < spanDesign.SpanRatios.Count; i++)
       {
-        // Design: rows on the four faces; the side rows leave out the corner bars the top and bottom rows hold.
-        var specs = new List<INbrRebarDesignSpec>();
-        foreach (BarPosition position in faces.Keys)
-          specs.Add(Nbr.Spec(calc, section, faces, position, bars, minSpacing, maxSpacing, position == BarPosition.Top || position == BarPosition.Bottom ? 2 : 0, 0));
-        INbrCrossSectionDesignSpec spec = calc.CreateCrossSectionDesignSpec(specs, stirrup, stirrup, TransverseRebarType.Closed);
-        // No fixed bars: an empty rebar section that the design adds to.
-        INbrRebarSection none = calc.CreateRebarSection(new List<INbrRebarSectionComponent>(), stirrup, stirrup, new List<double>(), new List<double>(), 0, 0,
-          new List<TransverseRebarType>(), new List<TransverseRebarType>());
-        INbrCrossSectionDesign design = calc.Design(criteria, section, none, sectionForces, spec, 0.5);
-        rebar = design.Rebar;
-        errors.AddRange(design.Errors);
-        warnings.AddRange(design.Warnings);
-        Console.WriteLine("designed rebar:");
+        Console.WriteLine("at span ratio {0:0.##}:", spanDesign.SpanRatios[i]);
+        Nbr.PrintRebar(spanDesign.SectionDesigns[i].Rebar);
+        Console.WriteLine("  governing ratios:");
+        Nbr.PrintRatios(analysis.SpanAnalyses[0].SectionAnalyses[i], rules);
       }
-      Nbr.PrintRebar(rebar);
-      INbrCrossSectionAnalysis check = calc.Analyze(criteria, section, rebar, sectionForces, 0.5, false);
-      Nbr.PrintRatios(check, designRules);
-      foreach (DesignRule rule in designRules)
-      {
-        INbrCrossSectionDesignRuleAnalysis ruleAnalysis = check.DesignRuleAnalysis(rule);
-        if (ruleAnalysis == null) continue;
-        errors.AddRange(ruleAnalysis.Errors);
-        warnings.AddRange(ruleAnalysis.Warnings);
-      }
-      Nbr.PrintMessages(errors, warnings);
+      Nbr.PrintMessages(spanDesign.Errors.Concat(analysis.Errors), spanDesign.Warnings.Concat(analysis.Warnings));
       return 0;
     }
-
   }
 
   /// <summary>Helpers of the NBR part of the concrete-design host.</summary>
   internal static class Nbr
   {
-    // A row of bars along one face: at least minBars, more bars or a larger size as the design needs.
-    public static INbrRebarDesignSpec Spec(INbrCalculator calc, INbrConcreteSection section, Dictionary<BarPosition, ICurve2D> faces, BarPosition position,
-      List<KeyValuePair<string, INbrIndividualRebarSection>> bars, double minSpacing, double maxSpacing, int minBars, int group)
+    // Presets from NbrCriteriaHelper or single clauses by their enum name (c17_2_2 ...)
+    public static IEnumerable<NbrCriterion> Criteria(string word, INbrSpanSegmentData segment)
     {
-      ICurve2D face = faces[position];
-      bool side = position == BarPosition.Left || position == BarPosition.Right;
-      var types = bars.Select(x => x.Value).ToList();
-      return calc.CreateLinearRebarDesignSpec(section, face.StartPoint, face.EndPoint, new List<double>(), LateralOffset.Center, Offset.Center, 1, side, side, position,
-        types, types.Select(t => minSpacing).ToList(), types.Select(t => maxSpacing).ToList(), minBars,
-        new List<DesignOption> { DesignOption.IncreaseNumBars, DesignOption.IncreaseBarSize }, group);
+      switch (word.ToLowerInvariant())
+      {
+        case "minimum": return NbrCriteriaHelper.NbrMinimumCriteria(segment);
+        case "service": return NbrCriteriaHelper.NbrServiceCriteria(segment);
+        case "strength": return NbrCriteriaHelper.NbrStrengthCriteria(segment);
+        case "ductility": return NbrCriteriaHelper.NbrDuctilityCriteria(segment);
+        case "standard": return NbrCriteriaHelper.NbrStandardCriteria(segment);
+        default: return new[] { (NbrCriterion)Enum.Parse(typeof(NbrCriterion), word) };
+      }
     }
 
-    public static INbrCrossSectionForce Force(INbrCalculator calc, Dictionary<string, string> f)
+    // A row of bars centred on one line: at least minBars, more bars or a larger size as the design needs;
+    // centre spacing from max(20 mm, bar, 1.2 aggregate) + bar up to 400 mm (18.3.2.2, 18.4.2.2)
+    public static INbrRebarDesignSpec Spec(INbrCalculator calc, INbrConcreteSection section, ICurve2D line, BarPosition position,
+      List<INbrIndividualRebarSection> bars, double aggregate, int minBars, int group, bool skipEnds)
     {
-      Func<string, double> v = k => f.ContainsKey(k) ? Number(f[k]) : 0;
-      LoadingType loading = f.ContainsKey("loading") ? (LoadingType)Enum.Parse(typeof(LoadingType), f["loading"]) : LoadingType.Persistent;
-      return calc.CreateSectionForce(f["name"], Create.Point2D(0, 0), v("Pz"), v("Mx"), v("Vy"), v("My"), v("Vx"), v("Tz"), loading);
+      var minSpacings = bars.Select(b => Math.Max(Math.Max(20, b.Diameter), 1.2 * aggregate) + b.Diameter).ToList();
+      var maxSpacings = bars.Select(b => 400.0).ToList();
+      return calc.CreateLinearRebarDesignSpec(section, line.StartPoint, line.EndPoint, new List<double>(), LateralOffset.Center, Offset.Center, 1, skipEnds, skipEnds,
+        position, bars, minSpacings, maxSpacings, minBars, new List<DesignOption> { DesignOption.IncreaseNumBars, DesignOption.IncreaseBarSize }, group);
+    }
+
+    public static double Value(double[] values, int index)
+    {
+      return index < values.Length ? values[index] : 0;
     }
 
     public static void PrintRebar(INbrRebarSection rebar)
     {
-      double total = 0;
       foreach (INbrRebarSectionComponent c in rebar.LongitudinalBars)
       {
-        int n = c.BarLocations().Count;
-        total += n * c.IndividualRebarSection.UnitAs;
-        Console.WriteLine("  {0,-6} {1} bars of diameter {2:F1} (As {3:F0})", c.BarPosition, n, c.IndividualRebarSection.Diameter, n * c.IndividualRebarSection.UnitAs);
+        int count = c.BarLocations().Count;
+        Console.WriteLine("  {0,-6} {1} bars of {2:0.#} mm (As {3:0} mm²)", c.BarPosition, count, c.IndividualRebarSection.Diameter, count * c.IndividualRebarSection.UnitAs);
       }
-      Console.WriteLine("  total As {0:F0}", total);
+      Console.WriteLine("  total As {0:0} mm²", rebar.LongitudinalBars.Sum(c => c.BarLocations().Count * c.IndividualRebarSection.UnitAs));
     }
 
-    public static void PrintRatios(INbrCrossSectionAnalysis analysis, DesignRule[] rules)
+    // The critical result of each rule and result name, with its clause and load case
+    public static void PrintRatios(INbrCrossSectionAnalysis analysis, IEnumerable<DesignRule> rules)
     {
       foreach (DesignRule rule in rules)
       {
@@ -216,8 +212,8 @@ namespace Examples
         foreach (NbrResultName name in ruleAnalysis.AvailableResults)
         {
           INbrAnalysisResult r = ruleAnalysis.GetAnalysisResult(name, Envelope.Critical);
-          Console.WriteLine("  {0,-15} {1,-10} {2,-22} actual {3,12:G5}  limits [{4:G5}, {5:G5}]  ratio {6:F3}  ({7})",
-            rule, r.Criterion.ToUserString(), name, r.Actual, r.MinLimit, r.MaxLimit, r.DemandCapacityRatio, r.ForceName);
+          Console.WriteLine("  {0,-10} {1,-22} {2,-16} ratio {3:0.000}  actual {4:G4} in [{5:G4}, {6:G4}]  {7}",
+            r.Criterion.ToUserString(), name, rule, r.DemandCapacityRatio, r.Actual, r.MinLimit, r.MaxLimit, r.ForceName);
         }
       }
     }
@@ -227,12 +223,5 @@ namespace Examples
       Console.WriteLine("errors: " + (errors.Any() ? string.Join(", ", errors.Distinct()) : "none"));
       Console.WriteLine("warnings: " + (warnings.Any() ? string.Join(", ", warnings.Distinct()) : "none"));
     }
-
-    public static Dictionary<string, string> Named(IEnumerable<string> words)
-    {
-      return words.Where(x => x.Contains('=')).ToDictionary(x => x.Substring(0, x.IndexOf('=')), x => x.Substring(x.IndexOf('=') + 1));
-    }
-
-    public static double Number(string text) { return double.Parse(text, CultureInfo.InvariantCulture); }
   }
 }
