@@ -15,6 +15,7 @@ namespace Examples
       switch (code)
       {
         case "nbr": return NBR(rest);
+        case "csa": return CSA(rest);
         default:
           Console.Error.WriteLine("usage: Examples concrete <code> <input file>   (code: csa, nbr)");
           return 2;
