@@ -613,7 +613,7 @@ namespace Bentley.Structural.Nbr6118_07
             double gammaS = NbrCode.GammaS(Rule, GetLoadingType(forces));
             double requiredSteel = 0;
             foreach (NbrCrossSectionForce force in forces)
-                requiredSteel = Math.Max(requiredSteel, Math.Max(0.15 * force.Pz / (fy / gammaS), concreteSection.SectionProperties.Ac * 0.004));
+                requiredSteel = Math.Max(requiredSteel, Math.Max(0.15 * -force.Pz / (fy / gammaS), concreteSection.SectionProperties.Ac * 0.004));
 
             requiredSteel -= fixedSteel + designSteel;
             requiredSteel = Math.Max(requiredSteel, 0);
@@ -660,7 +660,7 @@ namespace Bentley.Structural.Nbr6118_07
             {
                 // requiredSteel carries its maximum forward across forces. A later result reports
                 // the largest requirement seen so far, not only that force's own value.
-                requiredSteel = Math.Max(requiredSteel, Math.Max(0.15 * force.Pz / (fy / gammaS), concreteSection.SectionProperties.Ac * 0.004));
+                requiredSteel = Math.Max(requiredSteel, Math.Max(0.15 * -force.Pz / (fy / gammaS), concreteSection.SectionProperties.Ac * 0.004));
                 if (rebarSteel < requiredSteel)
                     section.AddWarning(NbrWarning.AscProvidedBelowMinAscRequired);
 

@@ -175,6 +175,20 @@ namespace Tests.ConcreteNBR
     }
 
     [Fact]
+    public void ColumnMinimumSteelFollowsTheCompressionForce()
+    {
+      // 17.3.5.3: As,min = 0.15 Nd / fyd, at least 0.4 % of Ac (600 here); Pz < 0 is compression.
+      Member m = Rectangle(MemberType.Column, 300, 500, 30);
+      INbrRebarSection rebar = Rebar(m, Row(BarPosition.Top, 3, bar20), Row(BarPosition.Bottom, 3, bar20));
+      Func<double, double> minimum = pz => Result(calc.Analyze(new[] { NbrCriterion.c17_3_5_3 }, m.Section, rebar,
+        Forces(Force("ELU1", pz, 0, 0, LoadingType.Persistent)), 0.5, false), DesignRule.MinimumDesign, NbrResultName.As).MinLimit;
+
+      Assert.Equal(0.15 * 3000e3 / (500 / 1.15), minimum(-3000e3), 6);
+      Assert.Equal(600, minimum(-1000e3), 6);
+      Assert.Equal(600, minimum(3000e3), 6);
+    }
+
+    [Fact]
     public void StrengthUsesParabolaRectangleConcreteAndElastoPlasticSteel()
     {
       // Under pure compression the concrete stands at 0.85 fcd and the steel at the strain 0.002
