@@ -82,7 +82,8 @@ namespace Examples
       IShape2D outline = Create.Polygon2D(new[] { -width / 2, width / 2, width / 2, -width / 2 }, new[] { -depth / 2, -depth / 2, depth / 2, depth / 2 });
       INbrConcreteSection section = calc.CreateConcreteSection(outline, concrete, true, true, true, cover, cover, cover, cover, segment, spanData, frameData, NbrShapeType.General);
 
-      // The bar lines at cover + tie + half a bar from each face; the bar centres lie on them
+      // Lines at cover + tie + the given distance from each face, running counter-clockwise
+      // (placed bars are centred on the line half their diameter in; designed rows lie inside the line)
       Func<double, Dictionary<BarPosition, ICurve2D>> faces = diameter =>
       {
         double x = width / 2 - cover - tie.Diameter - diameter / 2, y = depth / 2 - cover - tie.Diameter - diameter / 2;
@@ -128,7 +129,7 @@ namespace Examples
       INbrSpan nbrSpan = calc.CreatePrismaticSpan(section, 0, 1, 2, segment, spanData);
       INbrFrame frame = calc.CreateFrame(new[] { nbrSpan }, frameData);
       int top = memberType == MemberType.Beam ? 1 : 0;
-      var lines = faces(bars.Max(b => b.Diameter));
+      var lines = faces(0);
       var specs = new List<INbrRebarDesignSpec> { Nbr.Spec(calc, section, lines[BarPosition.Bottom], BarPosition.Bottom, bars, aggregate, 2, 0, false),
         Nbr.Spec(calc, section, lines[BarPosition.Top], BarPosition.Top, bars, aggregate, 2, top, false) };
       if (memberType == MemberType.Column)
@@ -176,14 +177,14 @@ namespace Examples
       }
     }
 
-    // A row of bars centred on one line: at least minBars, more bars or a larger size as the design needs;
+    // A row of bars inside one line: at least minBars, more bars or a larger size as the design needs;
     // centre spacing from max(20 mm, bar, 1.2 aggregate) + bar up to 400 mm (18.3.2.2, 18.4.2.2)
     public static INbrRebarDesignSpec Spec(INbrCalculator calc, INbrConcreteSection section, ICurve2D line, BarPosition position,
       List<INbrIndividualRebarSection> bars, double aggregate, int minBars, int group, bool skipEnds)
     {
       var minSpacings = bars.Select(b => Math.Max(Math.Max(20, b.Diameter), 1.2 * aggregate) + b.Diameter).ToList();
       var maxSpacings = bars.Select(b => 400.0).ToList();
-      return calc.CreateLinearRebarDesignSpec(section, line.StartPoint, line.EndPoint, new List<double>(), LateralOffset.Center, Offset.Center, 1, skipEnds, skipEnds,
+      return calc.CreateLinearRebarDesignSpec(section, line.StartPoint, line.EndPoint, new List<double>(), LateralOffset.Left, Offset.In, 1, skipEnds, skipEnds,
         position, bars, minSpacings, maxSpacings, minBars, new List<DesignOption> { DesignOption.IncreaseNumBars, DesignOption.IncreaseBarSize }, group);
     }
 
