@@ -595,12 +595,13 @@ namespace Bentley.Structural.Nbr6118_07
 
         protected override NbrCrossSectionDesign InternalDesign(NbrConcreteSection concreteSection, NbrRebarSection fixedRebar, NbrCrossSectionDesign workingDesign, IList<NbrCrossSectionForce> forces, NbrCrossSectionDesignSpec designSpec, NbrTempCrossSectionDesignSpecData designData, double spanRatio)
         {
-            // Both fixedRebar and workingDesign are dereferenced without a null check, so this
-            // rule needs both to be present.
+            // fixedRebar is dereferenced without a null check; the first design pass has no
+            // working design yet.
             double fixedSteel = fixedRebar.TotalAsDevTension;
             double fy = fixedRebar.MinFy();
 
             double designSteel = 0;
+            if (workingDesign != null)
             foreach (NbrRebarSectionComponent component in workingDesign.Rebar.LongitudinalBars)
             {
                 designSteel += component.AsDevTension;
@@ -612,7 +613,7 @@ namespace Bentley.Structural.Nbr6118_07
             double gammaS = NbrCode.GammaS(Rule, GetLoadingType(forces));
             double requiredSteel = 0;
             foreach (NbrCrossSectionForce force in forces)
-                requiredSteel = Math.Max(requiredSteel, Math.Max(0.15 * force.Pz / (fy / gammaS), concreteSection.SectionProperties.Ac * 0.004));
+                requiredSteel = Math.Max(requiredSteel, Math.Max(0.15 * -force.Pz / (fy / gammaS), concreteSection.SectionProperties.Ac * 0.004));
 
             requiredSteel -= fixedSteel + designSteel;
             requiredSteel = Math.Max(requiredSteel, 0);
@@ -659,7 +660,7 @@ namespace Bentley.Structural.Nbr6118_07
             {
                 // requiredSteel carries its maximum forward across forces. A later result reports
                 // the largest requirement seen so far, not only that force's own value.
-                requiredSteel = Math.Max(requiredSteel, Math.Max(0.15 * force.Pz / (fy / gammaS), concreteSection.SectionProperties.Ac * 0.004));
+                requiredSteel = Math.Max(requiredSteel, Math.Max(0.15 * -force.Pz / (fy / gammaS), concreteSection.SectionProperties.Ac * 0.004));
                 if (rebarSteel < requiredSteel)
                     section.AddWarning(NbrWarning.AscProvidedBelowMinAscRequired);
 

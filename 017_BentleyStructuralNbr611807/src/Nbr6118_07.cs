@@ -31,7 +31,8 @@ namespace Bentley.Structural.Nbr6118_07
 		SkinReinforcementDensityY,
 		SkinReinforcementDensityX,
 		FlexureStrength,
-		AxialStrength
+		AxialStrength,
+		NeutralAxisDepthRatio
 	}
 
 	public enum NbrShapeType
@@ -93,7 +94,8 @@ namespace Bentley.Structural.Nbr6118_07
 	{
 		Tension,
 		Bending,
-		Compression
+		Compression,
+		Diagonal
 	}
 
 	public enum StressStrainCurveType

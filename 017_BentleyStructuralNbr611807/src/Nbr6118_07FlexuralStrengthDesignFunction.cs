@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Bentley.MathExtensions;
 using BiaxialInteraction;
 using BiaxialInteraction.Surface;
 using Bentley.Structural.ConcreteDesignCore;
@@ -59,12 +58,12 @@ namespace Bentley.Structural.Nbr6118_07
             // The moment is signed by its alpha angle, so demand and capacities lie on one signed
             // axis. The projected capacity points below are signed the same way, so a negative
             // demand can be compared with them.
-            double desiredMoment = criticalForce.Mu*SignFactorForAlphaAngle(criticalForce.Alpha);
+            double desiredMoment = criticalForce.Mu*NbrBiaxialInteractionCalculations.SignFactorForAlphaAngle(criticalForce.Alpha);
 
             // Near-zero moments are snapped to exactly zero. Otherwise rounding noise from a
             // purely axial load could sit just outside a zero-width capacity range and trip the
             // checks below.
-            if (desiredMoment.ToleranceEquals(0.0, SmallMomentTolerance(concreteSection, criticalForce)))
+            if (desiredMoment.ToleranceEquals(0.0, NbrBiaxialInteractionCalculations.SmallMomentTolerance(concreteSection, criticalForce)))
                 desiredMoment = 0.0;
 
             double minMomentCapacity = 0.0;
@@ -74,9 +73,9 @@ namespace Bentley.Structural.Nbr6118_07
             if (criticalForceResult.HorizontalProjectedPoint != null && opposingCriticalMomentResult.HorizontalProjectedPoint != null)
             {
                 double mu1 = criticalForceResult.HorizontalProjectedPoint.Mu*
-                                    SignFactorForAlphaAngle(criticalForceResult.HorizontalProjectedPoint.Alpha);
+                                    NbrBiaxialInteractionCalculations.SignFactorForAlphaAngle(criticalForceResult.HorizontalProjectedPoint.Alpha);
                 double mu2 = opposingCriticalMomentResult.HorizontalProjectedPoint.Mu*
-                               SignFactorForAlphaAngle(opposingCriticalMomentResult.HorizontalProjectedPoint.Alpha);
+                               NbrBiaxialInteractionCalculations.SignFactorForAlphaAngle(opposingCriticalMomentResult.HorizontalProjectedPoint.Alpha);
                 // The two projected points may come in either order, so min and max are taken
                 // rather than assumed.
                 minMomentCapacity = Math.Min(mu1,mu2);
@@ -149,6 +148,28 @@ namespace Bentley.Structural.Nbr6118_07
         {
             m_stressStrainCurveType = curveType;
             m_neutralAxisDepthRatioLimit =  neutralAxisDepthRatioLimit;
+        }
+
+        /// <summary>
+        /// Uses the same strength surface as the flexural check, so the neutral axis depth comes
+        /// from the same stress model.
+        /// </summary>
+        public override InteractionSurface InteractionSurface(NbrConcreteSection concreteSection, NbrRebarSection rebarSection)
+        {
+            return NbrBiaxialInteractionCalculations.Instance().InteractionSurface(concreteSection, rebarSection, m_stressStrainCurveType);
+        }
+
+        /// <summary>
+        /// Reports x/d against the range 0 to the limit. NBR results carry no equation text, so
+        /// includeEquation changes nothing.
+        /// </summary>
+        protected override NbrCrossSectionDesignRuleAnalysis GetAnalysis(double neutralAxisDepthRatio, double neutralAxisDepth, double effectiveDepth, double neutralAxisDepthRatioLimit, NbrCriterion criterion, NbrCrossSectionForce force, bool includeEquation)
+        {
+            var ret = new NbrCrossSectionDesignRuleAnalysis();
+            var result = new NbrAnalysisResult(neutralAxisDepthRatio, 0, neutralAxisDepthRatioLimit, CriteriaType, force.Name);
+            ret.AddResult(NbrResultName.NeutralAxisDepthRatio, result);
+            ret.FinishedBuilding();
+            return ret;
         }
 
         public override NbrCriterion CriteriaType
@@ -483,9 +504,9 @@ namespace Bentley.Structural.Nbr6118_07
                     spanForces.Add(frameForce.SpanForces[spanIndex] as NbrSpanForce);
                 }
 
-                IReadOnlyList<NbrCrossSectionAnalysis> sectionAnalyses;
-                IReadOnlyList<NbrError> errors;
-                IReadOnlyList<NbrWarning> warnings;
+                List<NbrCrossSectionAnalysis> sectionAnalyses;
+                List<NbrError> errors;
+                List<NbrWarning> warnings;
                 SpanAnalysisData(frame.Spans[spanIndex] as NbrSpan, frameRebar.SpanDesigns[spanIndex] as NbrSpanDesign, spanForces, includeEquations, out sectionAnalyses, out errors, out warnings);
 
                 // The span analysis reuses the span's section ratios, so sectionAnalyses are
@@ -529,8 +550,11 @@ namespace Bentley.Structural.Nbr6118_07
 
         private static void Init()
         {
+            AddDesigner(new NbrFrameDesignerBySection(new Nbr_17_3_5_2_1_SectionDesigner()));
+            AddDesigner(new NbrFrameDesignerBySection(new Nbr_17_3_5_2_3_SectionDesigner()));
             AddDesigner(new NbrFrameDesignerBySection(new Nbr_17_3_5_3_SectionDesigner()));
             AddDesigner(new NbrFrameDesignerBySection(new Nbr_17_3_5_2_4_SectionDesigner()));
+            AddDesigner(new NbrFrameDesignerBySection(new Nbr_18_3_2_2_SectionDesigner()));
 
             AddDesigner(new NbrFrameDesignerBySection(new Nbr_18_4_2_2_SectionDesigner()));
             AddDesigner(new NbrFrameDesignerBySection(new Nbr_18_4_3_SectionDesigner()));
@@ -545,11 +569,13 @@ namespace Bentley.Structural.Nbr6118_07
             AddDesigner(new NbrFrameDesignerBySection(new Nbr_14_6_4_3_SectionDesigner()));
         }
         /// <summary>
-        /// An unregistered criterion throws KeyNotFoundException from the dictionary indexer.
+        /// Returns null for a criterion with no registered designer; the calculator drops those.
         /// </summary>
         public static IInternalNbrFrameDesigner GetDesigner(NbrCriterion criterion)
         {
-            return m_designers[criterion];
+            IInternalNbrFrameDesigner designer;
+            m_designers.TryGetValue(criterion, out designer);
+            return designer;
         }
         #endregion
 
@@ -618,7 +644,7 @@ namespace Bentley.Structural.Nbr6118_07
                 foreach (NbrFrameForce force in frameForces)
                 {
                     NbrSpanForce spanForce = (NbrSpanForce)force.SpanForces[spanIndex];
-                    DefineSupportAndSpanMaxMoments(span, true, spanForce, out leftSupportM, out rightSupportM, out spanM);
+                    DefineSupportAndSpanMaxMoments(span, true, spanForce, ref leftSupportM, ref rightSupportM, ref spanM);
                 }
                 // The larger of the two support moments is used, so a negative value here means
                 // both supports are in hogging.

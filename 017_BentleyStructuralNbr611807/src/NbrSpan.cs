@@ -78,13 +78,12 @@ namespace Bentley.Structural.Nbr6118_07
 
 				var otherSection = SC.Cast(SectionAnalyses[i]);
 				var toAddSection = SC.Cast(otherAnalysis.SectionAnalyses[i]);
-				// Each per-section merge supplies its errors and warnings. The result is built
-				// from the sectionAnalyses list, which starts empty and is not added to inside
-				// this loop.
+				// Each per-section merge supplies its errors and warnings.
 				var withIncorporated = otherSection.WithAnalysisIncorporated(toAddSection);
 
 				errors.AddRange(withIncorporated.Errors);
 				warnings.AddRange(withIncorporated.Warnings);
+				sectionAnalyses.Add(withIncorporated);
 			}
 
 			// Distinct relies on the equality defined for NbrError and NbrWarning. Each section
@@ -115,6 +114,16 @@ namespace Bentley.Structural.Nbr6118_07
 	{
 		public NbrSpanDesign()
 		{}
+
+		public INbrCrossSectionDesign SectionDesignAtSpanRatio(double spanRatio)
+		{
+			return base.SectionDesignAtSpanRatio(spanRatio);
+		}
+
+		public IReadOnlyList<INbrCrossSectionDesign> SectionDesigns
+		{
+			get { return base.SectionDesigns; }
+		}
 	}
 
 	internal class NbrSpanDesignSpec : SpanDesignSpec<NbrSpanData, NbrSpan, NbrSpanSegment, NbrConcreteSection,
