@@ -31,11 +31,11 @@ namespace Bentley.IsmRssLink.UI
             ShowInTaskbar = false;
             AcceptButton = btnOk;
             ClientSize = new System.Drawing.Size(420, 240);
-            cmbDisplayUnits.Items.AddRange(new object[] { EUnits.eUnits_English, EUnits.eUnits_Metric });
+            cmbDisplayUnits.Items.AddRange(new object[] { "English", "Metric" });
             cmbMasterTable.SelectedIndexChanged += (s, e) =>
             {
                 if (cmbMasterTable.SelectedIndex >= 0)
-                    cmbDisplayUnits.SelectedItem = m_MasterTableUnits[cmbMasterTable.SelectedIndex] == EUnits.eU_English ? EUnits.eUnits_English : EUnits.eUnits_Metric;
+                    cmbDisplayUnits.SelectedIndex = m_MasterTableUnits[cmbMasterTable.SelectedIndex] == EUnits.eU_English ? 0 : 1;
             };
 
             var grid = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, Padding = new Padding(8) };
@@ -73,7 +73,7 @@ namespace Bentley.IsmRssLink.UI
 
         public string GetConstantShearJoistDesignSteelTable() { return cmbConstantShearJoistTable.Text; }
 
-        public EUnits GetDisplayUnits() { return cmbDisplayUnits.SelectedItem == null ? EUnits.eUnits_English : (EUnits)cmbDisplayUnits.SelectedItem; }
+        public EUnits GetDisplayUnits() { return cmbDisplayUnits.SelectedIndex == 1 ? EUnits.eUnits_Metric : EUnits.eUnits_English; }
 
         private static ComboBox NewList(string name)
         {
