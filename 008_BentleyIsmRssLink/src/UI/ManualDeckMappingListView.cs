@@ -9,8 +9,9 @@ namespace Bentley.IsmRssLink.UI
 {
     /// <summary>
     /// The decks tab of the manual mapping dialog: lists the deck pairs that lack one side and
-    /// lets the user choose the missing side, the model's deck type on import, the repository's
-    /// table deck on export.
+    /// lets the user choose the missing side: the model's deck type on import; on export the
+    /// repository's table deck (organization, revision, profile, thickness), typed or taken from
+    /// a deck the repository already has.
     /// </summary>
     internal class ManualDeckMappingListView : UserControl
     {
@@ -18,6 +19,11 @@ namespace Bentley.IsmRssLink.UI
         private readonly ComboBox m_Choices = new ComboBox();
         private readonly Button m_MapButton = new Button();
         private readonly Button m_ClearButton = new Button();
+        private readonly TextBox m_Organization = new TextBox { Width = 70 };
+        private readonly TextBox m_Revision = new TextBox { Width = 50 };
+        private readonly TextBox m_Profile = new TextBox { Width = 90 };
+        private readonly TextBox m_Thickness = new TextBox { Width = 50 };
+        private readonly FlowLayoutPanel m_IsmDeckFields = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 30, Visible = false };
         private List<IIsmTableSteelDeck> m_IsmDecks = new List<IIsmTableSteelDeck>();
 
         public ManualDeckMappingListView()
@@ -35,6 +41,7 @@ namespace Bentley.IsmRssLink.UI
 
             m_Choices.DropDownStyle = ComboBoxStyle.DropDownList;
             m_Choices.Width = 300;
+            m_Choices.SelectedIndexChanged += (s, e) => ShowIsmDeck();
             m_MapButton.Text = "Map";
             m_MapButton.Click += (s, e) => MapSelected();
             m_ClearButton.Text = "Unmap";
@@ -44,7 +51,11 @@ namespace Bentley.IsmRssLink.UI
             buttons.Controls.Add(m_ClearButton);
             buttons.Controls.Add(m_MapButton);
             buttons.Controls.Add(m_Choices);
+            m_IsmDeckFields.Controls.AddRange(new Control[] {
+                new Label { Text = "Organization", AutoSize = true }, m_Organization, new Label { Text = "Revision", AutoSize = true }, m_Revision,
+                new Label { Text = "Profile", AutoSize = true }, m_Profile, new Label { Text = "Thickness", AutoSize = true }, m_Thickness });
             Controls.Add(m_List);
+            Controls.Add(m_IsmDeckFields);
             Controls.Add(buttons);
         }
 
@@ -65,6 +76,7 @@ namespace Bentley.IsmRssLink.UI
                     m_IsmDecks.AddRange(ismData.Model.ShadowModel.GetTableSteelDecks());
                 m_IsmDecks.RemoveAll(d => !d.Thickness.HasValue);
                 m_Choices.Items.AddRange(m_IsmDecks.Select(d => (object)string.Format(CultureInfo.CurrentCulture, "{0} {1} {2} {3}", d.Organization, d.Revision, d.ProfileName, d.Thickness)).ToArray());
+                m_IsmDeckFields.Visible = true;
             }
             m_List.Items.Clear();
             foreach (var mapping in mappingList.Mappings)
@@ -82,21 +94,25 @@ namespace Bentley.IsmRssLink.UI
 
         private void MapSelected()
         {
-            if (m_List.SelectedItems.Count == 0 || m_Choices.SelectedIndex < 0)
+            if (m_List.SelectedItems.Count == 0)
                 return;
             var row = m_List.SelectedItems[0];
             var mapping = (TableSteelDeckMapping)row.Tag;
             if (MappingList.OnImport)
             {
+                if (m_Choices.SelectedIndex < 0)
+                    return;
                 mapping.DeckTypeName = (string)m_Choices.SelectedItem;
             }
             else
             {
-                var deck = m_IsmDecks[m_Choices.SelectedIndex];
-                mapping.Organization = deck.Organization;
-                mapping.Revision = deck.Revision;
-                mapping.Profile = deck.ProfileName;
-                mapping.Thickness = deck.Thickness.Value;
+                double thickness;
+                if (m_Organization.Text.Trim().Length == 0 || !double.TryParse(m_Thickness.Text, NumberStyles.Float, CultureInfo.CurrentCulture, out thickness) || thickness <= 0)
+                    return;
+                mapping.Organization = m_Organization.Text.Trim();
+                mapping.Revision = m_Revision.Text.Trim();
+                mapping.Profile = m_Profile.Text.Trim();
+                mapping.Thickness = thickness;
             }
             ShowMapping(row);
         }
@@ -112,6 +128,17 @@ namespace Bentley.IsmRssLink.UI
             else
                 mapping.ResetIsmMapping();
             ShowMapping(row);
+        }
+
+        private void ShowIsmDeck()
+        {
+            if (MappingList == null || MappingList.OnImport || m_Choices.SelectedIndex < 0)
+                return;
+            var deck = m_IsmDecks[m_Choices.SelectedIndex];
+            m_Organization.Text = deck.Organization;
+            m_Revision.Text = deck.Revision;
+            m_Profile.Text = deck.ProfileName;
+            m_Thickness.Text = deck.Thickness.Value.ToString(CultureInfo.CurrentCulture);
         }
 
         private static void ShowMapping(ListViewItem row)
