@@ -403,7 +403,7 @@ namespace Bentley.Structural.Ism.Api_3_0
     {
         public override IsmObjectType IsmType { get { return IsmObjectType.IsmCurveMemberObj; } }
         internal override string OwnerId { get { return Values.ContainsKey("Member") ? (string)Values["Member"] : null; } }
-        internal string Member { get { return Get<string>(); } }
+        internal IIsmCurveMember Member { get { return GetRef<IIsmCurveMember>(); } }
     }
 
     // Both kinds of curve-member feature are of the filter's curve-member feature kind.
@@ -411,13 +411,13 @@ namespace Bentley.Structural.Ism.Api_3_0
     {
         public override IsmObjectType IsmType { get { return IsmObjectType.IsmCurveMemberObj; } }
         internal override string OwnerId { get { return Values.ContainsKey("Member") ? (string)Values["Member"] : null; } }
-        internal string Member { get { return Get<string>(); } }
+        internal IIsmCurveMember Member { get { return GetRef<IIsmCurveMember>(); } }
     }
 
     partial class ShearStudZone : IsmObject, IIsmShearStudZone
     {
         public override IsmObjectType IsmType { get { return IsmObjectType.IsmShearStudZoneObj; } }
-        internal string Member { get { return Get<string>(); } }
+        internal IIsmCurveMember Member { get { return GetRef<IIsmCurveMember>(); } }
     }
 
     partial class LoadCase : IsmObject, IIsmLoadCase
@@ -444,8 +444,8 @@ namespace Bentley.Structural.Ism.Api_3_0
     // values where they equal the new ones within tolerance, so that an unchanged load reads as unchanged.
     abstract class MemberLoad : IsmObject
     {
-        internal string LoadCase { get { return Get<string>(); } }
-        internal string Member { get { return Get<string>(); } }
+        internal IIsmLoadCase LoadCase { get { return GetRef<IIsmLoadCase>(); } }
+        internal IIsmSpanningMember Member { get { return GetRef<IIsmSpanningMember>(); } }
         internal string Name { get { return Get<string>(); } }
         internal IIsmPoint3D Moment { get { return Get<IIsmPoint3D>(); } }
 
