@@ -38,6 +38,8 @@ namespace Bentley.Structural.Ism.Api_3_0
                     e.SetAttributeValue(pair.Key, string.Join(" ", ((double[])value).Select(d => d.ToString(numberFormat, CultureInfo.InvariantCulture))));
                 else if (value is List<IIsmPoint2D>)
                     e.Add(new XElement(pair.Key, ((List<IIsmPoint2D>)value).Select(p => ((Geometry)p).ToXml())));
+                else if (value is bool)
+                    e.SetAttributeValue(pair.Key, (bool)value ? "true" : "false");
                 else if (value is Enum)
                     e.SetAttributeValue(pair.Key, EnumName((Enum)value));
                 else if (value is double)
