@@ -137,6 +137,7 @@ namespace Tests.RssLink
         const string SmallModel = @"<Model eUnits='eUnitsEnglish' eDisplayUnits='eUnitsEnglish' strMasterTable='ramaisc.tab' strDeckTable='deck.dck' lNextUID='10'>
   <Stories><Story lUID='1' strLabel='Level 1' lFloorTypeID='2' dFlrHeight='144' /></Stories>
   <FloorTypes><FloorType lUID='2' strLabel='Floor' /></FloorTypes>
+  <SteelCriteria strMasterSteelTable='ramaisc' strJstDefUniformStdJstTable='joists' strJstDefUniformCSJstTable='csjoists' />
 </Model>";
 
         // While a job waits in its mapping dialog, another job is refused and CancelTask marks the
