@@ -187,8 +187,6 @@ namespace Bentley.Structural.Ism.Api_3_0
         public void RemoveUnusedTableSteelDecks() { RemoveUnreferenced(o => o is TableSteelDeck); }
         public void RemoveUnusedNodes() { RemoveWhere<Node>(n => n.Members.Count == 0); }
 
-        internal static double NodeTolerance(IsmModel model) { return model.m_nodeMergingTolerance; }
-
         double m_nodeMergingTolerance = 1e-3;
 
         // The end points of curve members and the corners of surface members.
@@ -207,6 +205,24 @@ namespace Bentley.Structural.Ism.Api_3_0
                     foreach (var p in surface.Boundary.ControlPoints())
                         yield return Tuple.Create((IIsmMember)surface, p);
             }
+        }
+
+        // The member's node at the point, made when there is none and joined to every member with an end point there.
+        internal IIsmNode NodeAt(IIsmPoint3D point, IIsmMember member)
+        {
+            var node = m_objects.OfType<Node>().Where(n => n.Members.Any(m => m.Id == member.Id)).OrderBy(n => n.Location.Distance(point)).FirstOrDefault();
+            if (node != null && node.Location.Distance(point) <= m_nodeMergingTolerance)
+                return node;
+            node = m_objects.OfType<Node>().FirstOrDefault(n => n.Location.Distance(point) <= m_nodeMergingTolerance);
+            if (node == null)
+            {
+                node = Add(new Node(), null);
+                node.Values["Location"] = Point3D.Of(point);
+            }
+            foreach (var pair in MemberPoints().Where(p => p.Item2.Distance(point) <= m_nodeMergingTolerance).ToList())
+                node.AddMember(pair.Item1);
+            node.AddMember(member);
+            return node;
         }
 
         // Makes a node at every member end point that has none within the merging tolerance, joins every member

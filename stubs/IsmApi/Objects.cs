@@ -63,15 +63,10 @@ namespace Bentley.Structural.Ism.Api_3_0
             }
         }
 
-        public IIsmNode FirstNode { get { return NodeAt(Location.StartPoint); } }
+        // A curve member always ends at nodes: one is made (and joined to every member ending there) when none is there yet.
+        public IIsmNode FirstNode { get { return Model.NodeAt(Location.StartPoint, this); } }
 
-        public IIsmNode LastNode { get { return NodeAt(Location.EndPoint); } }
-
-        IIsmNode NodeAt(IIsmPoint3D point)
-        {
-            var node = Nodes.OrderBy(n => n.Location.Distance(point)).FirstOrDefault();
-            return node != null && node.Location.Distance(point) <= IsmModel.NodeTolerance(Model) ? node : null;
-        }
+        public IIsmNode LastNode { get { return Model.NodeAt(Location.EndPoint, this); } }
 
         // Origin at the start, R along the member, S along the orientation (made perpendicular to R), T = R x S.
         public IIsmCoordinateSystem3D CoordinateSystemAtStart()
