@@ -233,15 +233,17 @@ namespace Bentley.Geometry
             closest = new DPoint3d(point.X - d * n.X, point.Y - d * n.Y, point.Z - d * n.Z);
         }
 
-        // Frame with Z along the normal and the origin at the plane's origin; X is the global X axis projected
-        // on the plane (the global Y axis when the normal is along X).
+        // Frame with Z along the normal and the origin at the plane's origin. X is horizontal (global Z x normal) and
+        // Y = normal x X, so Y points upward in a vertical plane; in a horizontal plane X is the global X axis.
         public void GetTransforms(out DTransform3d localToWorld, out DTransform3d worldToLocal)
         {
             DVector3d z = UnitNormal;
-            DVector3d seed = Math.Abs(z.X) < 0.9 ? new DVector3d(1, 0, 0) : new DVector3d(0, 1, 0);
-            DVector3d y = z.CrossProduct(ref seed);
-            y.ScaleInPlace(1.0 / y.Magnitude);
-            DVector3d x = y.CrossProduct(ref z);
+            DVector3d up = new DVector3d(0, 0, 1);
+            DVector3d x = up.CrossProduct(ref z);
+            if (x.Magnitude < 1e-9)
+                x = new DVector3d(1, 0, 0);
+            x.ScaleInPlace(1.0 / x.Magnitude);
+            DVector3d y = z.CrossProduct(ref x);
             DPoint3d o = Origin;
             localToWorld = new DTransform3d(new[] { x.X, y.X, z.X, o.X, x.Y, y.Y, z.Y, o.Y, x.Z, y.Z, z.Z, o.Z });
             worldToLocal = new DTransform3d(new[] {
