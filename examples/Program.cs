@@ -21,6 +21,7 @@ namespace Examples
         case "messagebox": return MessageBox.Run(rest);
         case "community-search": return MessageBox.Search(rest);
         case "geometry": return Geometry.Run(rest);
+        case "rsslink": return RssLink.Run(rest);
         default:
           Console.Error.WriteLine("usage: Examples <job> <args>");
           Console.Error.WriteLine("  sections <shape> <dimensions...>     properties of a steel section");
@@ -30,6 +31,7 @@ namespace Examples
           Console.Error.WriteLine("  messagebox <title> <message> <icon> <search text>  show the shared message box");
           Console.Error.WriteLine("  community-search <text>              search the community service (COMMUNITY_SEARCH_URL)");
           Console.Error.WriteLine("  geometry <file.xml>                  properties of a geometry read from XML, written back");
+          Console.Error.WriteLine("  rsslink <command> <args>             the analysis program's link to a model repository");
           return 2;
       }
     }
