@@ -52,11 +52,13 @@ namespace Bentley.IsmRssLink
                                    {
                                        typeof (RssHandlers.StoryHandler), typeof (GridSystemHandler), typeof (IsolatedFndHandler),
                                        typeof (ContinuousFndHandler), typeof (ColumnHandler), typeof (BeamHandler),
-                                       typeof (VerticalBraceHandler), typeof (HorizontalBraceHandler), typeof(WallHandler), typeof (DeckHandler)
+                                       typeof (VerticalBraceHandler), typeof (HorizontalBraceHandler), typeof(WallHandler), typeof (DeckHandler),
+                                       typeof (LineLoadHandler), typeof (PointLoadHandler), typeof (SurfaceLoadHandler)
                                    };
 
             // Each listed type must provide a public constructor taking (RssData, IsmData), or
             // Activator throws at run time.
+            LoadUtils.Initialize();
             return types.ConvertAll<ObjectHandler>(x => (ObjectHandler)Activator.CreateInstance(x, new object[] { rssData, ismData }));
         }
     }
