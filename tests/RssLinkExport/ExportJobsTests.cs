@@ -11,7 +11,7 @@ namespace Tests.RssLinkExport
     [Collection("UserOptions")]
     public class ExportJobsTests
     {
-        // Without the GUI the change description is asked first; the repository holds every exported
+        // Without the GUI the change description is asked first and written with the repository, which holds every exported
         // kind, the model keeps the Ism ids and the last repository, and the MRU list names both files.
         [Fact]
         public void CreateRepositoryWritesTheRepositoryAndRecordsItInTheModel()
@@ -22,6 +22,7 @@ namespace Tests.RssLinkExport
                 Assert.Equal(1, run.CreateRepository(withGui: false));
 
                 var repository = run.Read();
+                Assert.Equal(ExportRun.ChangeDescription, (string)repository.Root.Attribute("description"));
                 Assert.Equal(new[] { "Base", "Level 1", "Roof" }, ExportRun.Objects(repository, "Story").Select(s => (string)s.Attribute("Name")));
                 Assert.Equal(4, ExportRun.Objects(repository, "CartesianGridLine").Count());
                 var uses = ExportRun.Objects(repository, "CurveMember").GroupBy(m => (string)m.Attribute("Use")).ToDictionary(g => g.Key, g => g.Count());

@@ -16,12 +16,14 @@ namespace Tests.RssLinkExport
     /// <summary>
     /// Runs a job of the link as the analysis program does (see examples/RssLink.cs), on a copy of
     /// examples/input/ExportFrame.rss, and accepts the dialogs the job opens as a person would: OK in
-    /// the change description and the mapping dialog, Yes when items are left unmapped.
+    /// the change description (after typing one) and the mapping dialog, Yes when items are left unmapped.
     /// </summary>
     internal sealed class ExportRun : IDisposable
     {
         public const string OptionsKey = @"Software\Bentley\IsmRssLink\Options";
         public const string MruKey = @"Software\Bentley\IsmRssLink\V8i\MRU\";
+        /// <summary>What the person types as the change description when the link asks for one.</summary>
+        public const string ChangeDescription = "Frame exported for review";
 
         public readonly string Folder = Path.Combine(Path.GetTempPath(), "rsslink-export-" + Guid.NewGuid().ToString("N"));
         public string Rss => Path.Combine(Folder, "Frame.rss");
@@ -116,8 +118,12 @@ namespace Tests.RssLinkExport
                         continue;
                     answered.Add(form);
                     Thread.Sleep(200);
-                    form.BeginInvoke(new Action(() => LinkHost.AllControls(form).OfType<Button>()
-                        .First(b => b.Name == button || b.Text.Replace("&", "") == button).PerformClick()));
+                    form.BeginInvoke(new Action(() =>
+                    {
+                        if (type == "DesignHistoryForm")
+                            LinkHost.Find<TextBox>(form, "txtCommitMessage").Text = ChangeDescription;
+                        LinkHost.AllControls(form).OfType<Button>().First(b => b.Name == button || b.Text.Replace("&", "") == button).PerformClick();
+                    }));
                 }
                 Thread.Sleep(50);
             }
