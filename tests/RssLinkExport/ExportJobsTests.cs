@@ -11,8 +11,9 @@ namespace Tests.RssLinkExport
     [Collection("UserOptions")]
     public class ExportJobsTests
     {
-        // Without the GUI the change description is asked first and written with the repository, which holds every exported
-        // kind, the model keeps the Ism ids and the last repository, and the MRU list names both files.
+        // Without the GUI the change description is asked first and written with the repository; the
+        // repository holds every exported kind, the model keeps the Ism ids and the last repository,
+        // and the MRU list names both files.
         [Fact]
         public void CreateRepositoryWritesTheRepositoryAndRecordsItInTheModel()
         {
