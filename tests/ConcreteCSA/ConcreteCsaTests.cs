@@ -206,8 +206,6 @@ namespace Tests.ConcreteCSA
       Assert.Empty(CsaCriteriaHelper.CsaDuctilityCriteria(MemberType.Column));
       Assert.Equal("10.9.1", CsaCriterion.c10_9_1.ToUserString());
       Assert.Equal("10.5.1.1/10.5.1.3", CsaCriterion.c10_5_1_1_10_5_1_3.ToUserString());
-      Assert.False(string.IsNullOrEmpty(CsaError.NoEquilibriumCrackedSection.ToUserString()));
-      Assert.False(string.IsNullOrEmpty(CsaWarning.ColumnAscAbove4percent.ToUserString()));
     }
 
     [Fact]

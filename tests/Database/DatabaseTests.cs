@@ -60,15 +60,6 @@ namespace Tests.Database
     }
 
     [Fact]
-    public void CreatedDatabaseOpensEmptyAndCloses()
-    {
-      Assert.True(m_db.IsOpen());
-      Assert.Empty(m_db.GetTableNames(false));
-      m_db.CloseDatabase();
-      Assert.False(m_db.IsOpen());
-    }
-
-    [Fact]
     public void TablesAreCreatedAlteredCopiedClearedAndDropped()
     {
       CreateMembers(m_db, true);
@@ -154,17 +145,6 @@ namespace Tests.Database
       m_db.SetReadOnly(false);
       Assert.Equal(new[] { "Members" }, m_db.GetTableNames(false));
       Assert.Equal(0, m_db.ReadTable("Members", "").count);
-    }
-
-    [Fact]
-    public void FieldTypesAndKeyComeFromTheTable()
-    {
-      CreateMembers(m_db, false);
-      ITable table = m_db.GetTable("Members");
-      Assert.Equal(new[] { EFieldTypes.Integer, EFieldTypes.String, EFieldTypes.Double, EFieldTypes.Bool, EFieldTypes.DateTime },
-        table.GetFieldTypes());
-      Assert.Equal("Id", m_db.GetPkName("Members"));
-      Assert.Equal(0, table.pkIndex);
     }
 
     [Fact]

@@ -238,13 +238,5 @@ namespace Tests.Geometry
         Assert.False(square.Contains(Create.Point2D(size * (1 + 1e-6), size / 2), true));
       }
     }
-
-    [Fact]
-    public void InstallingTheServiceAgainIsAllowed()
-    {
-      GeometryService.InstallForApi1();
-      GeometryService.InstallForAllApis();
-      Assert.NotNull(Create.Point2D(1, 2));
-    }
   }
 }

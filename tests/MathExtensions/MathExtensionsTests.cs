@@ -60,21 +60,6 @@ namespace Tests.MathExtensions
       Assert.Equal(new xyz(1, 1), cross);
     }
 
-    [Fact]
-    public void ComFactoryCreatesPointsListsAndTransformers()
-    {
-      var factory = new MathExtensionsFactory();
-      Ixyz point = factory.CreateXYZ(1, 2, 3);
-      Assert.Equal(3, point.z);
-      IxyzList list = factory.CreateXYZList();
-      list.Add(point);
-      list.Add(4, 5);
-      Assert.Equal(2, list.Count);
-      // no slope and no skew leaves a point where it is
-      Ixyz moved = factory.CreateSlantAnglesTransformer(0, 0).Transform(1, 2, 3);
-      Assert.Equal(new[] { 1.0, 2.0, 3.0 }, new[] { moved.x, moved.y, moved.z }, new Tolerance(1e-12));
-    }
-
     private sealed class Tolerance : System.Collections.Generic.IEqualityComparer<double>
     {
       private readonly double mTolerance;

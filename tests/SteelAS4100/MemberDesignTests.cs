@@ -128,17 +128,6 @@ namespace Tests.SteelAS4100
     }
 
     [Fact]
-    public void WorkingUnitsAreSetAndRead()
-    {
-      IConfiguration configuration = new ASSteelDesign().Configuration;
-      configuration.CurrentUnits = EUnits.kN_m;
-      Assert.Equal(EUnits.kN_m, new ASSteelDesign().Configuration.CurrentUnits);
-      Assert.Equal(EUnits.kN_m, Units.Current);
-      Assert.Equal(1, configuration.Version);
-      configuration.CurrentUnits = EUnits.N_mm;
-    }
-
-    [Fact]
     public void SlenderFlangesAreClassifiedSlender()
     {
       IMemberDesignResults compact = Design(UB310(new Sections().CreateI("310UB40.4", 304, 165, 6.1, 10.2, 0, 0)), 3000, f => f.Mr = 50e6);

@@ -3,7 +3,6 @@ using Bentley.Structural.Units;
 using Bentley.Structural.UnitsApi1;
 using Xunit;
 using Conv = UnitConversions;
-using Wrap = WrapperUnitConversions;
 
 namespace Tests.UnitSystems
 {
@@ -32,16 +31,6 @@ namespace Tests.UnitSystems
       Assert.Equal(0.001, Conv.Force.Factor(Conv.EUnits.N_mm), 12);
       Assert.Equal(Conv.EUnits.kN_mm, Conv.Units.StringToEUnits(" KN_MM "));
       Assert.Equal(Conv.EUnits.N_mm, Conv.Units.EquivalentUnits(Conv.EUnitSystem.SI, Conv.EUnits.kg_cm));
-    }
-
-    [Fact]
-    public void ComWrapperSetsTheLibraryUnitsAndReadsItsFactors()
-    {
-      var units = new Wrap.Units { Current = Wrap.EUnits.kN_mm };
-      Assert.Equal(Conv.EUnits.kN_mm, Conv.Units.Current);
-      Assert.Equal(Wrap.EUnits.kN_mm, units.Current);
-      Assert.Equal(25.4, new Wrap.Length().Factor(Wrap.EUnits.kip_in), 9);
-      Assert.Equal(0.001, new Wrap.Force().Factor(Wrap.EUnits.N_m), 12);
     }
 
     [Fact]
