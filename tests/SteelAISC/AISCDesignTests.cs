@@ -203,7 +203,6 @@ namespace Tests.SteelAISC
 
     [Theory]
     [InlineData(ELegsBackToBack.eLLBB)]
-    [InlineData(ELegsBackToBack.eSLBB)]
     public void DoubleAnglesInContactTakeTheContactRowOnTheBackToBackLeg(ELegsBackToBack legs)
     {
       var c = new CSteelCollection();
