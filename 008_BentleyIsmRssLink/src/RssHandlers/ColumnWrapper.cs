@@ -94,7 +94,7 @@ namespace Bentley.IsmRssLink.RssHandlers
                     "bMajAxisBendFixedBot",
                     "strSectionLabel",
                     "eOptimizeShape",
-                    "eAnalyzeFlag",
+                    "EAnalyzeFlag",
                     "lUserBracedMajorAxis",
                     "lUserBracedMinorAxis",
                     "strTrialSizeUsed1",
