@@ -1,0 +1,177 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Microsoft.Win32;
+using Tests.RssLink;
+using Xunit;
+
+namespace Tests.RssLinkImport
+{
+    // The import jobs as the analysis program calls them (see examples/RssLink.cs), on the repository written
+    // by hand in examples/input; the dialogs a job opens are accepted by the test.
+    [Collection("UserOptions")]
+    public class ImportJobTests : IDisposable
+    {
+        const string OptionsKey = @"Software\Bentley\IsmRssLink\Options";
+        static readonly string Input = FindInput("examples/input/TwoStory.ism.dgn");
+        readonly string m_Dir = Path.Combine(Path.GetTempPath(), "rsslink-import-" + Guid.NewGuid().ToString("N"));
+
+        public ImportJobTests()
+        {
+            Directory.CreateDirectory(m_Dir);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(m_Dir, true);
+        }
+
+        static string FindInput(string relative)
+        {
+            for (var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
+                if (File.Exists(Path.Combine(dir.FullName, relative)))
+                    return Path.Combine(dir.FullName, relative);
+            throw new FileNotFoundException(relative);
+        }
+
+        string Repository(Func<string, string> edit = null)
+        {
+            string path = Path.Combine(m_Dir, Guid.NewGuid().ToString("N") + ".ism.dgn");
+            string text = File.ReadAllText(Input);
+            File.WriteAllText(path, edit == null ? text : edit(text));
+            return path;
+        }
+
+        // Accepts the master-table dialog and the mapping dialog and carries on past the unmapped-items
+        // question, whichever of them the job opens; returns the status the host window received.
+        static int RunJob(LinkHost host, Func<Bentley.IsmRssLink.IsmRssLink, string> call)
+        {
+            var done = new System.Threading.ManualResetEventSlim();
+            var answerer = System.Threading.Tasks.Task.Run(() =>
+            {
+                var answered = new System.Collections.Generic.HashSet<Form>();
+                while (!done.Wait(200))
+                {
+                    Form[] open;
+                    try { open = Application.OpenForms.Cast<Form>().ToArray(); }
+                    catch (InvalidOperationException) { continue; }
+                    foreach (var form in open.Where(f => f.Visible && f.IsHandleCreated && !answered.Contains(f)))
+                    {
+                        string button = form.GetType().Name == "MessageBoxForm" ? "Yes"
+                            : form.GetType().Name == "MasterTableSelectionForm" || form.GetType().Name == "ManualMappingDialog" ? "OK" : null;
+                        if (button == null)
+                            continue;
+                        answered.Add(form);
+                        System.Threading.Thread.Sleep(200);
+                        form.BeginInvoke(new Action(() => Press(form, button)));
+                    }
+                }
+            });
+            Assert.Equal("", host.Call(call));
+            int status = host.WaitForStatus();
+            done.Set();
+            answerer.Wait();
+            return status;
+        }
+
+        static void Press(Form form, string text)
+        {
+            LinkHost.AllControls(form).OfType<Button>().First(b => b.Text.Replace("&", "") == text).PerformClick();
+        }
+
+        static XElement Model(string rss)
+        {
+            return XDocument.Load(rss).Root;
+        }
+
+        static string[] Labels(XElement model, string element)
+        {
+            return model.Descendants(element).Select(e => (string)e.Attribute("strSectionLabel") ?? "").OrderBy(s => s).ToArray();
+        }
+
+        // A new model in the units asked for, with the repository's stories (heights from the reference
+        // elevations), grid, members with their sections and materials, and the slab with its opening.
+        [Theory]
+        [InlineData(0, "eUnitsEnglish")]
+        [InlineData(1, "eUnitsSI")]
+        [InlineData(2, "eUnitsMetric")]
+        public void CreateFromRepositoryBuildsTheModel(int units, string written)
+        {
+            string repository = Repository(), rss = Path.Combine(m_Dir, "New.rss");
+            using (var host = new LinkHost())
+            {
+                Assert.Equal(1, RunJob(host, l => { string m = ""; l.CreateFromRepository(host.Hwnd, rss, repository, units, ref m); return m; }));
+            }
+            var model = Model(rss);
+            Assert.Equal(written, (string)model.Attribute("eUnits"));
+            Assert.Equal(new[] { "Level 1:144", "Level 2:144" }, model.Descendants("Story").Select(s => (string)s.Attribute("strLabel") + ":" + (string)s.Attribute("dFlrHeight")).ToArray());
+            Assert.Equal(new[] { "1", "2", "A", "B" }, model.Descendants("ModelGrid").Select(g => (string)g.Attribute("strLabel")).OrderBy(s => s).ToArray());
+            Assert.Equal(new[] { "", "", "W10X33", "W10X33" }, Labels(model, "Column"));
+            Assert.Equal(new[] { "W12X26" }, Labels(model, "Beam"));
+            Assert.Equal("C16x16", (string)model.Descendants("ConcSectProp").Single().Attribute("strLabel"));
+            Assert.Equal(2, model.Descendants("Material").Count(m => (string)m.Attribute("dFpc") == "4"));
+            Assert.Equal(3, model.Descendants("Material").Count(m => (string)m.Attribute("dFy") == "50"));
+            Assert.Single(model.Descendants("Deck"));
+            Assert.Equal(4, model.Descendants("SlabOpeningEdges").Single().Elements("SlabEdge").Count());
+        }
+
+        // After the model is made from the repository, a beam added there, a material changed and a beam
+        // removed reach the model through the Added / Modified / Removed lists.
+        [Fact]
+        public void UpdateFromRepositoryBringsAddedModifiedAndRemovedObjects()
+        {
+            string repository = Repository(), rss = Path.Combine(m_Dir, "Model.rss");
+            using (var host = new LinkHost())
+                Assert.Equal(1, RunJob(host, l => { string m = ""; l.CreateFromRepository(host.Hwnd, rss, repository, ref m); return m; }));
+            using (var host = new LinkHost())
+            {
+                File.WriteAllText(repository, File.ReadAllText(repository)
+                    .Replace("CompressiveStrength=\"4\"", "CompressiveStrength=\"5\"")
+                    .Replace("0 0 288; 240 0 288", "0 240 288; 240 240 288").Replace("Id=\"BM-1\"", "Id=\"BM-2\""));
+                Assert.Equal(1, RunJob(host, l => { string m = ""; l.UpdateFromRepository(host.Hwnd, rss, repository, ref m); return m; }));
+            }
+            var model = Model(rss);
+            var beam = model.Descendants("Beam").Single();
+            Assert.Equal(new[] { "240", "240" }, new[] { (string)beam.Attribute("y1"), (string)beam.Attribute("y2") });
+            Assert.Equal("BM-2", beam.Elements("Value").Single(v => (string)v.Attribute("name") == "IsmId").Value);
+            var concrete = model.Descendants("Column").Where(c => (string)c.Attribute("eMaterial") == "EConcreteMat")
+                .Select(c => model.Descendants("Material").Single(m => (string)m.Attribute("lUID") == (string)c.Attribute("lMaterialID")));
+            Assert.All(concrete, m => Assert.Equal("5", (string)m.Attribute("dFpc")));
+        }
+
+        // Missing target: copied as it is without the GUI, written with it from the source read through the
+        // filter. Existing target: the source, read through the named filter, merged into it. With rebar
+        // export off the filter drops the source's rebar on read.
+        [Fact]
+        public void UpdateRepository2CopiesCreatesOrMergesThroughTheFilter()
+        {
+            string source = Repository(t => t.Replace("Id=\"BM-1\"", "Id=\"BM-2\"")), copy = Path.Combine(m_Dir, "Copy.ism.dgn"), created = Path.Combine(m_Dir, "Created.ism.dgn");
+            string target = Repository(t => t.Replace("<CircleTieRebar Id=\"TIE-A1\"><Members><Ref>COL-A1</Ref></Members></CircleTieRebar>", ""));
+            string filter = typeof(global::IsmRssLinkModelFilter.IsmStructureFilter).Assembly.Location;
+            Registry.CurrentUser.CreateSubKey(OptionsKey).SetValue("ExportRebar", 0);
+            try
+            {
+                using (var host = new LinkHost())
+                {
+                    Assert.Equal("", host.Call(l => { string m = ""; l.UpdateRepository2(host.Hwnd, source, copy, false, ref m); return m; }));
+                    Assert.Equal("", host.Call(l => { string m = ""; l.UpdateRepository2(host.Hwnd, source, created, true, ref m); return m; }));
+                    Assert.Equal("", host.Call(l => { string m = ""; l.UpdateRepository2(host.Hwnd, filter, "IsmRssLinkModelFilter.IsmStructureFilter", "", source, target, false, ref m); return m; }));
+                }
+            }
+            finally
+            {
+                Registry.CurrentUser.DeleteSubKeyTree(OptionsKey, false);
+            }
+            Assert.Equal(File.ReadAllText(source), File.ReadAllText(copy));
+            var ids = XDocument.Load(created).Root.Elements().Select(e => (string)e.Attribute("Id")).ToArray();
+            Assert.Contains("BM-2", ids);
+            Assert.DoesNotContain("TIE-A1", ids);
+            ids = XDocument.Load(target).Root.Elements().Select(e => (string)e.Attribute("Id")).ToArray();
+            Assert.Contains("BM-2", ids);
+            Assert.DoesNotContain("BM-1", ids);
+            Assert.DoesNotContain("TIE-A1", ids);
+        }
+    }
+}
