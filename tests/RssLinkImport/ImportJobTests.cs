@@ -173,5 +173,38 @@ namespace Tests.RssLinkImport
             Assert.DoesNotContain("BM-1", ids);
             Assert.DoesNotContain("TIE-A1", ids);
         }
+
+        string CreateModel(string repository)
+        {
+            string rss = Path.Combine(m_Dir, Guid.NewGuid().ToString("N") + ".rss");
+            using (var host = new LinkHost())
+                Assert.Equal(1, RunJob(host, l => { string m = ""; l.CreateFromRepository(host.Hwnd, rss, repository, ref m); return m; }));
+            return rss;
+        }
+
+        // A steel section takes the host table's shape of the same kind and dimensions, whatever its name
+        // or kind of object; a table section whose dimensions are not the table's stays unmapped.
+        [Fact]
+        public void SteelSectionsMatchTheHostTableByShapeAndDimensions()
+        {
+            var model = Model(CreateModel(Repository(t => t
+                .Replace("Dimensions=\"9.73 0.435 7.96 0.29\"", "Dimensions=\"10 0.5 8 0.3\"")
+                .Replace("<TableSection Id=\"SEC-W12\" StandardsOrganization=\"AISC\" SectionName=\"W12X26\" Name=\"W12X26\"", "<ParametricSection Id=\"SEC-W12\" Name=\"Beam section\""))));
+            Assert.Equal(new[] { "", "", "", "" }, Labels(model, "Column"));
+            Assert.Equal(new[] { "W12X26" }, Labels(model, "Beam"));
+        }
+
+        // Stories are made in the order of their elevations, each as high as the distance to the one
+        // below; a story without an elevation is left out. Grid lines keep their axis and coordinate.
+        [Fact]
+        public void StoriesFollowTheirElevationsAndGridLinesTheirAxes()
+        {
+            var model = Model(CreateModel(Repository(t => t
+                .Replace("<Story Id=\"ST1\" Name=\"Level 1\" ReferenceElevation=\"144\">", "<Story Id=\"ST1\" Name=\"Level 1\" ReferenceElevation=\"120\">")
+                .Replace("<Story Id=\"ST0\" Name=\"Base\" ReferenceElevation=\"0\" />", "<Story Id=\"ST9\" Name=\"Roof\" ReferenceElevation=\"400\" /><Story Id=\"STX\" Name=\"Loose\" /><Story Id=\"ST0\" Name=\"Base\" ReferenceElevation=\"0\" />"))));
+            Assert.Equal(new[] { "Level 1:120", "Level 2:168", "Roof:112" }, model.Descendants("Story").Select(s => (string)s.Attribute("strLabel") + ":" + (string)s.Attribute("dFlrHeight")).ToArray());
+            Assert.Equal(new[] { "1:eGridAxisX:0", "2:eGridAxisX:240", "A:eGridAxisY:0", "B:eGridAxisY:240" }, model.Descendants("ModelGrid")
+                .Select(g => (string)g.Attribute("strLabel") + ":" + (string)g.Attribute("eAxis") + ":" + (string)g.Attribute("dCoordinate_Angle")).OrderBy(x => x).ToArray());
+        }
     }
 }
