@@ -206,5 +206,22 @@ namespace Tests.RssLinkImport
             Assert.Equal(new[] { "1:eGridAxisX:0", "2:eGridAxisX:240", "A:eGridAxisY:0", "B:eGridAxisY:240" }, model.Descendants("ModelGrid")
                 .Select(g => (string)g.Attribute("strLabel") + ":" + (string)g.Attribute("eAxis") + ":" + (string)g.Attribute("dCoordinate_Angle")).OrderBy(x => x).ToArray());
         }
+
+        // An opening moved in the repository (one removed, another added to the same slab) moves the
+        // slab's opening edges in the model.
+        [Fact]
+        public void SlabOpeningsFollowTheRepositoryOnUpdate()
+        {
+            string repository = Repository();
+            string rss = CreateModel(repository);
+            File.WriteAllText(repository, File.ReadAllText(repository).Replace("Id=\"OPEN-1\"", "Id=\"OPEN-2\"")
+                .Replace("96 96 144; 144 96 144; 144 144 144; 96 144 144", "24 24 144; 72 24 144; 72 60 144; 24 60 144"));
+            using (var host = new LinkHost())
+                Assert.Equal(1, RunJob(host, l => { string m = ""; l.UpdateFromRepository(host.Hwnd, rss, repository, ref m); return m; }));
+            var edges = Model(rss).Descendants("SlabOpeningEdges").Single().Elements("SlabEdge").ToArray();
+            Assert.Equal(4, edges.Length);
+            Assert.Equal(new[] { 24.0, 72.0 }, edges.SelectMany(e => new[] { (double)e.Attribute("dStartX"), (double)e.Attribute("dEndX") }).Distinct().OrderBy(x => x).ToArray());
+            Assert.Equal(new[] { 24.0, 60.0 }, edges.SelectMany(e => new[] { (double)e.Attribute("dStartY"), (double)e.Attribute("dEndY") }).Distinct().OrderBy(y => y).ToArray());
+        }
     }
 }
