@@ -51,34 +51,39 @@ namespace Tests.RssLinkImport
             var done = new System.Threading.ManualResetEventSlim();
             var answerer = System.Threading.Tasks.Task.Run(() =>
             {
-                var answered = new System.Collections.Generic.HashSet<Form>();
+                // A press that comes before the dialog is ready is lost, so a dialog still open a while
+                // after its press is pressed again; the question is answered first.
+                var next = new System.Collections.Generic.Dictionary<Form, DateTime>();
                 while (!done.Wait(200))
                 {
                     Form[] open;
-                    try { open = Application.OpenForms.Cast<Form>().ToArray(); }
+                    try { open = Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.IsHandleCreated).ToArray(); }
                     catch (InvalidOperationException) { continue; }
-                    foreach (var form in open.Where(f => f.Visible && f.IsHandleCreated && !answered.Contains(f)))
-                    {
-                        string button = form.GetType().Name == "MessageBoxForm" ? "Yes"
-                            : form.GetType().Name == "MasterTableSelectionForm" || form.GetType().Name == "ManualMappingDialog" ? "OK" : null;
-                        if (button == null)
-                            continue;
-                        answered.Add(form);
-                        System.Threading.Thread.Sleep(200);
-                        form.BeginInvoke(new Action(() => Press(form, button)));
-                    }
+                    var question = open.FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                    var form = question ?? open.LastOrDefault(f => f.GetType().Name == "MasterTableSelectionForm" || f.GetType().Name == "ManualMappingDialog");
+                    if (form == null)
+                        continue;
+                    if (!next.ContainsKey(form))
+                        next[form] = DateTime.Now.AddMilliseconds(400);
+                    if (DateTime.Now < next[form])
+                        continue;
+                    next[form] = DateTime.Now.AddSeconds(3);
+                    try { form.BeginInvoke(new Action(() => Press(form, form == question ? "Yes" : "OK"))); }
+                    catch (Exception) { /* closed meanwhile */ }
                 }
             });
             Assert.Equal("", host.Call(call));
             int status = host.WaitForStatus();
             done.Set();
             answerer.Wait();
+            if (status < 0)
+                throw new TimeoutException("no status; open: " + string.Join(", ", Application.OpenForms.Cast<Form>().ToArray().Select(f => f.GetType().Name + " '" + f.Text + "' " + f.Visible)));
             return status;
         }
 
         static void Press(Form form, string text)
         {
-            LinkHost.AllControls(form).OfType<Button>().First(b => b.Text.Replace("&", "") == text).PerformClick();
+            LinkHost.AllControls(form).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == text)?.PerformClick();
         }
 
         static XElement Model(string rss)
@@ -222,6 +227,16 @@ namespace Tests.RssLinkImport
             Assert.Equal(4, edges.Length);
             Assert.Equal(new[] { 24.0, 72.0 }, edges.SelectMany(e => new[] { (double)e.Attribute("dStartX"), (double)e.Attribute("dEndX") }).Distinct().OrderBy(x => x).ToArray());
             Assert.Equal(new[] { 24.0, 60.0 }, edges.SelectMany(e => new[] { (double)e.Attribute("dStartY"), (double)e.Attribute("dEndY") }).Distinct().OrderBy(y => y).ToArray());
+        }
+
+        // A repository that cannot be read ends the job as Exception, and the new model is not kept.
+        [Fact]
+        public void AnUnreadableRepositoryEndsCreateFromRepositoryWithoutAModel()
+        {
+            string repository = Repository(t => t.Substring(0, t.Length / 2)), rss = Path.Combine(m_Dir, "New.rss");
+            using (var host = new LinkHost())
+                Assert.Equal(3, RunJob(host, l => { string m = ""; l.CreateFromRepository(host.Hwnd, rss, repository, ref m); return m; }));
+            Assert.False(File.Exists(rss));
         }
     }
 }
