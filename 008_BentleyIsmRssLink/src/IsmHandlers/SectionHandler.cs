@@ -90,7 +90,7 @@ namespace Bentley.IsmRssLink.IsmHandlers
                     // The shape kind must match the section's existing shape. A mismatch falls
                     // through to the shape-kind error below, but the label change above has
                     // already been applied.
-                    if ((int)toEditShapeKind.Value == (int) IsmParametricShapeKind.Rectangular)
+                    if ((int)toEditShapeKind.Value == (int) IsmParametricShapeKind.RECTANGLE_FIXED_PARAMETRIC_SECTION)
                     {
                         if (isRect)
                         {
