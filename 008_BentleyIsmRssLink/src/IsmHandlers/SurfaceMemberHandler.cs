@@ -3104,14 +3104,10 @@ namespace Bentley.IsmRssLink.IsmHandlers
 
             double left, top, right, bot;
 
-            // bot and top start from the wall's first corner rather than the opening, so the
-            // vertical extent always includes that corner's Y. Only left and right come purely
-            // from the opening.
-            DPoint2d topLeft = wall[0];
             left = opening[0].X;
             right = opening[0].X;
-            bot = topLeft.Y;
-            top = topLeft.Y;
+            bot = opening[0].Y;
+            top = opening[0].Y;
 
             foreach (DPoint2d pt in opening) {
                 left = Math.Min(pt.X, left);
@@ -3125,9 +3121,9 @@ namespace Bentley.IsmRssLink.IsmHandlers
 
             // top left point from wall corner
             double leftOffset = left - wall[3].X;
-            // The offset is given from the wall's base so it fits the eBOT_LEFT reference used
-            // when openings are added.
-            double topOffset = storyHeight + top - origin.Z;
+            // The offset of the opening's lower edge is given from the wall's base so it fits the
+            // eBOT_LEFT reference used when openings are added.
+            double topOffset = storyHeight + bot - origin.Z;
 
             return new WallOpeningWrapper(openingPoints.ToArray(),
                 leftOffset, topOffset, width, height, ismId);
