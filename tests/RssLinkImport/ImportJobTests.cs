@@ -238,5 +238,17 @@ namespace Tests.RssLinkImport
                 Assert.Equal(3, RunJob(host, l => { string m = ""; l.CreateFromRepository(host.Hwnd, rss, repository, ref m); return m; }));
             Assert.False(File.Exists(rss));
         }
+
+        // A window in a wall of the upper story becomes a raw opening measured from the wall's lower left
+        // corner: its own width and height, its lower edge above the wall's base.
+        [Fact]
+        public void WallOpeningsKeepTheirPlaceInTheWall()
+        {
+            var model = Model(CreateModel(Repository(t => t.Replace("</IsmRepository>",
+                "<SurfaceMember Id=\"WALL-1\" Use=\"BEARING_WALL\" Thickness=\"8\" Material=\"C4\" PlacementSurface=\"Centroid\"><Boundary><Polyline3D closed=\"true\">0 240 288; 240 240 288; 240 240 144; 0 240 144</Polyline3D></Boundary></SurfaceMember>" +
+                "<SurfaceMemberOpening Id=\"WIN-1\" SurfaceMember=\"WALL-1\"><Boundary><Polyline3D closed=\"true\">60 240 180; 96 240 180; 96 240 228; 60 240 228</Polyline3D></Boundary></SurfaceMemberOpening></IsmRepository>"))));
+            var opening = model.Descendants("Wall").Single().Descendants("RawWallOpening").Single();
+            Assert.Equal(new[] { "DA_MEMBER_LOC_LOWER_LEFT", "60", "36", "36", "48" }, new[] { "eWallRefCorner", "dHorizontalLoc", "dVerticalLoc", "dOpeningWidth", "dOpeningHeight" }.Select(a => (string)opening.Attribute(a)).ToArray());
+        }
     }
 }
