@@ -27,6 +27,9 @@ namespace Tests.RssLink
         {
             m_Ui = new Thread(() =>
             {
+                // An exception in a window procedure is reported, not left to end this thread's loop while
+                // the link still talks to the window.
+                Application.ThreadException += (sender, e) => Console.Error.WriteLine(e.Exception);
                 m_Window = new HostWindow(this);
                 Link = new IsmRssLink();
                 Link.Init();
