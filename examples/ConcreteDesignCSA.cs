@@ -190,7 +190,7 @@ namespace Examples
       }
     }
 
-    private static double Value(double[] values, int index)
+    internal static double Value(double[] values, int index)
     {
       return index < values.Length ? values[index] : 0;
     }

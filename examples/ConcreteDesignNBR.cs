@@ -97,7 +97,7 @@ namespace Examples
       };
       var rules = new[] { DesignRule.MinimumDesign, DesignRule.ServiceDesign, DesignRule.StrengthDesign, DesignRule.DuctilityDesign };
       Func<Tuple<string, double, double[], LoadingType>, INbrCrossSectionForce> force = f => calc.CreateSectionForce(f.Item1, Create.Point2D(0, 0),
-        f.Item3[0] * 1e3, f.Item3[1] * 1e6, Nbr.Value(f.Item3, 3) * 1e3, f.Item3[2] * 1e6, Nbr.Value(f.Item3, 4) * 1e3, Nbr.Value(f.Item3, 5) * 1e6, f.Item4);
+        f.Item3[0] * 1e3, f.Item3[1] * 1e6, ConcreteDesign.Value(f.Item3, 3) * 1e3, f.Item3[2] * 1e6, ConcreteDesign.Value(f.Item3, 4) * 1e3, ConcreteDesign.Value(f.Item3, 5) * 1e6, f.Item4);
 
       Console.WriteLine("NBR 6118:2007 {0}, rectangle {1} x {2} mm, fck {3} MPa, fy {4} MPa, {5}; criteria: {6}", memberType, width, depth, fck, fy, exposure,
         string.Join(", ", criteria.Select(c => c.ToUserString())));
@@ -186,11 +186,6 @@ namespace Examples
       var maxSpacings = bars.Select(b => 400.0).ToList();
       return calc.CreateLinearRebarDesignSpec(section, line.StartPoint, line.EndPoint, new List<double>(), LateralOffset.Left, Offset.In, 1, skipEnds, skipEnds,
         position, bars, minSpacings, maxSpacings, minBars, new List<DesignOption> { DesignOption.IncreaseNumBars, DesignOption.IncreaseBarSize }, group);
-    }
-
-    public static double Value(double[] values, int index)
-    {
-      return index < values.Length ? values[index] : 0;
     }
 
     public static void PrintRebar(INbrRebarSection rebar)

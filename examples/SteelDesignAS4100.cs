@@ -116,11 +116,12 @@ namespace Examples
     }
 
     /// <summary>
-    /// The name of the capacity (e.g. BendingCapacities.PhiMsr) whose list is the given one.
+    /// The name of the capacity (e.g. BendingCapacities.PhiMsr) whose list is the given one, among the
+    /// capacity groups of the design code's results interface TResults.
     /// </summary>
-    static string CheckName(IMemberDesignResults results, WrapperSteelDesign.ICapacityList list)
+    static string CheckName<TResults>(TResults results, WrapperSteelDesign.ICapacityList list)
     {
-      foreach (PropertyInfo group in typeof(IMemberDesignResults).GetProperties().Where(g => typeof(WrapperSteelDesign.ICapacities).IsAssignableFrom(g.PropertyType)))
+      foreach (PropertyInfo group in typeof(TResults).GetProperties().Where(g => typeof(WrapperSteelDesign.ICapacities).IsAssignableFrom(g.PropertyType)))
       {
         object capacities = group.GetValue(results);
         if (capacities == null) continue;

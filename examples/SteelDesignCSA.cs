@@ -96,21 +96,5 @@ namespace Examples
       for (int i = 0; i < results.Warnings.Count; i++)
         Console.WriteLine("  warning {0}: {1}", results.Warnings[i], (EWarningsConstants09)results.Warnings[i]);
     }
-
-    /// <summary>
-    /// The name of the capacity (e.g. BendingCapacities.Mrr) whose list is the given one.
-    /// </summary>
-    static string CheckName(IMemberDesignResults09 results, WrapperSteelDesign.ICapacityList list)
-    {
-      foreach (PropertyInfo group in typeof(IMemberDesignResults09).GetProperties().Where(g => typeof(WrapperSteelDesign.ICapacities).IsAssignableFrom(g.PropertyType)))
-      {
-        object capacities = group.GetValue(results);
-        if (capacities == null) continue;
-        foreach (PropertyInfo p in group.PropertyType.GetProperties().Where(x => x.PropertyType == typeof(WrapperSteelDesign.ICapacityList)))
-          if ((p.GetValue(capacities) as WrapperSteelDesign.ICapacityList)?.GetInterface() == list.GetInterface())
-            return group.Name + "." + p.Name;
-      }
-      return "?";
-    }
   }
 }
