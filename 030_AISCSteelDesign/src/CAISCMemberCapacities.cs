@@ -584,7 +584,7 @@ namespace AISCSteelDesign
             {
                 double VnProp;
 
-                // Round HSS take half the area as shear area, and the SHS shape uses Fy * A.
+                // Round HSS take half the area as shear area, and the SHS shape (no 026 section carries it) uses Fy * A.
                 // Tension-field action is used only when a stiffener spacing is given.
                 if (mSection.Shape == ESteelSectionShape.eRoundHSSSection)
                 {
@@ -641,9 +641,9 @@ namespace AISCSteelDesign
         {
             get
             {
-                // Box sections with a stocky web, at most 2.24 * sqrt(E/Fy), use the
-                // shear-specific factor.
-                if (mSection.Shape == ESteelSectionShape.eBoxSection && mSection.GetSegmentSlenderness(ESectionSegment.eT1) <= (2.24 * Math.Sqrt(mMaterial.E / mMaterial.Fy)))
+                // Rolled I-shapes with a stocky web, at most 2.24 * sqrt(E/Fy), use the
+                // shear-specific factor of G2.1(a).
+                if (mSection.Shape == ESteelSectionShape.eI && mSection.GetSegmentSlenderness(ESectionSegment.eT1) <= (2.24 * Math.Sqrt(mMaterial.E / mMaterial.Fy)))
                 {
                     return mDesignCode.ShearPhiOmega;
                 }

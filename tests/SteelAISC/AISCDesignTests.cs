@@ -131,6 +131,32 @@ namespace Tests.SteelAISC
       Assert.Equal(15 / (0.9 * 0.6 * Fy * 12 * 0.25), Ratio(res, "vt").ratio, 4);
     }
 
+    [Fact]
+    public void RolledIWithAStockyWebTakesTheShearFactorOfG2_1a()
+    {
+      var c = new CSteelCollection();
+      IAISC360DesignMember m = new CAISCSteelDesign().Get360_10Code(EDesignCode.eAISC_LRFD).CreateMember(RolledI(c, "W10X49", 9.98, 10.0, 0.34, 0.56), A992(c));
+      Criteria(m, 120, 120);
+      var f = new CAISCDesignForces();
+      Force(f, 0, 0, 30);
+
+      Assert.Equal(30 / (1.0 * 0.6 * Fy * 9.98 * 0.34), Ratio(m.Design(f, new CReportLog()), "vt").ratio, 4);
+    }
+
+    [Fact]
+    public void BoxShearIsG5WithTheWebAreaAndPhi0_9()
+    {
+      var c = new CSteelCollection();
+      ISteelBoxShapedSection s = c.Sections.AddBoxShapedSection("HSS8X8X1/2", 8, 8, 0.465, 0.465);
+      s.Area = 13.5; s.Awr = s.Awt = 2 * (8 - 3 * 0.465) * 0.465;
+      IAISC360DesignMember m = new CAISCSteelDesign().Get360_10Code(EDesignCode.eAISC_LRFD).CreateMember(s, A992(c));
+      Criteria(m, 120, 120);
+      var f = new CAISCDesignForces();
+      Force(f, 0, 0, 100);
+
+      Assert.Equal(100 / (0.9 * 0.6 * Fy * s.Awt), Ratio(m.Design(f, new CReportLog()), "vt").ratio, 4);
+    }
+
     static (IAISC341_05Code code, IAISC341DesignMember col, IAISC341DesignMember beam, CSteelCollection c) Frame()
     {
       var c = new CSteelCollection();
