@@ -365,7 +365,7 @@ namespace SteelSectionsLibrary
             IPoint A1 = Sect.AddPoint(0, d + dBot - tfTop);
             IPoint A2 = Sect.AddPoint(-0.5 * bfTop, d + dBot - tfTop);
             IPoint A3 = Sect.AddPoint(0.5 * bfTop, d + dBot - tfTop);
-            IPoint B1 = Sect.AddPoint(-0.5 * bfTop, dBot);
+            IPoint B1 = Sect.AddPoint(-0.5 * bfBot, dBot);
             IPoint B2 = Sect.AddPoint(0, dBot);
             IPoint B3 = Sect.AddPoint(0.5 * bfBot, dBot);
             IPoint C1 = Sect.AddPoint(0.5 * -bfBot, 0);
@@ -377,7 +377,7 @@ namespace SteelSectionsLibrary
             AddSegment(Sect, A1, B2, tw, false, ESegmentType.Web_I_C, false);
             AddSegment(Sect, B1, B2, tfBot, false, ESegmentType.Flange_I_C, false);
             AddSegment(Sect, B2, B3, tfBot, false, ESegmentType.Flange_I_C, false);
-            AddSegment(Sect, B2, C2, tfBot, false, ESegmentType.Web_I_C, false);
+            AddSegment(Sect, B2, C2, twBot, false, ESegmentType.Web_I_C, false);
             AddSegment(Sect, C1, C2, tfBot, false, ESegmentType.Flange_I_C, false);
             AddSegment(Sect, C2, C3, tfBot, false, ESegmentType.Flange_I_C, false);
 

@@ -21,6 +21,16 @@ namespace Tests.SteelSections
     }
 
     [Fact]
+    public void HaunchedIIsSymmetricAboutItsWebsOfTheirOwnThickness()
+    {
+      ISectionCustom section = new CustomSections().CreateBuiltUpHaunchedI("H", 400, 300, 8, 6, 200, 300, 12, 10);
+      section.CalculateProperties();
+      // top flange, web 8 down to the middle flange, middle and haunch flanges, haunch web 6
+      Assert.Equal(200 * 12 + (400 - 12) * 8 + 2 * 300 * 10 + 300 * 6, section.Area, 6);
+      Assert.Equal(0, section.Rgc, 6);
+    }
+
+    [Fact]
     public void SolidSectionIsIntegratedOverItsArea()
     {
       ISectionCustom section = new CustomSections().CreateRectSolid("R", 100, 200);
