@@ -165,6 +165,11 @@ namespace Tests.Biaxial
       Assert.Equal(0, en70.GetStress(0.25 * 0.0026 - 1e-9));
       Assert.Equal(0.9 * 0.85 * 70 / 1.5 * MPa, en70.GetStress(0.25 * 0.0026 + 1e-9), 3);
 
+      // AS 3600: gamma = 0.85 - 0.007 (f'c - 28 MPa), 0.801 at 35 MPa.
+      var as35 = new ConcreteMaterialRectangularAS_3600_01(0.003, 35 * MPa);
+      Assert.Equal(0, as35.GetStress(0.199 * 0.003 - 1e-9));
+      Assert.Equal(0.85 * 35 * MPa, as35.GetStress(0.199 * 0.003 + 1e-9), 3);
+
       var plastic = new SteelMaterialElastoPlastic(200000 * MPa, 500 * MPa);
       Assert.Equal(400 * MPa, plastic.GetStress(0.002), 3);
       Assert.Equal(500 * MPa, plastic.GetStress(0.01), 3);

@@ -26,7 +26,7 @@ namespace BiaxialInteraction.Materials
         {
             // Example: for fc of 40 MPa, gamma = 0.85 - 0.007*12 = 0.766, kept within the range
             // 0.65 to 0.85.
-            var gamma = Math.Min(0.85, Math.Max(0.65, 0.85 - 0.007*(m_fc - 28.0 * BiaxialUnits.Base.Stress.MPa)));
+            var gamma = Math.Min(0.85, Math.Max(0.65, 0.85 - 0.007*(m_fc / BiaxialUnits.Base.Stress.MPa - 28.0)));
             // Rectangular stress block: zero over the first (1-gamma) share of the ultimate
             // strain, then a constant 0.85 fc; all tension gives 0.
             return strain < (1.0 - gamma) * m_epsilon ? 0.0 : 0.85 * m_fc;
