@@ -61,6 +61,18 @@ namespace Tests.Biaxial
     }
 
     [Fact]
+    public void ConcentricLoadFindsTheUniformStrain()
+    {
+      // 600 kN on 500 x 300 mm, 8 bars of 25 mm: 0.85 35 (2u - u2) An + Es e As = P, with u = e / 0.002.
+      IBiaxialSection section = m_host.Sections.CreateRectangular(500, 300, 40, Bar("25"), 3, 3);
+      IConcreteMaterial concrete = m_host.CreateConcreteMaterialACIParabola(0.002, 0.003, 35, 0.85);
+      ISteelMaterial steel = m_host.CreateSteelMaterialPlastic(200000, 400, ETransverseReinforcement.Tie);
+      IStressedSection stressed = m_host.CreatePMMCalculator().CalculateStressedSection(section, steel, concrete, Forces((600, 0, 0))[0]);
+      double e = stressed.Epsilon, u = e / 0.002, As = 8 * 491;
+      Assert.Equal(600e3, 0.85 * 35 * (2 * u - u * u) * (150000 - As) + 200000 * e * As, 0);
+    }
+
+    [Fact]
     public void GbConcreteRisesAsAParabolaToItsPeakStrain()
     {
       // fcu 30 MPa: e0 = 0.002 + 0.5 (30 - 50) 1e-5 = 0.0019, design fc = 0.88 0.76 30 / 1.4 = 14.3, n = 2.

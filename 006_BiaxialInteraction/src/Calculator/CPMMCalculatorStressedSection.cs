@@ -117,13 +117,13 @@ namespace BiaxialInteraction.Calculator
         }
 
         /// <summary>
-        /// Axial residual for the concentric case: a uniform strain over both the concrete and the
-        /// steel, minus P.
+        /// Axial residual for the concentric case: a uniform strain (scaled as mEpsilon) over both
+        /// the concrete and the steel, minus P.
         /// </summary>
         private double GetStress(double Strain)
         {
-            return GetConcreteStress(Strain) * GetConcreteNetArea() +
-                GetSteelStress(Strain) * GetRebarArea() - mForce.P;
+            return GetConcreteStress(Strain / EPSILON_CORRECTION) * GetConcreteNetArea() +
+                GetSteelStress(Strain / EPSILON_CORRECTION) * GetRebarArea() - mForce.P;
         }
 
         private bool IsConcentrical()
@@ -241,7 +241,9 @@ namespace BiaxialInteraction.Calculator
                 // neutral axis at infinity.
                 if (this.IsConcentrical())
                 {
-                    mEpsilon = 0;
+                    // Starts one difference step into compression, so that the solver's backward
+                    // difference sees the concrete, and rises from there.
+                    mEpsilon = 1e-07;
                     mc = MathEx.INFINITE;
                     mTheta = 0;
 
