@@ -9,8 +9,10 @@ using BiaxialInteraction.Calculator;
 using BiaxialInteraction.DesignCode;
 using BiaxialInteraction.DesignCode.ACI_318;
 using BiaxialInteraction.DesignCode.AS_3600;
+using BiaxialInteraction.DesignCode.BS_8110;
 using BiaxialInteraction.DesignCode.CSA_A23_3;
 using BiaxialInteraction.DesignCode.EN_1992;
+using BiaxialInteraction.DesignCode.GB50010;
 using BiaxialInteraction.Materials;
 using BiaxialInteraction.Sections;
 using BiaxialInteraction.Surface;
@@ -97,10 +99,22 @@ namespace Examples
         case "aci-parabola": concrete = new ConcreteMaterialParabolaACI_318(D(c[1]), D(c[2]), D(c[3]) * MPa, D(c[4])); break;
         case "en-rectangular": concrete = new ConcreteMaterialRectangularEN_1992(D(c[1]), D(c[2]) * MPa, D(c[3]), D(c[4])); break;
         case "as-rectangular": concrete = new ConcreteMaterialRectangularAS_3600_01(D(c[1]), D(c[2]) * MPa); break;
+        case "en-parabola": concrete = new ConcreteMaterialParabolaEN_1992(D(c[2]) * MPa, D(c[3]), D(c[4])); break;
+        case "en-bilinear": concrete = new ConcreteMaterialBilinearEN_1992(D(c[2]) * MPa, D(c[3]), D(c[4])); break;
+        case "bs-parabola": concrete = new ConcreteMaterialParabolaBS_8110(D(c[1]), D(c[2]) * MPa, D(c[3])); break;
+        case "bs-rectangular": concrete = new ConcreteMaterialRectangularBS_8110(D(c[1]), D(c[2]) * MPa, D(c[3])); break;
+        case "gb-rectangular": concrete = new ConcreteMaterialRectangularGB_50010(D(c[2]) * MPa); break;
         default: throw new FormatException("concrete law: " + c[0]);
       }
-      IMaterial steel = s[0] == "elastic" ? new SteelMaterialElastic(D(s[1]) * MPa, D(s[2]) * MPa)
-        : (IMaterial)new SteelMaterialElastoPlastic(D(s[1]) * MPa, D(s[2]) * MPa);
+      IMaterial steel;
+      switch (s[0])
+      {
+        case "elastic": steel = new SteelMaterialElastic(D(s[1]) * MPa, D(s[2]) * MPa); break;
+        case "plastic": steel = new SteelMaterialElastoPlastic(D(s[1]) * MPa, D(s[2]) * MPa); break;
+        case "bs-elastic": steel = new SteelMaterialElasticBS_8110(D(s[1]) * MPa, D(s[2]) * MPa, D(s[3])); break;
+        case "bs-plastic": steel = new SteelMaterialElastoPlasticBS_8110(D(s[1]) * MPa, D(s[2]) * MPa, D(s[3])); break;
+        default: throw new FormatException("steel law: " + s[0]);
+      }
       var builder = new SectionBuilder();
       Section section = g[0] == "circular"
         ? builder.CreateCircular(D(g[1]) * mm, D(g[2]) * mm, catalogue.First(b => b.Description == g[3]), int.Parse(g[4]), concrete, steel)
@@ -162,9 +176,26 @@ namespace Examples
         case "aci-parabola": concrete = host.CreateConcreteMaterialACIParabola(D(c[1]), D(c[2]), D(c[3]), D(c[4])); break;
         case "en-rectangular": concrete = host.CreateConcreteMaterialENRectangular(D(c[1]), D(c[2]), D(c[3]), D(c[4])); break;
         case "as-rectangular": concrete = host.CreateConcreteMaterialASRectangular(D(c[1]), D(c[2])); break;
+        case "en-parabola": concrete = host.CreateConcreteMaterialENParabola(D(c[1]), D(c[2]), D(c[3]), D(c[4])); break;
+        case "en-bilinear": concrete = host.CreateConcreteMaterialENBilinear(D(c[1]), D(c[2]), D(c[3]), D(c[4])); break;
+        case "bs-parabola": concrete = host.CreateConcreteMaterialBSParabola(D(c[1]), D(c[2]), D(c[3])); break;
+        case "bs-rectangular": concrete = host.CreateConcreteMaterialBSRectangular(D(c[1]), D(c[2]), D(c[3])); break;
+        case "gb-rectangular": concrete = host.CreateConcreteMaterialGBRectanglular(D(c[1]), D(c[2])); break;
         default: throw new FormatException("concrete law: " + c[0]);
       }
-      var steel = s[0] == "elastic" ? host.CreateSteelMaterialElastic(D(s[1]), D(s[2]), tr) : host.CreateSteelMaterialPlastic(D(s[1]), D(s[2]), tr);
+      BiaxialInteraction.Materials.ISteelMaterial steel;
+      switch (s[0])
+      {
+        case "elastic": steel = host.CreateSteelMaterialElastic(D(s[1]), D(s[2]), tr); break;
+        case "plastic": steel = host.CreateSteelMaterialPlastic(D(s[1]), D(s[2]), tr); break;
+        case "bs-elastic": steel = host.CreateSteelMaterialBSElastic(D(s[1]), D(s[2]), tr, D(s[3])); break;
+        case "bs-plastic": steel = host.CreateSteelMaterialBSPlastic(D(s[1]), D(s[2]), tr, D(s[3])); break;
+        case "elastic-psf": steel = host.CreateSteelMaterialElasticPSF(D(s[1]), D(s[2]), tr, D(s[3])); break;
+        case "plastic-psf": steel = host.CreateSteelMaterialPlasticPSF(D(s[1]), D(s[2]), tr, D(s[3])); break;
+        case "gb-elastic": steel = host.CreateSteelMaterialGBElastic(D(s[1]), D(s[2]), tr); break;
+        case "gb-plastic": steel = host.CreateSteelMaterialGBPlastic(D(s[1]), D(s[2]), tr); break;
+        default: throw new FormatException("steel law: " + s[0]);
+      }
       BiaxialInteraction.DesignCode.IDesignCode designCode;
       switch (code[0])
       {

@@ -61,6 +61,17 @@ namespace Tests.Biaxial
     }
 
     [Fact]
+    public void BsMaterialsApplyTheirPartialFactorsToTheSquashLoad()
+    {
+      // 500 x 300 mm, 8 bars of 20 mm (As = 2512 mm2), fcu 40 with gamma_m 1.5, fy 460 with gamma_m 1.05.
+      IBiaxialSection section = m_host.Sections.CreateRectangular(500, 300, 40, Bar("20"), 3, 3);
+      IConcreteMaterial concrete = m_host.CreateConcreteMaterialBSRectangular(0.0035, 40, 1.5);
+      ISteelMaterial steel = m_host.CreateSteelMaterialBSPlastic(200000, 460, ETransverseReinforcement.Tie, 1.05);
+      IInteractionSurface nominal = m_host.CreatePMMCalculator().CalculateInteractionSurface(section, steel, concrete, 36);
+      Assert.Equal(0.67 * 40 / 1.5 * (150000 - 2512) + 460 / 1.05 * 2512, nominal.CompressiveStrength, 3);
+    }
+
+    [Fact]
     public void ConcentricLoadFindsTheUniformStrain()
     {
       // 600 kN on 500 x 300 mm, 8 bars of 25 mm: 0.85 35 (2u - u2) An + Es e As = P, with u = e / 0.002.

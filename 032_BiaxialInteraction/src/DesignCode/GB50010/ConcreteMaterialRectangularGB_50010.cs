@@ -4,7 +4,7 @@ using System;
 
 namespace BiaxialInteraction.DesignCode.GB50010
     {
-    class ConcreteMaterialRectangularGB_50010 : IMaterial
+    public class ConcreteMaterialRectangularGB_50010 : IMaterial
         {
         #region Private fields
         private readonly double m_fcu;
@@ -46,7 +46,7 @@ namespace BiaxialInteraction.DesignCode.GB50010
             // Rounds to one decimal, half up, for positive values. For example, 23.14 becomes 23.1
             // and 23.15 becomes 23.2.
             value = (int)(value * 10 + 0.5) / 10.0;
-            return value;
+            return value * BiaxialUnits.Base.Stress.MPa;
             }
         #endregion
 
@@ -64,10 +64,10 @@ namespace BiaxialInteraction.DesignCode.GB50010
         #endregion
 
         #region Constructors and initializer
-        /// <param name="fcu">concrete cube compressive strength, Unit: MPa</param>
+        /// <param name="fcu">concrete cube compressive strength, in the base stress unit (kept in MPa)</param>
         public ConcreteMaterialRectangularGB_50010(double fcu)
             {
-            this.m_fcu = fcu;
+            this.m_fcu = fcu / BiaxialUnits.Base.Stress.MPa;
             }
         #endregion
         }
