@@ -61,6 +61,29 @@ namespace Tests.Biaxial
     }
 
     [Fact]
+    public void BsMaterialsApplyTheirPartialFactorsToTheSquashLoad()
+    {
+      // 500 x 300 mm, 8 bars of 20 mm (As = 2512 mm2), fcu 40 with gamma_m 1.5, fy 460 with gamma_m 1.05.
+      IBiaxialSection section = m_host.Sections.CreateRectangular(500, 300, 40, Bar("20"), 3, 3);
+      IConcreteMaterial concrete = m_host.CreateConcreteMaterialBSRectangular(0.0035, 40, 1.5);
+      ISteelMaterial steel = m_host.CreateSteelMaterialBSPlastic(200000, 460, ETransverseReinforcement.Tie, 1.05);
+      IInteractionSurface nominal = m_host.CreatePMMCalculator().CalculateInteractionSurface(section, steel, concrete, 36);
+      Assert.Equal(0.67 * 40 / 1.5 * (150000 - 2512) + 460 / 1.05 * 2512, nominal.CompressiveStrength, 3);
+    }
+
+    [Fact]
+    public void ConcentricLoadFindsTheUniformStrain()
+    {
+      // 600 kN on 500 x 300 mm, 8 bars of 25 mm: 0.85 35 (2u - u2) An + Es e As = P, with u = e / 0.002.
+      IBiaxialSection section = m_host.Sections.CreateRectangular(500, 300, 40, Bar("25"), 3, 3);
+      IConcreteMaterial concrete = m_host.CreateConcreteMaterialACIParabola(0.002, 0.003, 35, 0.85);
+      ISteelMaterial steel = m_host.CreateSteelMaterialPlastic(200000, 400, ETransverseReinforcement.Tie);
+      IStressedSection stressed = m_host.CreatePMMCalculator().CalculateStressedSection(section, steel, concrete, Forces((600, 0, 0))[0]);
+      double e = stressed.Epsilon, u = e / 0.002, As = 8 * 491;
+      Assert.Equal(600e3, 0.85 * 35 * (2 * u - u * u) * (150000 - As) + 200000 * e * As, 0);
+    }
+
+    [Fact]
     public void GbConcreteRisesAsAParabolaToItsPeakStrain()
     {
       // fcu 30 MPa: e0 = 0.002 + 0.5 (30 - 50) 1e-5 = 0.0019, design fc = 0.88 0.76 30 / 1.4 = 14.3, n = 2.
