@@ -164,6 +164,9 @@ namespace Tests.Biaxial
       var en70 = new ConcreteMaterialRectangularEN_1992(0.0026, 70 * MPa, 0.85, 1.5);
       Assert.Equal(0, en70.GetStress(0.25 * 0.0026 - 1e-9));
       Assert.Equal(0.9 * 0.85 * 70 / 1.5 * MPa, en70.GetStress(0.25 * 0.0026 + 1e-9), 3);
+      // The curved laws carry no tension (a bar's displaced concrete in tension takes nothing off T0).
+      Assert.Equal(0, new ConcreteMaterialParabolaEN_1992(30 * MPa, 0.85, 1.5).GetStress(-0.001));
+      Assert.Equal(0, new ConcreteMaterialBilinearEN_1992(30 * MPa, 0.85, 1.5).GetStress(-0.001));
 
       // AS 3600: gamma = 0.85 - 0.007 (f'c - 28 MPa), 0.801 at 35 MPa.
       var as35 = new ConcreteMaterialRectangularAS_3600_01(0.003, 35 * MPa);

@@ -18,11 +18,12 @@ namespace BiaxialInteraction.DesignCode.EN_1992
         #region IMaterial implementation
         /// <summary>
         /// Strain is positive in compression. Below m_Ec3 the stress rises linearly to fcd, and
-        /// above it the stress stays at fcd. Negative strain gives negative stress from the linear
-        /// branch.
+        /// above it the stress stays at fcd. Tension (negative strain) gives no stress.
         /// </summary>
         public double GetStress(double strain)
             {
+            if (strain < 0)
+                return 0;
             if (strain < m_Ec3)
                 return m_fcd*(strain/m_Ec3);
             return m_fcd;

@@ -23,6 +23,8 @@ namespace BiaxialInteraction.DesignCode.EN_1992
         /// </summary>
         public double GetStress(double strain)
             {
+            if (strain < 0)
+                return 0;
             if (strain < m_Ec2)
                 return m_fcd*(1-Math.Pow(1-(strain/m_Ec2),m_N));
             return m_fcd;

@@ -56,6 +56,8 @@ namespace BiaxialInteraction.DesignCode.GB50010
             double epsilon0 = CalcEpsilon0();
             double FC = GetConcreteFc();
             int n = CalcN();
+            if (strain < 0)
+                return 0;
             if (MathEx.IsLessOrEqualThan(strain, epsilon0))
                 return FC * (1 - Math.Pow(1 - strain / epsilon0, n));
 
