@@ -595,10 +595,12 @@ namespace Bentley.Structural.Nbr6118_07
 
         protected override NbrCrossSectionDesign InternalDesign(NbrConcreteSection concreteSection, NbrRebarSection fixedRebar, NbrCrossSectionDesign workingDesign, IList<NbrCrossSectionForce> forces, NbrCrossSectionDesignSpec designSpec, NbrTempCrossSectionDesignSpecData designData, double spanRatio)
         {
-            // fixedRebar is dereferenced without a null check; the first design pass has no
-            // working design yet.
+            // fy starts from the bars the design specs lay, so it is finite with no fixed bars and
+            // no working design yet.
             double fixedSteel = fixedRebar.TotalAsDevTension;
             double fy = fixedRebar.MinFy();
+            foreach (IInternalNbrRebarDesignSpec spec in designSpec.RebarDesignSpecs(designSpec.DesignGroupIndexes()[0]))
+                fy = Math.Min(fy, spec.BarType(designData.RebarDesignSpecData(designSpec.IndexForRebarDesignSpec(spec)).CurrentBarIndex).Material.Fy);
 
             double designSteel = 0;
             if (workingDesign != null)

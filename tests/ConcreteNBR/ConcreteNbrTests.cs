@@ -116,16 +116,18 @@ namespace Tests.ConcreteNBR
     [Fact]
     public void DesignsRectangularColumnUnderBiaxialPersistentLoads()
     {
-      Member m = Rectangle(MemberType.Column, 300, 500, 30);
+      Member m = Rectangle(MemberType.Column, 350, 600, 30);
       var specs = new[] { BarPosition.Bottom, BarPosition.Top, BarPosition.Right, BarPosition.Left }
         .Select(p => Spec(m, p, p == BarPosition.Top || p == BarPosition.Bottom ? 2 : 0, 0)).ToList();
       INbrCrossSectionDesignSpec spec = calc.CreateCrossSectionDesignSpec(specs, stirrup, stirrup, TransverseRebarType.Closed);
-      var forces = Forces(Force("ELU1", -1500e3, 200e6, 60e6, LoadingType.Persistent), Force("ELU2", -900e3, 60e6, 120e6, LoadingType.Persistent));
+      // ELU3: 17.3.5.3 asks 0.15 Nd / fyd = 1035 mm² (above 0.4 % of Ac), fyd from the bars the design lays
+      var forces = Forces(Force("ELU1", -2200e3, 250e6, 60e6, LoadingType.Persistent), Force("ELU2", -1200e3, 300e6, 30e6, LoadingType.Persistent),
+        Force("ELU3", -3000e3, 80e6, 80e6, LoadingType.Persistent));
 
       INbrCrossSectionDesign design = calc.Design(ColumnCriteria, m.Section, Rebar(m), forces, spec, 0.5);
 
       Assert.Empty(design.Errors);
-      Assert.True(TotalAs(design.Rebar) >= 0.004 * 300 * 500);
+      Assert.True(TotalAs(design.Rebar) >= 0.15 * 3000e3 / (500 / 1.15));
       INbrCrossSectionAnalysis check = calc.Analyze(ColumnCriteria, m.Section, design.Rebar, forces, 0.5, false);
       Assert.InRange(Result(check, DesignRule.StrengthDesign, NbrResultName.FlexureStrength).DemandCapacityRatio, 0.5, 1.001);
       Assert.InRange(Result(check, DesignRule.MinimumDesign, NbrResultName.As).DemandCapacityRatio, 0, 1.001);
