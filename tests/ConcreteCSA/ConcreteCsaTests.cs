@@ -126,6 +126,29 @@ namespace Tests.ConcreteCSA
     }
 
     [Fact]
+    public void MembersAreDesignedDetailedAndCheckedTogetherWithProgress()
+    {
+      Member(MemberType.Column, 400, 600, 3500);
+      ICsaFrame column = mFrame;
+      ICsaFrameDesignSpec columnSpec = mSpec;
+      ICsaFrameForceSet[] columnLoads = Loads(new[] { -4200, 420, 150, -120, 150.0 });
+      Member(MemberType.Beam, 300, 600, 6000);
+      var frames = new[] { column, mFrame };
+      var loads = new IEnumerable<ICsaFrameForceSet>[] { columnLoads, Loads(new[] { 0, -80, 250, -80, 0.0 }) };
+      var criteria = new IEnumerable<CsaCriterion>[] { new[] { CsaCriterion.c10_9_1, CsaCriterion.c10_1 }, new[] { CsaCriterion.c10_1 } };
+      var reported = new List<int>();
+      Bentley.Structural.Threading.ProgressReport progress = p => { reported.Add(p); return true; };
+
+      ICsaIndividualRebarDesign[] bars = mCalc.DesignAndBarDetailAll(criteria, frames, loads, new[] { columnSpec, mSpec }, 0.5, null, progress);
+      ICsaFrameAnalysis[] analyses = mCalc.AnalyzeAll(criteria, frames, bars, loads, false, progress);
+
+      // each batch reports from 0 up to 100
+      Assert.Equal(new[] { 0, 100, 0, 100 }, reported.Where(p => p == 0 || p == 100));
+      Assert.Contains(bars[1].RebarGroups, g => g.Position == BarPosition.Bottom);
+      Assert.All(analyses, a => Assert.InRange(Critical(a, DesignRule.StrengthDesign, CsaResultName.FlexureStrength), 0.5, 1.0));
+    }
+
+    [Fact]
     public void GivenRebarIsAnalysedAndResultsReadByName()
     {
       Member(MemberType.Column, 400, 400, 3000);
