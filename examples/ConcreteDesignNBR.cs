@@ -15,7 +15,7 @@ namespace Examples
     /// NBR 6118:2007: reads one rectangular column or beam span from a plain input file (format in the
     /// README; MPa, mm, kN, kN·m, kg/m³), designs its rebar along the span through INbrCalculator and checks
     /// the design, or checks given rebar at the section, and prints the rebar, the governing ratios with
-    /// their clauses, errors and warnings.
+    /// their clauses, errors and warnings, and after a design the detailed bars.
     /// </summary>
     static int NBR(string[] args)
     {
@@ -156,6 +156,12 @@ namespace Examples
         Nbr.PrintRatios(analysis.SpanAnalyses[0].SectionAnalyses[i], rules);
       }
       Nbr.PrintMessages(spanDesign.Errors.Concat(analysis.Errors), spanDesign.Warnings.Concat(analysis.Warnings));
+
+      // The detailer lays one rebar section over the span (one span: span ratios are frame ratios; NBR details no hooks)
+      INbrSpanDesign detailed = calc.Detail(frame, design, frameForces, frameSpec).SpanDesigns[0];
+      Console.WriteLine("detailed bars:");
+      foreach (INbrRebarSectionComponent c in detailed.SectionDesigns[0].Rebar.LongitudinalBars)
+        ConcreteDesign.DetailedBars(c.BarPosition, c.BarLocations().Count, c.IndividualRebarSection.Diameter, detailed.SpanRatios.First(), detailed.SpanRatios.Last(), null);
       return 0;
     }
   }

@@ -121,6 +121,12 @@ namespace Bentley.Structural.Nbr6118_07
         INbrFrameDesign Design(IEnumerable<NbrCriterion> criteria, INbrFrame frame, INbrFrameDesign fixedRebar, IEnumerable<INbrFrameForceSet> forceSets, INbrFrameDesignSpec designSpec);
 
         /// <summary>
+        /// Details a frame design into the bars laid over each span, from the peak designs at the
+        /// supports and mid-span and the frame forces.
+        /// </summary>
+        INbrFrameDesign Detail(INbrFrame frame, INbrFrameDesign frameRebar, IEnumerable<INbrFrameForce> frameForces, INbrFrameDesignSpec designSpec);
+
+        /// <summary>
         /// Selects the unit system used to read inputs and report results, so call it before
         /// creating objects.
         /// </summary>

@@ -160,6 +160,12 @@ namespace Tests.ConcreteNBR
         Assert.InRange(Result(section, DesignRule.StrengthDesign, NbrResultName.FlexureStrength).DemandCapacityRatio, 0.5, 1.001);
         Assert.InRange(Result(section, DesignRule.DuctilityDesign, NbrResultName.NeutralAxisDepthRatio).DemandCapacityRatio, 0, 1);
       }
+
+      // Detailing lays the mid-span design's bars from end to end of the span
+      INbrSpanDesign detailed = calc.Detail(frame, design, forceSets[0].FrameForces, frameSpec).SpanDesigns[0];
+      Assert.Equal(new[] { 0.0, 1.0 }, detailed.SpanRatios);
+      Func<INbrRebarSection, int> bottomBars = r => r.RebarAtPosition(BarPosition.Bottom).Sum(c => c.BarLocations().Count);
+      Assert.All(detailed.SectionDesigns, d => Assert.Equal(bottomBars(spanDesign.SectionDesignAtSpanRatio(0.5).Rebar), bottomBars(d.Rebar)));
     }
 
     [Fact]
