@@ -63,6 +63,14 @@ namespace Examples
 
     private static int Command(IDatabase db, string command, string[] a)
     {
+      // The column and index commands go through the table, which 015 gives as null when it does not exist.
+      bool onTable = command.EndsWith("-column") || command.EndsWith("-index");
+      ITable table = onTable ? db.GetTable(a[0]) : null;
+      if (onTable && table == null)
+      {
+        Console.Error.WriteLine("no table " + a[0]);
+        return 1;
+      }
       switch (command)
       {
         case "tables":
@@ -79,11 +87,11 @@ namespace Examples
           break;
         case "add-column":
           TableColumn column = Column(a[1]);
-          db.GetTable(a[0]).AddColumn(column, a.Length > 2 ? Parse(a[2], column.type) : null);
+          table.AddColumn(column, a.Length > 2 ? Parse(a[2], column.type) : null);
           break;
-        case "remove-column": db.GetTable(a[0]).RemoveColumn(a[1]); break;
-        case "add-index": db.GetTable(a[0]).AddIndex(a[1], a.Length > 2 && a[2] == "unique", false); break;
-        case "remove-index": db.GetTable(a[0]).RemoveIndex(a[1]); break;
+        case "remove-column": table.RemoveColumn(a[1]); break;
+        case "add-index": table.AddIndex(a[1], a.Length > 2 && a[2] == "unique", false); break;
+        case "remove-index": table.RemoveIndex(a[1]); break;
         case "insert":
           IRecordSet added = db.ReadTable(a[0], "");
           IRecord record = added.CreateRecord();

@@ -37,6 +37,12 @@ namespace Examples
         switch (w[0])
         {
           case "code":
+            string[] codes = { "360-05", "360-10", "341-05" };
+            if (!codes.Contains(pos[1]))
+            {
+              Console.Error.WriteLine("unknown code " + pos[1] + "; codes: " + string.Join(", ", codes) + ", each LRFD or ASD");
+              return 1;
+            }
             var dc = (EDesignCode)Enum.Parse(typeof(EDesignCode), "eAISC_" + pos[2], true);
             var design = new CAISCSteelDesign();
             code = pos[1] == "360-05" ? design.Get360_05Code(dc) : pos[1] == "360-10" ? (IAISCCode)design.Get360_10Code(dc) : design.Get341_05Code(dc);
