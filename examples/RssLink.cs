@@ -18,12 +18,15 @@ namespace Examples
 
     public static int Run(string[] args)
     {
-      // The host's window and the plug-in's windows live on one STA thread with a message loop.
+      // The host's window and the plug-in's windows live on one STA thread with a message loop; an exception
+      // there goes to the caller.
       int result = 2;
-      var ui = new Thread(() => result = RunHost(args));
+      Exception error = null;
+      var ui = new Thread(() => { try { result = RunHost(args); } catch (Exception e) { error = e; } });
       ui.SetApartmentState(ApartmentState.STA);
       ui.Start();
       ui.Join();
+      if (error != null) throw error;
       return result;
     }
 
