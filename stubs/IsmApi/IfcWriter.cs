@@ -155,10 +155,10 @@ namespace Bentley.Structural.Ism.Api_3_0
                 case IsmParametricShapeKind.ISM_SOLID_CIRCLE: return Add("IFCCIRCLEPROFILEDEF(" + head + Num(d[0] / 2) + ")");
                 case IsmParametricShapeKind.ISM_HOLLOW_CIRCLE: return Add("IFCCIRCLEHOLLOWPROFILEDEF(" + head + Num(d[0] / 2) + "," + n(1) + ")");
                 case IsmParametricShapeKind.ISM_HOLLOW_RECTANGLE: return Add("IFCRECTANGLEHOLLOWPROFILEDEF(" + head + n(1) + "," + n(0) + "," + n(2) + ",$,$)");
-                case IsmParametricShapeKind.ISM_I_SHAPE: return Add("IFCISHAPEPROFILEDEF(" + head + n(1) + "," + n(0) + "," + n(3) + "," + n(2) + ",$)");
-                case IsmParametricShapeKind.ISM_T_SHAPE: return Add("IFCTSHAPEPROFILEDEF(" + head + n(0) + "," + n(1) + "," + n(3) + "," + n(2) + ",$,$,$,$,$,$)");
+                case IsmParametricShapeKind.ISM_I_SHAPE: return Add("IFCISHAPEPROFILEDEF(" + head + n(2) + "," + n(0) + "," + n(3) + "," + n(1) + ",$)");
+                case IsmParametricShapeKind.ISM_T_SHAPE: return Add("IFCTSHAPEPROFILEDEF(" + head + n(0) + "," + n(2) + "," + n(3) + "," + n(1) + ",$,$,$,$,$,$)");
                 case IsmParametricShapeKind.ISM_L_SHAPE: return Add("IFCLSHAPEPROFILEDEF(" + head + n(0) + "," + n(1) + "," + n(2) + ",$,$,$,$,$)");
-                case IsmParametricShapeKind.ISM_C_SHAPE: return Add("IFCUSHAPEPROFILEDEF(" + head + n(0) + "," + n(1) + "," + n(3) + "," + n(2) + ",$,$,$,$)");
+                case IsmParametricShapeKind.ISM_C_SHAPE: return Add("IFCUSHAPEPROFILEDEF(" + head + n(0) + "," + n(2) + "," + n(3) + "," + n(1) + ",$,$,$,$)");
                 default: return -1;
             }
         }

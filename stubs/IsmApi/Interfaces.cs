@@ -199,16 +199,16 @@ namespace Bentley.Structural.Ism.Api_3_0
       IIsmGeometric Geometry { get; set; }
     }
     public interface IIsmFixedParametricSection : IIsmSection {
-      void GetCShapeDimensions(ref double depth, ref double width, ref double flangeThickness, ref double webThickness);
+      void GetCShapeDimensions(ref double depth, ref double flangeThickness, ref double flangeWidth, ref double webThickness);
       void GetDoubleLShapeDimensions(ref double depth, ref double width, ref double thickness, ref double gap);
       void GetHollowCircleDimensions(ref double diameter, ref double thickness);
       void GetHollowRectangleDimensions(ref double depth, ref double width, ref double thickness);
-      void GetIShapeDimensions(ref double depth, ref double width, ref double flangeThickness, ref double webThickness);
+      void GetIShapeDimensions(ref double depth, ref double flangeThickness, ref double flangeWidth, ref double webThickness);
       void GetLShapeDimensions(ref double depth, ref double width, ref double thickness);
       void GetRoundedHollowRectangleDimensions(ref double depth, ref double width, ref double thickness, ref double radius);
       void GetSolidCircleDimensions(out double diameter);
       void GetSolidRectangleDimensions(out double depth, out double width);
-      void GetTShapeDimensions(out double depth, out double width, out double flangeThickness, out double webThickness);
+      void GetTShapeDimensions(out double depth, out double flangeThickness, out double flangeWidth, out double webThickness);
       IsmParametricShapeKind? ParametricShapeKind();
     }
     public interface IIsmGeometric {
@@ -335,15 +335,15 @@ namespace Bentley.Structural.Ism.Api_3_0
       IsmRebarUse Use { get; set; }
     }
     public interface IIsmParametricSection : IIsmFixedParametricSection {
-      void SetCShapeDimensions(double depth, double width, double flangeThickness, double webThickness);
+      void SetCShapeDimensions(double depth, double flangeThickness, double flangeWidth, double webThickness);
       void SetDoubleLShapeDimensions(double depth, double width, double thickness, double gap);
       void SetHollowCircleDimensions(double diameter, double thickness);
       void SetHollowRectangleDimensions(double depth, double width, double thickness);
-      void SetIShapeDimensions(double depth, double width, double flangeThickness, double webThickness);
+      void SetIShapeDimensions(double depth, double flangeThickness, double flangeWidth, double webThickness);
       void SetLShapeDimensions(double depth, double width, double thickness);
       void SetSolidCircleDimensions(double diameter);
       void SetSolidRectangleDimensions(double depth, double width);
-      void SetTShapeDimensions(double depth, double width, double flangeThickness, double webThickness);
+      void SetTShapeDimensions(double depth, double flangeThickness, double flangeWidth, double webThickness);
     }
     public interface IIsmParametricSteelDeck : IIsmSteelDeck {
       void GetSineWaveDeckDimensions(ref double depth, ref double pitch);

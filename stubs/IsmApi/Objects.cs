@@ -338,8 +338,8 @@ namespace Bentley.Structural.Ism.Api_3_0
 
         protected double D(int i) { var d = Dimensions; return d != null && d.Length > i ? d[i] : 0.0; }
 
-        public void GetCShapeDimensions(ref double depth, ref double width, ref double flangeThickness, ref double webThickness) { depth = D(0); width = D(1); flangeThickness = D(2); webThickness = D(3); }
-        public void GetIShapeDimensions(ref double depth, ref double width, ref double flangeThickness, ref double webThickness) { depth = D(0); width = D(1); flangeThickness = D(2); webThickness = D(3); }
+        public void GetCShapeDimensions(ref double depth, ref double flangeThickness, ref double flangeWidth, ref double webThickness) { depth = D(0); flangeThickness = D(1); flangeWidth = D(2); webThickness = D(3); }
+        public void GetIShapeDimensions(ref double depth, ref double flangeThickness, ref double flangeWidth, ref double webThickness) { depth = D(0); flangeThickness = D(1); flangeWidth = D(2); webThickness = D(3); }
         public void GetDoubleLShapeDimensions(ref double depth, ref double width, ref double thickness, ref double gap) { depth = D(0); width = D(1); thickness = D(2); gap = D(3); }
         public void GetHollowCircleDimensions(ref double diameter, ref double thickness) { diameter = D(0); thickness = D(1); }
         public void GetHollowRectangleDimensions(ref double depth, ref double width, ref double thickness) { depth = D(0); width = D(1); thickness = D(2); }
@@ -347,15 +347,15 @@ namespace Bentley.Structural.Ism.Api_3_0
         public void GetRoundedHollowRectangleDimensions(ref double depth, ref double width, ref double thickness, ref double radius) { depth = D(0); width = D(1); thickness = D(2); radius = D(3); }
         public void GetSolidCircleDimensions(out double diameter) { diameter = D(0); }
         public void GetSolidRectangleDimensions(out double depth, out double width) { depth = D(0); width = D(1); }
-        public void GetTShapeDimensions(out double depth, out double width, out double flangeThickness, out double webThickness) { depth = D(0); width = D(1); flangeThickness = D(2); webThickness = D(3); }
+        public void GetTShapeDimensions(out double depth, out double flangeThickness, out double flangeWidth, out double webThickness) { depth = D(0); flangeThickness = D(1); flangeWidth = D(2); webThickness = D(3); }
     }
 
     partial class ParametricSection : FixedParametricSection, IIsmParametricSection
     {
         public override IsmObjectType IsmType { get { return IsmObjectType.IsmParametricShapeObj; } }
-        public void SetCShapeDimensions(double depth, double width, double flangeThickness, double webThickness) { SetDimensions(depth, width, flangeThickness, webThickness); }
-        public void SetIShapeDimensions(double depth, double width, double flangeThickness, double webThickness) { SetDimensions(depth, width, flangeThickness, webThickness); }
-        public void SetTShapeDimensions(double depth, double width, double flangeThickness, double webThickness) { SetDimensions(depth, width, flangeThickness, webThickness); }
+        public void SetCShapeDimensions(double depth, double flangeThickness, double flangeWidth, double webThickness) { SetDimensions(depth, flangeThickness, flangeWidth, webThickness); }
+        public void SetIShapeDimensions(double depth, double flangeThickness, double flangeWidth, double webThickness) { SetDimensions(depth, flangeThickness, flangeWidth, webThickness); }
+        public void SetTShapeDimensions(double depth, double flangeThickness, double flangeWidth, double webThickness) { SetDimensions(depth, flangeThickness, flangeWidth, webThickness); }
         public void SetDoubleLShapeDimensions(double depth, double width, double thickness, double gap) { SetDimensions(depth, width, thickness, gap); }
         public void SetHollowCircleDimensions(double diameter, double thickness) { SetDimensions(diameter, thickness); }
         public void SetHollowRectangleDimensions(double depth, double width, double thickness) { SetDimensions(depth, width, thickness); }

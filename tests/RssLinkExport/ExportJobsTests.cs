@@ -98,16 +98,21 @@ namespace Tests.RssLinkExport
             }
         }
 
-        // One IFC entity per exported curve and surface member.
+        // One IFC entity per exported curve and surface member; a concrete tee beam's profile has its depth,
+        // flange width, web thickness and flange thickness.
         [Fact]
         public void ExportToIfcWritesOneEntityPerMember()
         {
             using (var run = new ExportRun())
             {
                 string ifc = Path.Combine(run.Folder, "Frame.ifc");
+                File.WriteAllText(run.Rss, File.ReadAllText(run.Rss).Replace("eShape=\"RECTANGLE\" dDepth=\"24\" dWebWidth=\"12\"",
+                    "eShape=\"TEE\" dDepth=\"24\" dWebWidth=\"12\" dFlangeOverhangLeft=\"30\" dFlangeOverhangRight=\"30\" dFlangeThickLeft=\"6\" dFlangeThickRight=\"6\""));
                 Assert.Equal(1, ExportRun.Job((l, hwnd) => { string m = ""; l.ExportToIfc(hwnd, run.Rss, ifc, ref m); return m; }));
 
-                var entities = Regex.Matches(File.ReadAllText(ifc), @"=\s*(IFC[A-Z]+)\(").Cast<Match>().GroupBy(m => m.Groups[1].Value).ToDictionary(g => g.Key, g => g.Count());
+                string text = File.ReadAllText(ifc);
+                Assert.Matches(@"IFCTSHAPEPROFILEDEF\(\.AREA\.,'B12x24',#\d+,24\.,72\.,12\.,6\.,", text);
+                var entities = Regex.Matches(text, @"=\s*(IFC[A-Z]+)\(").Cast<Match>().GroupBy(m => m.Groups[1].Value).ToDictionary(g => g.Key, g => g.Count());
                 Assert.Equal(6, entities["IFCCOLUMN"]);
                 Assert.Equal(4, entities["IFCBEAM"]);
                 Assert.Equal(2, entities["IFCMEMBER"]);
