@@ -3,6 +3,7 @@
 // property names, so that a story member can be a view sharing its layout member's values, and so
 // that the model file holds exactly what was set.
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using RAMDATAACCESSLib;
 
@@ -70,7 +71,15 @@ namespace RamDataAccess
 
         public TI Get(int uid) => Items.Find(x => x.lUID == uid);
 
-        public void Delete(int uid) => Items.RemoveAll(x => x.lUID == uid);
+        /// <summary>Deletes by uid; a member's own material (Member.NewMaterial) goes with it unless a copy of the member still uses it.</summary>
+        public void Delete(int uid)
+        {
+            var gone = Items.FindAll(x => x.lUID == uid);
+            Items.RemoveAll(x => x.lUID == uid);
+            foreach (var member in gone.OfType<Member>())
+                if (!ModelFile.All(M).OfType<Member>().Any(m => m.lMaterialID == member.lMaterialID))
+                    M.Materials.Delete(member.lMaterialID);
+        }
 
         internal T New<T>(T item) where T : TC
         {
