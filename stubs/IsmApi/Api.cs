@@ -146,14 +146,18 @@ namespace Bentley.Structural.Ism.Api_3_0
             Repository.Write(repositoryPath, ((IsmModel)model).Objects, UserUnits, changeDescription);
         }
 
+        // The objects read count as read by the link.
         public IIsmModel ReadRepositoryWithoutUi(string repositoryPath, string filterDllPath, string filterClassName, string filterInitializer)
         {
-            return Repository.Read(repositoryPath, IsmModelFilterByMap.Load(filterDllPath, filterClassName, filterInitializer));
+            var model = Repository.Read(repositoryPath, IsmModelFilterByMap.Load(filterDllPath, filterClassName, filterInitializer));
+            Repository.Keep(repositoryPath, model.Objects);
+            return model;
         }
 
+        // The shadow model (the file as it is, for reference): what the link last read stays as it was.
         public IIsmModel ReadRepository(string repositoryPath, string filterDllPath, string filterClassName, string filterInitializer)
         {
-            return ReadRepositoryWithoutUi(repositoryPath, filterDllPath, filterClassName, filterInitializer);
+            return Repository.Read(repositoryPath, IsmModelFilterByMap.Load(filterDllPath, filterClassName, filterInitializer));
         }
 
         public bool UpdateRepositoryWithUi(string repositoryPath, IIsmModel model, string filterDllPath, string filterClassName, string filterInitializer, string applicationInfo)
@@ -169,8 +173,7 @@ namespace Bentley.Structural.Ism.Api_3_0
 
         public IIsmUpdateApplicationInfo UpdateApplicationWithUi(string repositoryPath, IIsmModel model, string filterDllPath, string filterClassName, string filterInitializer, string applicationInfo)
         {
-            var filter = IsmModelFilterByMap.Load(filterDllPath, filterClassName, filterInitializer);
-            return Repository.Diff((IsmModel)model, Repository.Read(repositoryPath, filter), filter);
+            return Repository.Diff(repositoryPath, (IsmModel)model, IsmModelFilterByMap.Load(filterDllPath, filterClassName, filterInitializer));
         }
     }
 }

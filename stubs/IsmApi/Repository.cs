@@ -2,9 +2,11 @@
 // the README, section Stand-ins): one element per object, named after its kind, with its Id and its property
 // values as attributes, references to other objects as Ids, and geometry values as child elements. Reading
 // applies the filter; updating merges the model into the file; update-application diffs the file against a model.
+// What the link last read or wrote of each object is kept beside the file (<file>.last, in the same format).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 
@@ -22,6 +24,23 @@ namespace Bentley.Structural.Ism.Api_3_0
                 root.SetAttributeValue("description", description);
             root.Add(objects.Select(o => ToXml(o, "R")));
             new XDocument(root).Save(path);
+            Keep(path, objects);
+        }
+
+        // What the link last read or wrote of each object of the file, by Id.
+        static Dictionary<string, XElement> Last(string path)
+        {
+            string last = path + ".last";
+            return (File.Exists(last) ? XDocument.Load(last).Root.Elements() : Enumerable.Empty<XElement>()).ToDictionary(e => (string)e.Attribute("Id"));
+        }
+
+        // Keeps the objects as the link read or wrote them now.
+        internal static void Keep(string path, IEnumerable<IsmObject> objects)
+        {
+            var last = Last(path);
+            foreach (var obj in objects)
+                last[obj.Id] = ToXml(obj, "R");
+            new XDocument(new XElement(RootName, last.Values)).Save(path + ".last");
         }
 
         internal static XElement ToXml(IsmObject obj, string numberFormat)
@@ -64,6 +83,7 @@ namespace Bentley.Structural.Ism.Api_3_0
             if (type == null || !typeof(IsmObject).IsAssignableFrom(type) || type.IsAbstract)
                 throw new FormatException("Unknown repository object " + e.Name);
             var obj = (IsmObject)Activator.CreateInstance(type, true);
+            obj.Id = (string)e.Attribute("Id");
             foreach (var a in e.Attributes().Where(a => a.Name != "Id"))
                 obj.Values[a.Name.LocalName] = ParseValue(obj.PropertyType(a.Name.LocalName), a.Value);
             foreach (var c in e.Elements())
@@ -139,24 +159,28 @@ namespace Bentley.Structural.Ism.Api_3_0
             Write(path, merged, units, description);
         }
 
-        // Added: in the file, not in the model. Modified: in both with other property values. Removed: in the model
+        // Reads the file and diffs it with the model. Added: in the file, not in the model. Modified: in both, and
+        // changed in the file since the link last read or wrote it (or never read or written). Removed: in the model
         // under an Id its caller gave (one the repository issued before), no longer in the file; an object made
         // without an Id is new on the model's side. Added and modified objects are the file's own objects
-        // (UpdatedModel's).
-        internal static IIsmUpdateApplicationInfo Diff(IsmModel model, IsmModel updated, IsmModelFilterByMap filter)
+        // (UpdatedModel's), and count as read.
+        internal static IIsmUpdateApplicationInfo Diff(string path, IsmModel model, IsmModelFilterByMap filter)
         {
+            var updated = Read(path, filter);
+            var last = Last(path);
             var info = new UpdateApplicationInfo { UpdatedModel = updated };
             foreach (var obj in updated.Objects)
             {
-                var mine = model.FindObject(obj.Id) as IsmObject;
-                if (mine == null)
+                XElement known;
+                if (model.FindObject(obj.Id) == null)
                     info.AddedObjects.Add(obj);
-                else if (mine.GetType() != obj.GetType() || !XNode.DeepEquals(ToXml(mine, "G10"), ToXml(obj, "G10")))
+                else if (!last.TryGetValue(obj.Id, out known) || !XNode.DeepEquals(ToXml(FromXml(known), "G10"), ToXml(obj, "G10")))
                     info.ModifiedObjects.Add(obj);
             }
             foreach (var obj in model.Objects)
                 if (obj.IdGiven && updated.FindObject(obj.Id) == null && Keeps(filter, obj))
                     info.RemovedObjects.Add(obj);
+            Keep(path, updated.Objects);
             return info;
         }
     }

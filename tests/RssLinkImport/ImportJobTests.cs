@@ -123,13 +123,16 @@ namespace Tests.RssLinkImport
         }
 
         // After the model is made from the repository, a beam added there, a material changed and a beam
-        // removed reach the model through the Added / Modified / Removed lists.
+        // removed reach the model through the Added / Modified / Removed lists; what did not change there
+        // keeps its uid, and the removed beam's material goes with it.
         [Fact]
         public void UpdateFromRepositoryBringsAddedModifiedAndRemovedObjects()
         {
             string repository = Repository(), rss = Path.Combine(m_Dir, "Model.rss");
             using (var host = new LinkHost())
                 Assert.Equal(1, RunJob(host, l => { string m = ""; l.CreateFromRepository(host.Hwnd, rss, repository, ref m); return m; }));
+            Func<XElement, string[]> uids = x => x.Descendants().Where(e => e.Name == "Column" || e.Name == "Deck" || e.Name == "SlabEdge").Select(e => (string)e.Attribute("lUID")).ToArray();
+            var before = Model(rss);
             using (var host = new LinkHost())
             {
                 File.WriteAllText(repository, File.ReadAllText(repository)
@@ -144,6 +147,8 @@ namespace Tests.RssLinkImport
             var concrete = model.Descendants("Column").Where(c => (string)c.Attribute("eMaterial") == "EConcreteMat")
                 .Select(c => model.Descendants("Material").Single(m => (string)m.Attribute("lUID") == (string)c.Attribute("lMaterialID")));
             Assert.All(concrete, m => Assert.Equal("5", (string)m.Attribute("dFpc")));
+            Assert.Equal(uids(before), uids(model));
+            Assert.Equal(5, model.Descendants("Material").Count());
         }
 
         // Missing target: copied as it is without the GUI, written with it from the source read through the
