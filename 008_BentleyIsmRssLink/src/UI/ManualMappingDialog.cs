@@ -600,12 +600,6 @@ namespace Bentley.IsmRssLink.UI
             Close();
         }
 
-        private void btnCancel_Click(object sender, EventArgs e)
-        {
-            DialogResult = DialogResult.Cancel;
-            Close();
-        }
-
         private void ManualMappingDialog_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Closing through the window frame also ends with DialogResult.Cancel, so it reaches
@@ -780,7 +774,6 @@ namespace Bentley.IsmRssLink.UI
             this.btnCancel.TabIndex = 1;
             this.btnCancel.Text = "Cancel";
             this.btnCancel.UseVisualStyleBackColor = true;
-            this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
             // 
             // btnOk
             // 
