@@ -7,6 +7,7 @@ using System.Collections;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Xml;
 using System.Xml.Linq;
 using RAMDATAACCESSLib;
 
@@ -14,15 +15,19 @@ namespace RamDataAccess
 {
     internal static class ModelFile
     {
+        /// <summary>Keeps every string the link stores: characters XML does not allow (the link joins ids
+        /// with 0x1E) are written as character references and read back.</summary>
         public static void Save(Model model, string path)
         {
-            new XDocument(Write(model, "Model")).Save(path);
+            using (var writer = XmlWriter.Create(path, new XmlWriterSettings { Indent = true, CheckCharacters = false }))
+                new XDocument(Write(model, "Model")).Save(writer);
         }
 
         public static Model Load(string path)
         {
             var model = new Model();
-            Read(XDocument.Load(path).Root, model, model);
+            using (var reader = XmlReader.Create(path, new XmlReaderSettings { CheckCharacters = false, IgnoreWhitespace = true }))
+                Read(XDocument.Load(reader).Root, model, model);
             Bind(model, model);
             model.lNextUID = Math.Max(model.lNextUID, All(model).Max(e => e.lUID) + 1);
             return model;

@@ -45,8 +45,9 @@ namespace Tests.RssLinkImport
         }
 
         // Accepts the master-table dialog and the mapping dialog and carries on past the unmapped-items
-        // question, whichever of them the job opens; returns the status the host window received.
-        static int RunJob(LinkHost host, Func<Bentley.IsmRssLink.IsmRssLink, string> call)
+        // question, whichever of them the job opens; returns the status the host window received. A
+        // person's edits in the mapping dialog, if given, come first.
+        static int RunJob(LinkHost host, Func<Bentley.IsmRssLink.IsmRssLink, string> call, Action<Form> edit = null)
         {
             var done = new System.Threading.ManualResetEventSlim();
             var answerer = System.Threading.Tasks.Task.Run(() =>
@@ -63,6 +64,13 @@ namespace Tests.RssLinkImport
                     var form = question ?? open.LastOrDefault(f => f.GetType().Name == "MasterTableSelectionForm" || f.GetType().Name == "ManualMappingDialog");
                     if (form == null)
                         continue;
+                    if (edit != null && form.GetType().Name == "ManualMappingDialog")
+                    {
+                        System.Threading.Thread.Sleep(400);
+                        edit(form);
+                        edit = null;
+                        continue;
+                    }
                     if (!next.ContainsKey(form))
                         next[form] = DateTime.Now.AddMilliseconds(400);
                     if (DateTime.Now < next[form])
@@ -88,7 +96,9 @@ namespace Tests.RssLinkImport
 
         static XElement Model(string rss)
         {
-            return XDocument.Load(rss).Root;
+            // The model file writes the characters XML does not allow as character references.
+            using (var reader = System.Xml.XmlReader.Create(rss, new System.Xml.XmlReaderSettings { CheckCharacters = false }))
+                return XDocument.Load(reader).Root;
         }
 
         static string[] Labels(XElement model, string element)
@@ -202,6 +212,41 @@ namespace Tests.RssLinkImport
                 .Replace("<TableSection Id=\"SEC-W12\" StandardsOrganization=\"AISC\" SectionName=\"W12X26\" Name=\"W12X26\"", "<ParametricSection Id=\"SEC-W12\" Name=\"Beam section\""))));
             Assert.Equal(new[] { "", "", "", "" }, Labels(model, "Column"));
             Assert.Equal(new[] { "W12X26" }, Labels(model, "Beam"));
+        }
+
+        // A section mapped by hand: Cancel asks once and No keeps the dialog open with the mapping; OK
+        // saves it in the model (ids joined with 0x1E), and the next job reads the model back.
+        [Fact]
+        public void ASectionMappedByHandIsSavedAndReadBack()
+        {
+            string repository = Repository(t => t.Replace("Dimensions=\"9.73 0.435 7.96 0.29\"", "Dimensions=\"10 0.5 8 0.3\""));
+            string rss = Path.Combine(m_Dir, "Mapped.rss");
+            bool askedAgain = true, keptOpen = false;
+            using (var host = new LinkHost())
+                Assert.Equal(1, RunJob(host, l => { string m = ""; l.CreateFromRepository(host.Hwnd, rss, repository, ref m); return m; }, form =>
+                {
+                    LinkHost.AnswerLater("ManualSteelMappingForm", f =>
+                    {
+                        var shapes = LinkHost.Find<ListBox>(f, "lstShapes");
+                        shapes.SelectedIndex = shapes.FindStringExact("W10X33");
+                        LinkHost.Find<Button>(f, "btnOk").PerformClick();
+                    });
+                    form.Invoke(new Action(() =>
+                    {
+                        LinkHost.AllControls(form).OfType<ListView>().SelectMany(v => v.Items.Cast<ListViewItem>()).First(i => i.Text == "W10X33").Selected = true;
+                        Press(form, "Map...");
+                    }));
+                    form.BeginInvoke(new Action(() => Press(form, "Cancel")));
+                    LinkHost.Answer("MessageBoxForm", q => Press(q, "No"));
+                    System.Threading.Thread.Sleep(1500);
+                    askedAgain = LinkHost.Answer("MessageBoxForm", q => Press(q, "Yes"), 100);
+                    keptOpen = form.Visible;
+                }));
+            Assert.False(askedAgain);
+            Assert.True(keptOpen);
+            Assert.Equal(new[] { "", "", "W10X33", "W10X33" }, Labels(Model(rss), "Column"));
+            using (var host = new LinkHost())
+                Assert.Equal(1, RunJob(host, l => { string m = ""; l.UpdateFromRepository(host.Hwnd, rss, repository, ref m); return m; }));
         }
 
         // Stories are made in the order of their elevations, each as high as the distance to the one
