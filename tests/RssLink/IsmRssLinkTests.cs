@@ -66,30 +66,28 @@ namespace Tests.RssLink
             }
         }
 
-        // The dialog suggests <model name>.ism.dgn beside the model; accepting gives that path, the
-        // open dialog gives the file chosen, cancelling gives an empty path.
+        // The dialog suggests <model name>.ism.dgn beside the model; when that file exists, saving asks
+        // before overwriting it and opening accepts it; cancelling gives an empty path.
         [Fact]
         public void FileDialogsGiveTheChosenPathOrEmpty()
         {
             string dir = Path.Combine(Path.GetTempPath(), "rsslink-dlg-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             string rss = Path.Combine(dir, "Frame.rss");
-            string existing = Path.Combine(dir, "Other.ism.dgn");
+            string existing = Path.Combine(dir, "Frame.ism.dgn");
             File.WriteAllText(existing, "");
             try
             {
                 using (var host = new LinkHost())
                 {
                     var answered = LinkHost.AnswerLater("DialogForm", form => Press(form, "Save"));
+                    var overwrite = LinkHost.AnswerLater("MessageBoxForm", form => Press(form, "OK"));
                     string path = host.Call(l => { string p; l.SaveFileDialog(host.Hwnd, "Save repository", rss, out p); return p; });
                     Assert.True(answered.Result);
-                    Assert.Equal(Path.Combine(dir, "Frame.ism.dgn"), path);
+                    Assert.True(overwrite.Result);
+                    Assert.Equal(existing, path);
 
-                    answered = LinkHost.AnswerLater("DialogForm", form =>
-                    {
-                        LinkHost.AllControls(form).OfType<ComboBox>().First(c => c.Text == "Frame").Text = "Other.ism.dgn";
-                        Press(form, "Open");
-                    });
+                    answered = LinkHost.AnswerLater("DialogForm", form => Press(form, "Open"));
                     path = host.Call(l => { string p; l.OpenFileDialog(host.Hwnd, "Open repository", rss, out p); return p; });
                     Assert.True(answered.Result);
                     Assert.Equal(existing, path);

@@ -38,18 +38,25 @@ namespace Bentley.IsmRssLink.UI.FileDlgExtenders
             MSDialog.Filter = FileDlgFilter;
             // The standard dialog counts filters from 1.
             MSDialog.FilterIndex = FileDlgFilterIndex + 1;
-            // The extension is added here: the standard dialog would take only the last part of
-            // a double extension such as "ism.dgn" from the filter.
+            // The extension is added here, to the name handed to the dialog and to the name chosen:
+            // the standard dialog would take only the last part of a double extension such as
+            // "ism.dgn" from the filter.
             MSDialog.AddExtension = false;
             MSDialog.DefaultExt = FileDlgDefaultExt;
             MSDialog.ShowHelp = FileDlgShowHelp;
             MSDialog.CheckFileExists = FileDlgCheckFileExists;
             MSDialog.InitialDirectory = FileDlgInitialDirectory;
-            MSDialog.FileName = FileDlgFileName;
+            MSDialog.FileName = WithExtension(FileDlgFileName);
             var result = owner == null ? MSDialog.ShowDialog() : MSDialog.ShowDialog(owner);
-            if (result == DialogResult.OK && FileDlgAddExtension && !string.IsNullOrEmpty(FileDlgDefaultExt) && !Path.HasExtension(MSDialog.FileName))
-                MSDialog.FileName = MSDialog.FileName + "." + FileDlgDefaultExt;
+            if (result == DialogResult.OK)
+                MSDialog.FileName = WithExtension(MSDialog.FileName);
             return result;
+        }
+
+        private string WithExtension(string fileName)
+        {
+            return FileDlgAddExtension && !string.IsNullOrEmpty(FileDlgDefaultExt) && !string.IsNullOrEmpty(fileName) && !Path.HasExtension(fileName)
+                ? fileName + "." + FileDlgDefaultExt : fileName;
         }
     }
 }
