@@ -57,6 +57,9 @@ namespace Examples
       {
         string command = args.Length > 0 ? args[0] : "";
         string[] a = args.Skip(1).ToArray();
+        // A job's last word "cancel": the host cancels the job once it has started.
+        bool cancel = a.LastOrDefault() == "cancel";
+        if (cancel) a = a.Take(a.Length - 1).ToArray();
         m_Link = new IsmRssLink();
         m_Link.Init();
         int hwnd = Handle.ToInt32();
@@ -97,6 +100,7 @@ namespace Examples
             Console.Error.WriteLine("  updatefromrepository <model.rss> <repository>");
             Console.Error.WriteLine("  updaterepository2 [<filter dll> <filter class> <initializer>] <source> <target> [gui]");
             Console.Error.WriteLine("  exporttoifc <model.rss> <file.ifc>");
+            Console.Error.WriteLine("  a job's last word cancel: the host cancels the job once it has started");
             return 2;
         }
         if (message.Length > 0)
@@ -106,6 +110,14 @@ namespace Examples
           return 1;
         }
         Waiting = true;
+        if (cancel)
+        {
+          // CancelTask reaches the job once the job's thread has made its task, so it is called
+          // until the job's window message arrives.
+          var timer = new System.Windows.Forms.Timer { Interval = 100 };
+          timer.Tick += (s, e) => m_Link.CancelTask();
+          timer.Start();
+        }
         return 0;
       }
 

@@ -97,6 +97,12 @@ namespace Bentley.IsmRssLink.RssHandlers
 			for (int i = 0; i < numRssLoads; ++i)
 			{
 				StatusReportMethods.IncrementProgress(TaskContext.CurrentTask);
+				// A cancelled job stops here as the member handlers do, before a load is added to
+				// a surface member they did not export.
+				if (StatusReportMethods.IsCancelled(TaskContext.CurrentTask))
+				{
+					return;
+				}
 				SurfaceLoadWrapper rssLoad = allSurfaceLoads[i];
 
 				// Create new user case.
