@@ -176,20 +176,20 @@ namespace AS4100_98
         }
 
         /// <summary>
-        /// The sway factor is calculated only for sway members. For other frame types it stays
-        /// null, and a sway path would then read a null result.
+        /// The sway factor is calculated for every member that is not braced, since other frame
+        /// types are treated as sway. For braced members it stays null.
         /// </summary>
         private void CalculateDeltas()
         {
             M member = GetMember();
             // The x-axis sway factor depends on the t frame type, and the y-axis factor on the r
             // frame type.
-            if (member.FrameTypet == EFrameType.SwayMember)
+            if (member.FrameTypet != EFrameType.BracedMember)
             {
                 mDeltasx = mResultCalculator.CalculateIntermediateResult(GetDeltasx);   
             }
 
-            if (member.FrameTyper == EFrameType.SwayMember)
+            if (member.FrameTyper != EFrameType.BracedMember)
             {
                 mDeltasy = mResultCalculator.CalculateIntermediateResult(GetDeltasy);  
             }
