@@ -46,7 +46,7 @@ namespace AS4100_98
         /// <returns></returns>
         private double GetY2()
         {
-            return (GetSectionTotalDepth() + GetSectionTgc() -  mSection.tfBot / 2 ) / Math.Cos(Theta);
+            return (GetSectionTgc() -  mSection.tfBot / 2 ) / Math.Cos(Theta);
         }
         //--------------------------------------
         private void AssignSectionInformationForHaunchedI(CSectionClassifier Classifier, ASSteelDesignLibrary.IForce Force, double VariableDepth)
@@ -70,13 +70,13 @@ namespace AS4100_98
             }
             // The segments that are always added are two outstands of width (bfTop - tw)/2 and two
             // of width (bfBot - twBot)/2, each supported on one edge and using horizontal stress.
-            Classifier.AddSegment((mSection.bfTop - mSection.tw) / 2, mSection.tfBot, GetMaxThicknessMaterialFy(),
+            Classifier.AddSegment((mSection.bfTop - mSection.tw) / 2, mSection.tfTop, GetMaxThicknessMaterialFy(),
                                    EEdgesSupported.One, Force.HorizontalStressDistribution, false);
-            Classifier.AddSegment((mSection.bfTop - mSection.tw) / 2, mSection.tfBot, GetMaxThicknessMaterialFy(),
+            Classifier.AddSegment((mSection.bfTop - mSection.tw) / 2, mSection.tfTop, GetMaxThicknessMaterialFy(),
                                     EEdgesSupported.One, Force.HorizontalStressDistribution, false);
-            Classifier.AddSegment((mSection.bfBot -  mSection.twBot) / 2, mSection.tfTop, GetMaxThicknessMaterialFy(),
+            Classifier.AddSegment((mSection.bfBot -  mSection.twBot) / 2, mSection.tfBot, GetMaxThicknessMaterialFy(),
                                    EEdgesSupported.One, Force.HorizontalStressDistribution, false);
-            Classifier.AddSegment((mSection.bfBot - mSection.twBot) / 2, mSection.tfTop, GetMaxThicknessMaterialFy(),
+            Classifier.AddSegment((mSection.bfBot - mSection.twBot) / 2, mSection.tfBot, GetMaxThicknessMaterialFy(),
                                   EEdgesSupported.One, Force.HorizontalStressDistribution, false);
         }
         //------------------------------------
