@@ -89,6 +89,19 @@ namespace Tests.SteelAS4100
     }
 
     [Fact]
+    public void UnequalFlangesTakeTheSmallerShearBucklingFactor()
+    {
+      ISection s = new Sections().CreateBuiltUpI("WB600", 600, 200, 500, 8, 12, 3);
+      s.Area = 8700; s.IrrP = 400e6; s.IttP = 39e6; s.J = 180e3; s.Cw = 1e12;
+      s.SrrPPos = s.SrrPNeg = 1.3e6; s.SttPPos = s.SttPNeg = 170e3; s.ZrrP = 1.5e6; s.ZttP = 260e3;
+      IMemberDesignResults r = Design(s, 4000, f => f.Vr = 100e3);
+
+      // the 500 x 3 flange buckles: alpha = (82 / (500 / 3 * sqrt(320 / 250)))^2
+      double alpha = Math.Pow(82 / (500 / 3.0 * Math.Sqrt(320 / 250.0)), 2);
+      Assert.Equal(0.9 * alpha * 0.6 * 320 * (200 * 12 + 500 * 3), r.ShearCapacities.PhiVvr[0].Value, 0);
+    }
+
+    [Fact]
     public void TaperedMemberWithoutTaperMatchesThePrismaticMember()
     {
       Func<ISectionBuiltUpI> section = () =>

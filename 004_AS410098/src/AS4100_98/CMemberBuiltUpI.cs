@@ -119,13 +119,13 @@ namespace AS4100_98
         public override double? AlphaVUnstiffenedWeby(double WebFy) { return mDesignCode.AlphaVUnstiffenedWeb(WebFy, mSection.d - mSection.tfTop - mSection.tfBot, mSection.tw); }
 
         /// <summary>
-        /// Takes the larger of the two flange factors.
+        /// Takes the smaller of the two flange factors.
         /// </summary>
         public override double? AlphaVUnstiffenedWebx(double FlangeFy)
         {
             double AlphaVUnstiffenedWebTop = mDesignCode.AlphaVUnstiffenedWeb(FlangeFy, mSection.bfTop, mSection.tfTop);
             double AlphaVUnstiffenedWebBot = mDesignCode.AlphaVUnstiffenedWeb(FlangeFy, mSection.bfBot, mSection.tfBot);
-            return Math.Max(AlphaVUnstiffenedWebTop, AlphaVUnstiffenedWebBot);
+            return Math.Min(AlphaVUnstiffenedWebTop, AlphaVUnstiffenedWebBot);
         }
 
         public override double? AlphaD(double WebFy) { return mDesignCode.AlphaD(mSection.d - mSection.tfTop - mSection.tfBot, SpacingBetweenStiffeners.Value, AlphaVStiffenedWeb(WebFy).Value); }
