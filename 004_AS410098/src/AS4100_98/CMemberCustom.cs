@@ -400,13 +400,13 @@ namespace AS4100_98
 		// TC: Done on 17-7-2007
 		public override double ShearBucklingStiffenedWebCheck(double WebFy)
 		{
-			// Adds up the check from every non-join segment rather than taking the maximum.
+			// Takes the maximum check over every non-join segment.
 			Double MaxRatio = 0;
 			foreach (ISectionCustomSegment s in mSection.Segments)
 			{
 				if (!s.IsJoin)
 				{
-					MaxRatio += mDesignCode.ShearBucklingStiffenedWebCheck(WebFy, Math.Abs(s.Delta.T), s.Thickness);
+					MaxRatio = Math.Max(MaxRatio, mDesignCode.ShearBucklingStiffenedWebCheck(WebFy, Math.Abs(s.Delta.T), s.Thickness));
 				}
 			}
 			return MaxRatio;
