@@ -102,6 +102,17 @@ namespace Tests.SteelAS4100
     }
 
     [Fact]
+    public void BoxFlangePanelSlendernessUsesTheFlangeThickness()
+    {
+      ISection box = new Sections().CreateBoxShaped("B300", 300, 300, 10, 16);
+      box.Area = 15000; box.IrrP = box.IttP = 200e6; box.J = 300e6;
+      box.SrrPPos = box.SrrPNeg = box.SttPPos = box.SttPNeg = 1.3e6; box.ZrrP = box.ZttP = 1.5e6;
+      IMemberDesignResults r = Design(box, 4000, f => f.Vr = 100e3);
+
+      Assert.Equal((300 - 2 * 16) / 10.0 * Math.Sqrt(320 / 250.0), r.ShearIntermediateResults.LambdaWpr[0].Value, 9);
+    }
+
+    [Fact]
     public void TaperedMemberWithoutTaperMatchesThePrismaticMember()
     {
       Func<ISectionBuiltUpI> section = () =>

@@ -114,8 +114,8 @@ namespace AS4100_98
 
         public override double? LambdaWpx(double FlangeFy)
         {
-            // The clear flange width is divided by tw, not by the flange thickness tf.
-            return mDesignCode.PanelSlenderness(FlangeFy, mSection.B - 2 * mSection.tw, mSection.tw);
+            // The clear flange width is divided by the flange thickness tf.
+            return mDesignCode.PanelSlenderness(FlangeFy, mSection.B - 2 * mSection.tw, mSection.tf);
         }
 
         protected override double GetCalculatedktBending(ELocation Location)
