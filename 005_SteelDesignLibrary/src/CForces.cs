@@ -61,9 +61,11 @@ namespace SteelDesignLibrary
         public FS Clone()
         {
 
-            // MemberwiseClone copies fields only, so the clone shares this instance's mForces
-            // list.
-            return this.MemberwiseClone() as FS;
+            // MemberwiseClone copies fields only, so the clone is given its own copy of the
+            // mForces list.
+            CForces<CF, F, FS> c = (CForces<CF, F, FS>)this.MemberwiseClone();
+            c.mForces = new List<CF>(mForces);
+            return c as FS;
 
         }
 
