@@ -16,13 +16,13 @@ namespace SteelDesignLibrary
 
         public override double GetClearDistanceBetweenFlanges()
         {
-            // Subtracts three flange thicknesses. A negative result is possible when H < 3*tf.
-            return this.mSection.H - 3 * this.mSection.tf;
+            // Subtracts two flange thicknesses. A negative result is possible when H < 2*tf.
+            return this.mSection.H - 2 * this.mSection.tf;
         }
         public override double GetClearDistanceBetweenWebs()
         {
-            // Subtracts three web thicknesses, in the same form as the flange clearance.
-            return this.mSection.B - 3 * this.mSection.tw;
+            // Subtracts two web thicknesses, in the same form as the flange clearance.
+            return this.mSection.B - 2 * this.mSection.tw;
         }
         public override double GetDistanceBetweenFlangeCentroids()
         {
