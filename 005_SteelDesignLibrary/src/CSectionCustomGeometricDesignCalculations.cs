@@ -25,14 +25,14 @@ namespace SteelDesignLibrary
         }
         public override double GetClearDistanceBetweenWebs()
         {
-            // A segment counts toward this search only when it is not a join and its R extent is
+            // A segment counts toward this search only when it is not a join and its T extent is
             // nonzero.
             ISectionCustomSegment BackMostWebSegment = null;
             ISectionCustomSegment FrontMostWebSegment = null;
             foreach (ISectionCustomSegment wSection in this.mSection.Segments)
             {
                 ISectionCustomSegment Section = wSection;
-                if (Section.IsJoin || MathEx.IsZero(Section.Delta.R))
+                if (Section.IsJoin || MathEx.IsZero(Section.Delta.T))
                 {
                     continue;
                 }
@@ -154,8 +154,7 @@ namespace SteelDesignLibrary
             foreach (ISectionCustomSegment wSection in this.mSection.Segments)
             {
                 ISectionCustomSegment Section = wSection;
-                // A flange needs a nonzero R extent, the same test used by the web-clearance
-                // search.
+                // A flange needs a nonzero R extent.
                 if (Section.IsJoin || MathEx.IsZero(Section.Delta.R))
                 {
                     continue;
