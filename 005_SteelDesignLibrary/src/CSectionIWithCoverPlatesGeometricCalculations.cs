@@ -28,9 +28,9 @@ namespace SteelDesignLibrary
         }
         public override double GetDistanceBetweenFlangeCentroids()
         {
-            // Both calls pass t1 and b1, so the two flange centroids always come out equal.
+            // Each flange centroid is computed from its own cover plate dimensions.
             double Utbc = GetFlangeCentriod(this.mSection.t1, this.mSection.b1);
-            double Utbb = GetFlangeCentriod(this.mSection.t1, this.mSection.b1);
+            double Utbb = GetFlangeCentriod(this.mSection.t2, this.mSection.b2);
             return this.mSection.d - 2 * this.mSection.tf + Utbc + Utbb;
         }
         public override double GetAverageFlangeThickness()
