@@ -107,6 +107,8 @@ namespace Tests.Biaxial
       for (int i = 0; i < section.Rebars.Count; i++)
         section.Rebars[i].Bar = Bar("20");
       Assert.True(Design(calculator, section, code).Calculate(forces).CriticalRatio.Ratio >= 1);
+      // A load that even the largest bar fails finds no size.
+      Assert.False(calculator.Optimize(m_bars, section, m_concrete, m_steel, code, Forces((9000, 900, 900)), 36));
     }
 
     [Fact]

@@ -46,7 +46,7 @@ namespace BiaxialInteraction.Calculator
 
         public bool Optimize(ICurveForcesData Forces, int ThetaSteps)
         {
-            int FI = this.mBars.Count - 1;
+            int FI = this.mBars.Count;
             int II = 0;
             // Search starts at the middle size; II and FI bound the passing and failing range.
             int Index = this.mBars.Count / 2;
