@@ -34,7 +34,7 @@ namespace BiaxialInteraction.DesignCode
             }
 
             const double es1 = 1.8 / 100;
-            const double es2 = 5 / 1000;
+            const double es2 = 5d / 1000;
 
             // The result is 0.6 below es1 and 0.9 above es2, with a linear ramp of slope 6/7
             // between them.
