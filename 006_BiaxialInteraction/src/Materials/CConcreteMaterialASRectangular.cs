@@ -20,7 +20,7 @@ namespace BiaxialInteraction.Materials
 			double lFirstDiv = 28.0 * Stress.MPa;
 			const double lSecondDiv = 0.007;
 
-			double lStress = 0.85 - lSecondDiv * (fc - lFirstDiv);
+			double lStress = 0.85 - lSecondDiv * (fc - lFirstDiv) / Stress.MPa;
 
 			// gamma is clamped to [0.65, 0.85]; with fc at 28 MPa it is 0.85, so stress starts at
 			// 0.15 times Epsilon.
