@@ -84,6 +84,15 @@ namespace Tests.Biaxial
     }
 
     [Fact]
+    public void ConcreteCarriesNoTensionUnderAConcentricTensileLoad()
+    {
+      // -500 kN on 400 x 400 mm, 4 bars of 25 mm: the bars alone carry it, e = P / (Es As).
+      IBiaxialSection section = m_host.Sections.CreateRectangular(400, 400, 40, Bar("25"), 2, 2);
+      foreach (IConcreteMaterial concrete in new[] { m_host.CreateConcreteMaterialENBilinear(0.0035, 30, 0.85, 1.5) })
+        Assert.Equal(-500e3 / (200000 * 1964.0), m_host.CreatePMMCalculator().CalculateStressedSection(section, m_steel, concrete, Forces((-500, 0, 0))[0]).Epsilon, 6);
+    }
+
+    [Fact]
     public void GbConcreteRisesAsAParabolaToItsPeakStrain()
     {
       // fcu 30 MPa: e0 = 0.002 + 0.5 (30 - 50) 1e-5 = 0.0019, design fc = 0.88 0.76 30 / 1.4 = 14.3, n = 2.

@@ -33,10 +33,10 @@ namespace BiaxialInteraction.Materials
 
         public override double GetStress(double Strain)
         {
+            if (Strain < 0) return 0;
             if (Strain < this.mEc3)
             {
-                // Linear branch up to mEc3, then constant; negative strain gives negative stress
-                // here.
+                // Linear branch up to mEc3, then constant; negative strain gives zero stress.
                 return this.mFcd * (Strain / this.mEc3);
             }
             else
