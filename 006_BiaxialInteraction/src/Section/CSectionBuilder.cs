@@ -85,14 +85,14 @@ namespace BiaxialInteraction.Section
 
             Section.Rebars.Add(Bar, FreeCover + Bar.Diameter / 2, TF / 2);
             Section.Rebars.Add(Bar, BF / 2, TF / 2);
-            Section.Rebars.Add(Bar, BF / 2, -D + TW + FreeCover);
+            Section.Rebars.Add(Bar, BF / 2, -D + TF + FreeCover + Bar.Diameter / 2);
             Section.Rebars.Add(Bar, BF - FreeCover - Bar.Diameter / 2, TF / 2);
 
             // Each flange half takes about half of NBF less 2 bars, and MathEx.ZERO pushes exact
             // halves to round upwards.
             ToolsSection.MiddleBar(Section.Rebars, BF/2, TF/2, BF, TF, FreeCover, Bar, false, NBF, (int)(Math.Round(NBF * 1.0 / 2.0 + MathEx.ZERO)) - 2);
             ToolsSection.MiddleBar(Section.Rebars, FreeCover + Bar.Diameter/2, TF / 2, BF, TF, FreeCover, Bar, false, NBF, (int)(Math.Round(NBF * 1.0 / 2.0 + MathEx.ZERO)) - 2);
-            ToolsSection.MiddleBar(Section.Rebars, BF/2, -D + TW + FreeCover, D + TW/2, TW, FreeCover, Bar, true, ND, ND - 2);
+            ToolsSection.MiddleBar(Section.Rebars, BF/2, -D + TF + FreeCover + Bar.Diameter / 2, D + TW/2, TW, FreeCover, Bar, true, ND, ND - 2);
 
             return Section;
         }
