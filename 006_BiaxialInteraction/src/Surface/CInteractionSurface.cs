@@ -139,8 +139,11 @@ namespace BiaxialInteraction.Surface
             xyz SecondPoint;
             if (MathEx.IsZero(Force.Mu))
             {
-                // With zero moment, a unit moment direction gives the line a horizontal direction.
-                SecondPoint = new xyz(1, 0, Force.P);
+                // With zero moment, the line runs vertically through the load's axial value; when the
+                // load sits on the center, a unit moment direction gives the line a horizontal direction.
+                SecondPoint = new xyz(0, 0, Force.P);
+                if (MathEx.IsZero(Center.DistanceToPoint(SecondPoint)))
+                    SecondPoint = new xyz(1, 0, Force.P);
             }
             else
             {
