@@ -255,7 +255,7 @@ namespace Bentley.IsmRssLink
             int panelReinfZonesCount = wallPanelReinfZones.GetCount();
             IIsmPoint3D locationVector = rssWall.GetLocationVector();
             IIsmPoint3D[] wallIsmPoints = rssWall.GetIsmPolygon();
-            double wallLength = wallIsmPoints[1].Distance(wallIsmPoints[2]);
+            double wallLength = wallIsmPoints[0].Distance(wallIsmPoints[1]);
             for (int reinfZoneIndex = 0; reinfZoneIndex < panelReinfZonesCount; reinfZoneIndex++)
             {
                 RAMDATAACCESSLib.IWallPanelReinfZone manReinfZone = wallPanelReinfZones.GetAt(reinfZoneIndex);
