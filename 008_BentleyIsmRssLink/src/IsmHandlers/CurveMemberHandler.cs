@@ -2248,6 +2248,8 @@ namespace Bentley.IsmRssLink.IsmHandlers
                     }
 
                     RAMDATAACCESSLib.ILayoutBeam layoutBeam = GetLayoutBeamForWebOpening(beamSegments, dHorDist, out double relativeHorDist);
+                    if (layoutBeam == null)
+                        continue;
 
                     RAMDATAACCESSLib.ILWebOpening leWebOpenings = layoutBeam.GetWebOpenings();
                     var x = leWebOpenings.Add(relativeHorDist, shape, dHeight, dWidth);
