@@ -178,6 +178,8 @@ namespace Bentley.IsmRssLink.IsmHandlers
         private void ModifyGrid (IIsmGrid ismGrid)
         {
             GridSystemWrapper rssGridSystem = GridSystemHandler.FindGridSystemById (RssData, ismGrid.Id);
+            if (rssGridSystem == null)
+                return;
             string gridSystemName = ismGrid.Name;
             // The ISM name is kept as is when it matches the current label ignoring case.
             // Otherwise a unique name is derived, and the system's own current label also counts
@@ -284,6 +286,8 @@ namespace Bentley.IsmRssLink.IsmHandlers
         private void RemoveGrid (IIsmGrid ismGrid)
         {
             GridSystemWrapper rssGridSystem = GridSystemHandler.FindGridSystemById (RssData, ismGrid.Id);
+            if (rssGridSystem == null)
+                return;
             // Floor types are cleared before the system is deleted, so none keep an id that refers
             // to a deleted grid system.
             UnassignGridFromFloortypes (rssGridSystem);
