@@ -213,18 +213,19 @@ namespace Bentley.IsmRssLink.IsmHandlers
             {
                 double elevation = 12.0;
                 string unit = "ft";
+                double conversion = 1.0 / 12.0;
                 if (RssData.Units != EUnits.eENGLISH)
                 {
-                    elevation *= 0.0254;
+                    conversion = 0.0254;
                     unit = "m";
                 }
 
-                string message = String.Format(StringTable.ids_CouldNotDeduceStories, elevation, unit);
+                string message = String.Format(StringTable.ids_CouldNotDeduceStories, elevation * conversion, unit);
                 StatusReportMethods.ReportWarning(TaskContext.CurrentTask, message, StringTable.ids_ModelStoriesId,
                     LogMessage.IdType.Unknown);
-                // The fallback story is added at 12 regardless of units. In metric units only the
-                // reported value is converted, as 12 × 0.0254 = 0.3048 m.
-                newStories.Add(new StoryElement("Story0", 12));
+                // The fallback story is added at 12 regardless of units. Only the reported value
+                // is converted, as 12 × 0.0254 = 0.3048 m in metric units.
+                newStories.Add(new StoryElement("Story0", elevation));
             }
 
             return newStories;
@@ -422,7 +423,8 @@ namespace Bentley.IsmRssLink.IsmHandlers
                     // lower of that story and the lowest member point.
                     double zValue = GetLowestZValue();
                     elevation = (zValue < elevation) ? zValue : elevation;
-                    var point = new SCoordinate { dZLoc = elevation };
+                    var point = RssData.Model.sOrigin;
+                    point.dZLoc = elevation;
                     RssData.Model.sOrigin = point;
                 }
 
