@@ -450,7 +450,6 @@ namespace Bentley.IsmRssLink {
                 // all of them have finished.
                 handlers.ForEach(x => x.HandleObjects());
                 taskReporter.ReportState(new ProgressBarMessage(string.Empty));
-                taskReporter.ReportCompleted();
                 if(TaskContext.CurrentTask.CancellationPending) {
                     taskReporter.ReportCancelled();
                 } else {
@@ -960,7 +959,7 @@ namespace Bentley.IsmRssLink {
                     newProjectAppInfo.UpdatedModel.ToGlobalCoordinates(cs);
                     ismData.Model.ShadowModel.ToGlobalCoordinates(cs);
                     // This undoes the story shift of the earlier translation to local coordinates.
-                    ElevateStories(ismData, -mapDialog.Offsets["z"]);
+                    ElevateStories(ismData, mapDialog.Offsets["z"]);
 
                     // A second pass with its own reporter applies only the updated ISM content to
                     // the model, and the log form switches to it.
@@ -1124,7 +1123,6 @@ namespace Bentley.IsmRssLink {
             try {
                 handlers.ForEach(x => x.HandleObjects());
                 taskReporter.ReportState(new ProgressBarMessage(string.Empty));
-                taskReporter.ReportCompleted();
                 if(TaskContext.CurrentTask.CancellationPending) {
                     taskReporter.ReportCancelled();
                 } else {
@@ -1138,8 +1136,8 @@ namespace Bentley.IsmRssLink {
             rssData.Close(false);
 
             if(TaskContext.CurrentTask.TaskStatus == TaskReporter.Status.Completed) {
-                // modelSaved is never changed, so a Completed task always reports Completed to the
-                // host.
+                // modelSaved is never changed, so a Completed task reports Completed to the host
+                // unless the write throws, which reports Exception.
                 var modelSaved = true;
                 this.DisableLogWindowCloseButton();
                 try {
@@ -1149,6 +1147,10 @@ namespace Bentley.IsmRssLink {
                     ismData.Api.Command("Api2.WriteIfc", args);
                 } catch(Exception ex) {
                     taskReporter.ReportException(ex);
+                    this.EnableLogWindowCloseButton();
+                    this.ReportStatus(TaskReporter.Status.Exception);
+                    TaskContext.CurrentTask = null;
+                    return;
                 }
                 this.EnableLogWindowCloseButton();
                 this.ReportStatus((modelSaved ? TaskReporter.Status.Completed : TaskReporter.Status.Cancelled));

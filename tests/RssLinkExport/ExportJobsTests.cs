@@ -122,6 +122,17 @@ namespace Tests.RssLinkExport
             }
         }
 
+        // A write that fails (the target's folder does not exist) reaches the host as Exception, not Completed.
+        [Fact]
+        public void ExportToIfcReportsAFailedWrite()
+        {
+            using (var run = new ExportRun())
+            {
+                string ifc = Path.Combine(run.Folder, "missing", "Frame.ifc");
+                Assert.Equal(3, ExportRun.Job((l, hwnd) => { string m = ""; l.ExportToIfc(hwnd, run.Rss, ifc, ref m); return m; }));
+            }
+        }
+
         // Rebar export off: no bars; reactions unfactored (the larger live-load combinations) times
         // the scale factor at the service limit state; reactions off: none.
         [Fact]
