@@ -22,7 +22,7 @@ namespace Bentley.IsmRssLink.Mappings {
                 ismSection = ismModel.FindObject(ismId) as IIsmSection;
             }
             // no match found, try bestguess
-            if (ismSection == null && ismId == null) {
+            if (ismSection == null && string.IsNullOrEmpty(ismId)) {
                 ismSection = FindRectangleSection(ismModel, otherSectionProperty);
                 if (ismSection != null) {
                     return ismSection;
@@ -30,7 +30,7 @@ namespace Bentley.IsmRssLink.Mappings {
             }
             // no match found
             if (ismSection == null) {
-                if (ismModel.ShadowModel != null && ismId == null) {
+                if (ismModel.ShadowModel != null && string.IsNullOrEmpty(ismId)) {
                     var shadowSection = FindRectangleSection(ismModel.ShadowModel, otherSectionProperty);
 
                     // A match in the shadow model gives only its id, so the new section added
