@@ -545,8 +545,10 @@ namespace Bentley.IsmRssLink.Mappings
 
         private static void LoadSteelJoists(string defaultSteelJoistTable, string constantShearJoistTable)
         {
-            var fileContent = FileUtils.ReadTextFile(defaultSteelJoistTable);
-            fileContent.AddRange(FileUtils.ReadTextFile(constantShearJoistTable));
+            var fileContent = FileUtils.ReadTextFile(defaultSteelJoistTable) ?? new List<string>();
+            var constantShearContent = FileUtils.ReadTextFile(constantShearJoistTable);
+            if (constantShearContent != null)
+                fileContent.AddRange(constantShearContent);
             LoadSteelJoists(fileContent);
         }
 
