@@ -518,9 +518,9 @@ namespace Bentley.IsmRssLink {
                 if (commentIndex != -1) {
                     lineValue = lineValue.Remove(commentIndex);
                 }
-                // The split is on single spaces, so two spaces in a row give an empty token and
-                // shift the area and diameter columns.
-                var barDataLine = lineValue.Split(' ');
+                // The split is on spaces, and runs of spaces give no empty tokens, so aligned
+                // columns keep the area and diameter in place.
+                var barDataLine = lineValue.Split(new[] {' '}, StringSplitOptions.RemoveEmptyEntries);
                 // Lines with fewer than three tokens are skipped. This covers blank lines, pure
                 // comment lines and the units marker line.
                 if (barDataLine.Length < 3)
