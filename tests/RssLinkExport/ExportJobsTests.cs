@@ -98,6 +98,21 @@ namespace Tests.RssLinkExport
             }
         }
 
+        // Two pieces of one beam (one Ism id) that both have zero length are left out; the export goes on.
+        [Fact]
+        public void ABeamOfZeroLengthPiecesIsLeftOut()
+        {
+            ExportRun.SetOptions();
+            using (var run = new ExportRun())
+            {
+                string piece = " eMaterial=\"ESteelMat\" lMaterialID=\"56\" strSectionLabel=\"W12X26\" x1=\"0\" y1=\"120\" x2=\"0\" y2=\"120\"><Value name=\"IsmId\">PIECES</Value></Beam>";
+                File.WriteAllText(run.Rss, File.ReadAllText(run.Rss).Replace("x1=\"288\" y1=\"0\" x2=\"288\" y2=\"240\" />",
+                    "x1=\"288\" y1=\"0\" x2=\"288\" y2=\"240\" /><Beam lUID=\"201\"" + piece + "<Beam lUID=\"202\"" + piece));
+                Assert.Equal(1, run.CreateRepository(withGui: true));
+                Assert.Equal(12, ExportRun.Objects(run.Read(), "CurveMember").Count());
+            }
+        }
+
         // One IFC entity per exported curve and surface member; a concrete tee beam's profile has its depth,
         // flange width, web thickness and flange thickness.
         [Fact]

@@ -128,8 +128,12 @@ namespace Bentley.IsmRssLink.RssHandlers
                     }
                 });
                 // Zero-length segments are reported and then dropped. If every segment in the
-                // group is zero length, the list is empty and beams[0] below throws.
+                // group is zero length, the group is skipped.
                 beams.RemoveAll(x => x.LocationLine.Length < 0.0001);
+                if (beams.Count == 0)
+                {
+                    continue;
+                }
 
                 var combineWebOpenings = new List<BeamWebOpeningWrapper>();
                 var prev = beams[0].LocationLine;
