@@ -194,15 +194,15 @@ namespace Bentley.IsmRssLink.RssHandlers {
                     sameIdColumns[0].LocationLine = GeometryUtils.Api.NewLineSegment3D( s, e );
                     sameIdColumns[0].Segments = sameIdColumns.Count;
 
-                    // Top fixities come from the lowest piece and bottom fixities from the highest
-                    // piece, matching the start and end of the merged line.
-                    sameIdColumns[0].MajAxisBendFixedTopStart = sameIdColumns[0].Element.bMajAxisBendFixedTop == 1;
-                    sameIdColumns[0].MinAxisBendFixedTopStart = sameIdColumns[0].Element.bMinAxisBendFixedTop == 1;
-                    sameIdColumns[0].TorFixedTopStart = sameIdColumns[0].Element.bTorFixedTop == 1;
+                    // Top fixities come from the highest piece and bottom fixities from the lowest
+                    // piece, matching the real top and bottom of the merged line.
+                    sameIdColumns[0].MajAxisBendFixedTopStart = sameIdColumns[sameIdColumns.Count - 1].Element.bMajAxisBendFixedTop == 1;
+                    sameIdColumns[0].MinAxisBendFixedTopStart = sameIdColumns[sameIdColumns.Count - 1].Element.bMinAxisBendFixedTop == 1;
+                    sameIdColumns[0].TorFixedTopStart = sameIdColumns[sameIdColumns.Count - 1].Element.bTorFixedTop == 1;
 
-                    sameIdColumns[0].MajAxisBendFixedBotEnd = sameIdColumns[sameIdColumns.Count - 1].Element.bMajAxisBendFixedBot == 1;
-                    sameIdColumns[0].MinAxisBendFixedBotEnd = sameIdColumns[sameIdColumns.Count - 1].Element.bMinAxisBendFixedBot == 1;
-                    sameIdColumns[0].TorFixedBotEnd = sameIdColumns[sameIdColumns.Count - 1].Element.bTorFixedBot == 1;
+                    sameIdColumns[0].MajAxisBendFixedBotEnd = sameIdColumns[0].Element.bMajAxisBendFixedBot == 1;
+                    sameIdColumns[0].MinAxisBendFixedBotEnd = sameIdColumns[0].Element.bMinAxisBendFixedBot == 1;
+                    sameIdColumns[0].TorFixedBotEnd = sameIdColumns[0].Element.bTorFixedBot == 1;
 
                     // Only the lowest wrapper is added. The other pieces are left out of
                     // columnList.
