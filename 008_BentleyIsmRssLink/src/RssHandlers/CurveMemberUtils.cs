@@ -46,7 +46,10 @@ namespace Bentley.IsmRssLink.RssHandlers
                 copySection = ismData.Model.FindParametricSection(ssParamSect.Id);
                 if (copySection == null)
                 {
-                    copySection = ismData.Model.AddParametricSection(ssParamSect.Id, ((IIsmFixedParametricSection)ssParamSect).ParametricShapeKind().Value);
+                    IIsmFixedParametricSection ssFixedSect = ssParamSect as IIsmFixedParametricSection;
+                    if (ssFixedSect == null)
+                        return null;
+                    copySection = ismData.Model.AddParametricSection(ssParamSect.Id, ssFixedSect.ParametricShapeKind().Value);
                     copySection.CopyAllShadowProperties();
                 }
             }
