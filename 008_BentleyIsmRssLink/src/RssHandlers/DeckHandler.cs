@@ -246,6 +246,7 @@ namespace Bentley.IsmRssLink.RssHandlers
                     // Drop caps never become slabs of their own here.
                     if (rssdeck.IsDropCap) continue;
                     IIsmSurfaceMember ismSlab = null;
+                    IIsmSurfaceMember firstSlab = null;
                     var ismMaterial = m_SlabMapping.GetDeckType(rssdeck);
                     string ismId = ismMapping.GetIsmId(rssdeck.Element.lUID);
 
@@ -270,6 +271,7 @@ namespace Bentley.IsmRssLink.RssHandlers
                         }
 
                         ismSlab = m_IsmData.Model.AddSurfaceMember(ismId);
+                        if (firstSlab == null) firstSlab = ismSlab;
                         ismSlab.CopyAllShadowProperties();
                         ismSlab.Use = IsmSurfaceMemberUse.SurfaceMember;
 
@@ -319,13 +321,13 @@ namespace Bentley.IsmRssLink.RssHandlers
                         ismSlab.PutInStandardForm();
                     }
 
-                    // The mapping keeps only the last slab created for the deck. When every
+                    // The mapping keeps only the first slab created for the deck. When every
                     // polygon was non-planar, no slab exists and nothing is recorded.
-                    if (ismSlab == null) continue;
+                    if (firstSlab == null) continue;
 
                     // Stored per deck UID so that the next transfer can look up the same
                     // identifier through GetIsmId.
-                    ismMapping.SetIsmId(rssdeck.Element.lUID, ismSlab.Id);
+                    ismMapping.SetIsmId(rssdeck.Element.lUID, firstSlab.Id);
                 }
                 catch (Exception e)
                 {
