@@ -387,6 +387,9 @@ namespace Bentley.IsmRssLink.RssHandlers
             // IsolateFloorType runs before the delete, which suggests the removal is meant to
             // touch this story alone and not other stories sharing the floor type.
             Story.IsolateFloorType();
+            floorType = Story.GetFloorType();
+            if (floorType == null)
+                return;
             RAMDATAACCESSLib.IDecks decks = floorType.GetDecks();
             if (decks != null)
                 decks.Delete(Element.lUID);
