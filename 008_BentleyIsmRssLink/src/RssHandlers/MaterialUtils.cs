@@ -553,7 +553,7 @@ namespace Bentley.IsmRssLink.RssHandlers
             
             // A non-positive modulus switches the calc mode to derived method 1, so the lookup
             // will match this concrete for later requests without a modulus.
-            if (concreteMaterial.dElasticModulus > 0)
+            if (memUse != EUniqueMemberTypeID.eMemberTypeLSupportRebar && concreteMaterial.dElasticModulus > 0)
             {
                 fakeIsmConcrete.SpecifiedElasticModulus = concreteMaterial.dElasticModulus;
                 fakeIsmConcrete.ElasticModulusCalc = IsmConcretePropertyCalc.kDirectEntry;
@@ -563,7 +563,7 @@ namespace Bentley.IsmRssLink.RssHandlers
 
             // The tensile strength follows the same rule: positive means direct entry, anything
             // else means derived method 1.
-            if (concreteMaterial.dFct > 0)
+            if (memUse != EUniqueMemberTypeID.eMemberTypeLSupportRebar && concreteMaterial.dFct > 0)
             {
                 fakeIsmConcrete.SpecifiedTensileStrength = concreteMaterial.dFct;
                 fakeIsmConcrete.TensileStrengthCalc = IsmConcretePropertyCalc.kDirectEntry;
