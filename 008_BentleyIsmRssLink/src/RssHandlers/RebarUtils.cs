@@ -126,12 +126,12 @@ namespace Bentley.IsmRssLink.RssHandlers
                         case IWallPanelExtensionMethods.BarCurtainPlacement.Left:
                         case IWallPanelExtensionMethods.BarCurtainPlacement.Right:
                             // Outer curtains: the offset is shortened by the largest horizontal
-                            // radius, and smaller bars add their own radius back, so each bar's
-                            // face lines up with the largest bar's face.
+                            // radius, and smaller bars are moved in by the difference in radius, so
+                            // each bar's inner face lines up with the largest bar's inner face.
                             var length = vector.Magnitude() - maxHorBarRadius;
                             if (!MathUtils.DoubleEqualsTiny(radius, maxHorBarRadius))
                             {
-                                length += radius;
+                                length -= maxHorBarRadius - radius;
                             }
                             vector = vector.UnitVector().Times(length);
                             break;
@@ -1277,7 +1277,7 @@ namespace Bentley.IsmRssLink.RssHandlers
             ismTieRebar.LayoutPath = layoutPath;
             ismTieRebar.Spacing = beamLine.fBarSpacing;
             ismTieRebar.Material = ismRebarMaterial;
-            ismTieRebar.Use = IsmRebarUse.Longitudinal;
+            ismTieRebar.Use = IsmRebarUse.Shear;
             ismTieRebar.SetSAxisTAxis(ismBeam.Orientation.CrossProduct(offsetLocation.UnitVector()).UnitVector(), ismBeam.Orientation);
             ismTieRebar.PutInStandardForm();
         }
@@ -1783,6 +1783,7 @@ namespace Bentley.IsmRssLink.RssHandlers
                     case RebarUtils.BarType.Tie:
                         id = GetRebarId<Tand>(ismData.Model, _rebarIsmIds);
                         perpBand = ismColumn.AddRectangleTieRebar(id);
+                        perpBand.CopyAllShadowProperties();
                         rebarIsmIds.Add(perpBand.Id);
                         var rectBand = perpBand as Tand;
                         if (isCircVBE)
@@ -1808,6 +1809,7 @@ namespace Bentley.IsmRssLink.RssHandlers
                     case RebarUtils.BarType.Circular:
                         id = GetRebarId<IIsmCircleTieRebar>(ismData.Model, _rebarIsmIds);
                         perpBand = ismColumn.AddCircleTieRebar(id);
+                        perpBand.CopyAllShadowProperties();
                         rebarIsmIds.Add(perpBand.Id);
                         var circSpiralStirrup = perpBand as IIsmCircleTieRebar;
                         circSpiralStirrup.Diameter = long_a - 2 * (clearcov + (tieBarDiameter / 2));
@@ -1816,13 +1818,13 @@ namespace Bentley.IsmRssLink.RssHandlers
                     default:
                         id = GetRebarId<IIsmSpiralTieRebar>(ismData.Model, _rebarIsmIds);
                         perpBand = ismColumn.AddSpiralTieRebar(id);
+                        perpBand.CopyAllShadowProperties();
                         rebarIsmIds.Add(perpBand.Id);
                         var circSpiral = perpBand as IIsmSpiralTieRebar;
                         circSpiral.Diameter = long_a - 2 * (clearcov + (tieBarDiameter / 2));
                         break;
                 }
 
-                perpBand.CopyAllShadowProperties();
                 perpBand.Use = IsmRebarUse.Shear;
                 perpBand.Material = tieRebarMaterial;
                 perpBand.LayoutPath = segment;
