@@ -58,7 +58,7 @@ namespace Bentley.IsmRssLink
             foreach (string line in fileLines)
             {
                 string trimLine = line.Trim();
-                if (!String.IsNullOrEmpty(line))
+                if (!String.IsNullOrEmpty(trimLine))
                 {
                     // A line that is exactly a section name, in any case, switches the current
                     // section. Data lines before the first header, including the units line, are
