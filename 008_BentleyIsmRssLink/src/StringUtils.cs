@@ -97,7 +97,7 @@ namespace Bentley.IsmRssLink
                 if (str[i] == 0)
                     return Result;
                 else
-                    Result += Convert.ToChar(str[i]);
+                    Result += (char)(byte)str[i];
             }
             return string.Empty;
         }
