@@ -65,10 +65,9 @@ namespace Bentley.IsmRssLink.UI
             MaximumSize = new Size(m_MaxWidth, m_MinimumHeight);
             MinimumSize = new Size(Width, m_MinimumHeight);
 
-            // This is the height used the first time details are shown. If Height were 480 and the
-            // minimum 180, the value is (960 - 180) * 3 = 2340, and SwitchDetails clamps it to the
-            // 7000 cap it sets just before.
-            m_LastHeight = (Height * 2 - m_MinimumHeight) * 3;
+            // This is the height used the first time details are shown. It is the current form
+            // height, and SwitchDetails raises it to the expanded minimum when it is smaller.
+            m_LastHeight = Height;
             
             m_MinimumWidth = Width;
 
