@@ -49,7 +49,7 @@ namespace Bentley.IsmRssLink.UI
                 // shared-model side get a composite entry.
                 if (ismDeck.UsedByCompositeDecks.Count == 0) continue; //This is not checking that these decks are actually used inside the Diaphragm Material Listing.
                 //TFS# 182181 - Cannot actually check for usage in Diaphragm Material Listing.
-                if (Mappings.Find(x => x.IsmDataMatch(ismDeck)) == null)
+                if (Mappings.Find(x => x.IsmDataMatch(ismDeck) && x.RssDeckType == EDeckType.eCompDeck) == null)
                 {
                     Mappings.Add(new TableSteelDeckMapping(EDeckType.eCompDeck, ismDeck));
                 }
@@ -66,7 +66,7 @@ namespace Bentley.IsmRssLink.UI
                 // modifier refers to it.
                 if (ismDeck.UsedBySurfaceMembers.Count == 0 && ismDeck.UsedBySurfaceMemberModifiers.Count == 0) continue;
 
-                // Unlike the composite check, a match also needs the noncomposite type, so a deck
+                // As in the composite check, a match also needs the deck type, here noncomposite, so a deck
                 // already paired as composite still gets its own noncomposite entry.
                 if (Mappings.Find(x => x.IsmDataMatch(ismDeck) && x.RssDeckType == EDeckType.eNonCompDeck) == null)
                 {
