@@ -347,12 +347,22 @@ namespace Bentley.IsmRssLink.UI
             return -minElevation.Value;
         }
 
+        private static bool TryParseText(string inString, out double outValue)
+        {
+            // Reads the text as StringToDouble does. Where the user's decimal separator is a comma,
+            // a comma is refused rather than read as a group separator.
+            NumberStyles styles = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator == ","
+                ? NumberStyles.Float
+                : NumberStyles.Float | NumberStyles.AllowThousands;
+            return double.TryParse(inString, styles, CultureInfo.InvariantCulture, out outValue);
+        }
+
         private bool ValidateCoordinateInputs()
         {
             double outValue;
-            return double.TryParse(textBoxCoordinateX.Text, out outValue) &&
-                   double.TryParse(textBoxCoordinateY.Text, out outValue) &&
-                   double.TryParse(textBoxCoordinateZ.Text, out outValue);
+            return TryParseText(textBoxCoordinateX.Text, out outValue) &&
+                   TryParseText(textBoxCoordinateY.Text, out outValue) &&
+                   TryParseText(textBoxCoordinateZ.Text, out outValue);
         }
 
         // 0 - pass
@@ -362,20 +372,20 @@ namespace Bentley.IsmRssLink.UI
         {
             double outValue;
             // Disabled boxes are skipped, so their text may be anything. SetNodeGenerationData
-            // still parses every box, though.
-            if ((textBoxGenerationConectionProximity.Enabled) && (!double.TryParse(textBoxGenerationConectionProximity.Text, out outValue)))
+            // keeps the previous value for a disabled box whose text does not parse.
+            if ((textBoxGenerationConectionProximity.Enabled) && (!TryParseText(textBoxGenerationConectionProximity.Text, out outValue)))
             {
                 return 1;
             }
 
-            if ((textBoxGenerationNodeMergingTolerance.Enabled) && (!double.TryParse(textBoxGenerationNodeMergingTolerance.Text, out outValue)))
+            if ((textBoxGenerationNodeMergingTolerance.Enabled) && (!TryParseText(textBoxGenerationNodeMergingTolerance.Text, out outValue)))
             {
                return 1;
             }
             
             if (textBoxGenerationNodeMemberSeparationFactor.Enabled)
             {
-                if (!double.TryParse(textBoxGenerationNodeMemberSeparationFactor.Text, out outValue))
+                if (!TryParseText(textBoxGenerationNodeMemberSeparationFactor.Text, out outValue))
                 {
                     return 1;
                 }
@@ -387,12 +397,12 @@ namespace Bentley.IsmRssLink.UI
                 }
             }
 
-            if ((textBoxAlignmentPlaneTolerances.Enabled) && (!double.TryParse(textBoxAlignmentPlaneTolerances.Text, out outValue)))
+            if ((textBoxAlignmentPlaneTolerances.Enabled) && (!TryParseText(textBoxAlignmentPlaneTolerances.Text, out outValue)))
             {
                 return 1;
             }
 
-            if ((textBoxAlignmentNodeMergingTolerances.Enabled) && (!double.TryParse(textBoxAlignmentNodeMergingTolerances.Text, out outValue)))
+            if ((textBoxAlignmentNodeMergingTolerances.Enabled) && (!TryParseText(textBoxAlignmentNodeMergingTolerances.Text, out outValue)))
             {
                 return 1;
             }
@@ -403,7 +413,7 @@ namespace Bentley.IsmRssLink.UI
         private bool ValidateColumnSpliceInput()
         {
             double outValue;
-            return double.TryParse(textBoxColumnSplice.Text, out outValue);
+            return TryParseText(textBoxColumnSplice.Text, out outValue);
         }
 
         private void SaveMappingData()
@@ -489,13 +499,25 @@ namespace Bentley.IsmRssLink.UI
             m_isMoveNodes = checkBoxNodesMoved.Checked;
             m_isAlignCurveMembers = checkBoxCurveMembersAligned.Checked;
             m_isAlignSurfaceMembers = checkBoxSurfaceMembersAligned.Checked;
-            m_connectionProximity = GetTextBoxText(textBoxGenerationConectionProximity);
-            m_nodeMergingTolerance = GetTextBoxText(textBoxGenerationNodeMergingTolerance);
+            m_connectionProximity = GetTextBoxTextOrDefault(textBoxGenerationConectionProximity, m_connectionProximity);
+            m_nodeMergingTolerance = GetTextBoxTextOrDefault(textBoxGenerationNodeMergingTolerance, m_nodeMergingTolerance);
             // Read without conversion to match how InitNodes displayed it. Converting here would
             // scale the ratio by 1/25.4 in metric mode.
-            m_nodeMemberSeparationFactor = GetTextBoxText(textBoxGenerationNodeMemberSeparationFactor, false); // without conversion
-            m_planeTolerances = GetTextBoxText(textBoxAlignmentPlaneTolerances);
-            m_nodeMergingToleranceAlignment = GetTextBoxText(textBoxAlignmentNodeMergingTolerances);
+            m_nodeMemberSeparationFactor = GetTextBoxTextOrDefault(textBoxGenerationNodeMemberSeparationFactor, m_nodeMemberSeparationFactor, false); // without conversion
+            m_planeTolerances = GetTextBoxTextOrDefault(textBoxAlignmentPlaneTolerances, m_planeTolerances);
+            m_nodeMergingToleranceAlignment = GetTextBoxTextOrDefault(textBoxAlignmentNodeMergingTolerances, m_nodeMergingToleranceAlignment);
+        }
+
+        private double GetTextBoxTextOrDefault(TextBox inTextBox, double inDefault, bool isConverted = true)
+        {
+            double outValue;
+            if (!inTextBox.Enabled &&
+                !TryParseText(inTextBox.Text, out outValue))
+            {
+                return inDefault;
+            }
+
+            return GetTextBoxText(inTextBox, isConverted);
         }
 
         private void SetColumnSpliceOffsetData()
