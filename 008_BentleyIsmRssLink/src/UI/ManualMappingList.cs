@@ -214,8 +214,8 @@ namespace Bentley.IsmRssLink.UI
 
                 if (mappedSection != null)
                 {
-                    // Applies to every item for this ISM section, whatever its material or use.
-                    var list = m_SectionMappings.FindAll(x => x.Section.Id == ismId);
+                    // Applies to every item for this ISM section of the stored material, whatever its use.
+                    var list = m_SectionMappings.FindAll(x => x.Section.Id == ismId && (x.Material is IIsmConcrete) == (materialType != 0));
                     list.ForEach(x => { x.MappedSection = mappedSection; });
                 }
             }
@@ -237,14 +237,16 @@ namespace Bentley.IsmRssLink.UI
         #endregion //
 
         /// <summary>
-        /// Matches on section Id ignoring case. GetHashCode uses the section object rather than the
+        /// Matches on section Id ignoring case, member use and material kind. GetHashCode uses the section object rather than the
         /// Id, so only items with the same hash are grouped as duplicates.
         /// </summary>
         class SectionMappingComparer : IEqualityComparer<ManualMappingListItem>
         {
             public bool Equals(ManualMappingListItem x, ManualMappingListItem y)
             {
-                return x.Section.Id.Equals(y.Section.Id, StringComparison.InvariantCultureIgnoreCase);
+                return x.Section.Id.Equals(y.Section.Id, StringComparison.InvariantCultureIgnoreCase)
+                    && x.MemberUse == y.MemberUse
+                    && (x.Material is IIsmConcrete) == (y.Material is IIsmConcrete);
             }
 
             public int GetHashCode(ManualMappingListItem obj)
@@ -255,7 +257,8 @@ namespace Bentley.IsmRssLink.UI
 
         /// <summary>
         /// Writes each mapped item to the mapping caches and the RSS id table. Items left unmapped
-        /// still reach the cache calls with a null section but are not stored in the table.
+        /// still reach the cache calls with a null section but are not stored in the table, which
+        /// keeps one entry per section: that of its first mapped item.
         /// </summary>
         public void SaveMappings()
         {
@@ -289,7 +292,7 @@ namespace Bentley.IsmRssLink.UI
                             }
                             break;
                     }
-                    if (concreteSection != null)
+                    if (concreteSection != null && !idPairs.ContainsKey(x.Section.Id))
                         idPairs.Add(x.Section.Id, (typeAndSize + concreteSection.lUID));
                 }
                 else
@@ -297,7 +300,7 @@ namespace Bentley.IsmRssLink.UI
                     SectionShape steelSection = (SectionShape)x.MappedSection;
                     SteelMappings.SaveSteelSectionIdInCache(x.Section, steelSection);
                     typeAndSize = "0_";
-                    if (steelSection != null)
+                    if (steelSection != null && !idPairs.ContainsKey(x.Section.Id))
                         idPairs.Add(x.Section.Id, (typeAndSize + steelSection.GetSectionSize()));
                 }
             });
