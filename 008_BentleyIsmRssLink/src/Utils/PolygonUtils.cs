@@ -244,9 +244,8 @@ namespace Bentley.IsmRssLink.Utils
       var points = new List<DPoint3d>(source.Points());
       var numPoints = points.Count;
 
-      // Each pair is swapped twice as i passes the midpoint, so the loop ends with the original
-      // order.
-      for (var i = 0; i < numPoints; i++)
+      // Each pair is swapped once, so i only runs up to the midpoint.
+      for (var i = 0; i < numPoints / 2; i++)
       {
         var pt = points[numPoints - 1 - i];
         var newPt = new DPoint3d(pt.X, pt.Y, pt.Z);
@@ -633,13 +632,13 @@ namespace Bentley.IsmRssLink.Utils
 
       // attempt to find intersect polygon
       var retPoly = new List<List<IntPoint>>();
-      // Non-empty results mean overlap, but the count must be exactly one; an intersection split
-      // into several pieces gives false.
+      // Non-empty results mean overlap, whether the intersection comes out as one piece or
+      // several.
       cl.Execute(ClipType.ctIntersection, retPoly);
 
       // if there is an intersect polygon of the 2 Polygons
       //  return true
-      return (retPoly.Count == 1);
+      return (retPoly.Count > 0);
     }
 
     /// <summary>
@@ -1237,8 +1236,8 @@ namespace Bentley.IsmRssLink.Utils
 
     public static bool IsRectangular(List<SCoordinate> points)
     {
-      // Only three edges and two corners are checked; for four points the last corner follows when
-      // two opposite angles are right and the figure is planar.
+      // Four edges and three corners are checked; for four points the last corner follows when
+      // three angles are right and the figure is planar.
       if (points.Count != 4) return false;
 
       var vector01 = new DVector3d(points[0].dXLoc - points[1].dXLoc,
@@ -1255,7 +1254,12 @@ namespace Bentley.IsmRssLink.Utils
       // compares edge 1→2 with edge 2→3, whose direction differs.
       var angle1 = vector01.AngleTo(ref vector12);
       var angle2 = vector12.AngleTo(ref vector23);
-      return ((Math.Abs(angle1.Degrees - 90.0) < 0.0001) && (Math.Abs(angle2.Degrees - 90.0) < 0.0001));
+      var vector30 = new DVector3d(points[0].dXLoc - points[3].dXLoc,
+        points[0].dYLoc - points[3].dYLoc,
+        points[0].dZLoc - points[3].dZLoc);
+      var angle3 = vector23.AngleTo(ref vector30);
+      return ((Math.Abs(angle1.Degrees - 90.0) < 0.0001) && (Math.Abs(angle2.Degrees - 90.0) < 0.0001)
+        && (Math.Abs(angle3.Degrees - 90.0) < 0.0001));
     }
 
     public static bool IsRectangular(IIsmPolyline2D points)
@@ -1263,6 +1267,7 @@ namespace Bentley.IsmRssLink.Utils
       // A closed polyline repeats its first point, so a rectangle has 5 points; only the first
       // four are tested.
       if (points.IsClosed(0, 0.0001) && points.PointCount != 5) return false;
+      if (!points.IsClosed(0, 0.0001) && points.PointCount != 4) return false;
 
       var arr = new[] { points.Point(0), points.Point(1), points.Point(2), points.Point(3) };
       return IsRectangular(arr);
