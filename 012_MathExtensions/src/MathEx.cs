@@ -236,12 +236,12 @@ namespace MathExtensions
         case ERoundingType.Top:
           // Adding 0.999 rounds up without lifting exact multiples: 2.3 with step 1 gives 3, 2.0
           // stays 2. Values less than 0.001 over a multiple are not lifted.
-          return Math.Truncate(Value / RoundingValue + 0.999) * RoundingValue;
+          return Math.Floor(Value / RoundingValue + 0.999) * RoundingValue;
         case ERoundingType.Round:
           return Math.Round(Value / RoundingValue) * RoundingValue;
         case ERoundingType.Bottom:
           // The 0.0001 margin keeps 2.99999 with step 1 at 3 instead of 2.
-          return Math.Truncate(Value / RoundingValue + 0.0001) * RoundingValue;
+          return Math.Floor(Value / RoundingValue + 0.0001) * RoundingValue;
         default:
           return Value;
       }
