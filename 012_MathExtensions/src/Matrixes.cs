@@ -49,7 +49,7 @@ namespace MathExtensions
                 return false;
             }
 
-            if (Math.Abs(M[Row2, Row2] - 1) < MathEx.ZERO)
+            if (Row2 < Row1)
             {
                 return false;
             }
