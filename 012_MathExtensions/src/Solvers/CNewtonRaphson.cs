@@ -115,7 +115,7 @@ namespace MathExtensions.Solvers
                 }
                 mInter.SetVars(Vars);
 
-                if ((Module1(F, Vars) < Tolerance) ||
+                if ((Module1(F, new double[mSize]) < Tolerance) ||
                      AreEqual(V, Vars, Tolerance))
                 {
                     return true;
