@@ -11,7 +11,7 @@ namespace MathExtensions.XYZ
 	class PolygonUnion
 	{
 		/// <summary>
-		/// Sorts in descending order and treats values within MathEx.ZERO as the same key, so
+		/// Sorts in ascending order and treats values within MathEx.ZERO as the same key, so
 		/// near-identical distances along an edge collapse into one entry.
 		/// </summary>
 		private class CompareDouble : IComparer<double>
@@ -25,9 +25,9 @@ namespace MathExtensions.XYZ
 				if ( Math.Abs(x - y) < MathEx.ZERO)
 					return 0;
 				else if (x > y)
-					return -1;
-				else
 					return 1;
+				else
+					return -1;
 			}
 
 			#endregion
@@ -80,9 +80,9 @@ namespace MathExtensions.XYZ
 		private bool IsPolygon1InsidePolygon2(xyz[] Polygon1, xyz[] Polygon2)
 		{
 			bool result = false;
-			// Starts at 1, so the first vertex is never tested. Boundary points do not count as
+			// Every vertex is tested. Boundary points do not count as
 			// inside.
-			for (int i = 1; i < Polygon1.Length; i++)
+			for (int i = 0; i < Polygon1.Length; i++)
 			{
 				if (!(MathXYZ.IsPointInPolygonExcludingContours(Polygon1[i], Polygon2, true, MathEx.ZERO))) return result;
 			}
