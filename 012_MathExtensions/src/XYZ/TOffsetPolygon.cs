@@ -182,8 +182,13 @@ namespace MathExtensions.XYZ
 				// Axis built on the edge and the polygon normal; in its local frame, local Z lies
 				// across the edge within the polygon plane, so the Offset sign picks the side.
 				Axis Eje = AxisBuilder.Create(this.GetPointClosed(i), this.GetPointClosed(i + 1), this.GetPointClosed(i) + this.FNormal);
-				// A degenerate edge leaves this and all later line slots unset.
-				if (Eje == null) return;
+				// A degenerate edge keeps its unmoved points; the later edges are still moved.
+				if (Eje == null)
+				{
+					this.FLines[0][i] = this.GetPointClosed(i);
+					this.FLines[1][i] = this.GetPointClosed(i + 1);
+					continue;
+				}
 				Vector = Eje.ToGlobal(new xyz(0, 0, Offset), false);
 				this.FLines[0][i] = this.GetPointClosed(i) + Vector;
 				this.FLines[1][i] = this.GetPointClosed(i + 1) + Vector;
