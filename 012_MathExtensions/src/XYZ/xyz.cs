@@ -71,9 +71,9 @@ namespace MathExtensions.XYZ
 
 		public xyz RotatedAboutY(double CosA, double SinA)
 		{
-			// The component layout here differs from the usual rotation about Y; with CosA 1 and
-			// SinA 0 the result is (z, y, x).
-			return new MathExtensions.XYZ.xyz(this.mx*SinA + this.mz*CosA, this.my,this.mx*CosA - this.mz*SinA);
+			// Right-handed rotation about Y; with CosA 1 and
+			// SinA 0 the result is (x, y, z).
+			return new MathExtensions.XYZ.xyz(this.mx*CosA + this.mz*SinA, this.my,this.mz*CosA - this.mx*SinA);
 		}
 
 		public xyz RotatedAboutY(double Angle)
