@@ -92,6 +92,7 @@ namespace RAMDatabase
 					m_addedRecords.Add(kvp.Value);
 				}
 				m_records.Clear();
+				m_keys.Clear();
 
 				m_dirty = true;
 			}
@@ -308,9 +309,12 @@ namespace RAMDatabase
 			else
 			{
 				int key = (int) record.pkValue;
-				m_deletedRecords.Add(key, (Record) record);
-				m_records.Remove(key);
-				m_keys.Remove(key);
+				if (!(m_addedRecords.Remove((Record) record)))
+				{
+					m_deletedRecords.Add(key, (Record) record);
+					m_records.Remove(key);
+					m_keys.Remove(key);
+				}
 			}
 			m_dirty = true;
 		}

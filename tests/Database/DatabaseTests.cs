@@ -193,6 +193,18 @@ namespace Tests.Database
     }
 
     [Fact]
+    public void ARecordDeletedBeforeItsInsertIsNotWritten()
+    {
+      CreateMembers(m_db, false);
+      IRecordSet set = m_db.ReadTable("Members", "");
+      IRecord record = Insert(set, "m5", 5.0);
+      record["Id"] = 5;
+      set.DeleteRecord(record);
+      set.Commit();
+      Assert.Equal(0, m_db.ReadTable("Members", "").count);
+    }
+
+    [Fact]
     public void ErrorsTheWrapperReports()
     {
       Assert.Equal("Unsupported DB type.", Assert.ThrowsAny<Exception>(() => m_db.CreateDatabase(File("model.txt"))).Message);
