@@ -93,7 +93,7 @@ namespace RAMDatabase
 				// Quotes are doubled so a table name with an apostrophe stays inside the string
 				// literal.
 				string escapedTableName = m_tableName == null ? null : m_tableName.Replace("'", "''");
-				command.commandText = "SELECT T2.COLUMN_NAME FROM INFORMATION_SCHEMA.TABLE_CONSTRAINTS T1, INFORMATION_SCHEMA.KEY_COLUMN_USAGE T2 WHERE T1.TABLE_NAME = '" + escapedTableName + "' AND T1.CONSTRAINT_NAME = T2.CONSTRAINT_NAME";
+				command.commandText = "SELECT T2.COLUMN_NAME FROM INFORMATION_SCHEMA.TABLE_CONSTRAINTS T1, INFORMATION_SCHEMA.KEY_COLUMN_USAGE T2 WHERE T1.TABLE_NAME = '" + escapedTableName + "' AND T1.CONSTRAINT_TYPE = 'PRIMARY KEY' AND T1.CONSTRAINT_NAME = T2.CONSTRAINT_NAME";
 				IResultSet resultSet = command.Execute();
 				string returnValue = null;
 				bool bMoreThanOne = false;
