@@ -534,8 +534,10 @@ namespace Bentley.Structural.Nbr6118_07
 
 
             // The returned design comes from a strength design under the minimum moments, tagged
-            // with this rule's criterion.
+            // with this rule's criterion, raised to the bars still needed to reach the minimum area.
             NbrCrossSectionDesign section = NbrDesignerHelper.StrengthDesign(concreteSection, fixedRebar, workingDesign, designForces, designSpec, designData, NbrCriterion.c17_3_5_2_1);
+            if (requiredSteel > 0)
+                section = new NbrCrossSectionDesign(new NbrRebarSection(components)).WithDesignIncorporated(section);
             return section;
         }
 

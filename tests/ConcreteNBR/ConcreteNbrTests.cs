@@ -169,6 +169,22 @@ namespace Tests.ConcreteNBR
     }
 
     [Fact]
+    public void BeamMinimumSteelReachesTheLargerOfMinimumMomentAndMinimumArea()
+    {
+      // 17.3.5.2.1: the minimum moment (22 kN·m here) asks less steel than 0.15 % of Ac (150 mm²), so the area governs.
+      Member m = Rectangle(MemberType.Beam, 200, 500, 25);
+      var spec = calc.CreateCrossSectionDesignSpec(new List<INbrRebarDesignSpec> { Spec(m, BarPosition.Bottom, 2, 0), Spec(m, BarPosition.Top, 2, 1) },
+        stirrup, stirrup, TransverseRebarType.Closed);
+      var criteria = new[] { NbrCriterion.c17_3_5_2_1 };
+      var forces = Forces(Force("ELU1", 0, 5e6, 0, LoadingType.Persistent));
+
+      INbrCrossSectionDesign design = calc.Design(criteria, m.Section, Rebar(m), forces, spec, 0.5);
+
+      INbrCrossSectionAnalysis check = calc.Analyze(criteria, m.Section, design.Rebar, forces, 0.5, false);
+      Assert.InRange(Result(check, DesignRule.MinimumDesign, NbrResultName.As).DemandCapacityRatio, 0.99, 1.001);
+    }
+
+    [Fact]
     public void AnalysesGivenRebar()
     {
       Member m = Rectangle(MemberType.Column, 300, 500, 30);
