@@ -70,7 +70,7 @@ namespace Bentley.Structural.Nbr6118_07
             double myTransformed = My - Pz * xLever;
             // Shears contribute to the torsion through their levers, while the shears and axial
             // force stay as they are.
-            double mzTransformed = Tz + Vx * yLever + Vy * xLever;
+            double mzTransformed = Tz + Vx * yLever - Vy * xLever;
             return new NbrCrossSectionForce(Name, location, Pz, mxTransformed, myTransformed,
                                          Vy, Vx, mzTransformed, LoadingType);
         }
