@@ -227,6 +227,8 @@ namespace Bentley.Structural.Nbr6118_07
             // Returns zero unless the service axial force is negative, that is, compressive.
             if (ServiceAxial(force) >= 0)
                 return 0;
+            if (force.Mx == 0 && force.My == 0)
+                return 0;
 
             // Despite its name, this force holds only the two moments, which give the gross stress
             // that each unit of moment causes.
