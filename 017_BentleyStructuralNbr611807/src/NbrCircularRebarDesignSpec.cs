@@ -72,7 +72,7 @@ namespace Bentley.Structural.Nbr6118_07
          // A ratio above 1 means the layout needed more bars than both the fixed positions and the
          // minimum count require; at or below 1 there is nothing to gain from bigger bars or more
          // layers.
-         var numBarRatio = rebarSectionComponent.BarLocations ().Count / Math.Max ((double)FixedBarLocationRatios.Count, minNumBars);
+         var numBarRatio = rebarSectionComponent.BarLocations ().Count / Math.Max ((double)fixedBarLocationRatiosToUse.Count, minNumBars);
          var rebarSectionComponents = new List<NbrRebarSectionComponent> (1);
 
          rebarSectionComponents.Add (rebarSectionComponent);
@@ -218,7 +218,7 @@ namespace Bentley.Structural.Nbr6118_07
                                                                       skipStart, skipEnd, fixedBarLocationRatiosToUse, designable: false);
 
             var minCenterSpacing = rebarSectionComponent.MinCenterSpacing ();
-            var numBarRatio = rebarSectionComponent.BarLocations ().Count / Math.Max ((double)FixedBarLocationRatios.Count, minNumBars);
+            var numBarRatio = rebarSectionComponent.BarLocations ().Count / Math.Max ((double)fixedBarLocationRatiosToUse.Count, minNumBars);
 
             rebarSectionComponents.Add (rebarSectionComponent);
 
