@@ -365,17 +365,17 @@ namespace Bentley.Structural.Nbr6118_07
                   var yDif = loc.Y - rebarLocation.Y;
 
                   // A neighbour limits just one side, the one along the axis where its offset is
-                  // larger. Its full offset on that axis caps that extent.
+                  // larger. Half its offset on that axis caps that extent.
                   if (Math.Abs(xDif) > Math.Abs(yDif))
                   {
                      // the bar is mostly in the x-direction
                      if (xDif > 0)
                      {
-                        SqrLargestPositiveX = Math.Min(SqrLargestPositiveX, xDif);
+                        SqrLargestPositiveX = Math.Min(SqrLargestPositiveX, xDif / 2.0);
                      }
                      else
                      {
-                        SqrLargestNegativeX = Math.Max(SqrLargestNegativeX, xDif);
+                        SqrLargestNegativeX = Math.Max(SqrLargestNegativeX, xDif / 2.0);
                      }
                   }
                   else
@@ -383,11 +383,11 @@ namespace Bentley.Structural.Nbr6118_07
                      // the bar is mostly in the y-direction
                      if (yDif > 0)
                      {
-                        SqrLargestPositiveY = Math.Min(SqrLargestPositiveY, yDif);
+                        SqrLargestPositiveY = Math.Min(SqrLargestPositiveY, yDif / 2.0);
                      }
                      else
                      {
-                        SqrLargestNegativeY = Math.Max(SqrLargestNegativeY, yDif);
+                        SqrLargestNegativeY = Math.Max(SqrLargestNegativeY, yDif / 2.0);
                      }
                   }
                }
@@ -522,7 +522,8 @@ namespace Bentley.Structural.Nbr6118_07
             NbrCrossSectionDesignRuleAnalysis analysis =
                new NbrCrossSectionDesignRuleAnalysis();
 
-            double wmax = 0;   // the maximum crack width, min(wk1, wk2) of all the bars
+            // the maximum crack width, min(wk1, wk2) of all the bars; infinite without rebar
+            double wmax = rebarSection.HasRebar ? 0 : double.PositiveInfinity;
 
             var rebarComponents = rebarSection.LongitudinalBars.ToList();
 
