@@ -193,9 +193,9 @@ namespace Bentley.Structural.Nbr6118_07
                 // The 0.1% ratio target is split evenly over the side faces found, so each face
                 // must carry its share; with two faces each needs 0.0005 times the core area.
                 double targetRatio = 0.001 / sideSegmentsAboutAxis.Count;
-                // Bars are needed at most every 200 mm along the face; a 900 mm face gives 4.5,
-                // compared against a bar count, so 5 bars satisfy it.
-                double numRebarNeeded = sideSegment.Length() / maxSectionDimension;
+                // Bars are needed at most every 200 mm along the face, plus one to close both ends;
+                // a 900 mm face gives 5.5, compared against a bar count, so 6 bars satisfy it.
+                double numRebarNeeded = sideSegment.Length() / maxSectionDimension + 1;
 
                 double shrAs = 0;
                 double numShrBars = 0;
@@ -378,10 +378,9 @@ namespace Bentley.Structural.Nbr6118_07
                     }
                 }
                 totalAs += shrAs;
-                // With a single bar the divisor is zero and the spacing becomes infinite, which
-                // then exceeds the 200 mm limit; with no bars it is negative and does not raise
-                // the maximum.
-                double barSpacing = sideSegment.Length() / (numShrBars - 1);
+                // With fewer than two bars the spacing is taken as infinite, which then exceeds
+                // the 200 mm limit.
+                double barSpacing = numShrBars > 1 ? sideSegment.Length() / (numShrBars - 1) : double.PositiveInfinity;
                 actualSpacing = Math.Max(actualSpacing, barSpacing);
             }
 
