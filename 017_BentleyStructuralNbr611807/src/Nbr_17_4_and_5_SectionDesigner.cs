@@ -275,7 +275,7 @@ namespace Bentley.Structural.Nbr6118_07
             {
                 factorCurvature = -1;
             }
-            else if (!axisY && sectionStrain.CurvatureAboutX > 0)
+            else if (!axisY && sectionStrain.CurvatureAboutY > 0)
             {
                 factorCurvature = -1;
             }
@@ -695,7 +695,7 @@ namespace Bentley.Structural.Nbr6118_07
                 return (Asin(cosArg)) / 2;
             }
 
-            double Tsd = force.Tz;
+            double Tsd = Abs(force.Tz);
             double VRd2at45 = this.VRd2(shearCore, force.LoadingType, effectiveDepth, effectiveWidth, min45);
             double TRd2at45 = this.TRd2(torsionCore, force.LoadingType, min45);
 
