@@ -208,6 +208,19 @@ namespace Tests.SteelCSA
     }
 
     [Fact]
+    public void LateralTorsionalBucklingOfAShortBeamStopsAtThePlasticMoment()
+    {
+      ICSA_S16_09Code code = Code(false);
+      IMemberDesign09 member = Member(code, W310x60(), 1000);
+      Braced(member.Criteria, 1000);
+      IForces forces = code.CreateForces();
+      Force(forces, 1, 0, 200e6);
+      IMemberDesignResults09 r = member.Design(forces);
+      // 13.6(a): Mr = 1.15 phi Mp (1 - 0.28 Mp / Mu), but not above phi Mp = 0.9 Z Fy.
+      Assert.Equal(0.9 * 937e3 * Fy, r.BendingCapacities.MrLaterallyUnsupported[0].Value, 0);
+    }
+
+    [Fact]
     public void TensionAndBendingAddTheirRatios()
     {
       ICSA_S16_09Code code = Code(false);

@@ -121,7 +121,7 @@ namespace CSASteelDesignLibrary.CSA_S16_09.DesignCode
 
         /// <summary>
         /// Below 0.67 Mp the elastic buckling moment governs. Above it, the inelastic formula is
-        /// used, and it grows toward 1.15 Mp as Mu increases.
+        /// used, and it is capped at Mp.
         /// </summary>
         public virtual double MrForDoubleSymmetricClass1and2Sections(double Mu, double Mp)
         {
@@ -133,9 +133,9 @@ namespace CSASteelDesignLibrary.CSA_S16_09.DesignCode
             else
             {
                 mReferenceList.AddReference(505, EPriority.Optional);
-                // The result is not capped at phi Mp here; for example Mu = 2 Mp gives 1.15 x 0.86
+                // The result is capped at phi Mp; for example Mu = 2 Mp gives 1.15 x 0.86
                 // = 0.989 Mp before phi.
-                return mFactors.GetPhiStructuralSteel() * 1.15 * Mp * (1.0 - 0.28 * Mp / Mu);
+                return Math.Min(mFactors.GetPhiStructuralSteel() * 1.15 * Mp * (1.0 - 0.28 * Mp / Mu), mFactors.GetPhiStructuralSteel() * Mp);
             }
         }
 
@@ -149,7 +149,7 @@ namespace CSASteelDesignLibrary.CSA_S16_09.DesignCode
             else
             {
                 mReferenceList.AddReference(509, EPriority.Optional);
-                return mFactors.GetPhiStructuralSteel() * 1.15 * My * (1.0 - 0.28 * My / Mu);
+                return Math.Min(mFactors.GetPhiStructuralSteel() * 1.15 * My * (1.0 - 0.28 * My / Mu), mFactors.GetPhiStructuralSteel() * My);
             }
         }
 
@@ -174,7 +174,7 @@ namespace CSASteelDesignLibrary.CSA_S16_09.DesignCode
             else
             {
                 mReferenceList.AddReference(510, EPriority.Optional);
-                return mFactors.GetPhiStructuralSteel() * Mp - (Mp - Myr) * ((L - Lu) / (Lyr - Lu));
+                return mFactors.GetPhiStructuralSteel() * (Mp - (Mp - Myr) * ((L - Lu) / (Lyr - Lu)));
             }
         }
 
@@ -255,19 +255,19 @@ namespace CSASteelDesignLibrary.CSA_S16_09.DesignCode
 
         /// <summary>
         /// Limit 670/sqrt(Fy in MPa) times t. Dividing Fy by the MPa unit makes the square root
-        /// dimensionless, and multiplying by MPa again puts the result back in internal units.
+        /// dimensionless, so the result is a length.
         /// </summary>
         public virtual double EffectiveWidthForFlangeSupportedAlongTwoEdges(double t, double Fy)
         {
             mReferenceList.AddReference(514, EPriority.Suplementary);
-            return 670.0 * t / Math.Sqrt(Fy / UnitConversions.Stress.MPa) * UnitConversions.Stress.MPa;
+            return 670.0 * t / Math.Sqrt(Fy / UnitConversions.Stress.MPa);
         }
 
         public virtual double EffectiveWidthForFlangeSupportedAlongOneEdge(double t, double Fy)
         {
             mReferenceList.AddReference(515, EPriority.Suplementary);
             // The one-edge limit is also never wider than 60 t.
-            return Math.Min(200.0 * t / Math.Sqrt(Fy / UnitConversions.Stress.MPa) * UnitConversions.Stress.MPa, 60.0 * t);
+            return Math.Min(200.0 * t / Math.Sqrt(Fy / UnitConversions.Stress.MPa), 60.0 * t);
         }
 
         public virtual double EffectiveWidthForTube(double t, double Fy)
@@ -312,7 +312,7 @@ namespace CSASteelDesignLibrary.CSA_S16_09.DesignCode
         public virtual double MuForSingleAngles(double omega2, double L, double E, double Iy, double rz, double t, double Betaw)
         {
             mReferenceList.AddReference(514, EPriority.Optional);
-            return 4.9 * E * Iy * omega2 / L * (Math.Sqrt(MathEx.Sqr(Betaw) + 0.052 * (L * t / rz)) + Betaw);
+            return 4.9 * E * Iy * omega2 / MathEx.Sqr(L) * (Math.Sqrt(MathEx.Sqr(Betaw) + 0.052 * MathEx.Sqr(L * t / rz)) + Betaw);
         }
 
         /// <summary>
@@ -775,13 +775,13 @@ namespace CSASteelDesignLibrary.CSA_S16_09.DesignCode
         public virtual double MaximumSpacingForStaggeredConnectorsForIWithCoverPlatesMember(double t, double Fy)
         {
             mReferenceList.AddReference(313, EPriority.Optional);
-            return 525 * UnitConversions.Stress.MPa * t / Fy;
+            return 525 * t / Math.Sqrt(Fy / UnitConversions.Stress.MPa);
         }
 
         public virtual double MaximumSpacingForNonStaggeredConnectorsForIWithCoverPlatesMember(double t, double Fy)
         {
             mReferenceList.AddReference(314, EPriority.Optional);
-            return 330 * UnitConversions.Stress.MPa * t / Fy;
+            return 330 * t / Math.Sqrt(Fy / UnitConversions.Stress.MPa);
         }
 
         public virtual double MaximumSpacingForHotRolledBuiltUpMembers(double MemberSlendernessAsAWhole, double ri)
@@ -948,7 +948,7 @@ namespace CSASteelDesignLibrary.CSA_S16_09.DesignCode
         public virtual double FcrTubularMembers(double E, double Lv, double D, double t)
         {
             double Fcr_1 = 1.6 * E / (Math.Sqrt(Lv / D) * Math.Pow(D / t, 1.25));
-            double Fcr_2 = 0.78 * E / Math.Pow(D / t, 1.25);
+            double Fcr_2 = 0.78 * E / Math.Pow(D / t, 1.5);
             if (MathEx.IsGreaterThan(Fcr_1, Fcr_2))
             {
                 mReferenceList.AddReference(417, EPriority.Optional);
@@ -1295,10 +1295,10 @@ namespace CSASteelDesignLibrary.CSA_S16_09.DesignCode
                                              { 6.0, 0.65, 0.47, 0.39, 0.34, 0.33},
                                              { 8.0, 0.55, 0.37, 0.30, 0.26, 0.25},
                                              { 10.0, 0.48, 0.31, 0.24, 0.21, 0.20}};
-            // Positions past 0.5 are shifted down by 0.5 before the lookup, so a = 0.7 reads the
-            // column for 0.2, not its mirror 0.3.
+            // Positions past 0.5 are mirrored about mid-span before the lookup, so a = 0.7 reads
+            // the column for 0.3.
             if (MathEx.IsGreaterThan(a, 0.5))
-                return MathEx.InterpolateInAMatrix(Beta, uL, a - 0.5);
+                return MathEx.InterpolateInAMatrix(Beta, uL, 1.0 - a);
             else
                 return MathEx.InterpolateInAMatrix(Beta, uL, a);
         }
