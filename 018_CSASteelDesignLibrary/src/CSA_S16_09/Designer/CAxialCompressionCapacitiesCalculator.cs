@@ -193,8 +193,8 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Designer
 
         private double? GetFeFlexuralTorsionalBuckling()
         {
-            // Needs Fex and Fey from the x and y blocks of Calculate. If either slenderness ratio
-            // was null, that block was skipped and this throws on .Value.
+            // Needs Fex and Fey from the x and y blocks of Calculate, which only runs this step
+            // when both slenderness ratios are available.
             return GetMember().FeFlexuralTorsionalBuckling(mFex.Value, mFey.Value, mFez.Value);
         }
 
@@ -270,7 +270,7 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Designer
                 }
             // The flexural-torsional block depends on the Fex and Fey results, so it must stay
             // after both axis blocks.
-            if (GetMember().FlexuralTorsionalBucklingApply())
+            if (GetMember().FlexuralTorsionalBucklingApply() && GetSlendernessRatiox() != null && GetSlendernessRatioy() != null)
                 {
                     // Kz is stored before Fez because GetFez reads it.
                     mEffectiveFactorKz = mResultCalculator.CalculateIntermediateResult(new DResultFunction(GetKz));
