@@ -870,11 +870,11 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Member
 		}
 
 		/// <summary>
-		/// Passes SrrPPos for both Min arguments, so the negative-side modulus is never considered.
+		/// Uses the smaller of the positive and negative elastic moduli.
 		/// </summary>
 		public double Myr()
 		{
-			return mDesignCode.Myr(System.Math.Min(mSection.SrrPPos, mSection.SrrPPos), GetMaterialFy());
+			return mDesignCode.Myr(System.Math.Min(mSection.SrrPPos, mSection.SrrPNeg), GetMaterialFy());
 		}
 
         public virtual double rt(double? CompressionFlangeInertia, EElementInCompression ElementInCompression)
