@@ -138,15 +138,15 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
 
         protected override double GetNonEffectiveInertiarrPos()
         {
-            // Factor 2 covers both outstands of the top flange; the lever arm is the distance from
+            // The effective width covers both outstands of the top flange; the lever arm is the distance from
             // the neutral axis to the flange mid-thickness.
-            return 2d * mDesignCode.SteinerInertiaOfSegment(mSection.bfTop - GetTopFlangeEffectiveWidth(), mSection.tfTop,
+            return mDesignCode.SteinerInertiaOfSegment(mSection.bfTop - GetTopFlangeEffectiveWidth(), mSection.tfTop,
               GetDistanceToNeutralAxistPos() - mSection.tfTop / 2.0);
         }
 
         protected override double GetNonEffectiveInertiarrNeg()
         {
-            return 2d * mDesignCode.SteinerInertiaOfSegment(mSection.bfBot - GetBotFlangeEffectiveWidth(), mSection.tfBot,
+            return mDesignCode.SteinerInertiaOfSegment(mSection.bfBot - GetBotFlangeEffectiveWidth(), mSection.tfBot,
               GetDistanceToNeutralAxistNeg() - mSection.tfBot / 2.0);
         }
 
@@ -255,7 +255,7 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
 
         protected override double? GetDistanceFromTopFlangeToShearCenter()
         {
-            return mSection.d / 2.0 + mSection.Tgc + mSection.TscP; 
+            return mSection.d / 2.0 - mSection.Tgc + mSection.TscP; 
         }
 
         #endregion
