@@ -80,7 +80,7 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
         protected override double GetNonEffectiveInertiattPos()
         {
             // The effective web width is compared against full depth d, not the clear web height.
-            return MathEx.IsGreaterThan(mSection.d, GetWebEffectiveWidth()) ? mDesignCode.SteinerInertiaOfSegment(GetWebEffectiveWidth(), mSection.tw, GetDistanceToNeutralAxisrPos() - mSection.tw / 2.0) : 0.0;
+            return MathEx.IsGreaterThan(mSection.d, GetWebEffectiveWidth()) ? mDesignCode.SteinerInertiaOfSegment(mSection.d - GetWebEffectiveWidth(), mSection.tw, GetDistanceToNeutralAxisrPos() - mSection.tw / 2.0) : 0.0;
         }
 
         protected override double GetNonEffectiveInertiattNeg()
