@@ -115,7 +115,7 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
         }
         protected override double GetShearArear()
         {
-            return 2 * (mSection.B - 2 * mSection.tf) * mSection.tw;
+            return 2 * (mSection.B - 2 * mSection.tw) * mSection.tf;
         }
 
         protected override double? GetShearSectionDepthToThicknessRatiot()
@@ -125,7 +125,7 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
 
         protected override double? GetShearSectionDepthToThicknessRatior()
         {
-            return (mSection.B - 2 * mSection.tf) / mSection.tw;
+            return (mSection.B - 2 * mSection.tw) / mSection.tf;
         }
 
         public CMemberHollowRectangular09(IDesignCode09 DesignCode,
