@@ -82,11 +82,11 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
         }
 
         /// <summary>
-        /// This is a single non-effective strip, unlike the I-section, which multiplies by 2.
+        /// There is one non-effective strip per channel flange, and the compression side has two.
         /// </summary>
         protected override double GetNonEffectiveInertiarrPos()
         {
-            return mDesignCode.SteinerInertiaOfSegment(mSection.bf - GetFlangeEffectiveWidth(), mSection.tf, 
+            return 2 * mDesignCode.SteinerInertiaOfSegment(mSection.bf - GetFlangeEffectiveWidth(), mSection.tf, 
                 GetDistanceToNeutralAxistPos() - mSection.tf / 2);
         }
 
