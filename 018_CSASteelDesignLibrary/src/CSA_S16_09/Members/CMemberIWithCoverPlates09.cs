@@ -157,11 +157,10 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
 
 		protected override double GetCompressionFlangeArea(EElementInCompression ElementInCompression)
 		{
-			// InertiaOfSegment is used here to form plate areas; the 2D helper is called with
-			// thickness first, matching the other calls in this class.
-			double AreaTopFlange = mDesignCode.InertiaOfSegment(mSection.tf, mSection.bf);
-			double AreaTopCoverPlate = mDesignCode.InertiaOfSegment(mSection.t1, mSection.b1);
-			double AreaBottomCoverPlate = mDesignCode.InertiaOfSegment(mSection.t2, mSection.b2);
+			// Plate areas are plain width times thickness products.
+			double AreaTopFlange = mSection.tf * mSection.bf;
+			double AreaTopCoverPlate = mSection.t1 * mSection.b1;
+			double AreaBottomCoverPlate = mSection.t2 * mSection.b2;
 
 			switch (ElementInCompression)
 			{
@@ -238,9 +237,9 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
 
 		protected override double? GetDistanceFromTopFlangeToShearCenter()
 		{
-			// Measured from the top flange down: half-depth, plus the centroid shift Tgc, plus the
+			// Measured from the top flange down: half-depth, minus the centroid shift Tgc, plus the
 			// shear centre offset TscP.
-			return mSection.d / 2 + mSection.Tgc + mSection.TscP;
+			return mSection.d / 2 - mSection.Tgc + mSection.TscP;
 		}
 
 		#endregion
@@ -385,22 +384,22 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
 
 		public override double? CompressionFlangeInertia(EElementInCompression ElementInCompression)
 		{
-			// Unlike GetCompressionFlangeArea, plate areas here are plain products; the same
-			// smaller-plate rule applies for the whole section.
-			double AreaTopFlange = mSection.tf * mSection.bf;
-			double AreaTopCoverPlate = mSection.t1 * mSection.b1;
-			double AreaBottomCoverPlate = mSection.t2 * mSection.b2;
+			// Unlike GetCompressionFlangeArea, plate inertias are used here via InertiaOfSegment,
+			// called with thickness first; the same smaller-plate rule applies for the whole section.
+			double InertiaTopFlange = mDesignCode.InertiaOfSegment(mSection.tf, mSection.bf);
+			double InertiaTopCoverPlate = mDesignCode.InertiaOfSegment(mSection.t1, mSection.b1);
+			double InertiaBottomCoverPlate = mDesignCode.InertiaOfSegment(mSection.t2, mSection.b2);
 
 			switch (ElementInCompression)
 			{
 				case EElementInCompression.WholeSection:
-					return AreaTopFlange + Math.Min(AreaTopCoverPlate, AreaBottomCoverPlate);
+					return InertiaTopFlange + Math.Min(InertiaTopCoverPlate, InertiaBottomCoverPlate);
 				case EElementInCompression.TopElement:
-					return AreaTopFlange + AreaTopCoverPlate;
+					return InertiaTopFlange + InertiaTopCoverPlate;
 				case EElementInCompression.BottomElement:
-					return AreaTopFlange + AreaBottomCoverPlate;
+					return InertiaTopFlange + InertiaBottomCoverPlate;
 				default:
-					return AreaTopFlange + Math.Min(AreaTopCoverPlate, AreaBottomCoverPlate);
+					return InertiaTopFlange + Math.Min(InertiaTopCoverPlate, InertiaBottomCoverPlate);
 			}
 		}
 
