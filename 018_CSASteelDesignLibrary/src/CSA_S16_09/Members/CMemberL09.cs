@@ -222,11 +222,10 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
 
 		public override double FeFlexuralTorsionalBuckling(double Fex, double Fey, double Fez)
 		{
-			// Unsymmetric angles use the general form; Fex is passed twice and Fez is not used on
-			// that path.
+			// Unsymmetric angles use the general form with Fex, Fey and Fez.
 			if (GetSectionSymmetry() == Member.ESymmetry.UnSymmetric)
 			{
-				return mDesignCode.AsymmetricFe(Fex, Fey, Fex, mSection.RscP, mSection.TscP, mSection.r0);
+				return mDesignCode.AsymmetricFe(Fex, Fey, Fez, mSection.RscP, mSection.TscP, mSection.r0);
 			}
 			return mDesignCode.Feyz(Fey, Fez, mSection.RscP, mSection.TscP, mSection.r0);
 		}
