@@ -225,7 +225,7 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
         {
             // The shear centre lies at the flange–stem junction, offset from the centroid by TscP.
             // This distance is measured from the top flange through Tgc.
-            return mSection.d / 2 + mSection.Tgc + mSection.TscP;
+            return mSection.d / 2 - mSection.Tgc + mSection.TscP;
         }
         #endregion
 
