@@ -162,7 +162,7 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
 
         protected override double GetNonEffectiveInertiarrPos()
         {
-            return mDesignCode.SteinerInertiaOfSegment(
+            return 2 * mDesignCode.SteinerInertiaOfSegment(
                                                        b: mSection.b - GetFlangeEffectiveWidth(),
                                                        t: mSection.t,
                                                        DistanceToAxis: GetDistanceToNeutralAxistPos() - mSection.t / 2
@@ -228,7 +228,7 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
 
         protected override double GetCompressionWebArea(EElementInCompression ElementInCompression)
         {
-            return GetDepthOfWebInCompression(ElementInCompression) * mSection.t;
+            return 2 * GetDepthOfWebInCompression(ElementInCompression) * mSection.t;
         }
 
         protected override double GetShearAreat()
@@ -256,7 +256,7 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
 
         protected override double? GetDistanceFromTopFlangeToShearCenter()
         {
-            return mSection.d / 2 + mSection.Tgc + mSection.TscP;
+            return mSection.d / 2 - mSection.Tgc + mSection.TscP;
         }
         #endregion
 
