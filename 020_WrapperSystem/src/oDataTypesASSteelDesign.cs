@@ -225,7 +225,7 @@ namespace WrapperSystem
     }
 
     /// <summary>
-    /// Offers no Create_double_Array, unlike the other two factories.
+    /// Offers the same Create_double_Array as the other two factories.
     /// </summary>
     [Guid("E04382C9-BE9D-4198-B9A7-36D33B00DB0A")]
     [ClassInterface(ClassInterfaceType.AutoDual)]
@@ -239,6 +239,10 @@ namespace WrapperSystem
         public IList_int_ Create_IList_int_()
         {
             return new CIList_int_();
+        }
+        public double_Array Create_double_Array(int Length)
+        {
+            return new Cdouble_Array(Length);
         }
     }
 }
