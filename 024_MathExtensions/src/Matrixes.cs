@@ -37,7 +37,7 @@ namespace MathExtensions {
         /// <summary>
         /// Swaps rows Row1 and Row2 across the first N columns, and swaps V and Indexes with them
         /// so all three stay in step. Returns false without swapping when the rows are the same,
-        /// when M[Row2, Row1] is near zero, or when M[Row2, Row2] is already 1.
+        /// when M[Row2, Row1] is near zero, or when Row2 is an earlier row whose M[Row2, Row2] is already 1.
         /// </summary>
         private static bool Swap(ref double[,] M, ref double[] V, int N, int[] Indexes, int Row1, int Row2) {
             if (Row1 == Row2) {
@@ -47,7 +47,7 @@ namespace MathExtensions {
             if (Math.Abs(M[Row2, Row1]) < MathEx.ZERO) {
                 return false;
             }
-            if (Math.Abs(M[Row2, Row2] - 1) < MathEx.ZERO) {
+            if (Row2 < Row1 && Math.Abs(M[Row2, Row2] - 1) < MathEx.ZERO) {
                 return false;
             }
 

@@ -43,6 +43,12 @@ namespace Tests.MathExtensions
       double x0 = 5;
       Assert.True(newton.Root(ref x0, 1e-10, 100, false));
       Assert.Equal(2, x0, 6);
+
+      // The zero first pivot is fixed only by the second row, whose diagonal entry is 1.
+      double[,] m = { { 0, 2, 1 }, { 1, 1, 0 }, { 2, 0, 1 } };
+      double[] v = { 5, 3, 5 };
+      Assert.True(Matrixes.SolverGaussPivot(ref m, ref v));
+      Assert.Equal(new[] { 1.5, 1.5, 2.0 }, v, new Tolerance(1e-9));
     }
 
     [Fact]
