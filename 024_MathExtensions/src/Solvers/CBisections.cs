@@ -18,7 +18,7 @@ namespace MathExtensions.Solvers {
                 dx = -dx;
             }
             for (int i = 0; i < MaxIterations; i++) {
-                if (y1 * y2 < 0) {
+                if (y1 * y2 <= 0) {
                     break;
                 }
                 x1 = x2;
@@ -35,7 +35,7 @@ namespace MathExtensions.Solvers {
                     return true;
                 }
                 // Keeps the half whose endpoints still differ in sign.
-                if ((Ym * y2) < 0) {
+                if ((Ym * y2) <= 0) {
                     x1 = Xm;
                     y1 = Ym;
                 } else {
