@@ -69,9 +69,9 @@ namespace MathExtensions.XYZ
 				rotation[2, 0] = 0.0 - axis.y * sin + (1.0 - cos) * axis.x * axis.z;
 				rotation[2, 1] = axis.x * sin + (1.0 - cos) * axis.y * axis.z;
 				rotation[2, 2] = 1.0 + (1.0 - cos) * (axis.z * axis.z - 1.0);
-				// Pre-multiplication applies the rotation about an axis given in global
+				// Post-multiplication applies the rotation about an axis given in global
 				// coordinates. The origin does not move.
-				this = new STransformationMatrix(rotation, mOrigin) * this;
+				this *= new STransformationMatrix(rotation, mOrigin);
 			}
 
 			public void RotateAboutX(double AngleDeg)
@@ -88,8 +88,8 @@ namespace MathExtensions.XYZ
 				matrix[2, 0] = 0.0;
 				matrix[2, 1] = sin;
 				matrix[2, 2] = cos;
-				// Post-multiplication rotates about the frame's own X axis, unlike Rotate, which
-				// works in global axes.
+				// Post-multiplication rotates about the global X axis, as Rotate does about its
+				// global axis.
 				this *= new STransformationMatrix(matrix, xyz.ZERO);
 			}
 
