@@ -185,7 +185,7 @@ namespace MathExtensions.XYZ
 			// would be collinear with it.
 			if (lengthXZ > Tolerance)
 			{
-				return Create(Point1, Point2, Point1 + xyz.UNITARY_Y);
+				return Create(Point1, Point2, Point1 + xyz.UNITARY_Y, UseYAsNormalVector);
 			}
 			if (UseYAsNormalVector)
 			{
