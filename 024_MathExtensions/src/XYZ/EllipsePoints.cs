@@ -71,8 +71,6 @@ namespace MathExtensions.XYZ
 			int index;
 			if (initialIndex < finalIndex)
 			{
-				// When the final index is at or below the initial one, the table is walked
-				// downward instead of wrapping through 360.
 				for (int i = MathEx.Ceil(initialIndex); i <= MathEx.Floor(finalIndex); i++)
 				{
 					index = ((i <= GFX_MAX_CIRCLE_DIVS) ? i : (i - GFX_MAX_CIRCLE_DIVS));
@@ -81,7 +79,9 @@ namespace MathExtensions.XYZ
 			}
 			else
 			{
-				for (int i = MathEx.Floor(initialIndex); i >= MathEx.Ceil(finalIndex); i--)
+				// When the final index is at or below the initial one, the table is walked
+				// upward through 360 and wraps back to the start.
+				for (int i = MathEx.Ceil(initialIndex); i <= MathEx.Floor(finalIndex) + GFX_MAX_CIRCLE_DIVS; i++)
 				{
 					index = ((i <= GFX_MAX_CIRCLE_DIVS) ? i : (i - GFX_MAX_CIRCLE_DIVS));
 					list.Add(new xyz(Math.Abs(RadiusX) * GFX_COS[index], Math.Abs(RadiusY) * GFX_SIN[index]));
