@@ -62,6 +62,9 @@ namespace Tests.MathExtensions
       Assert.Equal(2, centre.y, 9);
       MathXYZ.InertiasAtGravityCenter(rectangle, out double iww, out double ivv, out double iwv);
       Assert.Equal(new[] { 4.0 * 8 / 12, 64.0 * 2 / 12 }, new[] { Math.Min(iww, ivv), Math.Max(iww, ivv) }, new Tolerance(1e-6));
+      // Product of inertia about the origin: (25 - 1) / 2 * (9 - 1) / 2.
+      MathXYZ.InertiasXY(rectangle, out iww, out ivv, out iwv);
+      Assert.Equal(48, iwv, 9);
       Assert.True(MathXYZ.CoplanarIntersection(new xyz(0, 0), new xyz(2, 2), new xyz(0, 2), new xyz(2, 0), out xyz cross));
       Assert.Equal(new xyz(1, 1), cross);
     }

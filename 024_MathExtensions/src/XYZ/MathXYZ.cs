@@ -159,10 +159,10 @@ namespace MathExtensions.XYZ
 
             IwvL = 0;
 
-            if (P2.x - P1.x > MathEx.ZERO)
+            if (Math.Abs(P2.x - P1.x) > MathEx.ZERO)
             {
-                // Product of inertia contribution, taken only for edges running toward increasing
-                // x, so that 1/(P1.x - P2.x) has a non-zero divisor.
+                // Product of inertia contribution, taken for every non-vertical edge, so that
+                // 1/(P1.x - P2.x) has a non-zero divisor.
                 IwvL = (1.0 / (P1.x - P2.x)) * (0.125 * Math.Pow(P2.y - P1.y, 2.0) * (P2.x + P1.x) *
                         (P2.x * P2.x + P1.x * P1.x) +
                         (1.0 / 3.0) * (P1.y - P2.y) * (-P2.x * P1.y + P1.x * P2.y) *
@@ -1855,7 +1855,7 @@ namespace MathExtensions.XYZ
             double Sn = MathEx.SinDeg(AngleDeg);
             double Cs = MathEx.CosDeg(AngleDeg);
 
-            return new xyz(P.x, P.y * Cs + P.z * Sn, -P.y * Sn + P.z * Cs);
+            return new xyz(P.x, P.y * Cs - P.z * Sn, P.y * Sn + P.z * Cs);
         }
 
         /// <summary>
@@ -2471,11 +2471,14 @@ namespace MathExtensions.XYZ
 
             for (int i = 1; i < A.Length; i++)
             {
-                for (int j = 0; j <= 3; j++)
-                {
-                    Rectangle[j] = new xyz(Math.Min(Rectangle[j].x, A[i].x),
-                                        Math.Min(Rectangle[j].y, A[i].y));
-                }
+                Rectangle[0] = new xyz(Math.Min(Rectangle[0].x, A[i].x),
+                                    Math.Min(Rectangle[0].y, A[i].y));
+                Rectangle[1] = new xyz(Math.Max(Rectangle[1].x, A[i].x),
+                                    Math.Min(Rectangle[1].y, A[i].y));
+                Rectangle[2] = new xyz(Math.Max(Rectangle[2].x, A[i].x),
+                                    Math.Max(Rectangle[2].y, A[i].y));
+                Rectangle[3] = new xyz(Math.Min(Rectangle[3].x, A[i].x),
+                                    Math.Max(Rectangle[3].y, A[i].y));
             }
 
             for (int i = 0; i <= 3; i++)
