@@ -56,8 +56,8 @@ namespace MathExtensions.XYZ
     private bool IsPolygon1InsidePolygon2(xyz[] Polygon1, xyz[] Polygon2)
     {
       bool Result = false;
-      // Starts at index 1, so the first vertex is not tested.
-      for (int i = 1; i < Polygon1.Length; i++)
+      // Starts at index 0, so every vertex is tested.
+      for (int i = 0; i < Polygon1.Length; i++)
       {
         if (!MathXYZ.IsPointInPolygonExcludingContours(Polygon1[i], Polygon2, true, MathEx.ZERO))
         {
