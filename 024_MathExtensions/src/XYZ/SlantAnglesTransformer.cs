@@ -19,12 +19,15 @@ namespace MathExtensions.XYZ
 
 		private bool mNoSlantAngles;
 
+		private bool mReversedOrder;
+
 		public SlantAnglesTransformer(double SinSlope, double CosSlope, double SinSkew, double CosSkew)
 		{
 			mSinSlope = SinSlope;
 			mCosSlope = CosSlope;
 			mSinSkew = SinSkew;
 			mCosSkew = CosSkew;
+			mReversedOrder = false;
 			// Identity angles are detected once so that every Transform call can skip the
 			// arithmetic.
 			mNoSlantAngles = (Math.Abs(CosSlope - 1.0) < MathEx.ZERO && Math.Abs(CosSkew - 1.0) < MathEx.ZERO && Math.Abs(SinSlope) < MathEx.ZERO && Math.Abs(SinSkew) < MathEx.ZERO);
@@ -40,6 +43,11 @@ namespace MathExtensions.XYZ
 			if (mNoSlantAngles)
 			{
 				return new xyz(X, Y, Z);
+			}
+			if (mReversedOrder)
+			{
+				// Skew rotates about Y first; slope then rotates the result about X.
+				return new xyz(mCosSkew * X + mSinSkew * Z, mCosSlope * Y + mSinSlope * ((0.0 - mSinSkew) * X + mCosSkew * Z), (0.0 - mSinSlope) * Y + mCosSlope * ((0.0 - mSinSkew) * X + mCosSkew * Z));
 			}
 			// Slope rotates about X in the YZ plane; skew then rotates the result about Y.
 			return new xyz(mCosSkew * X + mSinSkew * ((0.0 - mSinSlope) * Y + mCosSlope * Z), mCosSlope * Y + mSinSlope * Z, (0.0 - mSinSkew) * X + mCosSkew * ((0.0 - mSinSlope) * Y + mCosSlope * Z));
@@ -89,9 +97,11 @@ namespace MathExtensions.XYZ
 			{
 				return NO_SLANT_ANGLES;
 			}
-			// Negating both sines inverts each rotation on its own, but the composed order is not
+			// Negating both sines inverts each rotation on its own, and the composed order is
 			// reversed.
-			return new SlantAnglesTransformer(0.0 - mSinSlope, mCosSlope, 0.0 - mSinSkew, mCosSkew);
+			SlantAnglesTransformer InvertedTransformer = new SlantAnglesTransformer(0.0 - mSinSlope, mCosSlope, 0.0 - mSinSkew, mCosSkew);
+			InvertedTransformer.mReversedOrder = !mReversedOrder;
+			return InvertedTransformer;
 		}
 
 		Ixyz ISlantAnglesTransformer.Transform(double X, double Y, double Z)
