@@ -75,7 +75,7 @@ namespace MathExtensions.XYZ
 
     public xyz RotatedAboutY(double CosA, double SinA)
     {
-      return new xyz(this.mx * SinA + this.mz * CosA, this.my, this.mx * CosA - this.mz * SinA);
+      return new xyz(this.mx * CosA + this.mz * SinA, this.my, this.mz * CosA - this.mx * SinA);
     }
 
     public xyz RotatedAboutY(double Angle)
