@@ -138,19 +138,23 @@ namespace Bentley.Structural.ConcreteDesignCore
                 var comprep = (IConcreteMaterial<SSCType>)currComponent.Concrete;
 
                 // Every component is shifted to the one section centroid, so Ixx, Iyy, Ixy are
-                // about that point, assuming shape moments are taken about the origin.
-                double currCentroidX = centroidX;
-                double currCentroidY = centroidY;
+                // about that point. Shape moments are taken about the origin, so each is first
+                // moved to the shape's own centroid.
+                double currCentroidX = shapeProp.Centroid.X - centroidX;
+                double currCentroidY = shapeProp.Centroid.Y - centroidY;
+                double shapeIxx = shapeProp.Ixx - shapeProp.Area * Math.Pow(shapeProp.Centroid.Y, 2.0);
+                double shapeIyy = shapeProp.Iyy - shapeProp.Area * Math.Pow(shapeProp.Centroid.X, 2.0);
+                double shapeIxy = shapeProp.Ixy - shapeProp.Area * shapeProp.Centroid.X * shapeProp.Centroid.Y;
 
-                Ixx += shapeProp.Ixx - shapeProp.Area * Math.Pow(currCentroidY, 2.0);
-                Iyy += shapeProp.Iyy - shapeProp.Area * Math.Pow(currCentroidX, 2.0);
-                Ixy += shapeProp.Ixy - shapeProp.Area * currCentroidX * currCentroidY;
+                Ixx += shapeIxx + shapeProp.Area * Math.Pow(currCentroidY, 2.0);
+                Iyy += shapeIyy + shapeProp.Area * Math.Pow(currCentroidX, 2.0);
+                Ixy += shapeIxy + shapeProp.Area * currCentroidX * currCentroidY;
 
                 // Same transfer with each term scaled by the component's Ec, giving
                 // stiffness-weighted moments.
-                IxxE += shapeProp.Ixx * comprep.Ec - shapeProp.Area * Math.Pow(currCentroidY, 2.0) * comprep.Ec;
-                IyyE += shapeProp.Iyy * comprep.Ec - shapeProp.Area * Math.Pow(currCentroidX, 2.0) * comprep.Ec;
-                IxyE += shapeProp.Ixy * comprep.Ec - shapeProp.Area * currCentroidX * currCentroidY * comprep.Ec;
+                IxxE += shapeIxx * comprep.Ec + shapeProp.Area * Math.Pow(currCentroidY, 2.0) * comprep.Ec;
+                IyyE += shapeIyy * comprep.Ec + shapeProp.Area * Math.Pow(currCentroidX, 2.0) * comprep.Ec;
+                IxyE += shapeIxy * comprep.Ec + shapeProp.Area * currCentroidX * currCentroidY * comprep.Ec;
             }
 
             // Minimum dimension is over the surfaces of the unioned shape, so touching components
