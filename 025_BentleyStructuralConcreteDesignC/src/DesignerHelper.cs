@@ -777,10 +777,12 @@ namespace Bentley.Structural.ConcreteDesignCore
                         if (AsvDensityX > peakAsvXValue)
                         {
                             peakXLocationRatios[peakXLocationRatios.Count - 1] = currentRatio;
+                            peakAsvXValue = AsvDensityX;
                         }
                         if (AsvDensityY > peakAsvYValue)
                         {
                             peakYLocationRatios[peakYLocationRatios.Count - 1] = currentRatio;
+                            peakAsvYValue = AsvDensityY;
                         }
                     }
                     else if (inRegion && AsvDensityX + AsvDensityY == 0)
@@ -1690,7 +1692,7 @@ namespace Bentley.Structural.ConcreteDesignCore
                             }
                             else
                             {
-                                measuredOffsetDistance = Math.Max(0, measuredOffsetDistance - extendedDev);
+                                measuredOffsetDistance = Math.Max(0, extensionLength - extendedDev);
                             }
                         }
 
