@@ -18,9 +18,11 @@ namespace Bentley.Structural.ConcreteDesignCore
         {
             // Rotating the offset outline's start vertex to best match the original keeps fraction
             // zero at the corresponding corner, so fractions stay comparable.
-            offsetPolyline = AlignedPolyline(originalClosedPolyline, offsetPolyline);
-
             bool sameNumberVertices = originalClosedPolyline.PointCount == offsetPolyline.PointCount;
+            if (sameNumberVertices)
+            {
+                offsetPolyline = AlignedPolyline(originalClosedPolyline, offsetPolyline);
+            }
             List<double> newFractionsOnPerimeter = new List<double>();
             for (int i = 0; i < originalPolylineFractions.Count(); i++)
             {
@@ -217,9 +219,8 @@ namespace Bentley.Structural.ConcreteDesignCore
             // The left and top vectors are chosen from the first surface's winding so each edge is
             // sorted by the side it faces.
             var leftVector = originalShapeSurface0IsCCW ? Create.Vector2D(-1, 0) : Create.Vector2D(1, 0);
-            // In the clockwise case the top vector equals the left vector, unlike the
-            // counter-clockwise case.
-            var topVector = originalShapeSurface0IsCCW ? Create.Vector2D(0, -1) : Create.Vector2D(1, 0);
+            // In the clockwise case the top vector is reversed, as the left vector is.
+            var topVector = originalShapeSurface0IsCCW ? Create.Vector2D(0, -1) : Create.Vector2D(0, 1);
 
             // cos 45°. Edges within 45° of the horizontal axis are treated as top or bottom edges.
             var minCosAngleFromLeftVec = Math.Sqrt(2) / 2;
