@@ -116,13 +116,13 @@ namespace Bentley.Structural.ConcreteDesignCore
                     // Centre layers alternate sides of the line. With 3 layers and spacing s, the
                     // offsets are 0, +s and -s. With 2 layers they are -0.5s and +0.5s, since even
                     // counts shift by a half step.
-                    var layerTransRatio = (int)((i + 1) / 2.0);
+                    var layerTransRatio = (int)((i + 2 - designData.CurrentNumLayers % 2) / 2.0);
                     var rowIsEvenlyDivisible = designData.CurrentNumLayers % 2 == 0;
                     var iterationIsEven = i % 2 == 0;
                     var layerRatioAdjust = rowIsEvenlyDivisible ? 0.5 : 0;
                     var layerDirectionAdjust = iterationIsEven ? -1 : 1;
                     var delta = 0.0;
-                    if (i > 0)
+                    if (i > 0 || rowIsEvenlyDivisible)
                     {
                         delta = lastLayerTranslation * (layerTransRatio - layerRatioAdjust) *
                                 layerDirectionAdjust;
