@@ -190,13 +190,15 @@ namespace Bentley.Structural.ConcreteDesignCore
         /// <param name="obj">An object to compare with this instance.</param>
         public int CompareTo(object obj)
         {
-            // Returns 0 only for equal objects and 1 otherwise, never a negative value.
+            // Returns 0 for equal objects; other specs are ordered by design group.
             if (obj.Equals(this))
             {
                 return 0;
             }
-            else
+            var other = obj as RebarDesignSpec<RebDesData, RebSectComp, IndRebSect, RebMat, Crits, SSCType>;
+            if (other == null)
                 return 1;
+            return m_designGroup.CompareTo(other.m_designGroup);
         }
 	}
 
