@@ -294,10 +294,10 @@ namespace Bentley.Structural.ConcreteDesignCore
                     return m_AsRaw*m_AsRawLocationFractions[index];
                 case DevelopmentType.Tension:
                     return m_AsDevTension*m_AsDevTensionLocationFractions[index];
-                // Compression returns the whole raw area instead of the share at this index.
+                // Compression returns the raw area's share at this index.
                 case DevelopmentType.Compression:
                 default:
-                    return m_AsRaw;
+                    return m_AsRaw*m_AsRawLocationFractions[index];
                 }
             }
 
@@ -651,7 +651,7 @@ namespace Bentley.Structural.ConcreteDesignCore
                 int numBarsAtEnd = (int)Math.Floor((1 - existingLocation) / maxDesiredSpacing);
                 double newSpacingLocationStart = existingLocation/(numBarsAtStart + 1);
                 double newSpacingLocationEnd = (1- existingLocation) / (numBarsAtEnd + 1);
-                for (int placeBar = 0; placeBar < numBarsAtStart; placeBar++)
+                for (int placeBar = 1; placeBar <= numBarsAtStart; placeBar++)
                 {
                     barList.Add(placeBar * newSpacingLocationStart);
                 }
