@@ -1,3 +1,4 @@
+using System;
 using SteelCollection;
 using Xunit;
 
@@ -27,6 +28,19 @@ namespace Tests.SteelAISC
       Assert.Equal(5904, s.Area, 6);
       Assert.Equal(90618048, s.Irr, 0);
       Assert.Equal(0, s.Rgc, 6);
+    }
+
+    [Fact]
+    public void ClosedCellAwayFromTheOriginTakesTheBredtTorsionConstant()
+    {
+      // mid-line box 100 x 200, t = 10, drawn away from the origin with its sides left to right and upwards
+      ISteelCustomSection s = new CSteelCollection().Sections.AddCustomSection("Box", false, ESectionType.eClosedThinWalled);
+      IPoint p0 = s.AddPoint(50, 0), p1 = s.AddPoint(150, 0), p2 = s.AddPoint(150, 200), p3 = s.AddPoint(50, 200);
+      s.AddSegment(p0, p1, 10).Closed = true; s.AddSegment(p3, p2, 10).Closed = true;
+      s.AddSegment(p0, p3, 10).Closed = true; s.AddSegment(p1, p2, 10).Closed = true;
+      s.CalculateProperties();
+      // J = 4 A^2 / sum(L / t)
+      Assert.Equal(4 * Math.Pow(100 * 200, 2) / 60, s.J, 3);
     }
   }
 }

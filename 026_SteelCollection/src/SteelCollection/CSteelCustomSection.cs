@@ -775,15 +775,28 @@ namespace SteelCollection
             double CurveLenght = 0;
             double MaximumThicknessOfOpenSegments = -MathEx.INFINITE;
             double MinimumThicknessOfCloseSegments = MathEx.INFINITE;
+            // The triangles are taken about the mean of the closed segments' midpoints, which lies
+            // inside a convex cell wherever the cell is and whichever way its sides run.
+            xyz MidpointSum = new xyz(0, 0);
+            int ClosedSegmentCount = 0;
+            foreach (CCustomSectionSegment Segment in mSegments)
+            {
+                if (Segment.Closed)
+                {
+                    MidpointSum = MidpointSum + Segment.GravityCenter;
+                    ClosedSegmentCount++;
+                }
+            }
             foreach (CCustomSectionSegment Segment in mSegments)
             {
                 if (Segment.Closed)
                 {
                     xyz Side = Segment.EndPoint.XYZ - Segment.StartPoint.XYZ;
-                    // Distance from the origin to the line of the side; half of it times the side
-                    // length is the area of the triangle the side forms with the origin, and these
-                    // areas are summed as the enclosed area.
-                    double d = (Segment.StartPoint.XYZ.x * Side.y - Segment.StartPoint.XYZ.y * Side.x) / Side.Length();
+                    xyz Start = Segment.StartPoint.XYZ - MidpointSum / ClosedSegmentCount;
+                    // Distance from the cell centre to the line of the side; half of it times the
+                    // side length is the area of the triangle the side forms with the centre, and
+                    // these areas are summed as the enclosed area.
+                    double d = (Start.x * Side.y - Start.y * Side.x) / Side.Length();
                     PerimeterOfClosedSegments += Math.Abs(d * Side.Length() / 2);
                     CurveLenght += Segment.Length / Segment.Thickness;
                     MinimumThicknessOfCloseSegments = Math.Min
@@ -900,6 +913,8 @@ namespace SteelCollection
             {
                 Thickness = Segment.Thickness * Segment.Length;
                 Length = Segment.Length;
+                StartX = Math.Min(Segment.StartPoint.XYZ.x, Segment.EndPoint.XYZ.x);
+                EndX = Math.Max(Segment.StartPoint.XYZ.x, Segment.EndPoint.XYZ.x);
             }
             Y = Segment.GravityCenter.y;
         }
@@ -1205,7 +1220,7 @@ namespace SteelCollection
                                 ReconnectPoint(NextSegment, OldPoints[i], PreviousPoint);
                                 foreach (CCustomSectionSegment Segment in OtherSegments)
                                 {
-                                    ReconnectPoint(Segment, OldPoints[i], PreviousPoint);
+                                    ReconnectPoint(Segment, mPoints[mPoints.Count - NewPoints[i].GetLength(0)], PreviousPoint);
                                 }
                             }
                             // Arc segments copy their thickness, type and closed flag from the
@@ -1312,10 +1327,10 @@ namespace SteelCollection
                     OldSS = SubSegments.Count;
                     foreach (CCustomSectionSegment Segment in mSegments)
                     {
-                        // Both end points of an unvisited segment are added before the test below,
-                        // so that test always passes and every segment in the collection joins the
-                        // group on the first pass.
-                        if (SubSegments.IndexOf(Segment) == -1)
+                        // Only an unvisited segment that touches a point already in the group is
+                        // taken in, and its end points join the group with it.
+                        if (SubSegments.IndexOf(Segment) == -1 &&
+                            (SubPoints.IndexOf(Segment.StartPoint) >= 0 || SubPoints.IndexOf(Segment.EndPoint) >= 0))
                         {
                             if (SubPoints.IndexOf(Segment.StartPoint) == -1)
                             {
