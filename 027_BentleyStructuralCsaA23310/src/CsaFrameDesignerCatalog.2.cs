@@ -3,7 +3,7 @@ namespace Bentley.Structural.CsaA23_3_10
     using System.Collections.Generic;
 
     //! Catalog of frame designers, one per design criterion.
-    internal class CsaFrameDesignerCatalog
+    internal partial class CsaFrameDesignerCatalog
     {
         /// <summary>
         /// Keyed by each designer's criterion. The static constructor fills it once, and it is only
