@@ -423,12 +423,13 @@ namespace Bentley.Structural.CsaA23_3_10
                         continue;
                     }
                     CsaBendingInfo bendingInfo = new CsaBendingInfo(concreteSection, rebarSection, strain, GetCurveType());
-                    // The single-strain overload can return null. The union call receives that
-                    // null whenever a later case's bars stay shallower than the 75% limit.
+                    // The single-strain overload can return null. Such a case adds nothing to the
+                    // union when a later case's bars stay shallower than the 75% limit.
+                    IShape2D caseRegion = ReinforcedRegion(concreteSection, aboutXAxis, bendingInfo, strain);
                     if (reinforcedRegion == null)
-                        reinforcedRegion = ReinforcedRegion(concreteSection, aboutXAxis, bendingInfo, strain);
-                    else
-                        reinforcedRegion = reinforcedRegion.Union(ReinforcedRegion(concreteSection, aboutXAxis, bendingInfo, strain));
+                        reinforcedRegion = caseRegion;
+                    else if (caseRegion != null)
+                        reinforcedRegion = reinforcedRegion.Union(caseRegion);
                 }
             }
             return reinforcedRegion;
@@ -654,7 +655,7 @@ namespace Bentley.Structural.CsaA23_3_10
                     // meets the exposure minimum, the bar count reaches the spacing limit, and
                     // their zone spans the whole face along the bending direction. Otherwise
                     // design continues for this face.
-                    if (requiredRatio >= skinReinforcementAreaRatio && designedLongitudinalRebarNum >= sectionBarLimit && Xmax >= rightXmin && Xmin <= leftXmax)
+                    if (requiredRatio >= skinReinforcementAreaRatio && designedLongitudinalRebarNum >= sectionBarLimit + 1 && Xmax >= rightXmin && Xmin <= leftXmax)
                         continue;
                 }
 
