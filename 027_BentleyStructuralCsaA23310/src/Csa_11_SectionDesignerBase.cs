@@ -281,8 +281,8 @@ namespace Bentley.Structural.CsaA23_3_10
 
                 IList<double> holes = OverlappingHoleCoordinates(shearCore, axisY);
                 double widthOffset = 0;
-                // Only the first half of the coordinates is visited, stepping by pair.
-                for (int i = 0; i < holes.Count/2; i += 2)
+                // Every min/max pair of coordinates is visited, stepping by pair.
+                for (int i = 0; i < holes.Count; i += 2)
                 {
                     double length = holes[i + 1] - holes[i];
                     widthOffset += length;
@@ -347,7 +347,7 @@ namespace Bentley.Structural.CsaA23_3_10
                 {
                     ICurve2D curve = intersectionCurves[i];
                     double remove = 0;
-                    for (int j = 0; j < holes.Count/2; j += 2)
+                    for (int j = 0; j < holes.Count; j += 2)
                     {
                         double maxHolePts = holes[j];
                         double minHolePts = holes[j + 1];
@@ -361,7 +361,7 @@ namespace Bentley.Structural.CsaA23_3_10
                         double minHoleCutoff = curve.FractionBounded(holePoint2);
                         if (maxHoleCutoff >= 1 || minHoleCutoff <= 0) continue;
                         ICurve2D geoPortion = curve.Portion(maxHoleCutoff, minHoleCutoff);
-                        remove = geoPortion.Length();
+                        remove += geoPortion.Length();
                     }
                     double length = curve.Length() - remove;
                     length = Math.Max(length, 0);
@@ -608,8 +608,8 @@ namespace Bentley.Structural.CsaA23_3_10
 
             double torQuantity = Math.Min(tqX, tqY);
             double phiC = CsaCode.PhiC(DesignRule.StrengthDesign);
-            // Upper limit on the torsion resistance read from the stirrups, 0.425·φc·fc'·ph²/Aoh.
-            double tcrMax = 0.425*ph*ph*phiC*torsionSectionProperties.FcMin/aoh;
+            // Upper limit on the torsion resistance read from the stirrups, 0.425·φc·fc'·Aoh²/ph.
+            double tcrMax = 0.425*aoh*aoh*phiC*torsionSectionProperties.FcMin/ph;
             double torsionQuantity = Math.Min(torQuantity, tcrMax);
             
             //analysis
