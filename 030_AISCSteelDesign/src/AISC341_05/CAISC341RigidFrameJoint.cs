@@ -93,14 +93,13 @@ namespace AISCSteelDesign.AISC341_05
             get
             {
                 double iDepth = 0.0;
-                if (FrameType == EFrameType.eSMF)
+                if (mBeam1 != null)
                 {
-                    // Beam1 counts only for SMF frames, while Beam2 is always included;
-                    // GetISection(mBeam2) is not null-checked, so Beam2 must be an I-section when
-                    // present.
+                    // Both beams count for every frame type; a beam that is not an I-section
+                    // contributes no depth.
                     iDepth = Math.Max(iDepth, mBeam1 != null && GetISection(mBeam1) != null ? GetISection(mBeam1).d - 2.0 * GetISection(mBeam1).tf : 0.0);
                 }
-                iDepth = Math.Max(iDepth, mBeam2 != null ? GetISection(mBeam2).d - 2.0 * GetISection(mBeam2).tf : 0.0);
+                iDepth = Math.Max(iDepth, mBeam2 != null && GetISection(mBeam2) != null ? GetISection(mBeam2).d - 2.0 * GetISection(mBeam2).tf : 0.0);
                 return iDepth;
             }
         }
