@@ -306,5 +306,44 @@ namespace Tests.SteelAISC
       Assert.Equal(eqn, total.eqn);
       Assert.Equal(p >= 0.2 ? p + 8.0 / 9.0 * (mr + mt) : p / 2 + mr + mt, total.ratio, 6);
     }
+
+    [Theory]
+    [InlineData(500)]
+    [InlineData(-500)]
+    public void ClosedHssTorsionPastTwoTenthsTakesH3_6WhateverItsSign(double Ms)
+    {
+      var c = new CSteelCollection();
+      ISteelBoxShapedSection s = c.Sections.AddBoxShapedSection("HSS8X8X1/2", 8, 8, 0.465, 0.465);
+      s.Area = 13.5; s.Irr = s.Itt = s.IrrP = s.IttP = 131; s.Zrr = s.Ztt = s.ZrrP = s.ZttP = 39.1;
+      s.SrrPos = s.SrrNeg = s.SttPos = s.SttNeg = s.SrrPPos = s.SrrPNeg = s.SttPPos = s.SttPNeg = 32.9;
+      s.J = 199; s.Awr = s.Awt = 6.14; s.r0 = 4.4;
+      s.Tormod = 1 / 52.4;   // stress per unit torque, 1 / C
+      IAISC360DesignMember m = new CAISCSteelDesign().Get360_05Code(EDesignCode.eAISC_LRFD).CreateMember(s, A992(c));
+      Criteria(m, 144, 144);
+      var f = new CAISCDesignForces();
+      Force(f, -100, 600, 20).Ms = Ms;
+
+      int uid; double t1, t2, t3, t4, ratio; string eqn;
+      m.Design(f, new CReportLog()).GetCombinedTorsionShearFlexureAndAxialStrengthRatio(out uid, out t1, out t2, out t3, out t4, out eqn, out ratio);
+
+      Assert.Equal(500 / (0.9 * 0.6 * Fy * 52.4), t4, 6);
+      Assert.Equal("(H3-6)", eqn);
+      Assert.Equal(t1 + t2 + (t3 + t4) * (t3 + t4), ratio, 6);
+    }
+
+    [Fact]
+    public void MemberWithNoLoadCasesReportsZeroRatios()
+    {
+      var c = new CSteelCollection();
+      IAISC360DesignMember m = new CAISCSteelDesign().Get360_05Code(EDesignCode.eAISC_LRFD).CreateMember(RolledI(c, "W14X90", 14.0, 14.5, 0.44, 0.71), A992(c));
+      Criteria(m, 180, 180);
+
+      var res = m.Design(new CAISCDesignForces(), new CReportLog());
+
+      Assert.Equal(0, Ratio(res, "strength").ratio);
+      int uid; double KL_rr, KL_rt, max;
+      res.GetMaxSlendernessRatio(out uid, out KL_rr, out KL_rt, out max);
+      Assert.Equal(0, Math.Max(KL_rr, KL_rt));
+    }
   }
 }

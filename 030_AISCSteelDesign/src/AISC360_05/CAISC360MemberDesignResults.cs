@@ -212,7 +212,7 @@ namespace AISCSteelDesign.AISC360_05
             // capacity. For example, with Mcs 100 and Ms 20 it is skipped, and with Ms 21 it is
             // checked.
             if (!IsValidSectionForTorsionCheck()) return;
-            if (MathEx.IsLessOrEqualThan(Force.Ms, 0.2 * mCapacities.Mcs)) return;
+            if (MathEx.IsLessOrEqualThan(Math.Abs(Force.Ms), 0.2 * mCapacities.Mcs)) return;
             Double lTerm1, lTerm2, lTerm3, lTerm4;
             TorsionShearFlexureAndAxialStrengthRatio(Force, out lTerm1, out lTerm2, out lTerm3, out lTerm4);
             // The ratio is axial plus flexure plus the square of (shear plus torsion). For
@@ -268,10 +268,14 @@ namespace AISCSteelDesign.AISC360_05
             String Eqn;
             double lRatio;
             IterateThroughForces(CalculateAxialSlenderness, out ForceUID, out Eqn, out lRatio);
+            if (ForceUID < 0)
+            {
+                KL_rrp = KL_rtp = MaxSuggestedKL_r = 0;
+                return;
+            }
             mDesignCriteria.PushCurrentForce();
             try
             {
-                // If the force list is empty, ForceUID is -1 and this indexing fails.
                 mDesignCriteria.CurrentForce = mForces[ForceUID];
                 switch (mForces[ForceUID].PsState)
                 {
@@ -424,6 +428,11 @@ namespace AISCSteelDesign.AISC360_05
             // The first pass finds the governing force. The second recomputes that force's
             // individual terms, which the iterator does not keep.
             IterateThroughForces(CalculateCombinedAxialBendingRatio, out ForceUID, out Eqn, out FlexureAndAxialStrengthRatio);
+            if (ForceUID < 0)
+            {
+                Term1 = Term2 = Term3 = 0;
+                return;
+            }
             mDesignCriteria.PushCurrentForce();
             try
             {
@@ -449,6 +458,11 @@ namespace AISCSteelDesign.AISC360_05
         public void GetCombinedTorsionShearFlexureAndAxialStrengthRatio(out int ForceUID, out Double Term1, out Double Term2, out Double Term3, out Double Term4, out String Eqn, out double CombinedTorsionShearFlexureAndAxialStrengthRatio)
         {
             IterateThroughForces(CalculateCombinedTorsionShearFlexureAndAxialStrengthRatio, out ForceUID, out Eqn, out CombinedTorsionShearFlexureAndAxialStrengthRatio);
+            if (ForceUID < 0)
+            {
+                Term1 = Term2 = Term3 = Term4 = 0;
+                return;
+            }
             mDesignCriteria.PushCurrentForce();
             try
             {
