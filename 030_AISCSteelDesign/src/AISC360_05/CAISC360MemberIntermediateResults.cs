@@ -544,9 +544,9 @@ namespace AISCSteelDesign.AISC360_05
 		{
 			get
 			{
-			    // c differs from 1 only for HP and I-with-top-channel-cap shapes, where it is
+			    // c differs from 1 only for HP, channel and I-with-top-channel-cap shapes, where it is
 			    // h/2·sqrt(Iy/Cw).
-			    if (mSection.Shape == ESteelSectionShape.eShapeHP || mSection.Shape == ESteelSectionShape.eShapeBuiltUpSectionIWithTopChannelCap)
+			    if (mSection.Shape == ESteelSectionShape.eShapeHP || mSection.Shape == ESteelSectionShape.eShapeChannel || mSection.Shape == ESteelSectionShape.eShapeBuiltUpSectionIWithTopChannelCap)
 			    {
 			        double h = mSection.GetDistanceBetweenFlangeCentroids();
 			        return h / 2 * Math.Sqrt(mSection.IttP / mSection.Cw);
