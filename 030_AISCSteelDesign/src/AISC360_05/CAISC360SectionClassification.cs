@@ -17,14 +17,14 @@ namespace AISCSteelDesign.AISC360_05
         }
 
         /// <summary>
-        /// Only the web gets a built-up compact limit. It is sqrt(E/Fy) times the smaller of the
-        /// code factor and the noncompact limit already computed. Any other segment yields zeros.
+        /// Only the web gets a built-up compact limit. It is sqrt(E/Fy) times the code factor,
+        /// capped at the noncompact limit already computed. Any other segment yields zeros.
         /// </summary>
         protected void GetBuiltUpICompactLimit(ISteelBuiltUpISection Section, ESectionSegment Location, double NonCompactLimit, ECompressionFlange CompressionFlange, out double CompactLimit, out double ModifiedSlenderness)
         {
             if (Location == ESectionSegment.eWeb)
             {
-                CompactLimit = Math.Sqrt(mMaterial.E / mMaterial.Fy) * Math.Min(mDesignCode.CompactFactor(Section, CompressionFlange), NonCompactLimit);
+                CompactLimit = Math.Min(Math.Sqrt(mMaterial.E / mMaterial.Fy) * mDesignCode.CompactFactor(Section, CompressionFlange), NonCompactLimit);
                 ModifiedSlenderness = mDesignCode.ModifiedWebSlenderness(Section, CompressionFlange);
             }
             else
