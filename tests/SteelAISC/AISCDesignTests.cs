@@ -345,5 +345,21 @@ namespace Tests.SteelAISC
       res.GetMaxSlendernessRatio(out uid, out KL_rr, out KL_rt, out max);
       Assert.Equal(0, Math.Max(KL_rr, KL_rt));
     }
+
+    [Fact]
+    public void DoubleAngleStemInCompressionBucklesOnItsLegOverOneThickness()
+    {
+      var c = new CSteelCollection();
+      // short legs back to back: the 6 in stem has d/t = 24, between 0.84 and 1.03 sqrt(E/Fy) (F9-17)
+      ISteel2AnglesSection s = c.Sections.Add2AnglesSection("2L6X4X1/4", 6, 4, 0.25, 0, 0.625, ELegsBackToBack.eSLBB);
+      s.Area = 4.8; s.Irr = s.IrrP = 17.4; s.Itt = s.IttP = 4; s.Zrr = s.ZrrP = 7.6; s.Ztt = s.ZttP = 2.9;
+      s.SrrPos = s.SrrPPos = 8.6; s.SrrNeg = s.SrrPNeg = 4.3; s.SttPos = s.SttNeg = s.SttPPos = s.SttPNeg = 2;
+      s.J = 0.1; s.Cw = 0.2; s.Awr = 2; s.Awt = 3; s.r0 = 3;
+      IAISC360DesignMember m = new CAISCSteelDesign().Get360_10Code(EDesignCode.eAISC_LRFD).CreateMember(s, A992(c));
+      Criteria(m, 24, 24);
+      m.CurrentForce = Force(new CAISCDesignForces(), 0, -100);
+
+      Assert.Equal((2.55 - 1.84 * 24 * Math.Sqrt(Fy / E)) * Fy * 4.3, m.Capacities.Mnr, 6);
+    }
   }
 }

@@ -154,10 +154,10 @@ namespace AISCSteelDesign.AISC360_10.DesignCode
 
                 case ESteelSectionShape.eDoubleAngleSection:
                     ISteel2AnglesSection DoubleAngle = (ISteel2AnglesSection)Section;
-                    // The stem is the leg that is not placed back to back. The pair has two
-                    // thicknesses, which is why the divisor is 2t.
+                    // The stem is the leg that is not placed back to back. Its slenderness uses
+                    // the thickness of one angle, t.
                     double Y = (DoubleAngle.LegsBackToBack == ELegsBackToBack.eShortLegsBackToBack) ? DoubleAngle.d : DoubleAngle.b;
-                    Slenderness = Y / (2.0 * DoubleAngle.t);
+                    Slenderness = Y / DoubleAngle.t;
                     break;
             }
 
