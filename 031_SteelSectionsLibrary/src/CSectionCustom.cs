@@ -516,10 +516,10 @@ namespace SteelSectionsLibrary
                 {
                     xyz v = s.EndPoint.XYZ - s.StartPoint.XYZ;
                     // This is the signed distance from the origin to the segment line. Multiplied
-                    // by the length and halved, it gives the triangle area, so the enclosed area
-                    // assumes the closed cell winds once around the origin.
+                    // by the length and halved, it gives the signed triangle area, and the signed
+                    // sum is the enclosed area wherever the origin lies.
                     double d = (s.StartPoint.XYZ.x * v.y - s.StartPoint.XYZ.y * v.x) / v.Length();
-                    A += Math.Abs(d * v.Length() / 2);
+                    A += d * v.Length() / 2;
                     beta += s.Length / s.Thickness;
                     mint = Math.Min(mint, s.Thickness);
                 }
@@ -529,6 +529,7 @@ namespace SteelSectionsLibrary
                     mJ += s.Length * Math.Pow(s.Thickness, 3) / 3;
                 }
             }
+            A = Math.Abs(A);
             mTormod = 0;
             if (beta > MathEx.ZERO)
             {
@@ -724,7 +725,7 @@ namespace SteelSectionsLibrary
             for (int i = 0; i < OldPoints.Count; i++)
             {
                 CSectionCustomSegment PreviousSegment, NextSegment;
-                CPoint P = null;
+                CPoint P = null, First = null;
                 List<CSectionCustomSegment> others = new List<CSectionCustomSegment>();
                 if (FindPreviousAndNextSegment(OldPoints[i], out PreviousSegment, out NextSegment, others))
                 {
@@ -735,6 +736,7 @@ namespace SteelSectionsLibrary
                         mPoints.Add(P);
                         if (j == 0)
                         {
+                            First = P;
                             ReconnectPoint(PreviousSegment, OldPoints[i], P);
                             foreach (CSectionCustomSegment s in others)
                                 ReconnectPoint(s, OldPoints[i], P);
@@ -745,9 +747,13 @@ namespace SteelSectionsLibrary
                             {
                                 ReconnectPoint(NextSegment, OldPoints[i], P);
                                 foreach (CSectionCustomSegment s in others)
-                                    ReconnectPoint(s, OldPoints[i], P);
+                                    ReconnectPoint(s, First, P);
                             }
-                            CSectionCustomSegment NewSegment = new CSectionCustomSegment(ant, P, PreviousSegment.Thickness, PreviousSegment.SectionType);
+                            // The chords run the way the previous segment runs, so a closed cell keeps one
+                            // direction round it.
+                            CSectionCustomSegment NewSegment = PreviousSegment.StartPoint == First
+                                ? new CSectionCustomSegment(P, ant, PreviousSegment.Thickness, PreviousSegment.SectionType)
+                                : new CSectionCustomSegment(ant, P, PreviousSegment.Thickness, PreviousSegment.SectionType);
                             NewSegment.Closed = PreviousSegment.Closed;
                             mSegments.Add(NewSegment);
                         }
@@ -892,9 +898,9 @@ namespace SteelSectionsLibrary
             }
 
             /// <summary>
-            /// Repeats until no new points or segments are added. The loop adds both endpoints of
-            /// every segment not yet included, so it gathers all segments, not only those connected
-            /// to InitialPoint.
+            /// Repeats until no new points or segments are added. The loop adds the other endpoint
+            /// of every segment that touches a point already included, so it gathers the segments
+            /// connected to InitialPoint.
             /// </summary>
             public void GetSubSection(IPoint InitialPoint, List<IPoint> SubPoints, List<ISectionCustomSegment> SubSegments)
             {
@@ -908,8 +914,8 @@ namespace SteelSectionsLibrary
                     {
                         if (SubSegments.IndexOf(s) == -1)
                         {
-                            if (SubPoints.IndexOf(s.StartPoint) == -1) SubPoints.Add(s.StartPoint);
-                            if (SubPoints.IndexOf(s.EndPoint) == -1) SubPoints.Add(s.EndPoint);
+                            if (SubPoints.IndexOf(s.StartPoint) >= 0 && SubPoints.IndexOf(s.EndPoint) == -1) SubPoints.Add(s.EndPoint);
+                            if (SubPoints.IndexOf(s.EndPoint) >= 0 && SubPoints.IndexOf(s.StartPoint) == -1) SubPoints.Add(s.StartPoint);
                             if (SubPoints.IndexOf(s.StartPoint) >= 0 && SubPoints.IndexOf(s.EndPoint) >= 0 
                                 && SubSegments.IndexOf(s) == -1) 
                                 SubSegments.Add(s);

@@ -59,6 +59,19 @@ namespace Tests.SteelSections
     }
 
     [Fact]
+    public void ClosedCellAwayFromTheOriginEnclosesItsOwnArea()
+    {
+      // a 100 x 100 centre-line cell, 10 thick, whose corners all lie away from the origin
+      ISectionCustom box = new CustomSections().CreateCustom("B", false, ESectionType.eClosedThinWalled);
+      IPoint[] p = { box.AddPoint(100, 100), box.AddPoint(200, 100), box.AddPoint(200, 200), box.AddPoint(100, 200) };
+      for (int i = 0; i < 4; i++)
+        box.AddSegment(p[i], p[(i + 1) % 4], 10).Closed = true;
+      box.CalculateProperties();
+      // Bredt: 4 A^2 / sum(L / t)
+      Assert.Equal(4 * 10000.0 * 10000 / (400 / 10.0), box.J, 3);
+    }
+
+    [Fact]
     public void TypeCastingFindsTheWrapperInterfaceOfALibrarySection()
     {
       ISection tee = new Sections().CreateT("T", 200, 150, 8, 12, 0, 0);
