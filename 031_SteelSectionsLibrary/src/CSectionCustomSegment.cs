@@ -368,8 +368,8 @@ namespace SteelSectionsLibrary
         {
             get
             {
-                // Recomputed on every read. MiddlePoint uses the cached value, so it is only
-                // current after this getter runs.
+                // Recomputed on every read. MiddlePoint reads it through this getter, so it is
+                // always current.
                 CalculateGravityCenter();
                 return mGravityCenter;
             }
@@ -381,7 +381,7 @@ namespace SteelSectionsLibrary
                     ? ESegmentOrientation.Vertical
                     : ESegmentOrientation.Horizontal;
 
-        public IPoint MiddlePoint => new CPoint(mGravityCenter);
+        public IPoint MiddlePoint => new CPoint(GravityCenter);
 
         public ESegmentOrientation Orientation =>
             MathEx.IsLessOrEqualThan(Math.Abs(EndPoint.R - StartPoint.R),
