@@ -193,9 +193,9 @@ namespace BiaxialInteraction.Calculator
                     surface[i, j] = new ForceLimit(MathExtensions.XYZ.MathXYZ.RotateAboutZ(-theta, force), strainDistributions[j], rotatedSectionGeometry.Depth, theta, 1.0);
                     }
                 }
-            // Unlike the first overload, the balanced index is not reset to 0 when there is no
+            // As in the first overload, the balanced index is 0 when there is no tension
             // rebar.
-            return new InteractionSurface(sections, surface, strainDistributionSteps.BalancedStrainIndex);
+            return new InteractionSurface(sections, surface, compressionOnly ? 0 : strainDistributionSteps.BalancedStrainIndex);
             }
 
         public InteractionSurface CalculateInteractionSurface(Section[] sections, XYZ.xyz[,] concreteSurfaceCompressionOnly,
