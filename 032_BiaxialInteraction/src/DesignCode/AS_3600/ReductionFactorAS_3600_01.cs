@@ -119,7 +119,7 @@ namespace BiaxialInteraction.DesignCode.AS_3600
                 {
                     return 0D;
                 }
-                return globalSection.MaxY + globalSection.GravityCenter.y - sumX / sumZ;
+                return globalSection.MaxY - globalSection.GravityCenter.y + sumX / sumZ;
             }
 
             /// <summary>
