@@ -151,11 +151,11 @@ namespace BiaxialInteraction.Surface
 
         /// <summary>
         /// Normalises Pu about the midpoint Cm of the axial range: Pu = Cm gives 0 and either limit
-        /// gives 1. Example: limits 1000 and -200 give Cm 600, so Pu 800 gives 200 / 400 = 0.5.
+        /// gives 1. Example: limits 1000 and -200 give Cm 400, so Pu 700 gives 300 / 600 = 0.5.
         /// </summary>
         private double GetPu_Pn(double Pu)
         {
-            double Cm = (CompressiveStrength - TensileStrength) / 2;
+            double Cm = (CompressiveStrength + TensileStrength) / 2;
 
             // Corota o eixo Cm, que pode estar errado.
             if (Pu - Cm > 0)
