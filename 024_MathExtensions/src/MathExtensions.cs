@@ -343,15 +343,14 @@ namespace MathExtensions
       switch (RoundingType)
       {
         case ERoundingType.Top:
-          // Adding .999 before truncation rounds up unless the quotient is within 0.001 above a
-          // whole step, e.g. 10.0005 / 1 gives 10; truncation toward zero makes negatives round
-          // toward zero.
-          return Math.Truncate(Value / RoundingValue + .999) * RoundingValue;
+          // Adding .999 before flooring rounds up unless the quotient is within 0.001 above a
+          // whole step, e.g. 10.0005 / 1 gives 10; flooring rounds negatives up as well.
+          return Math.Floor(Value / RoundingValue + .999) * RoundingValue;
         case ERoundingType.Round:
           return Math.Round(Value / RoundingValue) * RoundingValue;
         case ERoundingType.Bottom:
           // The small .0001 nudge keeps quotients like 2.99999 landing on 3 instead of 2.
-          return Math.Truncate(Value / RoundingValue + .0001) * RoundingValue;
+          return Math.Floor(Value / RoundingValue + .0001) * RoundingValue;
         default:
           return Value;
       }
