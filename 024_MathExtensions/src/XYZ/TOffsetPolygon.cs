@@ -204,8 +204,10 @@ namespace MathExtensions.XYZ
         Axis LocalAxis = AxisBuilder.Create(this.GetPointClosed(Index), this.GetPointClosed(Index + 1), this.GetPointClosed(Index) + this.FNormal);
         if (LocalAxis == null)
         {
-          // A degenerate edge stops line building, leaving remaining lines unset.
-          return;
+          // A degenerate edge keeps its unmoved points; the later edges are still moved.
+          this.FLines[0][Index] = this.GetPointClosed(Index);
+          this.FLines[1][Index] = this.GetPointClosed(Index + 1);
+          continue;
         }
 
         Offset1 = LocalAxis.ToGlobal(new xyz(0, 0, Offset), false);
