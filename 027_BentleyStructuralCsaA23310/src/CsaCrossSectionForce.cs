@@ -41,7 +41,7 @@ namespace Bentley.Structural.CsaA23_3_10
             double yLever = location.Y - ForceLocation.Y;
             double mxTransformed = Mx + Pz * yLever;
             double myTransformed = My - Pz * xLever;
-            double tzTransformed = Tz + Vx * yLever + Vy * xLever;
+            double tzTransformed = Tz + Vx * yLever - Vy * xLever;
             return new CsaCrossSectionForce(Name, location, Pz, mxTransformed, myTransformed, Vy, Vx, tzTransformed);
         }
 
