@@ -60,7 +60,7 @@ namespace Bentley.Structural.CsaA23_3_10
       // This is the bar count relative to the larger of the fixed-bar count and the minimum. A
       // value at or below 1.0 means no bars beyond the minimum were needed, so growing the size or
       // layers is not tried.
-      double numBarsRatioToMin = circularComponentSection.BarLocations().Count / Math.Max((double)FixedBarLocationRatios.Count, (double)sectionMinimumNumBars);
+      double numBarsRatioToMin = circularComponentSection.BarLocations().Count / Math.Max((double)barLocationRatios.Count, (double)sectionMinimumNumBars);
       var tempList = new List<CsaRebarSectionComponent>(1);
       tempList.Add(circularComponentSection);
       for (int i = 0, designOptionsCount = DesignOptions.Count; i < designOptionsCount; ++i)
@@ -157,7 +157,7 @@ namespace Bentley.Structural.CsaA23_3_10
                                                                   BarType(designData.CurrentBarIndex), SC.Cast(BarPosition), this, sectionMinimumNumBars, sectionMaxCenterSpacing,
                                                                   sectionSkipStartBar, sectionSkipEndBar, barLocationRatios, false);
         double barCenterSpacing = circularComponentSection.MinCenterSpacing();
-        double numBarsRatioToMin = circularComponentSection.BarLocations().Count / Math.Max((double)FixedBarLocationRatios.Count, (double)sectionMinimumNumBars);
+        double numBarsRatioToMin = circularComponentSection.BarLocations().Count / Math.Max((double)barLocationRatios.Count, (double)sectionMinimumNumBars);
         retList.Add(circularComponentSection);
         for (int j = 0, designOptionsCount = DesignOptions.Count; j < designOptionsCount; ++j)
           {
