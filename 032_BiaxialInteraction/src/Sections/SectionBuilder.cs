@@ -156,7 +156,7 @@ namespace BiaxialInteraction.Sections
 			rebars.Add (new Rebar (bar, new xyz (bf / 2, tf / 2), steel));									// BOTTON FLANGE
 			// Stem bars are placed at negative y because the stem outline hangs below the flange,
 			// from y = 0 down to -d + tf.
-			rebars.Add (new Rebar (bar, new xyz (bf / 2, -d + tw + freeCover), steel));						// LOW STEM
+			rebars.Add (new Rebar (bar, new xyz (bf / 2, -d + tf + freeCover + bar.Diameter / 2), steel));						// LOW STEM
 
 			rebars.Add (new Rebar (bar, new xyz (bf - freeCover - bar.Diameter / 2, tf / 2), steel));		// RIGHT SIDE
 
@@ -164,7 +164,7 @@ namespace BiaxialInteraction.Sections
 			rebars.AddRange (MiddleRebars (bf / 2, tf / 2, bf, tf, freeCover, bar, false, NBF, (int)Math.Round (NBF * 1.0 / 2 + MathEx.ZERO) - 2, steel));			// LOW FLANGE REBARS
 			rebars.AddRange (MiddleRebars (freeCover + bar.Diameter / 2, tf / 2, bf, tf, freeCover, bar, false, NBF, (int)Math.Round (NBF * 1.0 / 2 + MathEx.ZERO) - 2, steel));// LEFT FLANGE REBARS
 
-			rebars.AddRange (MiddleRebars (bf / 2, -d + tw + freeCover, d + tw / 2, tw, freeCover, bar, true, nd, nd - 2, steel));
+			rebars.AddRange (MiddleRebars (bf / 2, -d + tf + freeCover + bar.Diameter / 2, d + tw / 2, tw, freeCover, bar, true, nd, nd - 2, steel));
 
 			return new Section(new xyz[][] {
 				new xyz[] {
