@@ -35,6 +35,7 @@ namespace BiaxialInteraction.Materials
         public override double GetStress(double Strain)
         {
             // Stress rises on a parabola up to mEc2 and stays flat at fcd after that.
+            if (Strain < 0) return 0;
             if (Strain < mEc2)
                 return mFcd * (1 - Math.Pow(1 - Strain / mEc2, mN));
             return mFcd;
