@@ -89,7 +89,7 @@ namespace Tests.Biaxial
       // -500 kN on 400 x 400 mm, 4 bars of 25 mm: the bars alone carry it, e = P / (Es As).
       IBiaxialSection section = m_host.Sections.CreateRectangular(400, 400, 40, Bar("25"), 2, 2);
       foreach (IConcreteMaterial concrete in new[] { m_host.CreateConcreteMaterialENBilinear(0.0035, 30, 0.85, 1.5),
-        m_host.CreateConcreteMaterialENParabola(0.002, 30, 0.85, 1.5) })
+        m_host.CreateConcreteMaterialENParabola(0.002, 30, 0.85, 1.5), m_host.CreateConcreteMaterialGBRectanglular(0.0033, 30) })
         Assert.Equal(-500e3 / (200000 * 1964.0), m_host.CreatePMMCalculator().CalculateStressedSection(section, m_steel, concrete, Forces((-500, 0, 0))[0]).Epsilon, 6);
     }
 

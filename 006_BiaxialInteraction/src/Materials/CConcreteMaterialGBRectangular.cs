@@ -17,6 +17,7 @@ namespace BiaxialInteraction.Materials
 			double fc = GetConcreteFc();
 			int n = CalcN();
 
+			if (Strain < 0) return 0;
 			if (MathExtensions.MathEx.IsLessOrEqualThan(Strain, e0))
 				return fc * (1.0 - System.Math.Pow(1.0 - Strain / e0, n));
 
