@@ -548,8 +548,7 @@ namespace UnitConversions
         /// </summary>
         public static double Factor(EUnits Units)
         {
-            double StressU = (UnitConversions.Force.Factor(Units) / (UnitConversions.Length.Factor(Units) * UnitConversions.Length.Factor(Units)));
-            return StressU;
+            return UnitConversions.Force.Factor(Units) / (UnitConversions.Length.Factor(Units) * UnitConversions.Length.Factor(Units));
         }//Factor
 
         #region Properties
