@@ -420,32 +420,28 @@ namespace AS4100_98
         /// </summary>
         private void CalculateSectionClasification()
         {
-            var ForceR = new CForce();
-            IForce ForceM2 = ForceR;
+            IForce ForceR = new CForce();
             // A zero design moment is replaced by 1, so the classification always receives a
             // non-zero moment. For example, Mr = 0 is classified as Mr = 1, while Mr = -50 is
             // passed through unchanged.
-            ForceM2.Mr = MathEx.IsZero(GetForceMr()) ? 1 : GetForceMr();
+            ForceR.Mr = MathEx.IsZero(GetForceMr()) ? 1 : GetForceMr();
             var Member = GetMember();
-            mSectionClassificationx = Member.SectionClassification(ForceM2);
+            mSectionClassificationx = Member.SectionClassification(ForceR);
             mLambasx = mResultCalculator.CalculateIntermediateResult(GetLambdasx);
             mLambaspx = mResultCalculator.CalculateIntermediateResult(GetLambdaspx);
             mLambasyx = mResultCalculator.CalculateIntermediateResult(GetLambdasyx);
 
-            var ForceT = new CForce();
-            IForce ForceM6 = ForceT;
+            IForce ForceT = new CForce();
             // The same substitution is made for the y-axis moment Mt.
-            ForceM6.Mt = MathEx.IsZero(GetForceMt()) ? 1 : GetForceMt();
-            var MemberT = GetMember();
-            mSectionClassificationy = MemberT.SectionClassification(ForceM6);
+            ForceT.Mt = MathEx.IsZero(GetForceMt()) ? 1 : GetForceMt();
+            mSectionClassificationy = Member.SectionClassification(ForceT);
             mLambasy = mResultCalculator.CalculateIntermediateResult(GetLambdasy);
             mLambaspy = mResultCalculator.CalculateIntermediateResult(GetLambdaspy);
             mLambasyy = mResultCalculator.CalculateIntermediateResult(GetLambdasyy);
 
-            var MemberWeb = GetMember();
-            // The web classification reuses ForceM2, which means it also receives the substituted
+            // The web classification reuses ForceR, which means it also receives the substituted
             // Mr.
-            mWebClassification = MemberWeb.WebClassification(GetForceVerticalStressDistribution(), ForceM2);
+            mWebClassification = Member.WebClassification(GetForceVerticalStressDistribution(), ForceR);
         }
 
         /// <summary>
