@@ -29,22 +29,21 @@ namespace SteelDesignLibrary
             // nonzero.
             ISectionCustomSegment BackMostWebSegment = null;
             ISectionCustomSegment FrontMostWebSegment = null;
-            foreach (ISectionCustomSegment wSection in this.mSection.Segments)
+            foreach (ISectionCustomSegment Segment in this.mSection.Segments)
             {
-                ISectionCustomSegment Section = wSection;
-                if (Section.IsJoin || MathEx.IsZero(Section.Delta.T))
+                if (Segment.IsJoin || MathEx.IsZero(Segment.Delta.T))
                 {
                     continue;
                 }
                 // Keeps the segment with the smallest midpoint x. A tie, judged by MathEx
                 // tolerance, keeps the first one found.
-                if (BackMostWebSegment == null || MathEx.IsLessThan(GetMiddlePoint(Section).x, GetMiddlePoint(BackMostWebSegment).x))
+                if (BackMostWebSegment == null || MathEx.IsLessThan(GetMiddlePoint(Segment).x, GetMiddlePoint(BackMostWebSegment).x))
                 {
-                    BackMostWebSegment = Section;
+                    BackMostWebSegment = Segment;
                 }
-                if (FrontMostWebSegment == null || MathEx.IsGreaterThan(GetMiddlePoint(Section).x, GetMiddlePoint(FrontMostWebSegment).x))
+                if (FrontMostWebSegment == null || MathEx.IsGreaterThan(GetMiddlePoint(Segment).x, GetMiddlePoint(FrontMostWebSegment).x))
                 {
-                    FrontMostWebSegment = Section;
+                    FrontMostWebSegment = Segment;
                 }
             }
 
@@ -69,15 +68,14 @@ namespace SteelDesignLibrary
             }
             double BottomMostFlangePoint = MathEx.INFINITE;
             double TopMostFlangePoint = -MathEx.INFINITE;
-            foreach (ISectionCustomSegment wSection in this.mSection.Segments)
+            foreach (ISectionCustomSegment Segment in this.mSection.Segments)
             {
-                ISectionCustomSegment Section = wSection;
                 // The names are inverted: the minimum of the upper faces is taken as the bottom
                 // limit.
-                BottomMostFlangePoint = Math.Min(BottomMostFlangePoint, Section.MiddlePoint.T + 0.5 * Section.Thickness);
+                BottomMostFlangePoint = Math.Min(BottomMostFlangePoint, Segment.MiddlePoint.T + 0.5 * Segment.Thickness);
                 // The maximum of the lower faces is taken as the top limit, so the difference is
                 // the gap between the outermost inner faces.
-                TopMostFlangePoint = Math.Max(TopMostFlangePoint, Section.MiddlePoint.T - 0.5 * Section.Thickness);
+                TopMostFlangePoint = Math.Max(TopMostFlangePoint, Segment.MiddlePoint.T - 0.5 * Segment.Thickness);
             }
 
             return TopMostFlangePoint - BottomMostFlangePoint;
@@ -91,11 +89,10 @@ namespace SteelDesignLibrary
             // Starts at plus and minus MathEx.INFINITE so the first segment sets both bounds.
             double BottomMostFlangePoint = MathEx.INFINITE;
             double TopMostFlangePoint = -MathEx.INFINITE;
-            foreach (ISectionCustomSegment wSection in this.mSection.Segments)
+            foreach (ISectionCustomSegment Segment in this.mSection.Segments)
             {
-                ISectionCustomSegment Section = wSection;
-                BottomMostFlangePoint = Math.Min(BottomMostFlangePoint, Section.MiddlePoint.T);
-                TopMostFlangePoint = Math.Max(TopMostFlangePoint, Section.MiddlePoint.T);
+                BottomMostFlangePoint = Math.Min(BottomMostFlangePoint, Segment.MiddlePoint.T);
+                TopMostFlangePoint = Math.Max(TopMostFlangePoint, Segment.MiddlePoint.T);
             }
 
             // The T span between the lowest and highest segment midpoints.
@@ -105,14 +102,13 @@ namespace SteelDesignLibrary
         {
             double Top = 0;
             double Bottom = 0;
-            foreach (ISectionCustomSegment wSection in this.mSection.Segments)
+            foreach (ISectionCustomSegment Segment in this.mSection.Segments)
             {
-                ISectionCustomSegment Section = wSection;
                 // Only closed segments whose two ends share the same T count as flanges.
-                if (Section.Closed && MathEx.IsEqual(Section.StartPoint.T, Section.EndPoint.T))
+                if (Segment.Closed && MathEx.IsEqual(Segment.StartPoint.T, Segment.EndPoint.T))
                 {
-                    Top += Section.Thickness * Section.Length;
-                    Bottom += Section.Length;
+                    Top += Segment.Thickness * Segment.Length;
+                    Bottom += Segment.Length;
                 }
             }
 
@@ -123,10 +119,9 @@ namespace SteelDesignLibrary
         {
             // Starting at 0 means an empty list returns 0.
             double X = 0;
-            foreach (ISectionCustomSegment wSection in this.mSection.Segments)
+            foreach (ISectionCustomSegment Segment in this.mSection.Segments)
             {
-                ISectionCustomSegment Section = wSection;
-                X = Math.Max(X, Section.Thickness);
+                X = Math.Max(X, Segment.Thickness);
             }
 
             return X;
@@ -134,12 +129,11 @@ namespace SteelDesignLibrary
         public override int GetNumberOfWebs()
         {
             int i = 0;
-            foreach (ISectionCustomSegment wSection in this.mSection.Segments)
+            foreach (ISectionCustomSegment Segment in this.mSection.Segments)
             {
-                ISectionCustomSegment Section = wSection;
                 // A web needs a nonzero T extent, so a sloped segment counts as both a web and a
                 // flange.
-                if (Section.IsJoin || MathEx.IsZero(Section.Delta.T))
+                if (Segment.IsJoin || MathEx.IsZero(Segment.Delta.T))
                 {
                     continue;
                 }
@@ -151,11 +145,10 @@ namespace SteelDesignLibrary
         public override int GetNumberOfFlanges()
         {
             int i = 0;
-            foreach (ISectionCustomSegment wSection in this.mSection.Segments)
+            foreach (ISectionCustomSegment Segment in this.mSection.Segments)
             {
-                ISectionCustomSegment Section = wSection;
                 // A flange needs a nonzero R extent.
-                if (Section.IsJoin || MathEx.IsZero(Section.Delta.R))
+                if (Segment.IsJoin || MathEx.IsZero(Segment.Delta.R))
                 {
                     continue;
                 }
@@ -167,13 +160,12 @@ namespace SteelDesignLibrary
         public override double GetMaxWebThickness()
         {
             double X = 0;
-            foreach (ISectionCustomSegment wSection in this.mSection.Segments)
+            foreach (ISectionCustomSegment Segment in this.mSection.Segments)
             {
-                ISectionCustomSegment Section = wSection;
                 // This uses the stored Orientation, not the R/T extents used by the counts above.
-                if (!Section.IsJoin && Section.Orientation == ESegmentOrientation.Web)
+                if (!Segment.IsJoin && Segment.Orientation == ESegmentOrientation.Web)
                 {
-                    X = Math.Max(X, Section.Thickness);
+                    X = Math.Max(X, Segment.Thickness);
                 }
             }
 
@@ -183,12 +175,11 @@ namespace SteelDesignLibrary
         {
             // If there is no flange segment, the result stays MathEx.INFINITE.
             double X = MathEx.INFINITE;
-            foreach (ISectionCustomSegment wSection in this.mSection.Segments)
+            foreach (ISectionCustomSegment Segment in this.mSection.Segments)
             {
-                ISectionCustomSegment Section = wSection;
-                if (!Section.IsJoin && Section.Orientation == ESegmentOrientation.Flange)
+                if (!Segment.IsJoin && Segment.Orientation == ESegmentOrientation.Flange)
                 {
-                    X = Math.Min(X, Section.Thickness);
+                    X = Math.Min(X, Segment.Thickness);
                 }
             }
 
