@@ -39,11 +39,11 @@ namespace SteelDesignLibrary
         private double? GetCriticalCapacityRatioPerForce(int CapacityIndex, int ForceIndex)
         {
 
-            ICapacity aux = this[CapacityIndex][ForceIndex];
+            ICapacity Capacity = this[CapacityIndex][ForceIndex];
 
-            if (aux == null) return null;
+            if (Capacity == null) return null;
 
-            return aux.Ratio;
+            return Capacity.Ratio;
 
         }
 
