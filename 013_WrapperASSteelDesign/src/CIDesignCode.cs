@@ -123,13 +123,13 @@ namespace WrapperASSteelDesign
         }
 
         /// <summary>
-        /// The .Value of both nullable arguments is cast to double. An argument without a value
+        /// The .Value of both nullable arguments is passed on. An argument without a value
         /// throws InvalidOperationException before the library is called, so callers must set both
         /// values first.
         /// </summary>
         double IDesignCode.Bfo(double tf, double Fy, WrapperSystem.INullableDouble DistanceMidPlaneWebToNearerEdgeFlange, WrapperSystem.INullableDouble ClearDistanceBetwenWebs)
         {
-            return(mIDesignCode.Bfo(tf, Fy, (double)DistanceMidPlaneWebToNearerEdgeFlange.Value, (double)ClearDistanceBetwenWebs.Value));
+            return(mIDesignCode.Bfo(tf, Fy, DistanceMidPlaneWebToNearerEdgeFlange.Value, ClearDistanceBetwenWebs.Value));
         }
 
         double IDesignCode.BiaxialBendigMemberCompression(double Mx, double PhiMcx, double My, double PhiMiy)
