@@ -129,9 +129,9 @@ namespace AS4100_98
             // tan(Theta + Alpha) = (tanT + tanA) / (1 - tanT*tanA). For example, tanT = 0.1 and
             // tanA = 0.05 give 0.1508. This tends to infinity when tanT*tanA reaches 1.
             double luTanTheta = Math.Tan(Theta);
-            double luMyTanTheta = (luTanTheta + TanAlpha) / ( 1 - luTanTheta * TanAlpha );
+            double luTanPhi = (luTanTheta + TanAlpha) / ( 1 - luTanTheta * TanAlpha );
             return mDesignCode.HaunchedMemberDesignShearForce(Shear, Moment, GetY1(), GetY2(), GetTopFlangeArea(), GetBottomFlangeArea(),
-                                         GetSectionIrrP(), luTanTheta, luMyTanTheta);
+                                         GetSectionIrrP(), luTanTheta, luTanPhi);
         }
         //------------------------------------
         // we need matrials for the entire cross-section, so we override GetWebFy
