@@ -13,7 +13,7 @@ namespace Bentley.Structural.Units
         /// <param name="unit">The unit of this Length class.</param>
         public Length(LengthUnit unit)
         {
-            // Each factor below is the number of target units in one unit of this Length; the
+            // Each factor below is the number of units of this Length in one target unit; the
             // area, volume and higher power properties are all built by multiplying these factors
             // together.
             this.Unit = unit;

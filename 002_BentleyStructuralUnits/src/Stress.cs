@@ -48,7 +48,7 @@ namespace Bentley.Structural.Units
             get
             {
                 // Stress is force over length squared; for example, with N and mm as the units,
-                // this gives 1 / (0.001 * 0.001) = 1,000,000 Pa per unit.
+                // this gives 1 / (1000 * 1000) = 0.000001 units in one pascal.
                 return this.Force.Newton / (this.Length.Meter * this.Length.Meter);
             }
         }
@@ -65,8 +65,8 @@ namespace Bentley.Structural.Units
         {
             get
             {
-                // A kilopascal is 1000 Pa, so the count of kPa in one unit should be Pa / 1000;
-                // this multiplies by 1000 instead, and ToKPa is simply its reciprocal.
+                // A kilopascal is 1000 Pa, so it holds 1000 times the units of one pascal, and
+                // ToKPa is simply its reciprocal.
                 return 1000 * this.Pa;
             }
         }
@@ -83,7 +83,7 @@ namespace Bentley.Structural.Units
         {
             get
             {
-                // This multiplies Pa by 1,000,000 in the same way as KPa, and ToMPa is its
+                // A megapascal is 1,000,000 Pa, in the same way as KPa, and ToMPa is its
                 // reciprocal.
                 return 1000000 * this.Pa;
             }
