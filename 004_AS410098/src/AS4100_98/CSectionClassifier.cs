@@ -142,7 +142,8 @@ namespace AS4100_98
                 switch (SectionShape)
                 {
                     case EShape.CHS:
-                        // CHS area removed is pi t (de - t), using the effective diameter.
+                        // For a CHS this is the effective ring area pi t (de - t), not an area
+                        // removed: CMemberCircHollow.EffectiveArea takes it as the effective area.
                         return (Math.PI * mThickness * (mDesignCode.de(mWidth, GetLambdas(SectionShape),
                             mDesignCode.lambdaeyCircularHollowSection()) - mThickness));
                     default:
