@@ -146,12 +146,12 @@ namespace BiaxialInteraction.Calculator
             CPMMCalculatorStressedSection Calculator = new CPMMCalculatorStressedSection(Section, SteelMaterial, ConcreteMaterial);
 
             double concretemaxstrain;
-            double steelminstrain;
             double c;
             double Theta;
+            double MaxY;
             // Null is returned when no stress state satisfying the force is found.
-            if (Calculator.Calculate(Force, out concretemaxstrain, out steelminstrain, out c, out Theta))
-                return new CSectionStressResult(concretemaxstrain, steelminstrain, c, Theta, Force, Section, SteelMaterial, ConcreteMaterial);
+            if (Calculator.Calculate(Force, out concretemaxstrain, out c, out Theta, out MaxY))
+                return new CSectionStressResult(concretemaxstrain, c, Theta, MaxY, Force, Section, SteelMaterial, ConcreteMaterial);
 
             return null;
         }
