@@ -38,7 +38,7 @@ namespace BiaxialInteraction.Calculator
         #region Private vars
 
         private IForceBase mForce;
-        private MathExtensions.XYZ.xyz mforce;
+        private MathExtensions.XYZ.xyz mSectionForce;
         private double mEpsilon;
         private double mc;
         private double mTheta;
@@ -94,7 +94,7 @@ namespace BiaxialInteraction.Calculator
             // radians.
             return
                 (mForce.Alpha) * Math.PI / 180
-                - Math.Atan2(mforce.y, mforce.x);
+                - Math.Atan2(mSectionForce.y, mSectionForce.x);
         }
 
         private void CalculateForce()
@@ -109,11 +109,11 @@ namespace BiaxialInteraction.Calculator
                 out double forceZ,
                 out double forceX,
                 out double forceY);
-            mforce = new MathExtensions.XYZ.xyz(forceX, forceY, forceZ);
+            mSectionForce = new MathExtensions.XYZ.xyz(forceX, forceY, forceZ);
 
             // Brings the computed moments back to the unrotated axes so they can be compared with
             // the load.
-            mforce = mforce.RotatedAboutZ(-GetSectionRotation());
+            mSectionForce = mSectionForce.RotatedAboutZ(-GetSectionRotation());
         }
 
         /// <summary>
@@ -147,11 +147,11 @@ namespace BiaxialInteraction.Calculator
             switch (i)
             {
                 case 0:
-                    return mforce.z - mForce.P;
+                    return mSectionForce.z - mForce.P;
                 case 1:
-                    return mforce.x - mForce.Mxx;
+                    return mSectionForce.x - mForce.Mxx;
                 case 2:
-                    return mforce.y - mForce.Myy;
+                    return mSectionForce.y - mForce.Myy;
                 default:
                     return 0;
             }
