@@ -120,7 +120,7 @@ namespace BiaxialInteraction.Calculator
         /// Axial residual for the concentric case: a uniform strain (scaled as mEpsilon) over both
         /// the concrete and the steel, minus P.
         /// </summary>
-        private double GetStress(double Strain)
+        private double GetAxialResidual(double Strain)
         {
             return GetConcreteStress(Strain / EPSILON_CORRECTION) * GetConcreteNetArea() +
                 GetSteelStress(Strain / EPSILON_CORRECTION) * GetRebarArea() - mForce.P;
@@ -250,7 +250,7 @@ namespace BiaxialInteraction.Calculator
                     var solver = new MathExtensions.Solvers.CNewton();
 
                     solver.onGetFunctionY =
-                        new MathExtensions.Solvers.DonGetFunctionY(GetStress);
+                        new MathExtensions.Solvers.DonGetFunctionY(GetAxialResidual);
 
                     Result = solver.Root(ref mEpsilon, 1e-07, 50, false);
                 }
