@@ -186,12 +186,12 @@ namespace BiaxialInteraction.DesignCode
             // The balanced curve is rotated so that the load's moment direction lies in the XZ
             // plane before it is interpolated.
             double theta = Math.Atan2(Point.Myy, Point.Mxx) * 180 / Math.PI;
-            int PrevialIndex;
+            int NextIndex;
             for (int i = 0; i < curvesforceslimit.Count; i++)
             {
                 // The index wraps around, so the last segment closes back to the first point.
-                PrevialIndex = ((i == curvesforceslimit.Count - 1) ? 0 : i + 1);
-                if (SurfaceTools.InterpolateXZPlane(curvesforceslimit[i].RotatedAboutZ(theta), curvesforceslimit[PrevialIndex].RotatedAboutZ(theta), out p))
+                NextIndex = ((i == curvesforceslimit.Count - 1) ? 0 : i + 1);
+                if (SurfaceTools.InterpolateXZPlane(curvesforceslimit[i].RotatedAboutZ(theta), curvesforceslimit[NextIndex].RotatedAboutZ(theta), out p))
                 {
                     // Only the crossing on the side of the load direction is accepted.
                     if (p.Mxx > -MathEx.ZERO)
