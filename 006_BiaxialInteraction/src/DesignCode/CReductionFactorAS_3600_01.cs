@@ -30,8 +30,8 @@ namespace BiaxialInteraction.DesignCode
                 // its previous rotation was.
                 RotateSection(Theta - GetSectionRotation());
 
-                double[] concretestrains = CalculateSteelStresses(GetConcreteEpsilon(), c);
-                double[] forces = CalculateSteelForces(concretestrains);
+                double[] steelstresses = CalculateSteelStresses(GetConcreteEpsilon(), c);
+                double[] forces = CalculateSteelForces(steelstresses);
 
                 double afm1 = 0;
                 double P1 = 0;
@@ -63,11 +63,11 @@ namespace BiaxialInteraction.DesignCode
                 CalculateStripGravityCenterAndArea(c, out centroids, out areas);
 
                 //Forces
-                double[] steelconcretestrains = CalculateSteelStresses(GetConcreteEpsilon(), c);
-                double[] steelforces = CalculateSteelForces(steelconcretestrains);
+                double[] steelstresses = CalculateSteelStresses(GetConcreteEpsilon(), c);
+                double[] steelforces = CalculateSteelForces(steelstresses);
 
-                double[] concreteconcretestrains = CalculateConcreteStresses(GetConcreteEpsilon(), c, centroids);
-                double[] concreteforces = CalculateConcreteForces(concreteconcretestrains, areas);
+                double[] concretestresses = CalculateConcreteStresses(GetConcreteEpsilon(), c, centroids);
+                double[] concreteforces = CalculateConcreteForces(concretestresses, areas);
 
                 double Mu = 0;
                 double Mux = 0;
