@@ -17,14 +17,14 @@ namespace BiaxialInteraction.Materials
 		/// </summary>
 		public override double GetStress(double Strain)
 		{
-			double lFirstDiv = 28.0 * Stress.MPa;
-			const double lSecondDiv = 0.007;
+			double lReferenceFc = 28.0 * Stress.MPa;
+			const double lGammaSlope = 0.007;
 
-			double lStress = 0.85 - lSecondDiv * (fc - lFirstDiv) / Stress.MPa;
+			double lUnclampedGamma = 0.85 - lGammaSlope * (fc - lReferenceFc) / Stress.MPa;
 
 			// gamma is clamped to [0.65, 0.85]; with fc at 28 MPa it is 0.85, so stress starts at
 			// 0.15 times Epsilon.
-			double lGamma = Math.Min(0.85, Math.Max(0.65, lStress));
+			double lGamma = Math.Min(0.85, Math.Max(0.65, lUnclampedGamma));
 
 			if (Strain < (1.0 - lGamma) * Epsilon) return 0.0;
 
