@@ -38,10 +38,9 @@ namespace BiaxialInteraction.Calculator
             CurveForces[0] = new SForceLimit(new xyz(Mxx, Myy, P), 0, GetSectionDepth(), GetSectionDepthToReinforcing(), GetSectionRotation(), 1);
 
             //Purely compression
-            double covenantional;
-            CalculatePMMForCompression(Epsilon, out covenantional, out Mxx, out Myy);
+            CalculatePMMForCompression(Epsilon, out P, out Mxx, out Myy);
             // Pure compression is tagged with an infinite neutral-axis depth.
-            CurveForces[31] = new SForceLimit(new xyz(Mxx, Myy, covenantional), MathEx.INFINITE, GetSectionDepth(), GetSectionDepthToReinforcing(), GetSectionRotation(), 1);
+            CurveForces[31] = new SForceLimit(new xyz(Mxx, Myy, P), MathEx.INFINITE, GetSectionDepth(), GetSectionDepthToReinforcing(), GetSectionRotation(), 1);
 
             //Up to the balanced neutral axis
             double wUp = GetCbalanced();
@@ -54,8 +53,8 @@ namespace BiaxialInteraction.Calculator
                 // means the balanced depth itself is left to the next band.
                 depth = wDown + i * (wUp - wDown) / 10;
 
-                CalculatePMMForGivenNeutralAxis(Epsilon, depth, out covenantional, out Mxx, out Myy);
-                CurveForces[i + 1] = new SForceLimit(new xyz(Mxx, Myy, covenantional), depth, GetSectionDepth(), GetSectionDepthToReinforcing(), GetSectionRotation(), 1);
+                CalculatePMMForGivenNeutralAxis(Epsilon, depth, out P, out Mxx, out Myy);
+                CurveForces[i + 1] = new SForceLimit(new xyz(Mxx, Myy, P), depth, GetSectionDepth(), GetSectionDepthToReinforcing(), GetSectionRotation(), 1);
             }
 
             //From the balanced to the extremes position
@@ -65,8 +64,8 @@ namespace BiaxialInteraction.Calculator
             {
                 depth = wDown + i * (wUp - wDown) / 10;
 
-                CalculatePMMForGivenNeutralAxis(Epsilon, depth, out covenantional, out Mxx, out Myy);
-                CurveForces[10 + i + 1] = new SForceLimit(new xyz(Mxx, Myy, covenantional), depth, GetSectionDepth(), GetSectionDepthToReinforcing(), GetSectionRotation(), 1);
+                CalculatePMMForGivenNeutralAxis(Epsilon, depth, out P, out Mxx, out Myy);
+                CurveForces[10 + i + 1] = new SForceLimit(new xyz(Mxx, Myy, P), depth, GetSectionDepth(), GetSectionDepthToReinforcing(), GetSectionRotation(), 1);
             }
 
             //Beyond the section depth
@@ -76,8 +75,8 @@ namespace BiaxialInteraction.Calculator
                 // value, for example D, 1.11D ... 10D, approaching the pure-compression end.
                 depth = GetSectionDepth() / (1d - 1d * i / 10d);
 
-                CalculatePMMForGivenNeutralAxis(Epsilon, depth, out covenantional, out Mxx, out Myy);
-                CurveForces[20 + i + 1] = new SForceLimit(new xyz(Mxx, Myy, covenantional), depth, GetSectionDepth(), GetSectionDepthToReinforcing(), GetSectionRotation(), 1);
+                CalculatePMMForGivenNeutralAxis(Epsilon, depth, out P, out Mxx, out Myy);
+                CurveForces[20 + i + 1] = new SForceLimit(new xyz(Mxx, Myy, P), depth, GetSectionDepth(), GetSectionDepthToReinforcing(), GetSectionRotation(), 1);
             }
         }
     }
