@@ -50,7 +50,7 @@ namespace BiaxialInteraction.Calculator
                 c = P + dP * j;
                 // Step carries the solved depth from one point to the next as the Newton start
                 // value.
-                this.CalculatorForGrivenPAndAlpha(c, Epsilon, Alpha, ref Step, out Mxx, out Myy);
+                this.CalculateForGivenPAndAlpha(c, Epsilon, Alpha, ref Step, out Mxx, out Myy);
                 CurveForces[j] = new SForceLimit(new xyz(Mxx, Myy, c), Step, this.GetSectionDepth(), this.GetSectionDepthToReinforcing(), this.GetSectionRotation(), 1);
             }
         }

@@ -24,7 +24,7 @@ namespace BiaxialInteraction.Calculator
 
         /// <summary>
         /// Newton residual; as a side effect it stores the moments for the latest c, which
-        /// CalculatorForGrivenPAndAlpha reads afterwards.
+        /// CalculateForGivenPAndAlpha reads afterwards.
         /// </summary>
         private double GetDeltaP(double c)
         {
@@ -39,7 +39,7 @@ namespace BiaxialInteraction.Calculator
             this.mDepthSolver.onGetFunctionY = GetDeltaP;
         }
 
-        public void CalculatorForGrivenPAndAlpha(double P, double Epsilon, double Alpha, ref double c, out double Mxx, out double Myy)
+        public void CalculateForGivenPAndAlpha(double P, double Epsilon, double Alpha, ref double c, out double Mxx, out double Myy)
         {
             this.mP = P;
             this.mEpsilon = Epsilon;
