@@ -20,7 +20,7 @@ namespace BiaxialInteraction.Calculator
         {
             double Mxx;
             double Myy;
-            double c;
+            double PTarget;
             double P;
             CurveForces = new IForceLimit[STEPS];
 
@@ -40,18 +40,17 @@ namespace BiaxialInteraction.Calculator
             // Intermediate points are spaced evenly in P between tension and compression. Example:
             // P from -1000 to 8500 gives dP = 500.
             double dP = (PEnd - P) / (STEPS - 1);
-            double Step = this.GetSectionDepth() / STEPS;
+            double c = this.GetSectionDepth() / STEPS;
             // Sets the section to Alpha before iterating so each solve starts near the target
             // angle.
             this.RotateSection(Alpha - this.GetSectionRotation());
             for (int j = 1; j < STEPS - 1; j++)
             {
-                // c here holds the target axial load, not a depth.
-                c = P + dP * j;
-                // Step carries the solved depth from one point to the next as the Newton start
+                PTarget = P + dP * j;
+                // c carries the solved depth from one point to the next as the Newton start
                 // value.
-                this.CalculateForGivenPAndAlpha(c, Epsilon, Alpha, ref Step, out Mxx, out Myy);
-                CurveForces[j] = new SForceLimit(new xyz(Mxx, Myy, c), Step, this.GetSectionDepth(), this.GetSectionDepthToReinforcing(), this.GetSectionRotation(), 1);
+                this.CalculateForGivenPAndAlpha(PTarget, Epsilon, Alpha, ref c, out Mxx, out Myy);
+                CurveForces[j] = new SForceLimit(new xyz(Mxx, Myy, PTarget), c, this.GetSectionDepth(), this.GetSectionDepthToReinforcing(), this.GetSectionRotation(), 1);
             }
         }
     }
