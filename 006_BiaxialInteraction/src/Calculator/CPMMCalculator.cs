@@ -63,8 +63,8 @@ namespace BiaxialInteraction.Calculator
 
             // Every curve from CPMMCalculatorCurve has exactly 32 points, so the closing copy
             // assumes the same count.
-            IForceLimit[] ptension = new IForceLimit[32];
-            for (int i = 0; i < 32; i++)
+            IForceLimit[] ptension = new IForceLimit[PMMConstants.NRO_TOTAL];
+            for (int i = 0; i < PMMConstants.NRO_TOTAL; i++)
             {
                 ptension[i] = new SForceLimit(new xyz(SurfaceForces[ThetaSteps][i].Mxx, SurfaceForces[ThetaSteps][i].Myy, SurfaceForces[ThetaSteps][i].P),
                     SurfaceForces[ThetaSteps][i].c, SurfaceForces[ThetaSteps][i].Depth, SurfaceForces[ThetaSteps][i].DepthToRebar, Section.Rotation, 1);

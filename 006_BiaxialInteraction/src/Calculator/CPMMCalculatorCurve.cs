@@ -29,7 +29,7 @@ namespace BiaxialInteraction.Calculator
         {
             // The 32 points are ordered as follows: index 0 is pure tension, indices 1 to 30 are
             // increasing neutral-axis depths, and index 31 is pure compression.
-            CurveForces = new IForceLimit[32];
+            CurveForces = new IForceLimit[PMMConstants.NRO_TOTAL];
             double depth;
             double P, Mxx, Myy;
 
