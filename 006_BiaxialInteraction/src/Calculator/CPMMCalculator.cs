@@ -63,15 +63,15 @@ namespace BiaxialInteraction.Calculator
 
             // Every curve from CPMMCalculatorCurve has exactly 32 points, so the closing copy
             // assumes the same count.
-            IForceLimit[] ptension = new IForceLimit[PMMConstants.NRO_TOTAL];
+            IForceLimit[] closingCurve = new IForceLimit[PMMConstants.NRO_TOTAL];
             for (int i = 0; i < PMMConstants.NRO_TOTAL; i++)
             {
-                ptension[i] = new SForceLimit(new xyz(SurfaceForces[ThetaSteps][i].Mxx, SurfaceForces[ThetaSteps][i].Myy, SurfaceForces[ThetaSteps][i].P),
+                closingCurve[i] = new SForceLimit(new xyz(SurfaceForces[ThetaSteps][i].Mxx, SurfaceForces[ThetaSteps][i].Myy, SurfaceForces[ThetaSteps][i].P),
                     SurfaceForces[ThetaSteps][i].c, SurfaceForces[ThetaSteps][i].Depth, SurfaceForces[ThetaSteps][i].DepthToRebar, Section.Rotation, 1);
             }
             // Slot 0 repeats the curve in slot ThetaSteps, so the surface wraps around without a
             // gap between the last and first angles.
-            SurfaceForces[0] = ptension;
+            SurfaceForces[0] = closingCurve;
         }
 
         /// <summary>
