@@ -35,14 +35,14 @@ namespace BiaxialInteraction.Calculator
             // leftovers from earlier candidates.
             mSection.Rebars.Clear();
 
-            // The layout is centred at the origin.
-            const double y = 0;
-            const double z = 0;
+            // The layout's corner is at the origin, as in CSectionBuilder.CreateRectangular.
+            const double X = 0;
+            const double Y = 0;
 
             Section.ToolsSection.SymmetricalBarRectangular(
                 mSection.Rebars,
-                y,
-                z,
+                X,
+                Y,
                 mSection.Height,
                 mSection.Width,
                 mSection.FreeCover,
