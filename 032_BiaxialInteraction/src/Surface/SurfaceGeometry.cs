@@ -149,12 +149,12 @@ namespace BiaxialInteraction.Surface
                 return null;
 
             ForceLimit maxForce = null, intersectionForce;
-            var m_cache = PMPoints(force.Alpha);
+            var pmPoints = PMPoints(force.Alpha);
             
            
-            for (var i = 0; i < m_cache.Length - 1; i++)
+            for (var i = 0; i < pmPoints.Length - 1; i++)
             {
-                intersectionForce = SurfaceTools.InterpolateParallelToXYPlane(force.P, m_cache[i], m_cache[i+1]);
+                intersectionForce = SurfaceTools.InterpolateParallelToXYPlane(force.P, pmPoints[i], pmPoints[i+1]);
                 
                 if (intersectionForce == null) 
                     continue;
