@@ -17,22 +17,22 @@ namespace BiaxialInteraction.DesignCode
         /// </summary>
         public static Bar[] CreateBarsUS()
         {
-            var bShort = BiaxialUnits.Base.Length.Inch;
-            var aShort = BiaxialUnits.Base.Area.Inch2;
+            var diameterUnit = BiaxialUnits.Base.Length.Inch;
+            var areaUnit = BiaxialUnits.Base.Area.Inch2;
 
             var BS = new Bar[]        //double bars for inch.
 			{
-				new Bar("#3", 0.375 * bShort, 0.11 * aShort),
-				new Bar("#4", 0.5  * bShort, 0.2 * aShort),
-				new Bar("#5", 0.625 * bShort, 0.31 * aShort),
-				new Bar("#6", 0.75 * bShort, 0.44 * aShort),
-				new Bar("#7", 0.875 * bShort, 0.6 * aShort),
-				new Bar("#8", 1 * bShort, 0.79 * aShort),
-				new Bar("#9", 1.128 * bShort, 1 * aShort),
-				new Bar("#10", 1.27 * bShort, 1.27 * aShort),
-				new Bar("#11", 1.41 * bShort, 1.56 * aShort),
-				new Bar("#14", 1.693 * bShort, 2.25 * aShort),
-				new Bar("#18", 2.257 * bShort, 4.00 * aShort)
+				new Bar("#3", 0.375 * diameterUnit, 0.11 * areaUnit),
+				new Bar("#4", 0.5  * diameterUnit, 0.2 * areaUnit),
+				new Bar("#5", 0.625 * diameterUnit, 0.31 * areaUnit),
+				new Bar("#6", 0.75 * diameterUnit, 0.44 * areaUnit),
+				new Bar("#7", 0.875 * diameterUnit, 0.6 * areaUnit),
+				new Bar("#8", 1 * diameterUnit, 0.79 * areaUnit),
+				new Bar("#9", 1.128 * diameterUnit, 1 * areaUnit),
+				new Bar("#10", 1.27 * diameterUnit, 1.27 * areaUnit),
+				new Bar("#11", 1.41 * diameterUnit, 1.56 * areaUnit),
+				new Bar("#14", 1.693 * diameterUnit, 2.25 * areaUnit),
+				new Bar("#18", 2.257 * diameterUnit, 4.00 * areaUnit)
 			};
             return BS;
         }
@@ -43,23 +43,23 @@ namespace BiaxialInteraction.DesignCode
         /// </summary>
         public static Bar[] CreateBarsEuropean()
         {
-            var bShort = BiaxialUnits.Base.Length.Millimeter;
-            var aShort = BiaxialUnits.Base.Area.Millimeter2;
+            var diameterUnit = BiaxialUnits.Base.Length.Millimeter;
+            var areaUnit = BiaxialUnits.Base.Area.Millimeter2;
 
             Bar[] BS = new Bar[]        //double bars for millimeter.
 			{
-				new Bar("6", 6 * bShort, 28.3 * aShort),
-				new Bar("8", 8 * bShort, 50.3 * aShort),
-				new Bar("10", 10 * bShort, 78.5 * aShort),
-				new Bar("12", 12 * bShort, 113.0 * aShort),
-				new Bar("14", 14 * bShort, 154.0 * aShort),
-				new Bar("16", 16 * bShort, 201.0 * aShort),
-				new Bar("20", 20 * bShort, 314.0 * aShort),
-				new Bar("25", 25 * bShort, 491.0 * aShort),
-				new Bar("28", 28 * bShort, 616.0 * aShort),
-				new Bar("32", 32 * bShort, 804.0 * aShort),
-				new Bar("40", 40 * bShort, 1257.0 * aShort),
-				new Bar("50", 50 * bShort, 1963.0 * aShort)
+				new Bar("6", 6 * diameterUnit, 28.3 * areaUnit),
+				new Bar("8", 8 * diameterUnit, 50.3 * areaUnit),
+				new Bar("10", 10 * diameterUnit, 78.5 * areaUnit),
+				new Bar("12", 12 * diameterUnit, 113.0 * areaUnit),
+				new Bar("14", 14 * diameterUnit, 154.0 * areaUnit),
+				new Bar("16", 16 * diameterUnit, 201.0 * areaUnit),
+				new Bar("20", 20 * diameterUnit, 314.0 * areaUnit),
+				new Bar("25", 25 * diameterUnit, 491.0 * areaUnit),
+				new Bar("28", 28 * diameterUnit, 616.0 * areaUnit),
+				new Bar("32", 32 * diameterUnit, 804.0 * areaUnit),
+				new Bar("40", 40 * diameterUnit, 1257.0 * areaUnit),
+				new Bar("50", 50 * diameterUnit, 1963.0 * areaUnit)
 			};
             return BS;
         }
@@ -69,23 +69,23 @@ namespace BiaxialInteraction.DesignCode
         /// </summary>
         public static Bar[] CreateBarsAustralian()
         {
-            var bShort = BiaxialUnits.Base.Length.Millimeter;
-            var aShort = BiaxialUnits.Base.Area.Millimeter2;
+            var diameterUnit = BiaxialUnits.Base.Length.Millimeter;
+            var areaUnit = BiaxialUnits.Base.Area.Millimeter2;
 
             var BS = new Bar[]        //double bars for millimeter.
 			{
-				new Bar("6", 6 * bShort, 28.3 * aShort),
-				new Bar("8", 8 * bShort, 50.3 * aShort),
-				new Bar("10", 10 * bShort, 78.5 * aShort),
-				new Bar("12", 12 * bShort, 113.0 * aShort),
-				new Bar("14", 14 * bShort, 154.0 * aShort),
-				new Bar("16", 16 * bShort, 201.0 * aShort),
-				new Bar("20", 20 * bShort, 314.0 * aShort),
-				new Bar("25", 25 * bShort, 491.0 * aShort),
-				new Bar("28", 28 * bShort, 616.0 * aShort),
-				new Bar("32", 32 * bShort, 804.0 * aShort),
-				new Bar("40", 40 * bShort, 1257.0 * aShort),
-				new Bar("50", 50 * bShort, 1963.0 * aShort)
+				new Bar("6", 6 * diameterUnit, 28.3 * areaUnit),
+				new Bar("8", 8 * diameterUnit, 50.3 * areaUnit),
+				new Bar("10", 10 * diameterUnit, 78.5 * areaUnit),
+				new Bar("12", 12 * diameterUnit, 113.0 * areaUnit),
+				new Bar("14", 14 * diameterUnit, 154.0 * areaUnit),
+				new Bar("16", 16 * diameterUnit, 201.0 * areaUnit),
+				new Bar("20", 20 * diameterUnit, 314.0 * areaUnit),
+				new Bar("25", 25 * diameterUnit, 491.0 * areaUnit),
+				new Bar("28", 28 * diameterUnit, 616.0 * areaUnit),
+				new Bar("32", 32 * diameterUnit, 804.0 * areaUnit),
+				new Bar("40", 40 * diameterUnit, 1257.0 * areaUnit),
+				new Bar("50", 50 * diameterUnit, 1963.0 * areaUnit)
 			};
             return BS;
         }
