@@ -99,13 +99,13 @@ namespace BiaxialInteraction.Sections
 		{
 			// The outline is a 36-sided polygon with one vertex every 10 degrees, so its area is
 			// slightly smaller than the true circle's.
-			xyz[] crc = new xyz[36];
+			xyz[] outline = new xyz[36];
 			for(int i = 0; i < 36; ++i)
-				crc[i] = new xyz(diameter / 2 * MathEx.CosDeg(i * 10), diameter / 2 * MathEx.SinDeg(i * 10));
+				outline[i] = new xyz(diameter / 2 * MathEx.CosDeg(i * 10), diameter / 2 * MathEx.SinDeg(i * 10));
 
 			// The bar-centre radius sits cover plus half a diameter inside the face. Example:
 			// diameter 600, cover 40, bar 20 gives (600 - 80 - 20) / 2 = 250.
-			return new Section(new xyz[][] { crc }, concrete, CircularRebars(
+			return new Section(new xyz[][] { outline }, concrete, CircularRebars(
 				(diameter - (2 * freeCover) - bar.Diameter) / 2, bar, nb, steel));
 		}
 
