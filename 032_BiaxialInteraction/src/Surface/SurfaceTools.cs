@@ -193,26 +193,26 @@ namespace BiaxialInteraction.Surface
         /// <returns>Interpolated force</returns>
         public static ForceLimit InterpolateXZPlane(ForceLimit startForce, ForceLimit endForce)
         {
-            var dHo        = endForce.Myy - startForce.Myy;
-            var my_Closest = startForce.Myy;
-            var my_Ahead   = endForce.Myy;
+            var dMyy     = endForce.Myy - startForce.Myy;
+            var startMyy = startForce.Myy;
+            var endMyy   = endForce.Myy;
             double scalar;
 
-            if (MathEx.IsZero(my_Closest))
+            if (MathEx.IsZero(startMyy))
             {
                 scalar = 0.0;
             }
-            else if (MathEx.IsZero(my_Ahead))
+            else if (MathEx.IsZero(endMyy))
             {
                 scalar = 1.0;
             }
-            else if (Math.Sign(my_Closest) == Math.Sign(my_Ahead))
+            else if (Math.Sign(startMyy) == Math.Sign(endMyy))
             {
                 return null;
             }
-            else if (Math.Abs(dHo) > m_tinyMoment)
+            else if (Math.Abs(dMyy) > m_tinyMoment)
             {
-                scalar = -my_Closest / dHo;
+                scalar = -startMyy / dMyy;
             }
             else
             {
