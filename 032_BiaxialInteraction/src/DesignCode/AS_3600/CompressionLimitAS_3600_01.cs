@@ -19,10 +19,10 @@ namespace BiaxialInteraction.DesignCode.AS_3600
 
         protected override double GetCompressionLimit(int thetaIndex)
         {
-            var beta1 = 0.05;
+            var eccentricityRatio = 0.05;
 
             // 0.05 * depth
-            double limitEccentricity = beta1*m_interactionSurface.Surface[thetaIndex, 0].Depth;
+            double limitEccentricity = eccentricityRatio*m_interactionSurface.Surface[thetaIndex, 0].Depth;
 
             // Starts at StrainLength-2 so that index strainIndex+1 stays in range.
             for (int strainIndex = m_interactionSurface.StrainLength - 2; strainIndex >= 0 ; strainIndex--)
