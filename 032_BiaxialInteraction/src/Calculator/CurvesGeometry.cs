@@ -59,10 +59,10 @@ namespace BiaxialInteraction.Calculator
             {
                 var result = new List<xyz>();
 
-                for (int lineos = 0; lineos < m_curves[curveIndex].Length; lineos++)
+                for (int vertexIndex = 0; vertexIndex < m_curves[curveIndex].Length; vertexIndex++)
                 {
-                    var v1 = m_curves[curveIndex][lineos];
-                    var v2 = lineos == m_curves[curveIndex].Length - 1 ? m_curves[curveIndex][0] : m_curves[curveIndex][lineos + 1];
+                    var v1 = m_curves[curveIndex][vertexIndex];
+                    var v2 = vertexIndex == m_curves[curveIndex].Length - 1 ? m_curves[curveIndex][0] : m_curves[curveIndex][vertexIndex + 1];
 
                     if (y - MathEx.ZERO < v1.y && y - MathEx.ZERO < v2.y)
                     {
