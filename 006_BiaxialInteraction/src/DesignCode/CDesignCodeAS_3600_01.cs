@@ -24,7 +24,7 @@ namespace BiaxialInteraction.DesignCode
             Surface.IInteractionSurface InteractionSurface,
             int CurveI)
         {
-            double Depth;
+            double LimitEccentricity;
             double Eccentricity;
             double PreviousEccentricity = 0;
 
@@ -32,14 +32,13 @@ namespace BiaxialInteraction.DesignCode
                 ForceI > 0;
                 ForceI--)
             {
-                // This is the eccentricity threshold, not a depth. For example, a depth of 400
-                // gives a threshold of 20.
-                Depth =
+                // For example, a depth of 400 gives a threshold of 20.
+                LimitEccentricity =
                     0.05 * InteractionSurface.SurfaceData[CurveI, ForceI].Depth;
                 Eccentricity =
                     InteractionSurface.SurfaceData[CurveI, ForceI].Eccentricity;
 
-                if (MathExtensions.MathEx.IsLessThan(Eccentricity, Depth))
+                if (MathExtensions.MathEx.IsLessThan(Eccentricity, LimitEccentricity))
                 {
                     // Keeps the last eccentricity still under the threshold, which becomes the
                     // lower end of the interpolation.
@@ -52,7 +51,7 @@ namespace BiaxialInteraction.DesignCode
                     return
                         (InteractionSurface.SurfaceData[CurveI, ForceI].P -
                         InteractionSurface.SurfaceData[CurveI, ForceI + 1].P) /
-                        (Eccentricity - PreviousEccentricity) * (Depth -
+                        (Eccentricity - PreviousEccentricity) * (LimitEccentricity -
                         PreviousEccentricity) +
                         InteractionSurface.SurfaceData[CurveI, ForceI + 1].P;
                 }
