@@ -37,7 +37,7 @@ namespace BiaxialInteraction.Calculator
                 strainDistributions.Add(
                     new StrainDistributionCompression(m_compressionStrainLimit,
                                                       depth,
-                                                      depth * i / (double)(2 * NRO_CONPRESSION)));
+                                                      depth * i / (2 * NRO_CONPRESSION)));
             }
 
             //Compresion uniforme
@@ -46,7 +46,7 @@ namespace BiaxialInteraction.Calculator
                 // With i=9 both strains equal the compression limit, so the last entry is uniform
                 // compression across the whole depth.
                 strainDistributions.Add(
-                    new StrainDistribution(m_compressionStrainLimit * i / (double)NRO_PURE_CONPRESSION,
+                    new StrainDistribution(m_compressionStrainLimit * i / NRO_PURE_CONPRESSION,
                                            m_compressionStrainLimit,
                                            depth));
             }
@@ -67,7 +67,7 @@ namespace BiaxialInteraction.Calculator
             {
                 strainDistributions.Add(
                     new StrainDistribution(m_tensionStrainLimit,
-                                     m_tensionStrainLimit * i/(double)NRO_PURE_TENSION,
+                                     m_tensionStrainLimit * i/NRO_PURE_TENSION,
                                      depthToRebar));
             }
 
@@ -78,7 +78,7 @@ namespace BiaxialInteraction.Calculator
                 // limit at the top, and that entry is taken as the balanced point.
                 strainDistributions.Add(
                     new StrainDistribution(m_tensionStrainLimit,
-                                           m_compressionStrainLimit * i / (double)NRO_TENSION,
+                                           m_compressionStrainLimit * i / NRO_TENSION,
                                            depthToRebar));
             }
 
@@ -93,13 +93,13 @@ namespace BiaxialInteraction.Calculator
                 strainDistributions.Add(
                     new StrainDistributionCompression(m_compressionStrainLimit,
                                                       depthToRebar,
-                                                      balancedStrainDepth + (depth - balancedStrainDepth) * i / (double)NRO_CONPRESSION));
+                                                      balancedStrainDepth + (depth - balancedStrainDepth) * i / NRO_CONPRESSION));
             }
 
             for (int i = 1; i <= NRO_PURE_CONPRESSION; i++)
             {
                 strainDistributions.Add(
-                    new StrainDistribution(m_compressionStrainLimit * i / (double)NRO_PURE_CONPRESSION,
+                    new StrainDistribution(m_compressionStrainLimit * i / NRO_PURE_CONPRESSION,
                                            m_compressionStrainLimit,
                                            depth));
             }
