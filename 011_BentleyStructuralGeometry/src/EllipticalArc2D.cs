@@ -345,9 +345,9 @@ namespace Bentley.Structural.Geometry
 			// A sweep within 18 degrees of a full turn counts as a full turn here; the start and
 			// end points must also meet within tolerance.
 			const double eighteenDegsInRads = Math.PI / 10.0;
-			bool isSweepFour5 = Math.Abs(Math.Abs(SweepAngle) - Math.PI * 2.0) < eighteenDegsInRads;
+			bool isFullSweep = Math.Abs(Math.Abs(SweepAngle) - Math.PI * 2.0) < eighteenDegsInRads;
 			bool isClosedGeometrically = StartPoint.Equals(EndPoint, proportionalTolerance, absoluteTolerance);
-			return isSweepFour5 && isClosedGeometrically;	
+			return isFullSweep && isClosedGeometrically;	
 			}
 
 		public override double Length()
