@@ -179,8 +179,7 @@ namespace Bentley.Structural.Geometry
         /// </summary>
         protected override Geometric2D InternalMirroredAboutYAxis() 
         {
-            DPoint3d oldptl = m_segment.StartPoint;
-            return new LineSegment2D(-oldptl.X, m_segment.StartPoint.Y, -m_segment.EndPoint.X, m_segment.EndPoint.Y);
+            return new LineSegment2D(-m_segment.StartPoint.X, m_segment.StartPoint.Y, -m_segment.EndPoint.X, m_segment.EndPoint.Y);
         }
 
         /// <summary>
