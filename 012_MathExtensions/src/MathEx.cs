@@ -202,12 +202,12 @@ namespace MathExtensions
 
     public static double DegToRad(double AngleDeg)
     {
-      return AngleDeg * 3.141592653589793 / 180.0;
+      return AngleDeg * Math.PI / 180.0;
     }
 
     public static double RadToDeg(double AngleRad)
     {
-      return AngleRad * 180.0 / 3.141592653589793;
+      return AngleRad * 180.0 / Math.PI;
     }
 
     public static int Trunc(double d)

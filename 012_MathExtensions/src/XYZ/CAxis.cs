@@ -76,8 +76,8 @@ public class CAxis
         public void Rotate(double Angle, xyz Point)
         {
             // The angle is in degrees and its sign is flipped before conversion to radians.
-            double num = Math.Sin(-Angle * 3.1415926535897931 / 180.0);
-            double num2 = Math.Cos(-Angle * 3.1415926535897931 / 180.0);
+            double num = Math.Sin(-Angle * Math.PI / 180.0);
+            double num2 = Math.Cos(-Angle * Math.PI / 180.0);
             // Each nonzero component of Point adds a rotation about that main axis, applied in x,
             // y, z order. Components at or below MathEx.ZERO are skipped. The component also
             // scales the sine and cosine entries, so (1,0,0) gives a pure rotation about x, while
