@@ -164,31 +164,31 @@ namespace MathExtensions
                     {
                         Matrix[i, i] = MathEx.ZERO;
                     }
-                    double num = Matrix[k, i] / Matrix[i, i];
+                    double factor = Matrix[k, i] / Matrix[i, i];
                     for (int j = i + 1; j < Vector.Length; j++)
                     {
-                        Matrix[k, j] -= num * Matrix[i, j];
+                        Matrix[k, j] -= factor * Matrix[i, j];
                     }
-                    Vector[k] -= num * Vector[i];
+                    Vector[k] -= factor * Vector[i];
                 }
             }
             // Back substitution in place, so Vector holds the solution on return.
             for (int i = Vector.Length - 1; i >= 0; i--)
             {
-                double num2 = Vector[i];
+                double sum = Vector[i];
                 for (int j = i + 1; j < Vector.Length; j++)
                 {
-                    num2 -= Matrix[i, j] * Vector[j];
+                    sum -= Matrix[i, j] * Vector[j];
                 }
                 // Near-zero numerators are forced to exactly 0 so that a tiny pivot cannot amplify
                 // noise.
-                if (MathEx.IsZero(num2))
+                if (MathEx.IsZero(sum))
                 {
                     Vector[i] = 0;
                 }
                 else
                 {
-                    Vector[i] = num2 / Matrix[i, i];
+                    Vector[i] = sum / Matrix[i, i];
                 }
             }
         }

@@ -14,22 +14,22 @@ public class CAxis
         /// </summary>
         private void Multiply(STransformationMatrix Matrix)
         {
-            double[,] array = new double[3, 3];
-            double[,] array2 = new double[3, 3];
+            double[,] current = new double[3, 3];
+            double[,] other = new double[3, 3];
             for (int i = 0; i < 3; i++)
             {
                 for (int j = 0; j < 3; j++)
                 {
-                    array[i, j] = mValues[i, j];
-                    array2[i, j] = Matrix[i, j];
+                    current[i, j] = mValues[i, j];
+                    other[i, j] = Matrix[i, j];
                 }
             }
-            double[,] array3 = Matrixes.Multiply(array, array2);
+            double[,] product = Matrixes.Multiply(current, other);
             for (int k = 0; k < 3; k++)
             {
                 for (int l = 0; l < 3; l++)
                 {
-                    mValues[k, l] = array3[k, l];
+                    mValues[k, l] = product[k, l];
                 }
             }
         }
@@ -76,23 +76,23 @@ public class CAxis
         public void Rotate(double Angle, xyz Point)
         {
             // The angle is in degrees and its sign is flipped before conversion to radians.
-            double num = Math.Sin(-Angle * Math.PI / 180.0);
-            double num2 = Math.Cos(-Angle * Math.PI / 180.0);
+            double sin = Math.Sin(-Angle * Math.PI / 180.0);
+            double cos = Math.Cos(-Angle * Math.PI / 180.0);
             // Each nonzero component of Point adds a rotation about that main axis, applied in x,
             // y, z order. Components at or below MathEx.ZERO are skipped. The component also
             // scales the sine and cosine entries, so (1,0,0) gives a pure rotation about x, while
             // (2,0,0) doubles the magnitude of the entries.
             if (Math.Abs(Point.x) > MathEx.ZERO)
             {
-                Multiply(new STransformationMatrix(xyz.UNITARY_X, new xyz(0.0, Point.x * num2, Point.x * -num), new xyz(0.0, Point.x * num, Point.x * num2), xyz.ZERO));
+                Multiply(new STransformationMatrix(xyz.UNITARY_X, new xyz(0.0, Point.x * cos, Point.x * -sin), new xyz(0.0, Point.x * sin, Point.x * cos), xyz.ZERO));
             }
             if (Math.Abs(Point.y) > MathEx.ZERO)
             {
-                Multiply(new STransformationMatrix(new xyz(Point.y * num2, 0.0, Point.y * num), xyz.UNITARY_Y, new xyz(Point.y * -num, 0.0, Point.y * num2), xyz.ZERO));
+                Multiply(new STransformationMatrix(new xyz(Point.y * cos, 0.0, Point.y * sin), xyz.UNITARY_Y, new xyz(Point.y * -sin, 0.0, Point.y * cos), xyz.ZERO));
             }
             if (Math.Abs(Point.z) > MathEx.ZERO)
             {
-                Multiply(new STransformationMatrix(new xyz(Point.z * num2, Point.z * -num, 0.0), new xyz(Point.z * num, Point.z * num2, 0.0), xyz.UNITARY_Z, xyz.ZERO));
+                Multiply(new STransformationMatrix(new xyz(Point.z * cos, Point.z * -sin, 0.0), new xyz(Point.z * sin, Point.z * cos, 0.0), xyz.UNITARY_Z, xyz.ZERO));
             }
         }
 
