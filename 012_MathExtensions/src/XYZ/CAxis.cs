@@ -197,8 +197,7 @@ public class CAxis
         xyz[] array = new xyz[Points.Length];
         for (int i = 0; i < Points.Length; i++)
         {
-            ref xyz reference = ref array[i];
-            reference = ToLocal(Points[i]);
+            array[i] = ToLocal(Points[i]);
         }
         return array;
     }
