@@ -80,24 +80,24 @@ namespace MathExtensions
 
     public static double InterpolationLagrange(double X, double[] XArray, double[] FunctionX)
     {
-      double num1 = 0.0;
+      double result = 0.0;
       // Repeated XArray values divide by zero.
-      for (int index1 = 0; index1 < XArray.Length; ++index1)
+      for (int i = 0; i < XArray.Length; ++i)
       {
-        double num2 = FunctionX[index1];
-        for (int index2 = 0; index2 < XArray.Length; ++index2)
+        double term = FunctionX[i];
+        for (int j = 0; j < XArray.Length; ++j)
         {
-          if (index2 != index1)
-            num2 = num2 * (X - XArray[index2]) / (XArray[index1] - XArray[index2]);
+          if (j != i)
+            term = term * (X - XArray[j]) / (XArray[i] - XArray[j]);
         }
-        num1 += num2;
+        result += term;
       }
-      return num1;
+      return result;
     }
 
     public static double InterpolationMultipleLine(double X, double[] XArray, double[] FunctionX)
     {
-      double num = FunctionX[0];
+      double result = FunctionX[0];
       for (int index = 0; index < XArray.Length - 1; ++index)
       {
         // The first segment holding X within tolerance wins. Below the range the first value is
@@ -106,8 +106,8 @@ namespace MathExtensions
           return MathEx.Interpolate(X, XArray[index], XArray[index + 1], FunctionX[index], FunctionX[index + 1]);
       }
       if (X > XArray[XArray.Length - 1])
-        num = FunctionX[XArray.Length - 1];
-      return num;
+        result = FunctionX[XArray.Length - 1];
+      return result;
     }
 
     public static double InterpolateInAMatrix(double[,] Matrix, double RowValue, double ColumnValue)
@@ -118,36 +118,36 @@ namespace MathExtensions
     public static int LeastCommonMultiple(int[] Numbers)
     {
       int length = Numbers.Length;
-      int num1 = Numbers[0];
+      int maxNumber = Numbers[0];
       for (int index = 0; index < length; ++index)
       {
-        if (Numbers[index] >= num1)
-          num1 = Numbers[index];
+        if (Numbers[index] >= maxNumber)
+          maxNumber = Numbers[index];
       }
-      int num2 = Numbers[0];
+      int minNumber = Numbers[0];
       for (int index = 0; index < length; ++index)
       {
-        if (Numbers[index] < num2)
-          num2 = Numbers[index];
+        if (Numbers[index] < minNumber)
+          minNumber = Numbers[index];
       }
       // Stops at the product of all numbers, which is always a common multiple, unless it
       // overflows int. Zero in the input divides by zero.
       int index1 = 0;
-      int num3 = 1;
+      int product = 1;
       for (; index1 < length; ++index1)
-        num3 *= Numbers[index1];
-      int num4 = num1;
-      while (num4 <= num3)
+        product *= Numbers[index1];
+      int multiple = maxNumber;
+      while (multiple <= product)
       {
-        int num5 = 0;
+        int dividingCount = 0;
         for (int index2 = 0; index2 < length; ++index2)
         {
-          if (num4 % Numbers[index2] == 0)
-            ++num5;
+          if (multiple % Numbers[index2] == 0)
+            ++dividingCount;
         }
-        if (num5 == length)
-          return num4;
-        num4 += num1;
+        if (dividingCount == length)
+          return multiple;
+        multiple += maxNumber;
       }
       return 0;
     }
@@ -160,30 +160,30 @@ namespace MathExtensions
     public static void RotateCoords(double X, double Y, double Angle, out double XRotated, out double YRotated)
     {
       // Angle is in radians here, while the xyz rotations take degrees.
-      double num1 = Math.Cos(Angle);
-      double num2 = Math.Sin(Angle);
-      XRotated = X * num1 + Y * -num2;
-      YRotated = X * num2 + Y * num1;
+      double cosAngle = Math.Cos(Angle);
+      double sinAngle = Math.Sin(Angle);
+      XRotated = X * cosAngle + Y * -sinAngle;
+      YRotated = X * sinAngle + Y * cosAngle;
     }
 
     public static double Max(params double[] Array)
     {
       if (Array.Length == 0)
         return 0.0;
-      double val1 = Array[0];
+      double result = Array[0];
       for (int index = 1; index < Array.Length; ++index)
-        val1 = Math.Max(val1, Array[index]);
-      return val1;
+        result = Math.Max(result, Array[index]);
+      return result;
     }
 
     public static double Min(params double[] Array)
     {
       if (Array.Length == 0)
         return 0.0;
-      double val1 = Array[0];
+      double result = Array[0];
       for (int index = 1; index < Array.Length; ++index)
-        val1 = Math.Min(val1, Array[index]);
-      return val1;
+        result = Math.Min(result, Array[index]);
+      return result;
     }
 
     public static double MaxAbs(double Value1, double Value2)
