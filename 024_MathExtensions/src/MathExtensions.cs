@@ -202,18 +202,18 @@ namespace MathExtensions
       }
 
       int i;
-      int CommesNumbers;
+      int DividingCount;
       for (Cycle = MaxNumber; Cycle <= Product; Cycle += MaxNumber)
       {
-        CommesNumbers = 0;
+        DividingCount = 0;
         for (i = 0; i < Count; i++)
         {
           if ((Cycle % Numbers[i]) == 0)
           {
-            CommesNumbers = CommesNumbers + 1;
+            DividingCount = DividingCount + 1;
           }
         }
-        if (CommesNumbers == Count)
+        if (DividingCount == Count)
         {
           return Cycle;
         }
