@@ -760,10 +760,10 @@ namespace Bentley.IsmRssLink.Utils
         }
 
         var v = polygon[i % n];
-        var x = Math.Min(vt.y, v.y);
-        var y = Math.Max(vt.y, v.y);
+        var low = Math.Min(vt.y, v.y);
+        var high = Math.Max(vt.y, v.y);
 
-        if (MathUtils.DoubleEquals(point.y, x) || (MathUtils.DoubleEquals(point.y, y)))
+        if (MathUtils.DoubleEquals(point.y, low) || (MathUtils.DoubleEquals(point.y, high)))
         {
           if (MathUtils.DoubleEquals(point.y, v.y) && ((MathUtils.DoubleEquals(point.x, v.x) || point.x < v.x)))
           {
@@ -772,9 +772,9 @@ namespace Bentley.IsmRssLink.Utils
             // Check the neighboring pairs (previous and next)
             // On the boundary only counts if both of pairs in some direction are outside the bounds
             var vNext = polygon[(i + 1) % n];
-            x = Math.Min(vt.y, vNext.y);
-            y = Math.Max(vt.y, vNext.y);
-            if ((MathUtils.DoubleEquals(point.y, x) || (MathUtils.DoubleEquals(point.y, y) || ((point.y > x) && (point.y < y)))))
+            low = Math.Min(vt.y, vNext.y);
+            high = Math.Max(vt.y, vNext.y);
+            if ((MathUtils.DoubleEquals(point.y, low) || (MathUtils.DoubleEquals(point.y, high) || ((point.y > low) && (point.y < high)))))
             {
               wn++;
             }
@@ -792,15 +792,15 @@ namespace Bentley.IsmRssLink.Utils
           continue;
         }
 
-        x = Math.Min(vt.x, v.x);
-        y = Math.Max(vt.x, v.x);
-        if (MathUtils.DoubleEquals(point.x, y) || (point.x < y))
+        low = Math.Min(vt.x, v.x);
+        high = Math.Max(vt.x, v.x);
+        if (MathUtils.DoubleEquals(point.x, high) || (point.x < high))
         {
           // If the edge is horizontal we already did everything relevant
           // At this point we are checking an edge that counts only if they intersect on the positive side of the bean
           if (MathUtils.DoubleEquals(vt.y, v.y))
           {
-            if ((MathUtils.DoubleEquals(point.x, x) || ((point.x > x))))
+            if ((MathUtils.DoubleEquals(point.x, low) || ((point.x > low))))
             {
               return 0; // We are on the boundary
             }
