@@ -2252,10 +2252,10 @@ namespace Bentley.IsmRssLink.IsmHandlers
                         continue;
 
                     RAMDATAACCESSLib.ILWebOpening leWebOpenings = layoutBeam.GetWebOpenings();
-                    var x = leWebOpenings.Add(relativeHorDist, shape, dHeight, dWidth);
-                    x.ePositionInWeb = RAMDATAACCESSLib.EWebOpenPosition.E_WEBOPEN_BOTH;
+                    var webOpening = leWebOpenings.Add(relativeHorDist, shape, dHeight, dWidth);
+                    webOpening.ePositionInWeb = RAMDATAACCESSLib.EWebOpenPosition.E_WEBOPEN_BOTH;
                     // The vertical distance is stored with its sign negated.
-                    x.dDistFromTop = (-1) * (dVerDist);
+                    webOpening.dDistFromTop = (-1) * (dVerDist);
                 }
             }
         }
