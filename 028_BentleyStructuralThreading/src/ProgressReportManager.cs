@@ -151,8 +151,8 @@ namespace Bentley.Structural.Threading
 
          // A false return means the user asked to cancel; the flag stays set for the rest of this
          // instance's life.
-         var cancelTask = m_progressReport(percentage);
-         if (!cancelTask)
+         var keepRunning = m_progressReport(percentage);
+         if (!keepRunning)
          {
             m_userCancelled = true;
          }
