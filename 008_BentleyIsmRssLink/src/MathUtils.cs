@@ -72,9 +72,8 @@ namespace Bentley.IsmRssLink
 
         public static bool DoubleEqualsTiny(this double a, double b)
         {
-            const double tol = 0.0001;
             // The comparison is strict, so a difference of exactly 0.0001 is unequal.
-            return Math.Abs(a - b) < tol;
+            return Math.Abs(a - b) < Tolerances.Tiny;
         }
 
         public static bool DoubleEquals(double value1, double value2, double proportionalTolerance, double absoluteTolerance)
