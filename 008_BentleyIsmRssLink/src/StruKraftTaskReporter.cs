@@ -16,7 +16,7 @@ namespace Bentley.IsmRssLink
             {
                 // The division is done in double and truncated toward zero, e.g. 1 of 3 gives 33;
                 // a total of zero or less always gives 0, which avoids dividing by zero.
-                return m_TotalCount > 0 ? (int)(((double)m_ProgressCount / (double)m_TotalCount) * 100.0) : 0;
+                return m_TotalCount > 0 ? (int)(((double)m_ProgressCount / m_TotalCount) * 100.0) : 0;
             }
         }
 
