@@ -794,21 +794,21 @@ namespace Bentley.IsmRssLink.IsmHandlers
             dY2 = endPoint.Y;
             dZ = endPoint.Z;
 
-            double l = 0;
+            double fraction = 0;
             DPoint3d projPoint = new DPoint3d();
             // project the start point to the footing in order to calculate the offsets
-            horFootingSegment.ClosestFractionAndPoint(ref startPoint, true, out l, out projPoint);
+            horFootingSegment.ClosestFractionAndPoint(ref startPoint, true, out fraction, out projPoint);
             // Left and right are the distances from each footing end to the line's projected ends.
             // Bottom and top are both measured from the start point's projection across the
             // footing width.
             dLeft = horFootingSegment.StartPoint.Distance(ref projPoint);
 
             // project the end point to the footing in order to calculate the offsets
-            horFootingSegment.ClosestFractionAndPoint(ref endPoint, true, out l, out projPoint);
+            horFootingSegment.ClosestFractionAndPoint(ref endPoint, true, out fraction, out projPoint);
             dRight = horFootingSegment.EndPoint.Distance(ref projPoint);
 
             // project the start point to the footing in order to calculate the offsets
-            verFootingSegment.ClosestFractionAndPoint(ref startPoint, true, out l, out projPoint);
+            verFootingSegment.ClosestFractionAndPoint(ref startPoint, true, out fraction, out projPoint);
             dBottom = verFootingSegment.StartPoint.Distance(ref projPoint);
             dTop = verFootingSegment.EndPoint.Distance(ref projPoint);
         }
