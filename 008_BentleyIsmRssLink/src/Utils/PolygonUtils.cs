@@ -652,7 +652,7 @@ namespace Bentley.IsmRssLink.Utils
     }
 
     /// <summary>
-    /// Checks if the polygon1 is inside polygon2. the definition of inside here contains overlapping polygons
+    /// Checks if polygon2 is inside polygon1. the definition of inside here contains overlapping polygons
     /// </summary>
     /// <param name="polygon1"></param>
     /// <param name="polygon2"></param>
@@ -695,7 +695,7 @@ namespace Bentley.IsmRssLink.Utils
     }
 
     /// <summary>
-    /// Checks if the polygon1 is inside polygon2. the definition of inside contains overlapping polygons, with a threshold for the overlap area
+    /// Checks if polygon2 is inside polygon1. the definition of inside contains overlapping polygons, with a threshold for the overlap area
     /// </summary>
     /// <param name="polygon1"></param>
     /// <param name="polygon2"></param>
