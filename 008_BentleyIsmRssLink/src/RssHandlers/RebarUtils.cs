@@ -4,17 +4,6 @@ using System.Linq;
 using Bentley.Geometry;
 using Bentley.Structural.Ism.Api_3_0;
 using RAMDATAACCESSLib;
-using Band = Bentley.Structural.Ism.Api_3_0.IIsmRectangleParallelRebar;
-using Tand = Bentley.Structural.Ism.Api_3_0.IIsmRectangleTieRebar;
-using ERFLoc = RAMDATAACCESSLib.EFndReinfLoc;
-using RBPAR = Bentley.Structural.Ism.Api_3_0.IIsmParallelRebar;
-using RPPAR = Bentley.Structural.Ism.Api_3_0.IIsmPerpendicularRebar;
-using RSMEM = RAMDATAACCESSLib.EUniqueMemberTypeID;
-using RSEC = RAMDATAACCESSLib.IConcSectProp;
-using RSECTYPE = RAMDATAACCESSLib.ECONC_OTHER_SEC;
-using RSREIN = RAMDATAACCESSLib.EDA_REIN_PLACE_SET;
-using RSSEG = RAMDATAACCESSLib.EDA_SEG_SET_INFO;
-using EC = Bentley.Structural.Ism.Api_3_0.IsmRebarHook;
 namespace Bentley.IsmRssLink.RssHandlers
 {
     internal static class RebarUtils
@@ -306,8 +295,8 @@ namespace Bentley.IsmRssLink.RssHandlers
             // tie depth is the wall thickness less the same amounts.
             ismTie.Width = depth - (2 * (DefaultWallClearCoverDistance + tieBarRadius));
             ismTie.Depth = (2 * (wallThicknessHalf - DefaultWallClearCoverDistance - tieBarRadius));
-            ismTie.EndHook = EC.Hook135;
-            ismTie.StartHook = EC.Hook135;
+            ismTie.EndHook = IsmRebarHook.Hook135;
+            ismTie.StartHook = IsmRebarHook.Hook135;
             ismTie.Material = MaterialUtils.FindIsmRebarMaterial(ismData.Model, tieBarLabel, tieBarArea, DefaultYieldStress, tieBarDiameter, DefaultRebarSurface);
             ismTie.Use = IsmRebarUse.Shear;
             ismTie.PutInStandardForm();
@@ -709,7 +698,7 @@ namespace Bentley.IsmRssLink.RssHandlers
             return placements;
         }
 
-        private static void ExportConcreteColumnShearLegsMajMin(IIsmModel ismModel, bool major, RBPAR parallelRebar, IIsmCurve3D layoutPath, IIsmRebarMaterial perpRebarMat, double barSpacing, int numLong, int numLegs, IIsmCurveMember ismColumn, Stack<string> _rebarIsmIds, List<string> rebarIsmIds)
+        private static void ExportConcreteColumnShearLegsMajMin(IIsmModel ismModel, bool major, IIsmParallelRebar parallelRebar, IIsmCurve3D layoutPath, IIsmRebarMaterial perpRebarMat, double barSpacing, int numLong, int numLegs, IIsmCurveMember ismColumn, Stack<string> _rebarIsmIds, List<string> rebarIsmIds)
         {
             var rectParallelRebar = parallelRebar as IIsmRectangleParallelRebar;
 
@@ -761,11 +750,11 @@ namespace Bentley.IsmRssLink.RssHandlers
             }
         }
         
-        private static void ExportConcreteColumnShearLegsMaj(IIsmModel ismModel, RBPAR parallelRebar, IIsmCurve3D layoutPath, IIsmRebarMaterial perpRebarMat, double barSpacing, int numLong, int numLegs, IIsmCurveMember ismColumn, Stack<string> _rebarIsmIds, List<string> rebarIsmIds)
+        private static void ExportConcreteColumnShearLegsMaj(IIsmModel ismModel, IIsmParallelRebar parallelRebar, IIsmCurve3D layoutPath, IIsmRebarMaterial perpRebarMat, double barSpacing, int numLong, int numLegs, IIsmCurveMember ismColumn, Stack<string> _rebarIsmIds, List<string> rebarIsmIds)
         {
             ExportConcreteColumnShearLegsMajMin(ismModel, true, parallelRebar, layoutPath, perpRebarMat, barSpacing, numLong, numLegs, ismColumn, _rebarIsmIds, rebarIsmIds);
         }
-        private static void ExportConcreteColumnShearLegsMin(IIsmModel ismModel, RBPAR parallelRebar, IIsmCurve3D layoutPath, IIsmRebarMaterial perpRebarMat, double barSpacing, int numLong, int numLegs, IIsmCurveMember ismColumn, Stack<string> _rebarIsmIds, List<string> rebarIsmIds)
+        private static void ExportConcreteColumnShearLegsMin(IIsmModel ismModel, IIsmParallelRebar parallelRebar, IIsmCurve3D layoutPath, IIsmRebarMaterial perpRebarMat, double barSpacing, int numLong, int numLegs, IIsmCurveMember ismColumn, Stack<string> _rebarIsmIds, List<string> rebarIsmIds)
         {
             ExportConcreteColumnShearLegsMajMin(ismModel, false, parallelRebar, layoutPath, perpRebarMat, barSpacing, numLong, numLegs, ismColumn, _rebarIsmIds, rebarIsmIds);
         }
@@ -842,8 +831,8 @@ namespace Bentley.IsmRssLink.RssHandlers
 
                 rebar.Length = length + extraLength;
                 rebar.Use = IsmRebarUse.Shear;
-                rebar.StartHook = EC.Hook90;
-                rebar.EndHook = EC.Hook135;
+                rebar.StartHook = IsmRebarHook.Hook90;
+                rebar.EndHook = IsmRebarHook.Hook135;
                 rebar.StartHookDirection = 0;
                 rebar.EndHookDirection = 0;
                 rebar.PutInStandardForm();
@@ -1081,22 +1070,22 @@ namespace Bentley.IsmRssLink.RssHandlers
             {
                 case (int)BeamBarEndCondition.Hook90:
                     {
-                        ismRebar.StartHook = EC.Hook90;
+                        ismRebar.StartHook = IsmRebarHook.Hook90;
                         break;
                     }
                 case (int)BeamBarEndCondition.LapSplice:
                     {
-                        ismRebar.StartHook = EC.Straight;
+                        ismRebar.StartHook = IsmRebarHook.Straight;
                         break;
                     }
                 case (int)BeamBarEndCondition.Hook180:
                     {
-                        ismRebar.StartHook = EC.Hook180;
+                        ismRebar.StartHook = IsmRebarHook.Hook180;
                         break;
                     }
                 case (int)BeamBarEndCondition.Anchor:
                     {
-                        ismRebar.StartHook = EC.Anchor;
+                        ismRebar.StartHook = IsmRebarHook.Anchor;
                         break;
                     }
             }
@@ -1105,22 +1094,22 @@ namespace Bentley.IsmRssLink.RssHandlers
             {
                 case (int)BeamBarEndCondition.Hook90:
                     {
-                        ismRebar.EndHook = EC.Hook90;
+                        ismRebar.EndHook = IsmRebarHook.Hook90;
                         break;
                     }
                 case (int)BeamBarEndCondition.LapSplice:
                     {
-                        ismRebar.EndHook = EC.Straight;
+                        ismRebar.EndHook = IsmRebarHook.Straight;
                         break;
                     }
                 case (int)BeamBarEndCondition.Hook180:
                     {
-                        ismRebar.EndHook = EC.Hook180;
+                        ismRebar.EndHook = IsmRebarHook.Hook180;
                         break;
                     }
                 case (int)BeamBarEndCondition.Anchor:
                     {
-                        ismRebar.EndHook = EC.Anchor;
+                        ismRebar.EndHook = IsmRebarHook.Anchor;
                         break;
                     }
             }
@@ -1179,7 +1168,7 @@ namespace Bentley.IsmRssLink.RssHandlers
             var ismRebarMaterial = MaterialUtils.FindIsmRebarMaterial(ismData.Model, beamRebarData.Label, beamRebarData.Area, DefaultYieldStress, beamRebarData.Diameter, DefaultRebarSurface);
 
             string id;
-            RPPAR ismTieRebar;
+            IIsmPerpendicularRebar ismTieRebar;
 
             // A hoop becomes a closed rectangular tie and anything else becomes an open U. A
             // Closed condition also adds a horizontal cap bar at the top of the U.
@@ -1192,8 +1181,8 @@ namespace Bentley.IsmRssLink.RssHandlers
 
                 ismTie.Depth = tieDepth;
                 ismTie.Width = tieWidth;
-                ismTie.EndHook = EC.Hook135;
-                ismTie.StartHook = EC.Hook135;
+                ismTie.EndHook = IsmRebarHook.Hook135;
+                ismTie.StartHook = IsmRebarHook.Hook135;
                 ismTie.StartHookDirection = 0;
                 ismTie.EndHookDirection = 0;
                 ismTie.Use = IsmRebarUse.Shear;
@@ -1211,8 +1200,8 @@ namespace Bentley.IsmRssLink.RssHandlers
                 ismTie.Use = IsmRebarUse.Longitudinal;
                 if (beamLine.eStartCondition == (int)BeamBarEndCondition.Hook135)
                 {
-                    ismTie.EndHook = EC.Hook135;
-                    ismTie.StartHook = EC.Hook135;
+                    ismTie.EndHook = IsmRebarHook.Hook135;
+                    ismTie.StartHook = IsmRebarHook.Hook135;
                     ismTie.StartHookDirection = 0;
                     ismTie.EndHookDirection = 0;
                 }
@@ -1228,14 +1217,14 @@ namespace Bentley.IsmRssLink.RssHandlers
                     ismHorAuxBar.Material = ismRebarMaterial;
                     ismHorAuxBar.SetSAxisTAxis(ismBeam.Orientation, offsetLocation.StartDirection.CrossProduct(ismBeam.Orientation));
                     ismHorAuxBar.Use = IsmRebarUse.Longitudinal;
-                    ismHorAuxBar.EndHook = EC.Hook135;
-                    ismHorAuxBar.StartHook = EC.Hook90;
+                    ismHorAuxBar.EndHook = IsmRebarHook.Hook135;
+                    ismHorAuxBar.StartHook = IsmRebarHook.Hook90;
                     ismHorAuxBar.EndHookDirection = 0;
                     ismHorAuxBar.StartHookDirection = 0;
                     ismHorAuxBar.PutInStandardForm();
 
-                    ismTie.EndHook = EC.Hook135;
-                    ismTie.StartHook = EC.Hook135;
+                    ismTie.EndHook = IsmRebarHook.Hook135;
+                    ismTie.StartHook = IsmRebarHook.Hook135;
                     ismTie.EndHookDirection = 0;
                     ismTie.StartHookDirection = 0;
                 }
@@ -1264,8 +1253,8 @@ namespace Bentley.IsmRssLink.RssHandlers
                     ismHorAuxBar.Material = ismRebarMaterial;
                     ismHorAuxBar.SetSAxisTAxis(ismBeam.Orientation.CrossProduct(offsetLocation.StartDirection), ismBeam.Orientation);
                     ismHorAuxBar.Use = IsmRebarUse.Longitudinal;
-                    ismHorAuxBar.EndHook = EC.Hook135;
-                    ismHorAuxBar.StartHook = EC.Hook90;
+                    ismHorAuxBar.EndHook = IsmRebarHook.Hook135;
+                    ismHorAuxBar.StartHook = IsmRebarHook.Hook90;
                     ismHorAuxBar.StartHookDirection = 0;
                     ismHorAuxBar.EndHookDirection = 0;
                     ismHorAuxBar.PutInStandardForm();
@@ -1439,10 +1428,10 @@ namespace Bentley.IsmRssLink.RssHandlers
             string longBarReinforcementLabel = StringUtils.ConvertSByteToAsciiString(barPattern.rpLongBarReinProp.cLabel);
             string bandBarReinforcementLabel = StringUtils.ConvertSByteToAsciiString(barPattern.rpTieBarReinProp.cLabel);
 
-            RSEC rssSection = rssData.Model.GetConcreteSectionProp(rssColumn.lSectionID);
+            IConcSectProp rssSection = rssData.Model.GetConcreteSectionProp(rssColumn.lSectionID);
 
             double long_a, long_b;
-            bool isCircVBE = rssSection.eShape == RSECTYPE.ECOTHER_CIR_SEC;
+            bool isCircVBE = rssSection.eShape == ECONC_OTHER_SEC.ECOTHER_CIR_SEC;
 
             if (isCircVBE)
             {
@@ -1482,7 +1471,7 @@ namespace Bentley.IsmRssLink.RssHandlers
             var tieBarDiameter = barPattern.rpTieBarReinProp.dDiameter;
             var longBarDiameter = barPattern.rpLongBarReinProp.dDiameter;
 
-            RBPAR ismBand;
+            IIsmParallelRebar ismBand;
             IIsmParallelRebar penetratedRebar = null;
 
             var clearcov = (rssData.Units == EUnits.UnitsEnglish) ? DefaultColumnClearCoveDistanceInches : DefaultColumnClearCoveDistanceMm / 25.4;
@@ -1495,7 +1484,7 @@ namespace Bentley.IsmRssLink.RssHandlers
             var numVert = 0;
             var numHor = 0;
 
-            RSMEM memType = 0;
+            EUniqueMemberTypeID memType = 0;
             rssData.ModelGeometry2.GetColumnSupportInfo(rssColumn.lUID, ref numVert, ref memType, ref numHor);
 
             // A horizontal support count above zero is taken as resting on a footing. numVert is
@@ -1525,9 +1514,9 @@ namespace Bentley.IsmRssLink.RssHandlers
                     }
                     catch { }
 
-                    var botAdDiameter = GetBarDiameter(rssIsoFoundation, ERFLoc.RESDA_Fnd_Iso_Rein_Bottom_Ad, ppProps);
+                    var botAdDiameter = GetBarDiameter(rssIsoFoundation, EFndReinfLoc.RESDA_Fnd_Iso_Rein_Bottom_Ad, ppProps);
 
-                    var botAsDiameter = GetBarDiameter(rssIsoFoundation, ERFLoc.RESDA_Fnd_Iso_Rein_Bottom_As, ppProps);
+                    var botAsDiameter = GetBarDiameter(rssIsoFoundation, EFndReinfLoc.RESDA_Fnd_Iso_Rein_Bottom_As, ppProps);
 
                     var cgBottom = rebarOtherData.dCoverBottom;
                     
@@ -1577,10 +1566,10 @@ namespace Bentley.IsmRssLink.RssHandlers
                     var numRight = numLeft;
 
                     // Create rebar and add it to the column
-                    id = GetRebarId<Band>(ismData.Model, _rebarIsmIds);
+                    id = GetRebarId<IIsmRectangleParallelRebar>(ismData.Model, _rebarIsmIds);
                     ismBand = ismColumn.AddRectangleParallelRebar(id);
                     ismBand.CopyAllShadowProperties();
-                    var rectBand = ismBand as Band;
+                    var rectBand = ismBand as IIsmRectangleParallelRebar;
                     rectBand.CornerBarCount = 4;
                     rectBand.TopBarCount = numTop;
                     rectBand.LeftBarCount = numLeft;
@@ -1606,10 +1595,10 @@ namespace Bentley.IsmRssLink.RssHandlers
                     // If supported by a foundation, add an extra inner layer of longitudinal rebar.
                     if (penetratedFoundation != null)
                     {
-                        id = GetRebarId<Band>(ismData.Model, _rebarIsmIds);
+                        id = GetRebarId<IIsmRectangleParallelRebar>(ismData.Model, _rebarIsmIds);
                         penetratedRebar = ismColumn.AddRectangleParallelRebar(id);
                         penetratedRebar.CopyAllShadowProperties();
-                        var penetratedBand = penetratedRebar as Band;
+                        var penetratedBand = penetratedRebar as IIsmRectangleParallelRebar;
                         penetratedBand.CornerBarCount = 4;
                         penetratedBand.TopBarCount = numTop;
                         penetratedBand.LeftBarCount = numLeft;
@@ -1672,8 +1661,8 @@ namespace Bentley.IsmRssLink.RssHandlers
             {
                 penetratedRebar.Use = IsmRebarUse.Longitudinal;
                 penetratedRebar.TAxis = ismColumn.Orientation;
-                penetratedRebar.StartHook = EC.Hook90;
-                penetratedRebar.EndHook = EC.Straight;
+                penetratedRebar.StartHook = IsmRebarHook.Hook90;
+                penetratedRebar.EndHook = IsmRebarHook.Straight;
                 penetratedRebar.Material = ismRebarMaterial;
                 penetratedRebar.LayoutPath = penetratedCurve;
                 penetratedRebar.SetStartHookDirectionsOutward();
@@ -1697,11 +1686,11 @@ namespace Bentley.IsmRssLink.RssHandlers
             // outward 90-degree hook.
             if (hasColumnBelow || supportedByFooting)
             {
-                ismBand.StartHook = EC.Continuous;
+                ismBand.StartHook = IsmRebarHook.Continuous;
             }
             else
             {
-                ismBand.StartHook = EC.Hook90;
+                ismBand.StartHook = IsmRebarHook.Hook90;
                 ismBand.SetStartHookDirectionsOutward();
             }
 
@@ -1718,12 +1707,12 @@ namespace Bentley.IsmRssLink.RssHandlers
             // outward.
             if (hasColumnAbove)
             {
-                ismBand.EndHook = EC.Cranked;
+                ismBand.EndHook = IsmRebarHook.Cranked;
                 ismBand.SetEndHookDirectionsInward();
             }
             else
             {
-                ismBand.EndHook = EC.Hook90;
+                ismBand.EndHook = IsmRebarHook.Hook90;
                 ismBand.SetEndHookDirectionsOutward();
             }
 
@@ -1736,8 +1725,8 @@ namespace Bentley.IsmRssLink.RssHandlers
             md.GetConcColShearLegs(rssColumn.lUID, ref numMinLegs, ref numMajLegs, ref bottomReinStatus, ref topReinStatus);
             
             int it;
-            RSSEG segInfo;
-            RSREIN supports;
+            EDA_SEG_SET_INFO segInfo;
+            EDA_REIN_PLACE_SET supports;
             IIsmPerpendicularRebar perpBand;
             IIsmPoint3D zDir;
             IIsmPoint3D endStart, endEnd;
@@ -1745,8 +1734,8 @@ namespace Bentley.IsmRssLink.RssHandlers
             var tietie = 0.0;
             for (it = 0; it < numGroups; it++)
             {
-                segInfo = IntPtrUtils.GetStructAt<RSSEG>(pBarGroupInfos, it);
-                supports = IntPtrUtils.GetStructAt<RSREIN>(bBarGroupsCovered, it);
+                segInfo = IntPtrUtils.GetStructAt<EDA_SEG_SET_INFO>(pBarGroupInfos, it);
+                supports = IntPtrUtils.GetStructAt<EDA_REIN_PLACE_SET>(bBarGroupsCovered, it);
 
                 // Groups with zero spacing have no ties and are skipped.
                 if (supports.dBarSpacing < 0.0001) continue;
@@ -1781,11 +1770,11 @@ namespace Bentley.IsmRssLink.RssHandlers
                 switch (results)
                 {
                     case RebarUtils.BarType.Tie:
-                        id = GetRebarId<Tand>(ismData.Model, _rebarIsmIds);
+                        id = GetRebarId<IIsmRectangleTieRebar>(ismData.Model, _rebarIsmIds);
                         perpBand = ismColumn.AddRectangleTieRebar(id);
                         perpBand.CopyAllShadowProperties();
                         rebarIsmIds.Add(perpBand.Id);
-                        var rectBand = perpBand as Tand;
+                        var rectBand = perpBand as IIsmRectangleTieRebar;
                         if (isCircVBE)
                         {
                             rectBand.Depth = ((rssSection.dDiameter - 2 * (clearcov + tieBarDiameter / 2)) / Math.Sqrt(2)) + tieBarDiameter;
@@ -1796,8 +1785,8 @@ namespace Bentley.IsmRssLink.RssHandlers
                             rectBand.Depth = long_a - 2 * (clearcov + tieBarDiameter / 2);
                             rectBand.Width = long_b - 2 * (clearcov + tieBarDiameter / 2);
                         }
-                        perpBand.StartHook = EC.Hook135;
-                        perpBand.EndHook = EC.Hook135;
+                        perpBand.StartHook = IsmRebarHook.Hook135;
+                        perpBand.EndHook = IsmRebarHook.Hook135;
                         perpBand.StartHookDirection = 0;
                         perpBand.EndHookDirection = 0;
                         // gBarsLineDir+2 counts the corner bars on the line side, while
@@ -1842,7 +1831,7 @@ namespace Bentley.IsmRssLink.RssHandlers
             IntPtrUtils.FreeMemPtrToPtr(bBarGroupsCovered, numGroups);
         }
 
-        private static bool Get_SFND_ISO_REINF(IIsolatedFnd rssIsolatedFnd, ERFLoc loc, out SFND_ISO_REINF rssRebarInfo)
+        private static bool Get_SFND_ISO_REINF(IIsolatedFnd rssIsolatedFnd, EFndReinfLoc loc, out SFND_ISO_REINF rssRebarInfo)
         {
             rssRebarInfo = default(SFND_ISO_REINF);
 
@@ -1871,7 +1860,7 @@ namespace Bentley.IsmRssLink.RssHandlers
             return true;
         }
 
-        private static bool GetIsolatedFndRebarProps(IIsolatedFnd rssIsolatedFnd, ERFLoc loc, IntPtr ppProps, out SFND_ISO_REINF rssRebarInfo, out SREIN_PROP propMaterial)
+        private static bool GetIsolatedFndRebarProps(IIsolatedFnd rssIsolatedFnd, EFndReinfLoc loc, IntPtr ppProps, out SFND_ISO_REINF rssRebarInfo, out SREIN_PROP propMaterial)
         {
             rssRebarInfo = default(SFND_ISO_REINF);
             propMaterial = default(SREIN_PROP);
@@ -1889,7 +1878,7 @@ namespace Bentley.IsmRssLink.RssHandlers
             return true;
         }
 
-        private static double GetBarDiameter(IIsolatedFnd rssIsolatedFnd, ERFLoc loc, IntPtr ppProps)
+        private static double GetBarDiameter(IIsolatedFnd rssIsolatedFnd, EFndReinfLoc loc, IntPtr ppProps)
         {
             SFND_ISO_REINF rssRebarInfo;
 
@@ -1906,7 +1895,7 @@ namespace Bentley.IsmRssLink.RssHandlers
         }
 
 
-        private static void ExportIsolatedFndRebar(RssData rssData, IIsmModel ismModel, IsolatedFndWrapper rssIsolatedFnd, ERFLoc loc, IIsmSurfaceMember ismIsolatedFnd, IntPtr ppProps, SFND_REINF_OTHER_DATA rebarOtherData, Stack<string> _rebarIsmIds, List<string> rebarIsmIds)
+        private static void ExportIsolatedFndRebar(RssData rssData, IIsmModel ismModel, IsolatedFndWrapper rssIsolatedFnd, EFndReinfLoc loc, IIsmSurfaceMember ismIsolatedFnd, IntPtr ppProps, SFND_REINF_OTHER_DATA rebarOtherData, Stack<string> _rebarIsmIds, List<string> rebarIsmIds)
         {
             SFND_ISO_REINF rssRebarInfo;
             rssRebarInfo = default(SFND_ISO_REINF);
@@ -1926,18 +1915,18 @@ namespace Bentley.IsmRssLink.RssHandlers
             IIsmCurve3D location;
 
             IIsmPoint3D locOffset;
-            var isTop = loc == ERFLoc.RESDA_Fnd_Iso_Rein_Top_As || loc == ERFLoc.RESDA_Fnd_Iso_Rein_Top_Ad;
+            var isTop = loc == EFndReinfLoc.RESDA_Fnd_Iso_Rein_Top_As || loc == EFndReinfLoc.RESDA_Fnd_Iso_Rein_Top_Ad;
 
             double length;
             var width = 0.0;
 
             switch (loc)
             {
-                case ERFLoc.RESDA_Fnd_Iso_Rein_Bottom_As:
+                case EFndReinfLoc.RESDA_Fnd_Iso_Rein_Bottom_As:
                     {
                         location = rssIsolatedFnd.Element.GetHLocationLine();
 
-                        var adRebarDiameter = GetBarDiameter(rssIsolatedFnd.Element, ERFLoc.RESDA_Fnd_Iso_Rein_Bottom_Ad, ppProps);
+                        var adRebarDiameter = GetBarDiameter(rssIsolatedFnd.Element, EFndReinfLoc.RESDA_Fnd_Iso_Rein_Bottom_Ad, ppProps);
                         // The bottom As layer sits above the Ad layer, at the bottom cover plus
                         // the Ad diameter up from the footing underside.
                         locOffset = GeometryUtils.Api.NewPoint3D(0, 0, rebarOtherData.dCoverBottom - rssIsolatedFnd.Thickness + adRebarDiameter);
@@ -1945,18 +1934,18 @@ namespace Bentley.IsmRssLink.RssHandlers
                         width = rssIsolatedFnd.Width;
                         break;
                     }
-                case ERFLoc.RESDA_Fnd_Iso_Rein_Top_As:
+                case EFndReinfLoc.RESDA_Fnd_Iso_Rein_Top_As:
                     {
                         location = rssIsolatedFnd.Element.GetHLocationLine();
 
-                        var adRebarDiameter = GetBarDiameter(rssIsolatedFnd.Element, ERFLoc.RESDA_Fnd_Iso_Rein_Top_Ad, ppProps);
+                        var adRebarDiameter = GetBarDiameter(rssIsolatedFnd.Element, EFndReinfLoc.RESDA_Fnd_Iso_Rein_Top_Ad, ppProps);
 
                         locOffset = GeometryUtils.Api.NewPoint3D(0, 0, -(rebarOtherData.dCoverTop + adRebarDiameter));
                         length = rssIsolatedFnd.Length;
                         width = rssIsolatedFnd.Width;
                         break;
                     }
-                case ERFLoc.RESDA_Fnd_Iso_Rein_Bottom_Ad:
+                case EFndReinfLoc.RESDA_Fnd_Iso_Rein_Bottom_Ad:
                     {
                         location = rssIsolatedFnd.Element.GetVLocationLine();
 
@@ -1965,7 +1954,7 @@ namespace Bentley.IsmRssLink.RssHandlers
                         width = rssIsolatedFnd.Length;
                         break;
                     }
-                case ERFLoc.RESDA_Fnd_Iso_Rein_Top_Ad:
+                case EFndReinfLoc.RESDA_Fnd_Iso_Rein_Top_Ad:
                     {
                         location = rssIsolatedFnd.Element.GetVLocationLine();
 
@@ -2011,8 +2000,8 @@ namespace Bentley.IsmRssLink.RssHandlers
 
             if (rebarOtherData.bHooked == 1)
             {
-                ismRebar.StartHook = EC.Hook90;
-                ismRebar.EndHook = EC.Hook90;
+                ismRebar.StartHook = IsmRebarHook.Hook90;
+                ismRebar.EndHook = IsmRebarHook.Hook90;
 
                 var hookDirection = (isTop) ? 90 : 270;
                 ismRebar.StartHookDirection = hookDirection;
@@ -2046,10 +2035,10 @@ namespace Bentley.IsmRssLink.RssHandlers
 
             // Each of the four mats pops one stored id in this fixed order. A mat that is skipped
             // takes none.
-            ExportIsolatedFndRebar(rssData, ismData.Model, rssIsolatedFnd, ERFLoc.RESDA_Fnd_Iso_Rein_Bottom_As, ismIsolatedFnd, pp, rebarOtherData, _rebarIsmIds, rebarIsmIds);
-            ExportIsolatedFndRebar(rssData, ismData.Model, rssIsolatedFnd, ERFLoc.RESDA_Fnd_Iso_Rein_Bottom_Ad, ismIsolatedFnd, pp, rebarOtherData, _rebarIsmIds, rebarIsmIds);
-            ExportIsolatedFndRebar(rssData, ismData.Model, rssIsolatedFnd, ERFLoc.RESDA_Fnd_Iso_Rein_Top_As, ismIsolatedFnd, pp, rebarOtherData, _rebarIsmIds, rebarIsmIds);
-            ExportIsolatedFndRebar(rssData, ismData.Model, rssIsolatedFnd, ERFLoc.RESDA_Fnd_Iso_Rein_Top_Ad, ismIsolatedFnd, pp, rebarOtherData, _rebarIsmIds, rebarIsmIds);
+            ExportIsolatedFndRebar(rssData, ismData.Model, rssIsolatedFnd, EFndReinfLoc.RESDA_Fnd_Iso_Rein_Bottom_As, ismIsolatedFnd, pp, rebarOtherData, _rebarIsmIds, rebarIsmIds);
+            ExportIsolatedFndRebar(rssData, ismData.Model, rssIsolatedFnd, EFndReinfLoc.RESDA_Fnd_Iso_Rein_Bottom_Ad, ismIsolatedFnd, pp, rebarOtherData, _rebarIsmIds, rebarIsmIds);
+            ExportIsolatedFndRebar(rssData, ismData.Model, rssIsolatedFnd, EFndReinfLoc.RESDA_Fnd_Iso_Rein_Top_As, ismIsolatedFnd, pp, rebarOtherData, _rebarIsmIds, rebarIsmIds);
+            ExportIsolatedFndRebar(rssData, ismData.Model, rssIsolatedFnd, EFndReinfLoc.RESDA_Fnd_Iso_Rein_Top_Ad, ismIsolatedFnd, pp, rebarOtherData, _rebarIsmIds, rebarIsmIds);
 
             
             // Reversed so that the next export's stack returns ids in this run's creation order.
