@@ -537,51 +537,51 @@ namespace Bentley.IsmRssLink.RssHandlers
                 ismConcrete = null;
             }
 
-            var fakeIsmConcrete = ismConcrete == null || id != null ? ismModel.AddConcrete(id) : ismConcrete;
+            var targetConcrete = ismConcrete == null || id != null ? ismModel.AddConcrete(id) : ismConcrete;
 
-            fakeIsmConcrete.CopyAllShadowProperties();
+            targetConcrete.CopyAllShadowProperties();
 
             bool isDeck = memUse == EUniqueMemberTypeID.eMemberTypeDeckMat;
 
             if (concreteMaterial.dFpc > 0)
-                fakeIsmConcrete.CompressiveStrength = concreteMaterial.dFpc;
+                targetConcrete.CompressiveStrength = concreteMaterial.dFpc;
 
             // Deck concrete never gets a Poisson's ratio. For other concrete, 0 is a valid value
             // and is written.
             if (!isDeck && concreteMaterial.dPoissonsRatio >= 0)
-                fakeIsmConcrete.PoissonsRatio = concreteMaterial.dPoissonsRatio;
+                targetConcrete.PoissonsRatio = concreteMaterial.dPoissonsRatio;
             
             // A non-positive modulus switches the calc mode to derived method 1, so the lookup
             // will match this concrete for later requests without a modulus.
             if (memUse != EUniqueMemberTypeID.eMemberTypeLSupportRebar && concreteMaterial.dElasticModulus > 0)
             {
-                fakeIsmConcrete.SpecifiedElasticModulus = concreteMaterial.dElasticModulus;
-                fakeIsmConcrete.ElasticModulusCalc = IsmConcretePropertyCalc.kDirectEntry;
+                targetConcrete.SpecifiedElasticModulus = concreteMaterial.dElasticModulus;
+                targetConcrete.ElasticModulusCalc = IsmConcretePropertyCalc.kDirectEntry;
             }
             else
-                fakeIsmConcrete.ElasticModulusCalc = IsmConcretePropertyCalc.kDerivedMethod1;
+                targetConcrete.ElasticModulusCalc = IsmConcretePropertyCalc.kDerivedMethod1;
 
             // The tensile strength follows the same rule: positive means direct entry, anything
             // else means derived method 1.
             if (memUse != EUniqueMemberTypeID.eMemberTypeLSupportRebar && concreteMaterial.dFct > 0)
             {
-                fakeIsmConcrete.SpecifiedTensileStrength = concreteMaterial.dFct;
-                fakeIsmConcrete.TensileStrengthCalc = IsmConcretePropertyCalc.kDirectEntry;
+                targetConcrete.SpecifiedTensileStrength = concreteMaterial.dFct;
+                targetConcrete.TensileStrengthCalc = IsmConcretePropertyCalc.kDirectEntry;
             }
             else
-                fakeIsmConcrete.TensileStrengthCalc = IsmConcretePropertyCalc.kDerivedMethod1;
+                targetConcrete.TensileStrengthCalc = IsmConcretePropertyCalc.kDerivedMethod1;
 
             // Uses the same 1/1728 factor as FindConcreteMaterial. If only one of the two changes,
             // a concrete created here will no longer be found on the next lookup and a duplicate
             // gets added.
             if (concreteMaterial.dUnitWeight > 0)
-                fakeIsmConcrete.UnitMass = concreteMaterial.dUnitWeight * .0005787037037037037;
+                targetConcrete.UnitMass = concreteMaterial.dUnitWeight * .0005787037037037037;
 
             // Unlike steel, this is called on every path. SetMaterialName itself keeps a name that
             // is already present.
-            SetMaterialName(fakeIsmConcrete, rssData);
+            SetMaterialName(targetConcrete, rssData);
 
-            return fakeIsmConcrete;
+            return targetConcrete;
         }
 
         public static void SetMaterialName(IIsmMaterial ismMaterial, RssData rssData)
