@@ -154,7 +154,7 @@ namespace Bentley.IsmRssLink.RssHandlers
 
                 // Starts true and turns false at the first pair that fails any test, so one
                 // mismatch anywhere keeps the whole group as separate beams.
-                var amICubic = true;
+                var canCombine = true;
                 for (var i = 1; i < beams.Count; i++)
                 {
                     var currLine = beams[i].LocationLine;
@@ -192,7 +192,7 @@ namespace Bentley.IsmRssLink.RssHandlers
                     // Only combine sections where divisions occurs along a line or centerline
                     if (!needToCombine || !endPointsEqual || !sectionLabelEqual || !sectionIdEqual || !materialMatch)
                     {
-                        amICubic = false;
+                        canCombine = false;
                         break;
                     }
                     // Adds the previous segment's length before the current segment's openings are
@@ -207,7 +207,7 @@ namespace Bentley.IsmRssLink.RssHandlers
 
                 // Update the first curve in the beams list according to the new locationline and 
                 // add it to the unique beam list 
-                if (amICubic)
+                if (canCombine)
                 {
                     var startPoint = beams[0].LocationLine.StartPoint;
                     var endPoint = beams[beams.Count - 1].LocationLine.EndPoint;
