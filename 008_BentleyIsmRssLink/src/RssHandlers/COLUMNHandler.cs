@@ -312,10 +312,10 @@ namespace Bentley.IsmRssLink.RssHandlers {
             List<ColumnWrapper> columns = m_RssData.Model.GetColumnList();
 
             // Merge along the same line.
-            List<List<ColumnWrapper>> temp = RssApiUtils.GetNonUniqueElements( columns );
+            List<List<ColumnWrapper>> multiStoryColumnsList = RssApiUtils.GetNonUniqueElements( columns );
             // This adds to the same list that was read above, so the merged or split columns are
             // exported alongside the original entries.
-            SpliceMultiStoryColumns( temp, columns );
+            SpliceMultiStoryColumns( multiStoryColumnsList, columns );
 
             IIsmPoint3D elevOffset = GeometryUtils.Api.NewPoint3D( 0, 0, RssData.OriginZ );
 
