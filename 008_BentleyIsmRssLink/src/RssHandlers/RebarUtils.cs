@@ -1731,7 +1731,7 @@ namespace Bentley.IsmRssLink.RssHandlers
             IIsmPoint3D zDir;
             IIsmPoint3D endStart, endEnd;
             IIsmLineSegment3D segment;
-            var tietie = 0.0;
+            var startingPoint = 0.0;
             for (it = 0; it < numGroups; it++)
             {
                 segInfo = IntPtrUtils.GetStructAt<EDA_SEG_SET_INFO>(pBarGroupInfos, it);
@@ -1739,16 +1739,16 @@ namespace Bentley.IsmRssLink.RssHandlers
 
                 // Groups with zero spacing have no ties and are skipped.
                 if (supports.dBarSpacing < 0.0001) continue;
-                tietie = segInfo.dStartSeg;
+                startingPoint = segInfo.dStartSeg;
 
                 // Only the first group is pulled up by the cover, and only the last group is
                 // pulled down by it. Interior groups meet end to end.
                 if (it == 0)
                 {
-                    tietie = tietie + clearcov;
+                    startingPoint = startingPoint + clearcov;
                 }
 
-                endStart = ismColumn.Location.PointAlongLength(tietie);
+                endStart = ismColumn.Location.PointAlongLength(startingPoint);
                 endEnd = ismColumn.Location.PointAlongLength(ismColumn.Location.Length - clearcov);
 
                 var endingPoint = segInfo.dEndSeg;
