@@ -335,7 +335,7 @@ namespace Bentley.IsmRssLink.RssHandlers
                 // 1/1728 (0.000578703...). For example, 150 gives about 0.0868. The matching test
                 // compares against this converted value, so it must use the same factor as the
                 // assignment in the concrete GetIsmMaterial.
-                var kgPerMeterCubed = concreteMaterial.dUnitWeight * .0005787037037037037;
+                var kgPerMeterCubed = concreteMaterial.dUnitWeight * UnitConversion.cPciPerPcf;
                 bool unitMatch = concrete.UnitMass != null && kgPerMeterCubed > 0 &&
                     Math.Abs(concrete.UnitMass.Value - kgPerMeterCubed) < 0.0001 || (concrete.UnitMass == null && kgPerMeterCubed <= 0);
                 bool unitCopy = concrete.UnitMass == null && kgPerMeterCubed > 0;
@@ -575,7 +575,7 @@ namespace Bentley.IsmRssLink.RssHandlers
             // a concrete created here will no longer be found on the next lookup and a duplicate
             // gets added.
             if (concreteMaterial.dUnitWeight > 0)
-                targetConcrete.UnitMass = concreteMaterial.dUnitWeight * .0005787037037037037;
+                targetConcrete.UnitMass = concreteMaterial.dUnitWeight * UnitConversion.cPciPerPcf;
 
             // Unlike steel, this is called on every path. SetMaterialName itself keeps a name that
             // is already present.
@@ -610,7 +610,7 @@ namespace Bentley.IsmRssLink.RssHandlers
                     // multiplied by about 6.895, so 4 becomes "27.579 MPa". The "#.###" format
                     // keeps at most three decimals and drops trailing zeros. A strength of exactly
                     // 0 formats as an empty number, which leaves only the unit text.
-                    ismMaterial.Name = string.Format("{0:#.###} {1}", strength * (rssData.Units == EUnits.eUnitEnglish ? 1.0 : 6.89475908677537), GetUnitsStringForMaterialName(rssData));
+                    ismMaterial.Name = string.Format("{0:#.###} {1}", strength * (rssData.Units == EUnits.eUnitEnglish ? 1.0 : UnitConversion.cMpaPerKsi), GetUnitsStringForMaterialName(rssData));
                 }
             }
         }

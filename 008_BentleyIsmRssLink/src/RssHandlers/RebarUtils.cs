@@ -279,7 +279,7 @@ namespace Bentley.IsmRssLink.RssHandlers
 
             var couplingBeamClearCoverDistance = (rssData.Units == EUnits.UnitsEnglish) ?
                 DefaultCouplingBeamClearCoveDistanceInches :
-                DefaultCouplingBeamClearCoveDistanceMm / 25.4;
+                DefaultCouplingBeamClearCoveDistanceMm / UnitConversion.cMillimeterPerInch;
 
             // The coupling beam ties start and stop one cover distance in from each end of the
             // beam. The metric cover of 37.5 mm is converted to inches with 25.4.
@@ -1001,7 +1001,7 @@ namespace Bentley.IsmRssLink.RssHandlers
 
             if (length < 0.0001) return;
 
-            var concreteClearCover = (rssData.Units == EUnits.UnitsEnglish) ? DefaultColumnClearCoveDistanceInches : DefaultColumnClearCoveDistanceMm / 25.4;
+            var concreteClearCover = (rssData.Units == EUnits.UnitsEnglish) ? DefaultColumnClearCoveDistanceInches : DefaultColumnClearCoveDistanceMm / UnitConversion.cMillimeterPerInch;
 
             var barDesignationList = rssData.GetBarDesignationList();
 
@@ -1139,7 +1139,7 @@ namespace Bentley.IsmRssLink.RssHandlers
 
             var ismBeamLocation = rssBeam.LocationLine.Offset(origin);
 
-            var concreteClearCover = (rssData.Units == EUnits.UnitsEnglish) ? DefaultColumnClearCoveDistanceInches : DefaultColumnClearCoveDistanceMm / 25.4;
+            var concreteClearCover = (rssData.Units == EUnits.UnitsEnglish) ? DefaultColumnClearCoveDistanceInches : DefaultColumnClearCoveDistanceMm / UnitConversion.cMillimeterPerInch;
 
             var barDesignationList = rssData.GetBarDesignationDataList();
 
@@ -1474,7 +1474,7 @@ namespace Bentley.IsmRssLink.RssHandlers
             IIsmParallelRebar ismBand;
             IIsmParallelRebar penetratedRebar = null;
 
-            var clearcov = (rssData.Units == EUnits.UnitsEnglish) ? DefaultColumnClearCoveDistanceInches : DefaultColumnClearCoveDistanceMm / 25.4;
+            var clearcov = (rssData.Units == EUnits.UnitsEnglish) ? DefaultColumnClearCoveDistanceInches : DefaultColumnClearCoveDistanceMm / UnitConversion.cMillimeterPerInch;
 
             // Distance from the face to the longitudinal bar centre: cover plus the full tie
             // diameter plus half the bar. For example, with English units, 1.5 + 0.5 + 1.0/2 =

@@ -44,7 +44,7 @@ namespace Bentley.IsmRssLink.UI
             {
                 // 1 / 25.4: a 300 mm entry is stored as 300 * 0.03937 = 11.81 in, and 11.81 in is
                 // shown as 300.0 mm.
-                m_ConvUnits = 0.03937007874015748; // convert from mm to inch
+                m_ConvUnits = UnitConversion.cInchPerMillimeter; // convert from mm to inch
                 lblTDepth.Text = @"Depth (mm):";
                 lblLeftOverhang.Text = @"Left Overhang (mm):";
                 lblRightOverhang.Text = @"Right Overhang (mm):";

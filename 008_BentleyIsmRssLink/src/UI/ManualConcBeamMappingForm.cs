@@ -121,7 +121,7 @@ namespace Bentley.IsmRssLink.UI
             {
                 // Dividing by this factor multiplies by 25.4, so values stored in inches display
                 // in millimetres. For example, a depth of 12 becomes 304.8 mm.
-                m_ConvUnits = 1.0 / 25.4;
+                m_ConvUnits = 1.0 / UnitConversion.cMillimeterPerInch;
                 chDepth.Text = "Depth (mm)";
                 chWidth.Text = "Width (mm)";
                 chFThick.Text = "F-Thick (mm)";

@@ -107,7 +107,7 @@ namespace Bentley.IsmRssLink.UI
       {
         // The model's values are in inches; dividing by 1/25.4 multiplies them by 25.4 for
         // display, so a 12 in diameter is shown as 304.8 mm.
-        m_ConvUnits = (1.0 / 25.4);
+        m_ConvUnits = (1.0 / UnitConversion.cMillimeterPerInch);
         chH.Text = @"Height/Diameter (mm)";
         chB.Text = @"Width (mm)";
       }

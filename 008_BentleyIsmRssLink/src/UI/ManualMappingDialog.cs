@@ -139,7 +139,7 @@ namespace Bentley.IsmRssLink.UI
                 // The model keeps lengths in inches and the text boxes show millimetres, so the
                 // factor turns typed mm into inches. For example, 12.7 mm times 1/25.4 gives 0.5
                 // inch, and a stored 0.5 inch shows as 12.7.
-                m_conversionUnits = 1.0 / 25.4;
+                m_conversionUnits = 1.0 / UnitConversion.cMillimeterPerInch;
                 foreach (var unitLabel in m_unitLabels)
                 {
                     unitLabel.Text = @"mm";
@@ -277,7 +277,7 @@ namespace Bentley.IsmRssLink.UI
             }
             // With no stored splice, the height defaults to 4 * 12 = 48 inches, which shows as
             // 1219.2 in millimetre mode.
-            SetTextBoxText(textBoxColumnSplice, 4 * 12);
+            SetTextBoxText(textBoxColumnSplice, 4 * UnitConversion.cInchPerFoot);
         }
 
         private double LowestStoryElevation()
