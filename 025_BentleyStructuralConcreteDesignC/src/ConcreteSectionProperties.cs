@@ -88,13 +88,13 @@ namespace Bentley.Structural.ConcreteDesignCore
                 var currShape = currComponent.Shape;
 
                 // Geometrical Calculations (Independent)
-                var bb = ((GeometryApi1.IGeometric2D)currShape).BoundingBox();
+                var bb = currShape.BoundingBox();
                 maxX = Math.Max(maxX, bb.MaxPoint.X);
                 maxY = Math.Max(maxY, bb.MaxPoint.Y);
                 minX = Math.Min(minX, bb.MinPoint.X);
                 minY = Math.Min(minY, bb.MinPoint.Y);
                 Ac += currShape.Area();
-                var comprep = (IConcreteMaterial<SSCType>)currComponent.Concrete;
+                var comprep = currComponent.Concrete;
                 FcMin = Math.Min(FcMin, comprep.Fc);
                 FcMax = Math.Max(FcMax, comprep.Fc);
                 // Fc and Wc averages are area-weighted: two 100 area parts with Fc 30 and 40
@@ -111,13 +111,13 @@ namespace Bentley.Structural.ConcreteDesignCore
                 {
                     // Geometrical Equivalent Calculations (Independent)
                     var currSurface = currShape.Surface(iSurf);
-                    var surfaceProp = ((GeometryApi1.IShape2D)currSurface).Properties();
+                    var surfaceProp = currSurface.Properties();
 
                     // Area is taken per surface while the centroid moment needs each surface's
                     // centroid, so the weighted sums loop over surfaces.
-                    AcE += ((GeometryApi1.IShape2D)currSurface).Area() * comprep.Ec;
-                    AcEX += ((GeometryApi1.IShape2D)currSurface).Area() * comprep.Ec * surfaceProp.Centroid.X;
-                    AcEY += ((GeometryApi1.IShape2D)currSurface).Area() * comprep.Ec * surfaceProp.Centroid.Y;
+                    AcE += currSurface.Area() * comprep.Ec;
+                    AcEX += currSurface.Area() * comprep.Ec * surfaceProp.Centroid.X;
+                    AcEY += currSurface.Area() * comprep.Ec * surfaceProp.Centroid.Y;
                 }
             }
                         
@@ -135,7 +135,7 @@ namespace Bentley.Structural.ConcreteDesignCore
                 var currComponent = concreteSection.Component(iCompInter);
                 var currShape = currComponent.Shape;
                 var shapeProp = currShape.Properties();
-                var comprep = (IConcreteMaterial<SSCType>)currComponent.Concrete;
+                var comprep = currComponent.Concrete;
 
                 // Every component is shifted to the one section centroid, so Ixx, Iyy, Ixy are
                 // about that point. Shape moments are taken about the origin, so each is first
@@ -161,8 +161,8 @@ namespace Bentley.Structural.ConcreteDesignCore
             // count as one piece.
             for (int iSurf = 0; iSurf < concreteSection.SectionShape.SurfaceCount; ++iSurf)
             {
-                var currSurface = (GeometryApi1.ISurface2D)concreteSection.SectionShape.Surface(iSurf);
-                var cbb = ((GeometryApi1.IGeometric2D)currSurface).BoundingBox();
+                var currSurface = concreteSection.SectionShape.Surface(iSurf);
+                var cbb = currSurface.BoundingBox();
                 minSecDimension = Math.Min(minSecDimension, cbb.Width());
                 minSecDimension = Math.Min(minSecDimension, cbb.Height());
             }
