@@ -94,18 +94,18 @@ namespace Bentley.Structural.ConcreteDesignCore
                 minX = Math.Min(minX, bb.MinPoint.X);
                 minY = Math.Min(minY, bb.MinPoint.Y);
                 Ac += currShape.Area();
-                var comprep = currComponent.Concrete;
-                FcMin = Math.Min(FcMin, comprep.Fc);
-                FcMax = Math.Max(FcMax, comprep.Fc);
+                var concrete = currComponent.Concrete;
+                FcMin = Math.Min(FcMin, concrete.Fc);
+                FcMax = Math.Max(FcMax, concrete.Fc);
                 // Fc and Wc averages are area-weighted: two 100 area parts with Fc 30 and 40
                 // average 35.
-                AcFc += currShape.Area() * comprep.Fc;
+                AcFc += currShape.Area() * concrete.Fc;
                 
-                WcMin = Math.Min(WcMin, comprep.Wc);
-                WcMax = Math.Max(WcMax, comprep.Wc);
-                AcWc += currShape.Area() * comprep.Wc;
+                WcMin = Math.Min(WcMin, concrete.Wc);
+                WcMax = Math.Max(WcMax, concrete.Wc);
+                AcWc += currShape.Area() * concrete.Wc;
 
-                maxAggregateSize = Math.Max(maxAggregateSize, comprep.MaxAggregateSize);
+                maxAggregateSize = Math.Max(maxAggregateSize, concrete.MaxAggregateSize);
 
                 for (int iSurf = 0; iSurf < currShape.SurfaceCount; ++iSurf)
                 {
@@ -115,9 +115,9 @@ namespace Bentley.Structural.ConcreteDesignCore
 
                     // Area is taken per surface while the centroid moment needs each surface's
                     // centroid, so the weighted sums loop over surfaces.
-                    AcE += currSurface.Area() * comprep.Ec;
-                    AcEX += currSurface.Area() * comprep.Ec * surfaceProp.Centroid.X;
-                    AcEY += currSurface.Area() * comprep.Ec * surfaceProp.Centroid.Y;
+                    AcE += currSurface.Area() * concrete.Ec;
+                    AcEX += currSurface.Area() * concrete.Ec * surfaceProp.Centroid.X;
+                    AcEY += currSurface.Area() * concrete.Ec * surfaceProp.Centroid.Y;
                 }
             }
                         
@@ -135,7 +135,7 @@ namespace Bentley.Structural.ConcreteDesignCore
                 var currComponent = concreteSection.Component(iCompInter);
                 var currShape = currComponent.Shape;
                 var shapeProp = currShape.Properties();
-                var comprep = currComponent.Concrete;
+                var concrete = currComponent.Concrete;
 
                 // Every component is shifted to the one section centroid, so Ixx, Iyy, Ixy are
                 // about that point. Shape moments are taken about the origin, so each is first
@@ -152,9 +152,9 @@ namespace Bentley.Structural.ConcreteDesignCore
 
                 // Same transfer with each term scaled by the component's Ec, giving
                 // stiffness-weighted moments.
-                IxxE += shapeIxx * comprep.Ec + shapeProp.Area * Math.Pow(currCentroidY, 2.0) * comprep.Ec;
-                IyyE += shapeIyy * comprep.Ec + shapeProp.Area * Math.Pow(currCentroidX, 2.0) * comprep.Ec;
-                IxyE += shapeIxy * comprep.Ec + shapeProp.Area * currCentroidX * currCentroidY * comprep.Ec;
+                IxxE += shapeIxx * concrete.Ec + shapeProp.Area * Math.Pow(currCentroidY, 2.0) * concrete.Ec;
+                IyyE += shapeIyy * concrete.Ec + shapeProp.Area * Math.Pow(currCentroidX, 2.0) * concrete.Ec;
+                IxyE += shapeIxy * concrete.Ec + shapeProp.Area * currCentroidX * currCentroidY * concrete.Ec;
             }
 
             // Minimum dimension is over the surfaces of the unioned shape, so touching components
