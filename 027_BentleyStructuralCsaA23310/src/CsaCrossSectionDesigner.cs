@@ -292,21 +292,21 @@ namespace Bentley.Structural.CsaA23_3_10
 			double altXMoment = aboutXAxis ? sectionForce.Mx * ratio : Double.PositiveInfinity;
 			double altYMoment = !aboutXAxis ? sectionForce.My * ratio : Double.PositiveInfinity;
 
-			double cccri;
+			double limitedMx;
 			// For a negative moment, Max picks the value of smaller magnitude. For example, Mcr =
 			// -120 and 4/3 * M = -80 gives -80.
 			if (altXMoment < 0)
-				cccri = Math.Max(csfNormal.Mx, altXMoment);
+				limitedMx = Math.Max(csfNormal.Mx, altXMoment);
 			else
-				cccri = Math.Min(csfNormal.Mx, altXMoment);
+				limitedMx = Math.Min(csfNormal.Mx, altXMoment);
 
-			double cccai;
+			double limitedMy;
 			if (altYMoment < 0)
-				cccai = Math.Max(csfNormal.My, altYMoment);
+				limitedMy = Math.Max(csfNormal.My, altYMoment);
 			else
-				cccai = Math.Min(csfNormal.My, altYMoment);
+				limitedMy = Math.Min(csfNormal.My, altYMoment);
 
-			return new CsaCrossSectionForce("Limited Mcr Design Force", csfNormal.ForceLocation, csfNormal.Pz, cccri, cccai, csfNormal.Vy, csfNormal.Vx, csfNormal.Tz);
+			return new CsaCrossSectionForce("Limited Mcr Design Force", csfNormal.ForceLocation, csfNormal.Pz, limitedMx, limitedMy, csfNormal.Vy, csfNormal.Vx, csfNormal.Tz);
 			}
 		}
 
