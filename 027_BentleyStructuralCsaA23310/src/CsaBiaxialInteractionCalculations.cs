@@ -60,20 +60,20 @@ namespace Bentley.Structural.CsaA23_3_10
             // empty or mixed list falls through to Ties.
             int numX = rebarSection.TransverseBarTypeX.Count;
             int numY = rebarSection.TransverseBarTypeY.Count;
-            bool spirandLx = numX == 1 && rebarSection.TransverseBarTypeX[0] == TransverseRebarType.Spiral;
-            bool spirandLy = numY == 1 && rebarSection.TransverseBarTypeY[0] == TransverseRebarType.Spiral;
+            bool spiralAndLx = numX == 1 && rebarSection.TransverseBarTypeX[0] == TransverseRebarType.Spiral;
+            bool spiralAndLy = numY == 1 && rebarSection.TransverseBarTypeY[0] == TransverseRebarType.Spiral;
             bool hoopAndLx = numX == 1 && rebarSection.TransverseBarTypeX[0] == TransverseRebarType.Hoop;
             bool hoopAndLy = numY == 1 && rebarSection.TransverseBarTypeY[0] == TransverseRebarType.Hoop;
             BiaxialInteraction.Materials.TransverseReinforcement designCodeTranRebarType;
             // Spiral needs a single spiral in both directions; spiral in one and hoop in the other
             // gives Hoop.
-            if( spirandLx  &&  spirandLy != false )
+            if( spiralAndLx  &&  spiralAndLy != false )
             {
                 designCodeTranRebarType = BiaxialInteraction.Materials.TransverseReinforcement.Spiral;
             }
-            else if( (spirandLx || hoopAndLx)
+            else if( (spiralAndLx || hoopAndLx)
                      &&
-                     (spirandLy || hoopAndLy) )
+                     (spiralAndLy || hoopAndLy) )
             {
                 designCodeTranRebarType = BiaxialInteraction.Materials.TransverseReinforcement.Hoop;
             }
