@@ -251,14 +251,14 @@ namespace Bentley.Structural.CsaA23_3_10
             // The root of f'c is capped at 8 MPa, which is reached at 64 MPa. Stronger concrete
             // gives no shorter development length. A zero or negative strength returns infinity,
             // which keeps the later division from dividing by zero.
-            double minHalfSqrtFc = Math.Min(sqrtFc, 8.0*CsaUnits.MPa);
-            if (minHalfSqrtFc <= 0.0)
+            double cappedSqrtFc = Math.Min(sqrtFc, 8.0*CsaUnits.MPa);
+            if (cappedSqrtFc <= 0.0)
             {
                 return double.PositiveInfinity;
             }
 
             double rebarLocationScale = 1.0;
-            double sideCoverToHalfBothBars = DesignerHelper<CsaIndividualRebarDesign, CsaIndividualRebarGroup,
+            double bottomCover = DesignerHelper<CsaIndividualRebarDesign, CsaIndividualRebarGroup,
                 CsaIndividualRebarGeometry, CsaTransverseRebarZone, IInternalCsaFrameDesigner,
                 CsaFrameDesign, CsaSpanDesign, CsaSpanDesignSpec, CsaTempSpanDesignSpecData, CsaFrameAnalysis,
                 CsaSpanAnalysis,
@@ -279,14 +279,14 @@ namespace Bentley.Structural.CsaA23_3_10
             // more than 300 mm of concrete below the bar (a top bar), the location factor becomes
             // 1.3.
             if (
-                !sideCoverToHalfBothBars.ToleranceLessThanOrEqualTo(300.0*CsaUnits.Millimeter, Tolerances.StandardProportionalTol,
+                !bottomCover.ToleranceLessThanOrEqualTo(300.0*CsaUnits.Millimeter, Tolerances.StandardProportionalTol,
                     Tolerances.StandardAbsoluteTol))
             {
                 rebarLocationScale = 1.3;
             }
 
             const double konSpacing = 6.0;
-            double nu = rebar.Diameter;
+            double barDiameter = rebar.Diameter;
             double minClearConcreteCoverPerBar = DesignerHelper<CsaIndividualRebarDesign, CsaIndividualRebarGroup,
                 CsaIndividualRebarGeometry, CsaTransverseRebarZone, IInternalCsaFrameDesigner,
                 CsaFrameDesign, CsaSpanDesign, CsaSpanDesignSpec, CsaTempSpanDesignSpecData, CsaFrameAnalysis,
@@ -307,14 +307,14 @@ namespace Bentley.Structural.CsaA23_3_10
             // The cover to the bar center minus half a diameter gives the clear cover to the bar
             // surface. If this is zero or negative, the bar is outside the concrete or touching
             // its face, so no finite development length exists and infinity is returned.
-            double halfMinClearConcreteCover = minClearConcreteCoverPerBar - nu/2.0;
+            double halfMinClearConcreteCover = minClearConcreteCoverPerBar - barDiameter/2.0;
             if (halfMinClearConcreteCover <= 0.0)
             {
                 return double.PositiveInfinity;
             }
             // restCC is the clear gap between neighbouring bars, taken as the center spacing minus
             // one diameter. It is only used in the epoxy test below.
-            double restCC = rebarCenterSpacing - nu;
+            double restCC = rebarCenterSpacing - barDiameter;
                 // This is a little different from the equation but will work in most cases.
             double factorEpoxyCoating = 1.0;
             if (rebar.BarCoating == BarCoating.Epoxy)
@@ -323,9 +323,9 @@ namespace Bentley.Structural.CsaA23_3_10
                 // cover is at least 3 bar diameters, and the clear gap is at least 6 diameters. If
                 // either fails, or the spacing is 0 because no spacing was found, the factor is
                 // 1.5.
-                if (halfMinClearConcreteCover.ToleranceGreaterThanOrEqualTo(3.0*nu, Tolerances.StandardProportionalTol,
+                if (halfMinClearConcreteCover.ToleranceGreaterThanOrEqualTo(3.0*barDiameter, Tolerances.StandardProportionalTol,
                     Tolerances.StandardAbsoluteTol) &&
-                    restCC.ToleranceGreaterThanOrEqualTo(konSpacing*nu, Tolerances.StandardProportionalTol,
+                    restCC.ToleranceGreaterThanOrEqualTo(konSpacing*barDiameter, Tolerances.StandardProportionalTol,
                         Tolerances.StandardAbsoluteTol))
                 {
                     factorEpoxyCoating = 1.2;
@@ -339,30 +339,30 @@ namespace Bentley.Structural.CsaA23_3_10
             // The location and coating factors are multiplied first and their product is capped at
             // 1.7. A top bar (1.3) with poorly covered epoxy (1.5) would give 1.95, but 1.7 is
             // used instead.
-            double npen = Math.Min(rebarLocationScale*factorEpoxyCoating, 1.7);
-            // We limit npen to max 1.7 due to the formula below for Nc.
+            double locationCoatingScale = Math.Min(rebarLocationScale*factorEpoxyCoating, 1.7);
+            // We limit locationCoatingScale to max 1.7 due to the formula below for Nc.
 
-            double ebarCoversScale = 1.0;
+            double densityScale = 1.0;
             double avgWcMin = concreteSection.SectionProperties.WcMin;
             // The density factor is 1.3 below about 1850 kg/m3 and 1.2 below about 2150 kg/m3. The
             // low threshold is checked first, so the 1.3 factor takes precedence over 1.2.
             if (IsBelowLowDensityConcreteThreshold(avgWcMin))
             {
-                ebarCoversScale = 1.3;
+                densityScale = 1.3;
             }
             else if (IsBelowSemiLowDensityConcreteThreshold(avgWcMin))
             {
-                ebarCoversScale = 1.2;
+                densityScale = 1.2;
             }
 
             double barScale = 1.0;
             // Bars of 20 mm or smaller get a size factor of 0.8. Exactly 20 mm counts as small.
-            if (nu <= 20.0*CsaUnits.Millimeter)
+            if (barDiameter <= 20.0*CsaUnits.Millimeter)
             {
                 barScale = 0.8;
             }
 
-            double Nc = npen*ebarCoversScale*barScale;
+            double Nc = locationCoatingScale*densityScale*barScale;
 
 
             // The confinement term is the smaller of the clear cover and two thirds of the center
@@ -375,14 +375,14 @@ namespace Bentley.Structural.CsaA23_3_10
             double A2 = transverseBarDensity*Fyt*CsaUnits.MPa/(10.5*numBarsInPlane);
 
             double B = A1 + A2;
-            B = Math.Min(B, 2.5*nu);
+            B = Math.Min(B, 2.5*barDiameter);
 
             double Fy = rebar.RebarMaterial.Fy;
 
             // Development length = 1.15 * (Fy / sqrt(f'c)) * (Nc / B) * bar area, floored at 300
             // mm. With Fy = 400 MPa, f'c = 25 MPa (root 5 MPa), Nc = 1.0, B = 2.5*db and area =
             // pi*db^2/4, this is about 28.9 db, so a 20 mm bar needs about 578 mm.
-            double LdSt = 1.15*(Fy/minHalfSqrtFc)*(Nc/B)*rebar.UnitAs;
+            double LdSt = 1.15*(Fy/cappedSqrtFc)*(Nc/B)*rebar.UnitAs;
 
             return Math.Max(LdSt, 300.0*CsaUnits.Millimeter);
         }
@@ -399,23 +399,22 @@ namespace Bentley.Structural.CsaA23_3_10
             bool epoxyCoating = rebar.BarCoating == BarCoating.Epoxy;
 
             double sqrtFc = Math.Sqrt(Fc*CsaUnits.ToMPa)*CsaUnits.MPa;
-            double minHalfSqrtFc = Math.Min(sqrtFc, 8.0*CsaUnits.MPa);
-            if (minHalfSqrtFc <= 0)
+            double cappedSqrtFc = Math.Min(sqrtFc, 8.0*CsaUnits.MPa);
+            if (cappedSqrtFc <= 0)
             {
                 return double.PositiveInfinity;
             }
             // The basic hooked length is 100 * db / sqrt(f'c), scaled by Fy/400. For a 20 mm bar
             // with f'c = 25 MPa and Fy = 400 MPa, this gives 100*20/5 * 1.0 = 400 mm before any
             // factors.
-            double A2 = 100.0*CsaUnits.MPa*d/minHalfSqrtFc;
+            double A2 = 100.0*CsaUnits.MPa*d/cappedSqrtFc;
             double A1 = Fy/(400.0*CsaUnits.MPa);
 
-            double rebarLocationScale = 1.0;
-            // The 1.3 factor here depends on low density concrete, not on bar location, even
-            // though the variable is named rebarLocationScale.
+            double densityScale = 1.0;
+            // The 1.3 factor here depends on low density concrete, not on bar location.
             if (IsBelowLowDensityConcreteThreshold(Wc))
             {
-                rebarLocationScale = 1.3;
+                densityScale = 1.3;
             }
 
             double epoxyScale = epoxyCoating ? 1.2 : 1.0;
@@ -479,7 +478,7 @@ namespace Bentley.Structural.CsaA23_3_10
                 return double.PositiveInfinity;
             }
 
-            double ldh = A2*A1*rebarLocationScale*epoxyScale*extensionScale;
+            double ldh = A2*A1*densityScale*epoxyScale*extensionScale;
             // The hooked length is floored at the larger of 8 bar diameters and 150 mm. For a 25
             // mm bar, 8db = 200 mm governs.
             ldh = Math.Max(ldh, 8.0*d);
