@@ -354,10 +354,10 @@ namespace Bentley.Structural.ConcreteDesignCore
 
         protected static void CalculateRatios(ICurve2D curve1, ICurve2D curve2, out double startRatio, out double endRatio)
         {
-            const double ccwPauseT = 0.001;
+            const double closureToleranceRatio = 0.001;
             // The closure tolerance is 0.1% of the longer curve; for example, curves of 2000 and
             // 500 give a tolerance of 2.
-            double tolerance = Math.Max(curve1.Length(), curve2.Length()) * ccwPauseT;
+            double tolerance = Math.Max(curve1.Length(), curve2.Length()) * closureToleranceRatio;
 
             if (curve1.IsClosed(0, tolerance))
             {
