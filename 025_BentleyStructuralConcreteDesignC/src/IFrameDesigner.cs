@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using CrComp = System.Func<double, double, int>;
 
 namespace Bentley.Structural.ConcreteDesignCore
 {
