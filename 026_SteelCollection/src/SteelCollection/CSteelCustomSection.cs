@@ -771,8 +771,8 @@ namespace SteelCollection
         private void CalculateThinWalledJandTormod()
         {
             mJ = 0;
-            double PerimeterOfClosedSegments = 0;
-            double CurveLenght = 0;
+            double EnclosedArea = 0;
+            double LengthOverThickness = 0;
             double MaximumThicknessOfOpenSegments = -MathEx.INFINITE;
             double MinimumThicknessOfCloseSegments = MathEx.INFINITE;
             // The triangles are taken about the mean of the closed segments' midpoints, which lies
@@ -797,8 +797,8 @@ namespace SteelCollection
                     // side length is the area of the triangle the side forms with the centre, and
                     // these areas are summed as the enclosed area.
                     double d = (Start.x * Side.y - Start.y * Side.x) / Side.Length();
-                    PerimeterOfClosedSegments += Math.Abs(d * Side.Length() / 2);
-                    CurveLenght += Segment.Length / Segment.Thickness;
+                    EnclosedArea += Math.Abs(d * Side.Length() / 2);
+                    LengthOverThickness += Segment.Length / Segment.Thickness;
                     MinimumThicknessOfCloseSegments = Math.Min
                         (MinimumThicknessOfCloseSegments, Segment.Thickness);
                 }
@@ -809,12 +809,12 @@ namespace SteelCollection
                 }
             }
             mTormod = 0;
-            if (CurveLenght > MathEx.ZERO)
+            if (LengthOverThickness > MathEx.ZERO)
             {
-                mJ += 4 * PerimeterOfClosedSegments * PerimeterOfClosedSegments / CurveLenght;
-                if (PerimeterOfClosedSegments > MathEx.ZERO)
+                mJ += 4 * EnclosedArea * EnclosedArea / LengthOverThickness;
+                if (EnclosedArea > MathEx.ZERO)
                 {
-                    mTormod = 1 / (2 * PerimeterOfClosedSegments * MinimumThicknessOfCloseSegments);
+                    mTormod = 1 / (2 * EnclosedArea * MinimumThicknessOfCloseSegments);
                 }
             }
             // Open segments give a torsion modulus of tmax over J, and the larger of the open and
@@ -865,15 +865,15 @@ namespace SteelCollection
             {
                 return 0;
             }
-            // The names are swapped: Top holds the lowest upper face and Bottom the highest lower
-            // face, so the result is the clear gap between the innermost faces.
-            double Top = MathEx.INFINITE, Bottom = -MathEx.INFINITE;
+            // The lowest upper face and the highest lower face give the clear gap between the
+            // innermost faces.
+            double LowestUpperFace = MathEx.INFINITE, HighestLowerFace = -MathEx.INFINITE;
             foreach (CCustomSectionSegment Segment in mSegments)
             {
-                Top = Math.Min(Top, Segment.GravityCenter.y + 0.5 * Segment.Thickness);
-                Bottom = Math.Max(Bottom, Segment.GravityCenter.y - 0.5 * Segment.Thickness);
+                LowestUpperFace = Math.Min(LowestUpperFace, Segment.GravityCenter.y + 0.5 * Segment.Thickness);
+                HighestLowerFace = Math.Max(HighestLowerFace, Segment.GravityCenter.y - 0.5 * Segment.Thickness);
             }
-            return Bottom - Top;
+            return HighestLowerFace - LowestUpperFace;
         }
         public override double GetDistanceBetweenFlangeCentroids()
         {
@@ -881,13 +881,13 @@ namespace SteelCollection
             {
                 return 0;
             }
-            double Top = MathEx.INFINITE, Bottom = -MathEx.INFINITE;
+            double Lowest = MathEx.INFINITE, Highest = -MathEx.INFINITE;
             foreach (CCustomSectionSegment Segment in mSegments)
             {
-                Top = Math.Min(Top, Segment.GravityCenter.y);
-                Bottom = Math.Max(Bottom, Segment.GravityCenter.y);
+                Lowest = Math.Min(Lowest, Segment.GravityCenter.y);
+                Highest = Math.Max(Highest, Segment.GravityCenter.y);
             }
-            return Bottom - Top;
+            return Highest - Lowest;
         }
         /// <summary>
         /// Segments of zero thickness are left out; a segment at the same height as the last one
