@@ -1,7 +1,3 @@
-#region References
-using SteelSections = WrapperSteelSections;
-#endregion
-
 namespace WrapperSteelSections
 {
     /// <summary>
@@ -29,7 +25,7 @@ namespace WrapperSteelSections
         
         #region ISectionCustom
 
-        SteelSections.ESectionType ISectionCustom.Type
+        ESectionType ISectionCustom.Type
             {
             get
                 {
@@ -42,7 +38,7 @@ namespace WrapperSteelSections
         /// wrapper instances around the same library object; compare via GetOriginalObject rather
         /// than by reference.
         /// </summary>
-        SteelSections.ISectionBuiltUp ISectionCustom.SectionBuiltUp
+        ISectionBuiltUp ISectionCustom.SectionBuiltUp
             {
             get
                 {
@@ -121,7 +117,7 @@ namespace WrapperSteelSections
         /// <summary>
         /// Returns a fresh list wrapper on each read, or null when the library has no segment list.
         /// </summary>
-        SteelSections.IList_ISectionCustomSegment_ ISectionCustom.Segments
+        IList_ISectionCustomSegment_ ISectionCustom.Segments
             {
             get
                 {
@@ -133,7 +129,7 @@ namespace WrapperSteelSections
                 }
             }
 
-        SteelSections.IList_IPoint_ ISectionCustom.Points
+        IList_IPoint_ ISectionCustom.Points
             {
             get
                 {
@@ -147,7 +143,7 @@ namespace WrapperSteelSections
         /// The centre points below are wrapped on each read and pass null through; whether they
         /// hold current values depends on which calculation the library has run.
         /// </summary>
-        SteelSections.IPoint ISectionCustom.GravityCenter
+        IPoint ISectionCustom.GravityCenter
             {
             get
                 {
@@ -157,7 +153,7 @@ namespace WrapperSteelSections
                 }
             }
 
-        SteelSections.IPoint ISectionCustom.PlasticCenter
+        IPoint ISectionCustom.PlasticCenter
             {
             get
                 {
@@ -167,7 +163,7 @@ namespace WrapperSteelSections
                 }
             }
 
-        SteelSections.IPoint ISectionCustom.PrincipalPlasticCenter
+        IPoint ISectionCustom.PrincipalPlasticCenter
             {
             get
                 {
@@ -177,7 +173,7 @@ namespace WrapperSteelSections
                 }
             }
 
-        void SteelSections.ISectionCustom.Clear()
+        void ISectionCustom.Clear()
             {
             mISectionCustom.Clear();
             }
@@ -186,7 +182,7 @@ namespace WrapperSteelSections
         /// The new point comes from the library; a null result is passed on as null rather than
         /// raising an error.
         /// </summary>
-        SteelSections.IPoint SteelSections.ISectionCustom.AddPoint(double R, double T)
+        IPoint ISectionCustom.AddPoint(double R, double T)
             {
             SteelSectionsLibrary.IPoint point = mISectionCustom.AddPoint(R, T);
             if( point == null )
@@ -198,7 +194,7 @@ namespace WrapperSteelSections
         /// Both points are unwrapped to their library interfaces before the call, so a null
         /// StartPoint or EndPoint throws NullReferenceException here before the library is reached.
         /// </summary>
-        SteelSections.ISectionCustomSegment SteelSections.ISectionCustom.AddSegment(SteelSections.IPoint StartPoint, SteelSections.IPoint EndPoint, double Thickness)
+        ISectionCustomSegment ISectionCustom.AddSegment(IPoint StartPoint, IPoint EndPoint, double Thickness)
             {
             // Points passed in must expose GetInterface, meaning they are wrappers over library
             // points, not arbitrary implementations of IPoint.
@@ -212,12 +208,12 @@ namespace WrapperSteelSections
         /// Both calculation methods forward straight to the library; the properties they fill are
         /// read back through the getters below.
         /// </summary>
-        void SteelSections.ISectionCustom.CalculateBasicProperties()
+        void ISectionCustom.CalculateBasicProperties()
             {
             mISectionCustom.CalculateBasicProperties();
             }
 
-        void SteelSections.ISectionCustom.CalculateProperties()
+        void ISectionCustom.CalculateProperties()
             {
             mISectionCustom.CalculateProperties();
             }
@@ -225,7 +221,7 @@ namespace WrapperSteelSections
         /// <summary>
         /// StepCount is passed on unchecked; any range rules for it belong to the library.
         /// </summary>
-        void SteelSections.ISectionCustom.Smooth(int StepCount)
+        void ISectionCustom.Smooth(int StepCount)
             {
             mISectionCustom.Smooth(StepCount);
             }
@@ -242,7 +238,7 @@ namespace WrapperSteelSections
                 }
             }
 
-        SteelSections.EShape ISection.Shape
+        EShape ISection.Shape
             {
             get
                 {

@@ -1,7 +1,3 @@
-#region References
-using SteelSections = WrapperSteelSections;
-#endregion
-
 namespace WrapperSteelSections
 {
     /// <summary>
@@ -40,7 +36,7 @@ namespace WrapperSteelSections
         /// <summary>
         /// SegmentType, Closed and IsJoin are writable and change the library segment directly.
         /// </summary>
-        SteelSections.ESegmentType ISectionCustomSegment.SegmentType
+        ESegmentType ISectionCustomSegment.SegmentType
             {
             get
                 {
@@ -80,7 +76,7 @@ namespace WrapperSteelSections
         /// Each read creates a new point wrapper, so reference equality between reads does not
         /// hold.
         /// </summary>
-        SteelSections.IPoint ISectionCustomSegment.StartPoint
+        IPoint ISectionCustomSegment.StartPoint
             {
             get
                 {
@@ -90,7 +86,7 @@ namespace WrapperSteelSections
                 }
             }
 
-        SteelSections.IPoint ISectionCustomSegment.EndPoint
+        IPoint ISectionCustomSegment.EndPoint
             {
             get
                 {
@@ -100,7 +96,7 @@ namespace WrapperSteelSections
                 }
             }
 
-        SteelSections.ESectionType ISectionCustomSegment.SectionType
+        ESectionType ISectionCustomSegment.SectionType
             {
             get
                 {
@@ -120,7 +116,7 @@ namespace WrapperSteelSections
         /// Delta and MiddlePoint are wrapped the same way as the end points, and a null from the
         /// library is returned as null.
         /// </summary>
-        SteelSections.IPoint ISectionCustomSegment.Delta
+        IPoint ISectionCustomSegment.Delta
             {
             get
                 {
@@ -130,7 +126,7 @@ namespace WrapperSteelSections
                 }
             }
 
-        SteelSections.IPoint ISectionCustomSegment.MiddlePoint
+        IPoint ISectionCustomSegment.MiddlePoint
             {
             get
                 {
@@ -140,7 +136,7 @@ namespace WrapperSteelSections
                 }
             }
 
-        SteelSections.ESegmentOrientation ISectionCustomSegment.Orientation
+        ESegmentOrientation ISectionCustomSegment.Orientation
             {
             get
                 {

@@ -1,7 +1,3 @@
-#region References
-using SteelSections = WrapperSteelSections;
-#endregion
-
 namespace WrapperSteelSections
 {
     /// <summary>
@@ -66,7 +62,7 @@ namespace WrapperSteelSections
                 }
             }
 
-        SteelSections.ELegsBackToBack ISectionDoubleAngle.LegsBackToBack
+        ELegsBackToBack ISectionDoubleAngle.LegsBackToBack
             {
             get
                 {
@@ -80,7 +76,7 @@ namespace WrapperSteelSections
         /// The r and t property sets each get a new wrapper per read; a null from the library stays
         /// null.
         /// </summary>
-        SteelSections.ISectionBuiltUpProperties ISectionBuiltUp.BuiltUpPropertiesr
+        ISectionBuiltUpProperties ISectionBuiltUp.BuiltUpPropertiesr
             {
             get
                 {
@@ -90,7 +86,7 @@ namespace WrapperSteelSections
                 }
             }
 
-        SteelSections.ISectionBuiltUpProperties ISectionBuiltUp.BuiltUpPropertiest
+        ISectionBuiltUpProperties ISectionBuiltUp.BuiltUpPropertiest
             {
             get
                 {
@@ -140,7 +136,7 @@ namespace WrapperSteelSections
                 }
             }
 
-        SteelSections.EShape ISection.Shape
+        EShape ISection.Shape
             {
             get
                 {
