@@ -658,7 +658,7 @@ namespace CSASteelDesignLibrary.CSA_S16_09.DesignCode
 
                         case ECompressionEndConditions.Fixed_Free:
                             // Free end in a braced frame: a warning is raised and 1.0 is returned.
-                            SteelDesignLibrary.Warnings.Add(200);
+                            SteelDesignLibrary.Warnings.Add(WarningsConstants09.WNG_COMPRESSION_FIXED_FREE_END_CONDITION_IN_BRACED_FRAME_MEMBERS);
                             return 1.0;
 
                         default:
@@ -689,7 +689,7 @@ namespace CSASteelDesignLibrary.CSA_S16_09.DesignCode
                         case ECompressionEndConditions.Pin_Pin:
                             // Pin-pin ends in an unbraced frame raise a warning and return 1.0 as
                             // a placeholder.
-                            SteelDesignLibrary.Warnings.Add(201);
+                            SteelDesignLibrary.Warnings.Add(WarningsConstants09.WNG_COMPRESSION_PIN_PIN_END_RESTRAINT_IN_MOMENT_FRAME_MEMBER);
                             return 1.0;
 
                         case ECompressionEndConditions.Fixed_Free:

@@ -159,9 +159,9 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Designer
             // Each axis is checked only when its slenderness ratio was produced. The x and y
             // checks add warning codes 202 and 203; the built-up connector check below adds 204.
             if (mCompressionCapacitiesCalculator.SlendernessRatiox != null && GetMember().AxialCompressionMaximumSlendernessWarningApply(mForce.PsCompression, mCompressionCapacitiesCalculator.SlendernessRatiox.Value))
-                Warnings.Add(202); //Exceed maximum allowed slenderness
+                Warnings.Add(WarningsConstants09.WNG_COMPRESSION_MEMBERS_SLENDERNESS_MAJOR_AXIS_EXCEED_MAXIMUM_VALUE); //Exceed maximum allowed slenderness
             if (mCompressionCapacitiesCalculator.SlendernessRatioy != null && GetMember().AxialCompressionMaximumSlendernessWarningApply(mForce.PsCompression, mCompressionCapacitiesCalculator.SlendernessRatioy.Value))
-                Warnings.Add(203); //Exceed maximum allowed slenderness
+                Warnings.Add(WarningsConstants09.WNG_COMPRESSION_MEMBERS_SLENDERNESS_MINOR_AXIS_EXCEED_MAXIMUM_VALUE); //Exceed maximum allowed slenderness
         }
 
         private void CalculateBuiltUpConnectorWarnings()

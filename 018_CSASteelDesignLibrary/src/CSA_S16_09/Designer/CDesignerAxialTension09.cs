@@ -65,7 +65,7 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Designer
             // The check is skipped when no slenderness ratio was calculated. Warning 100 is the
             // tension slenderness code, separate from the compression codes.
             if (mSlendernessRatio != null && GetMember().AxialTensionMaximumSlendernessWarningApply(mForce.PsTension, mSlendernessRatio.Value))
-                Warnings.Add(100); //Exceed maximum allowed slenderness
+                Warnings.Add(WarningsConstants09.WNG_TENSION_MEMBERS_SLENDERNESS_EXCEED_MAXIMUM_VALUE); //Exceed maximum allowed slenderness
         }
 
         private void CalculateBuiltUpConnectorWarnings()

@@ -152,7 +152,7 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Designer
             if (GetMember().U2WarningApply(IntermediateResultToNullable(mU2r)) || 
                 GetMember().U2WarningApply(IntermediateResultToNullable(mU2t)))
             {
-                Warnings.Add(208);
+                Warnings.Add(WarningsConstants09.WNG_U2_EXCEED_MAXIMUM_VALUE);
             }
         }
 
