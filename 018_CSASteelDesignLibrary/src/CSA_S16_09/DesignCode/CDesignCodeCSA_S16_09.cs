@@ -110,12 +110,12 @@ namespace CSASteelDesignLibrary.CSA_S16_09.DesignCode
             }
             else
             {
-                double Tmp = Math.Sqrt(MathEx.Sqr(Mmax) + 4.0 * MathEx.Sqr(Ma) + 7.0 * MathEx.Sqr(Mb) + 4.0 * MathEx.Sqr(Mc));
+                double Denominator = Math.Sqrt(MathEx.Sqr(Mmax) + 4.0 * MathEx.Sqr(Ma) + 7.0 * MathEx.Sqr(Mb) + 4.0 * MathEx.Sqr(Mc));
                 // With every moment zero the quarter-point formula would divide by zero, so the
                 // cap value is returned instead.
-                if (MathEx.IsZero(Tmp))
+                if (MathEx.IsZero(Denominator))
                     return Limit;
-                return Math.Min(4.0 * Math.Abs(Mmax) / Tmp, Limit);
+                return Math.Min(4.0 * Math.Abs(Mmax) / Denominator, Limit);
             }
         }
 
@@ -1139,84 +1139,84 @@ namespace CSASteelDesignLibrary.CSA_S16_09.DesignCode
 
         /// <summary>
         /// The three limits are the Class 1, Class 2 and Class 3 bounds. A value of 0 means that
-        /// class does not apply to the element. tmp is Fy itself for round elements and sqrt(Fy)
+        /// class does not apply to the element. FyDivisor is Fy itself for round elements and sqrt(Fy)
         /// for all others.
         /// </summary>
         public void MaximumWidthToThicknessRatioLimitsForFlexuralCompression(EElementType ElementType, double Fy, double? Cf, double? PhiCy, out double Limit1, out double Limit2, out double Limit3)
         {
-            double tmp;
+            double FyDivisor;
             switch (ElementType)
             {
                 case EElementType.CircularHollow:
                 case EElementType.Bars:
-                    tmp = Fy / UnitConversions.Stress.MPa;
+                    FyDivisor = Fy / UnitConversions.Stress.MPa;
                     break;
 
                 default:
-                    tmp = Math.Sqrt(Fy / UnitConversions.Stress.MPa);
+                    FyDivisor = Math.Sqrt(Fy / UnitConversions.Stress.MPa);
                     break;
             }
 
             switch (ElementType)
             {
                 case EElementType.SupportedAlongOneEdgeSymmetricAxis:
-                    Limit1 = 145.0 / tmp;
-                    Limit2 = 170.0 / tmp;
-                    Limit3 = 200.0 / tmp;
+                    Limit1 = 145.0 / FyDivisor;
+                    Limit2 = 170.0 / FyDivisor;
+                    Limit3 = 200.0 / FyDivisor;
                     break;
 
                 case EElementType.SupportedAlongOneEdgeUnsymmetricAxis:
                     Limit1 = 0.0;
                     Limit2 = 0.0;
-                    Limit3 = 200.0 / tmp;
+                    Limit3 = 200.0 / FyDivisor;
                     break;
 
                 case EElementType.Stem_T:
-                    Limit1 = 145.0 / tmp;
-                    Limit2 = 170.0 / tmp;
-                    Limit3 = 340.0 / tmp;
+                    Limit1 = 145.0 / FyDivisor;
+                    Limit2 = 170.0 / FyDivisor;
+                    Limit3 = 340.0 / FyDivisor;
                     break;
 
                 case EElementType.FlangesOfRectangularHollow:
-                    Limit1 = 420.0 / tmp;
-                    Limit2 = 525.0 / tmp;
-                    Limit3 = 670.0 / tmp;
+                    Limit1 = 420.0 / FyDivisor;
+                    Limit2 = 525.0 / FyDivisor;
+                    Limit3 = 670.0 / FyDivisor;
                     break;
 
                 case EElementType.FlangesOfBox:
-                    Limit1 = 525.0 / tmp;
-                    Limit2 = 525.0 / tmp;
-                    Limit3 = 670.0 / tmp;
+                    Limit1 = 525.0 / FyDivisor;
+                    Limit2 = 525.0 / FyDivisor;
+                    Limit3 = 670.0 / FyDivisor;
                     break;
 
                 case EElementType.WebsSupportedOnBothEdges:
                     // Cf and PhiCy must be supplied for webs; a null value throws here.
-                    double tmp3 = Math.Abs(Cf.Value) / PhiCy.Value;
+                    double AxialRatio = Math.Abs(Cf.Value) / PhiCy.Value;
                     // Above full axial yield every class limit becomes the same 670/sqrt(Fy).
-                    if (MathEx.IsLessOrEqualThan(tmp3, 1.0))
+                    if (MathEx.IsLessOrEqualThan(AxialRatio, 1.0))
                     {
-                        Limit1 = 1100.0 / tmp * (1.0 - 0.39 * tmp3);
-                        Limit2 = 1700.0 / tmp * (1.0 - 0.61 * tmp3);
-                        Limit3 = 1900.0 / tmp * (1.0 - 0.65 * tmp3);
+                        Limit1 = 1100.0 / FyDivisor * (1.0 - 0.39 * AxialRatio);
+                        Limit2 = 1700.0 / FyDivisor * (1.0 - 0.61 * AxialRatio);
+                        Limit3 = 1900.0 / FyDivisor * (1.0 - 0.65 * AxialRatio);
                     }
                     else
                     {
-                        Limit1 = 670.0 / tmp;
+                        Limit1 = 670.0 / FyDivisor;
                         Limit2 = Limit1;
                         Limit3 = Limit1;
                     }
                     break;
 
                 case EElementType.CircularHollow:
-                    Limit1 = 13000.0 / tmp;
-                    Limit2 = 18000.0 / tmp;
-                    Limit3 = 66000.0 / tmp;
+                    Limit1 = 13000.0 / FyDivisor;
+                    Limit2 = 18000.0 / FyDivisor;
+                    Limit3 = 66000.0 / FyDivisor;
                     break;
 
                 case EElementType.Bars:
                     Limit1 = 0.0;
                     Limit2 = 0.0;
-                    Limit3 = 66000.0 / tmp;
+                    Limit3 = 66000.0 / FyDivisor;
                     break;
 
                 default:
