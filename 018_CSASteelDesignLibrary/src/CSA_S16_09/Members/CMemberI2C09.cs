@@ -285,7 +285,7 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
         public override double? MaximumSlendernessRatioOfIndividualPart()
         {
             // Kr and Kt must be set, otherwise the casts throw.
-            double lSlenderness = System.Math.Max((double)GetWholeMemberSlendernessRatior((double)Kr),
+            double lSlenderness = System.Math.Max(GetWholeMemberSlendernessRatior((double)Kr),
                 GetWholeMemberSlendernessRatiot((double)Kt));
             // The limit applies only to braces where the short-period spectral acceleration ratio
             // is at least 0.35. In all other cases the result is null, meaning no limit.
