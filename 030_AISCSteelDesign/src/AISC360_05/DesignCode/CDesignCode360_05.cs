@@ -962,11 +962,11 @@ namespace AISCSteelDesign.AISC360_05.DesignCode
             }
             else
             {
-                // This is a separation ratio h/(2rib), not a modulus. With h/(2rib) = 1 the added
+                // The separation ratio is h/(2rib). With h/(2rib) = 1 the added
                 // term is 0.41*(a/rib)^2.
-                double ModuleElasticity = BuiltUpProperties.H / 2 / BuiltUpProperties.Rib;
+                double SeparationRatio = BuiltUpProperties.H / 2 / BuiltUpProperties.Rib;
                 Eqn = "(E6-2)";
-                return Math.Sqrt(KL_r.Sqr() + 0.82 * (ModuleElasticity.Sqr() / (1 + ModuleElasticity.Sqr())) * 
+                return Math.Sqrt(KL_r.Sqr() + 0.82 * (SeparationRatio.Sqr() / (1 + SeparationRatio.Sqr())) * 
                                  (BuiltUpProperties.A / BuiltUpProperties.Rib).Sqr());
             }
         }
