@@ -184,9 +184,8 @@ namespace AISCSteelDesign.AISC360_05
             mCurrentForce = mPreviousForce;
             mPreviousForceAssigned = false;
         }
-        public double CurrentForcePex
+        public double CurrentForcePer
         {
-            // Returns the force's Per value despite the "Pex" name.
             get { return mCurrentForce == null ? 0.0 : mCurrentForce.Per; }
         }
         public double CurrentForceMaximimumCompressiveStress

@@ -206,7 +206,7 @@ namespace AISCSteelDesign.AISC360_05.Tapered
         /// </summary>
         public double Per
         {
-            get { return mTaperedDesignCriteria.CurrentForcePex; }
+            get { return mTaperedDesignCriteria.CurrentForcePer; }
         }
 
         /// <summary>
