@@ -4,15 +4,12 @@ namespace SteelSectionsLibrary
     {
         readonly double md;
         readonly double mb;
-        /// <summary>
-        /// The second argument is named t but is stored as b.
-        /// </summary>
         public CSectionRectangularBar(string Name
-            , double d, double t)
+            , double d, double b)
             : base(Name, EShape.RectangularBar)
         {
             md = d;
-            mb = t;
+            mb = b;
         }
 
         #region ISectionRectangularBar Members
