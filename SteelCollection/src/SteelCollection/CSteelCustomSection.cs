@@ -787,12 +787,13 @@ namespace SteelCollection
                     ClosedSegmentCount++;
                 }
             }
+            xyz CellCentre = MidpointSum / ClosedSegmentCount;
             foreach (CCustomSectionSegment Segment in mSegments)
             {
                 if (Segment.Closed)
                 {
                     xyz Side = Segment.EndPoint.XYZ - Segment.StartPoint.XYZ;
-                    xyz Start = Segment.StartPoint.XYZ - MidpointSum / ClosedSegmentCount;
+                    xyz Start = Segment.StartPoint.XYZ - CellCentre;
                     // Distance from the cell centre to the line of the side; half of it times the
                     // side length is the area of the triangle the side forms with the centre, and
                     // these areas are summed as the enclosed area.
