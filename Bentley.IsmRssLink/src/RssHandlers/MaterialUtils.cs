@@ -542,6 +542,7 @@ namespace Bentley.IsmRssLink.RssHandlers
             targetConcrete.CopyAllShadowProperties();
 
             bool isDeck = memUse == EUniqueMemberTypeID.eMemberTypeDeckMat;
+            bool isSupportRebar = memUse == EUniqueMemberTypeID.eMemberTypeLSupportRebar;
 
             if (concreteMaterial.dFpc > 0)
                 targetConcrete.CompressiveStrength = concreteMaterial.dFpc;
@@ -553,7 +554,7 @@ namespace Bentley.IsmRssLink.RssHandlers
             
             // A non-positive modulus switches the calc mode to derived method 1, so the lookup
             // will match this concrete for later requests without a modulus.
-            if (memUse != EUniqueMemberTypeID.eMemberTypeLSupportRebar && concreteMaterial.dElasticModulus > 0)
+            if (!isSupportRebar && concreteMaterial.dElasticModulus > 0)
             {
                 targetConcrete.SpecifiedElasticModulus = concreteMaterial.dElasticModulus;
                 targetConcrete.ElasticModulusCalc = IsmConcretePropertyCalc.kDirectEntry;
@@ -563,7 +564,7 @@ namespace Bentley.IsmRssLink.RssHandlers
 
             // The tensile strength follows the same rule: positive means direct entry, anything
             // else means derived method 1.
-            if (memUse != EUniqueMemberTypeID.eMemberTypeLSupportRebar && concreteMaterial.dFct > 0)
+            if (!isSupportRebar && concreteMaterial.dFct > 0)
             {
                 targetConcrete.SpecifiedTensileStrength = concreteMaterial.dFct;
                 targetConcrete.TensileStrengthCalc = IsmConcretePropertyCalc.kDirectEntry;
