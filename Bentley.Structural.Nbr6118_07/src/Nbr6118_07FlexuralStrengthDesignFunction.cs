@@ -87,12 +87,13 @@ namespace Bentley.Structural.Nbr6118_07
             double desiredAxialForce = -criticalForce.P;
 
             // A ratio above 1 (with tolerance 0.001) means the section fails. A failing demand
-            // must then lie outside the moment capacity range. Finding it inside means the
-            // projected points contradict the ratio, so this throws rather than reporting a wrong
-            // result.
+            // must then lie outside the moment or the axial capacity range. Finding it inside both
+            // means the projected points contradict the ratio, so this throws rather than
+            // reporting a wrong result.
             if (!criticalForceResult.Ratio.ToleranceLessThanOrEqualTo(1.0, 0.001))
             {
-                if (maxMomentCapacity >= desiredMoment && minMomentCapacity <= desiredMoment)
+                if (maxMomentCapacity >= desiredMoment && minMomentCapacity <= desiredMoment
+                    && maxAxialCapacity >= desiredAxialForce && minAxialCapacity <= desiredAxialForce)
                     throw new Exception("invalid horizontal projected points in GetAnalysis()");
             }
             else

@@ -199,6 +199,18 @@ namespace Tests.ConcreteNBR
     }
 
     [Fact]
+    public void AxialOverloadWithoutMomentIsReportedAsFailing()
+    {
+      // 5000 kN of compression exceeds the 3631 kN the section resists; the moment demand and its range are both zero.
+      Member m = Rectangle(MemberType.Column, 300, 500, 30);
+      INbrRebarSection rebar = Rebar(m, Row(BarPosition.Top, 3, bar20), Row(BarPosition.Bottom, 3, bar20), Row(BarPosition.Left, 1, bar16), Row(BarPosition.Right, 1, bar16));
+
+      INbrCrossSectionAnalysis check = calc.Analyze(new[] { NbrCriterion.c17_2_2 }, m.Section, rebar, Forces(Force("ELU1", -5000e3, 0, 0, LoadingType.Persistent)), 0.5, false);
+
+      Assert.True(Result(check, DesignRule.StrengthDesign, NbrResultName.AxialStrength).DemandCapacityRatio > 1);
+    }
+
+    [Fact]
     public void ColumnMinimumSteelFollowsTheCompressionForce()
     {
       // 17.3.5.3: As,min = 0.15 Nd / fyd, at least 0.4 % of Ac (600 here); Pz < 0 is compression.
