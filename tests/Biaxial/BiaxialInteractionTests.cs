@@ -1,5 +1,9 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using Bentley.Structural.UnitsApi1;
 using BiaxialInteraction;
 using BiaxialInteraction.Calculator;
@@ -216,6 +220,29 @@ namespace Tests.Biaxial
       InteractionSurface csa = new DesignCodeCSA_A23_3_10(TransverseReinforcement.Tie).EnforceReductionFactor(nominal, 0.65);
       Assert.Equal(0.65 * P0Rect, csa.CompressiveStrength, 3);
       Assert.Equal(0.65 * T0Rect, csa.TensileStrength, 3);
+    }
+
+    [Fact]
+    public void SectionFileReadsBackAndRefusesAFileNamingAnotherType()
+    {
+      Type tools = typeof(Section).Assembly.GetType("BiaxialInteraction.Surface.SurfaceTools");
+      MethodInfo load = tools.GetMethod("LoadFromFile");
+      string path = Path.Combine(Path.GetTempPath(), "biaxial-sections-" + Guid.NewGuid().ToString("N") + ".bin");
+      // Without materials: none of the library's laws is serializable.
+      var written = new[] { new Section(new[] { new[] { xyz.ZERO, new xyz(0.4, 0), new xyz(0.4, 0.4), new xyz(0, 0.4) } }, null,
+        new[] { new Rebar(Bar("25"), new xyz(0.05, 0.05), null) }) };
+      object[] args = { written, path };
+      tools.GetMethod("SaveToFile", new[] { typeof(Section[]), typeof(string).MakeByRefType() }).Invoke(null, args);
+      var read = (Section[])load.Invoke(null, new[] { args[1] });
+      Assert.Equal(written[0].Curves[0], read[0].Curves[0]);
+      Assert.Equal(written[0].Rebars[0].Point, read[0].Rebars[0].Point);
+      Assert.Equal("25", read[0].Rebars[0].Bar.Description);
+
+      using (FileStream file = File.Create(path))
+        new BinaryFormatter().Serialize(file, new System.Collections.ArrayList { "section" });
+      var refused = Assert.Throws<TargetInvocationException>(() => load.Invoke(null, new object[] { path }));
+      Assert.IsType<SerializationException>(refused.InnerException);
+      File.Delete(path);
     }
   }
 }

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Globalization;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using BiaxialInteraction.Sections;
 using BiaxialInteraction.Calculator;
@@ -410,13 +412,47 @@ namespace BiaxialInteraction.Surface
         }
 
         /// <summary>
-        /// Loads a collection of sections from a binary file
+        /// Admits only the types that a file written by SaveToFile(Section[]) holds: this library's own
+        /// types, the point xyz, strings and primitives, and arrays of these. A file naming any other
+        /// type is refused before an object of that type is made.
+        /// </summary>
+        private sealed class SectionFileBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                string assembly = new AssemblyName(assemblyName).Name;
+                string element = typeName;
+                int ranks = 0;
+                for (; element.EndsWith("[]"); ranks++)
+                    element = element.Substring(0, element.Length - 2);
+                Type type = null;
+                // A name with brackets left names generic arguments, which such a file never holds.
+                if (element.IndexOf('[') < 0)
+                {
+                    if (assembly == typeof(Section).Assembly.GetName().Name)
+                        type = typeof(Section).Assembly.GetType(element);
+                    else if (assembly == typeof(xyz).Assembly.GetName().Name && element == typeof(xyz).FullName)
+                        type = typeof(xyz);
+                    else if (assembly == typeof(string).Assembly.GetName().Name)
+                        type = typeof(string).Assembly.GetType(element);
+                }
+                if (type == null || (type.Assembly == typeof(string).Assembly && !type.IsPrimitive && type != typeof(string)))
+                    throw new SerializationException("A section file does not hold the type " + typeName + ", " + assemblyName + ".");
+                for (; ranks > 0; ranks--)
+                    type = type.MakeArrayType();
+                return type;
+            }
+        }
+
+        /// <summary>
+        /// Loads a collection of sections from a binary file written by SaveToFile
         /// </summary>
         /// <param name="fileName">File name to be used to load the file.</param>
         /// <returns>The section collection loaded</returns>
+        /// <exception cref="SerializationException">The file names a type that such a file does not hold.</exception>
         public static Section[] LoadFromFile(string fileName)
         {
-            var binFormatter = new BinaryFormatter();
+            var binFormatter = new BinaryFormatter { Binder = new SectionFileBinder() };
             var outputStream = new FileStream(fileName, FileMode.Open);
             var sections = (Section[])binFormatter.Deserialize(outputStream);
             outputStream.Close();
