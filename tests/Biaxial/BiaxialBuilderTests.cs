@@ -101,6 +101,9 @@ namespace Tests.Biaxial
       Assert.Equal(14.3 * 0.75, gb.GetStress(0.00095), 9);
       Assert.Equal(14.3, gb.GetStress(0.0019), 9);
       Assert.Equal(14.3, gb.GetStress(0.003), 9);
+      // fcu 60 MPa: e0 = 0.00205, fc = 0.88 0.78 0.935 60 / 1.4 = 27.5, n = 2 - 10 / 60 = 1.833 (not truncated to 1).
+      IConcreteMaterial gb60 = m_host.CreateConcreteMaterialGBRectanglular(0.0033, 60);
+      Assert.Equal(27.5 * (1 - System.Math.Pow(0.5, 2 - 10.0 / 60)), gb60.GetStress(0.001025), 9);
     }
 
     [Fact]

@@ -15,7 +15,7 @@ namespace BiaxialInteraction.Materials
 			//Strain is positive
 			double e0 = CalcEpsilon0();
 			double fc = GetConcreteFc();
-			int n = CalcN();
+			double n = CalcN();
 
 			if (Strain < 0) return 0;
 			if (MathExtensions.MathEx.IsLessOrEqualThan(Strain, e0))
@@ -30,10 +30,10 @@ namespace BiaxialInteraction.Materials
 			return 0.002 + 0.5 * (fc - 50.0) * 1e-5;
 		}
 
-		private int CalcN()
+		private double CalcN()
 		{
-			// Truncated to an int, so for fc up to 50 this gives 2.
-			return (int)(2.0 - (fc - 50.0) / 60.0);
+			// At most 2, so for fc up to 50 this gives 2; fc 60 gives 1.833.
+			return System.Math.Min(2.0, 2.0 - (fc - 50.0) / 60.0);
 		}
 		private double GetConcreteFc()
 		{
