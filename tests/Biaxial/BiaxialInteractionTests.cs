@@ -11,6 +11,7 @@ using BiaxialInteraction.DesignCode;
 using BiaxialInteraction.DesignCode.ACI_318;
 using BiaxialInteraction.DesignCode.CSA_A23_3;
 using BiaxialInteraction.DesignCode.EN_1992;
+using BiaxialInteraction.DesignCode.GB50010;
 using BiaxialInteraction.Materials;
 using BiaxialInteraction.Sections;
 using BiaxialInteraction.Stresses;
@@ -171,6 +172,8 @@ namespace Tests.Biaxial
       // The curved laws carry no tension (a bar's displaced concrete in tension takes nothing off T0).
       Assert.Equal(0, new ConcreteMaterialParabolaEN_1992(30 * MPa, 0.85, 1.5).GetStress(-0.001));
       Assert.Equal(0, new ConcreteMaterialBilinearEN_1992(30 * MPa, 0.85, 1.5).GetStress(-0.001));
+      // GB 50010 at fcu 60 MPa: e0 = 0.00205, fc = 27.5 MPa, n = 2 - 10 / 60 = 1.833 (not truncated to 1).
+      Assert.Equal(27.5 * (1 - Math.Pow(0.5, 2 - 10.0 / 60)) * MPa, new ConcreteMaterialRectangularGB_50010(60 * MPa).GetStress(0.001025), 3);
 
       // AS 3600: gamma = 0.85 - 0.007 (f'c - 28 MPa), 0.801 at 35 MPa.
       var as35 = new ConcreteMaterialRectangularAS_3600_01(0.003, 35 * MPa);

@@ -18,11 +18,10 @@ namespace BiaxialInteraction.DesignCode.GB50010
             return 0.002 + 0.5 * (m_fcu - 50) * 1e-5;
             }
 
-        private int CalcN()
+        private double CalcN()
             {
-            // The cast truncates toward zero. For example, fcu 50 gives 2, fcu 80 gives (int)1.5 =
-            // 1, and fcu 20 gives (int)2.5 = 2.
-            return (int)(2 - (m_fcu - 50) / 60);
+            // At most 2. For example, fcu 50 gives 2, fcu 80 gives 1.5, and fcu 20 gives 2.
+            return Math.Min(2, 2 - (m_fcu - 50) / 60);
             }
 
         private double GetConcreteFc()
@@ -55,7 +54,7 @@ namespace BiaxialInteraction.DesignCode.GB50010
             {
             double epsilon0 = CalcEpsilon0();
             double FC = GetConcreteFc();
-            int n = CalcN();
+            double n = CalcN();
             if (strain < 0)
                 return 0;
             if (MathEx.IsLessOrEqualThan(strain, epsilon0))
