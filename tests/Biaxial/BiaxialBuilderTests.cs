@@ -107,6 +107,15 @@ namespace Tests.Biaxial
     }
 
     [Fact]
+    public void CutCurvesTakeTheirLimitsFromWhatLiesAboveTheCut()
+    {
+      // 400 x 400 mm from the origin with a 200 x 200 mm hole between y 100 and 300: cut at y 350, the hole lies wholly below.
+      IBiaxialSection section = m_host.Sections.CreateHollowRectangular(400, 400, 200, 200, 40, Bar("16"), 2, 2);
+      section.Curves.CalculateTop(350).GetLimits(out double maxX, out double maxY, out double minX, out double minY);
+      Assert.Equal((400.0, 400.0, 0.0, 350.0), (maxX, maxY, minX, minY));
+    }
+
+    [Fact]
     public void OptimizerSetsTheSmallestPassingBar()
     {
       IBiaxialSection section = m_host.Sections.CreateRectangular(400, 400, 40, Bar("16"), 2, 2);

@@ -66,19 +66,26 @@ namespace BiaxialInteraction.Section
       {
         return;
       }
-      // Zero limits are kept only when there are no curves.
+      // Zero limits are kept only when no curve has points.
       mMaxX = 0.0;
       mMaxY = 0.0;
       mMinX = 0.0;
       mMinY = 0.0;
-      if (mCurves.Count == 0)
+      int first = mCurves.FindIndex(curve => curve.Count > 0);
+      if (first < 0)
       {
         return;
       }
-      // The first curve seeds the limits, so the zero defaults never take part in the comparisons.
-      mCurves[0].GetLimits(out mMaxX, out mMaxY, out mMinX, out mMinY);
-      for (int i = 1; i < mCurves.Count; i++)
+      // The first curve with points seeds the limits, so the zero defaults never take part in the
+      // comparisons; an empty curve (a cut curve that lay wholly below the cut) has no limits and
+      // is skipped.
+      mCurves[first].GetLimits(out mMaxX, out mMaxY, out mMinX, out mMinY);
+      for (int i = first + 1; i < mCurves.Count; i++)
       {
+        if (mCurves[i].Count == 0)
+        {
+          continue;
+        }
         double maxX, maxY, minX, minY;
         mCurves[i].GetLimits(out maxX, out maxY, out minX, out minY);
         mMaxX = Math.Max(mMaxX, maxX);
