@@ -111,15 +111,16 @@ namespace MathExtensions.XYZ
 		
 		public bool OppositeTo(xyz Point)
 		{
-			// Zero-length vectors are never opposite. Components near zero are skipped, so (1,0,0)
-			// and (-1,5,0) count as opposite.
+			// Zero-length vectors are never opposite. A pair of components of the same sign rules it
+			// out at once; otherwise the unit vectors must point opposite ways (dot product near -1),
+			// so (1,0,0) is opposite to (-2,0,0) but not to (0,1,0) or (-1,5,0).
 			if (this.Length() < MathEx.ZERO | Point.Length() < MathEx.ZERO) return false;
 			if (Math.Abs(this.mx) > MathEx.ZERO & Math.Abs(Point.mx) > MathEx.ZERO &
 				Math.Sign(this.mx) == Math.Sign(Point.mx)) return false;
 			if (Math.Abs(this.y) > MathEx.ZERO & Math.Abs(Point.y) > MathEx.ZERO & Math.Sign(this.y) == Math.Sign(Point.y)) return false;
 			if (Math.Abs(this.z) > MathEx.ZERO & Math.Abs(Point.z) > MathEx.ZERO & Math.Sign(this.z) == Math.Sign(Point.z)) return false;
 
-			return true;
+			return this.Unitary().DotBy(Point.Unitary()) + 1 < MathEx.ZERO;
 		}
 		
 		public bool CloseTo(xyz Point, double Tolerance)
