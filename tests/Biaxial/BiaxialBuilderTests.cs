@@ -104,6 +104,16 @@ namespace Tests.Biaxial
       // fcu 60 MPa: e0 = 0.00205, fc = 0.88 0.78 0.935 60 / 1.4 = 27.5, n = 2 - 10 / 60 = 1.833 (not truncated to 1).
       IConcreteMaterial gb60 = m_host.CreateConcreteMaterialGBRectanglular(0.0033, 60);
       Assert.Equal(27.5 * (1 - System.Math.Pow(0.5, 2 - 10.0 / 60)), gb60.GetStress(0.001025), 9);
+      // The same fcu 30 MPa given by a host in kN and m (30000 kN/m2) gives the same stresses in kN/m2.
+      m_host.Units = WrapperUnitConversions.EUnits.kN_m;
+      try
+      {
+        Assert.Equal(14.3e3 * 0.75, m_host.CreateConcreteMaterialGBRectanglular(0.0033, 30e3).GetStress(0.00095), 6);
+      }
+      finally
+      {
+        m_host.Units = WrapperUnitConversions.EUnits.N_mm;
+      }
     }
 
     [Fact]

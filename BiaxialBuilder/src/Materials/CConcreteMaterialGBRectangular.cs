@@ -26,42 +26,43 @@ namespace BiaxialInteraction.Materials
 
 		private double CalcEpsilon0()
 		{
-			// Computed from the raw fc property (MPa); e.g. fc 30 gives 0.002 - 0.0001 = 0.0019.
-			return 0.002 + 0.5 * (fc - 50.0) * 1e-5;
+			// Computed from fcu in MPa; e.g. fcu 30 gives 0.002 - 0.0001 = 0.0019.
+			return 0.002 + 0.5 * (fc / UnitConversions.Stress.MPa - 50.0) * 1e-5;
 		}
 
 		private double CalcN()
 		{
-			// At most 2, so for fc up to 50 this gives 2; fc 60 gives 1.833.
-			return System.Math.Min(2.0, 2.0 - (fc - 50.0) / 60.0);
+			// At most 2, so for fcu up to 50 MPa this gives 2; fcu 60 gives 1.833.
+			return System.Math.Min(2.0, 2.0 - (fc / UnitConversions.Stress.MPa - 50.0) / 60.0);
 		}
 		private double GetConcreteFc()
 		{
 			double lfc, lbeta = 0.76, lS;
+			double lfcu = fc / UnitConversions.Stress.MPa;
 
-			if (fc < 50.0001)
+			if (lfcu < 50.0001)
 			{
 				lbeta = 0.76;
 			}
 			else
 			{
-				lbeta = (fc / 500.0 + 0.66);
+				lbeta = (lfcu / 500.0 + 0.66);
 			}
 
-			if (fc < 40.0001)
+			if (lfcu < 40.0001)
 			{
 				lS = 1.0;
 			}
 			else
 			{
-				lS = (1.13 - 0.00325 * fc);
+				lS = (1.13 - 0.00325 * lfcu);
 			}
 
-			lfc = 0.88 * (lbeta * lS) * fc / 1.4;
-			// Rounds to one decimal place, e.g. 21.46 becomes 21.5.
+			lfc = 0.88 * (lbeta * lS) * lfcu / 1.4;
+			// Rounds to one decimal place in MPa, e.g. 21.46 becomes 21.5, then back to the current units.
 			lfc = (int)(lfc * 10.0 + 0.5) / 10.0;
 
-			return lfc;
+			return lfc * UnitConversions.Stress.MPa;
 		}
 
 		#region Properties
