@@ -513,9 +513,8 @@ namespace Bentley.Structural.Nbr6118_07
         /// </remarks>
         public double TensionDevelopmentLength(HookType hookType, INbrConcreteSection concreteSection, INbrRebarSection rebarSection, INbrRebarSectionComponent rebarSectionComponent, int barIndex, double AsRequiredToProvidedRatio)
         {
-            // hookType is passed on as its integer value. AsRequiredToProvidedRatio is not passed
-            // on, so the result does not depend on it.
-            return NbrCode.Instance().TensionDevelopmentLength((int)hookType, concreteSection.Cast(), rebarSection.Cast(), rebarSectionComponent.Cast(), barIndex);            
+            // hookType is passed on as its integer value.
+            return NbrCode.Instance().TensionDevelopmentLength((int)hookType, concreteSection.Cast(), rebarSection.Cast(), rebarSectionComponent.Cast(), barIndex, AsRequiredToProvidedRatio);            
         }
 
         #endregion

@@ -428,6 +428,15 @@ namespace Bentley.Structural.Nbr6118_07
         /// </summary>
         public double TensionDevelopmentLength(int hookType, NbrConcreteSection concreteSection, NbrRebarSection rebarSection, NbrRebarSectionComponent rebarSectionComponent, int barIndex)
         {
+            return TensionDevelopmentLength(hookType, concreteSection, rebarSection, rebarSectionComponent, barIndex, 1);
+        }
+
+        /// <summary>
+        /// As above, with the length scaled by the ratio of required to provided area (As,calc /
+        /// As,ef), never below the minimum anchorage length.
+        /// </summary>
+        public double TensionDevelopmentLength(int hookType, NbrConcreteSection concreteSection, NbrRebarSection rebarSection, NbrRebarSectionComponent rebarSectionComponent, int barIndex, double asRequiredToProvidedRatio)
+        {
             // Suppositions
             var compressionForce = false;
             var typeMember = concreteSection.SpanSegmentData.SegMemberType;
@@ -437,8 +446,8 @@ namespace Bentley.Structural.Nbr6118_07
             IPoint2D barLocation = rebarSectionComponent.BarLocations()[barIndex];
             var distanceToConcreteTop = DesignerHelper<NbrIndividualRebarDesign, NbrIndividualRebarGroup, NbrIndividualRebarGeometry, NbrTransverseRebarZone, IInternalNbrFrameDesigner, NbrFrameDesign, NbrSpanDesign, NbrSpanDesignSpec, NbrTempSpanDesignSpecData, NbrFrameAnalysis, NbrSpanAnalysis, NbrFrameForceSet, NbrFrameForce, NbrFrame, NbrSpan, NbrSpanSegment, NbrFrameDesignSpec, NbrTempFrameDesignSpecData, NbrCrossSectionDesigner, NbrCrossSectionDesign, NbrCrossSectionAnalysis, NbrCrossSectionDesignRuleAnalysis, NbrCrossSectionForceSet, NbrCrossSectionForce, NbrConcreteSection, NbrConcreteSectionComponent, NbrConcreteSectionProperties, NbrConcreteMaterial, NbrRebarSection, NbrRebarSectionComponent, NbrIndividualRebarSection, NbrRebarMaterial, NbrCrossSectionDesignSpec, NbrTempCrossSectionDesignSpecData, IInternalNbrRebarDesignSpec, NbrTempRebarDesignSpecData, INbrDesignFunction, NbrCode, NbrBendingInfo, NbrError, NbrWarning, NbrCriterion, NbrCriteria, BarPosition, NbrSpanSegmentData, NbrSpanData, NbrFrameData, NbrAnalysisResult, NbrResultName, StressStrainCurveType, DesignRule, NbrShapeType, HookType>.ConcreteCoverToBarCenter(concreteSection, barLocation, SC.Cast(BarPosition.Top), true);
             var distanceToConcreteBottom = DesignerHelper<NbrIndividualRebarDesign, NbrIndividualRebarGroup, NbrIndividualRebarGeometry, NbrTransverseRebarZone, IInternalNbrFrameDesigner, NbrFrameDesign, NbrSpanDesign, NbrSpanDesignSpec, NbrTempSpanDesignSpecData, NbrFrameAnalysis, NbrSpanAnalysis, NbrFrameForceSet, NbrFrameForce, NbrFrame, NbrSpan, NbrSpanSegment, NbrFrameDesignSpec, NbrTempFrameDesignSpecData, NbrCrossSectionDesigner, NbrCrossSectionDesign, NbrCrossSectionAnalysis, NbrCrossSectionDesignRuleAnalysis, NbrCrossSectionForceSet, NbrCrossSectionForce, NbrConcreteSection, NbrConcreteSectionComponent, NbrConcreteSectionProperties, NbrConcreteMaterial, NbrRebarSection, NbrRebarSectionComponent, NbrIndividualRebarSection, NbrRebarMaterial, NbrCrossSectionDesignSpec, NbrTempCrossSectionDesignSpecData, IInternalNbrRebarDesignSpec, NbrTempRebarDesignSpecData, INbrDesignFunction, NbrCode, NbrBendingInfo, NbrError, NbrWarning, NbrCriterion, NbrCriteria, BarPosition, NbrSpanSegmentData, NbrSpanData, NbrFrameData, NbrAnalysisResult, NbrResultName, StressStrainCurveType, DesignRule, NbrShapeType, HookType>.ConcreteCoverToBarCenter(concreteSection, barLocation, SC.Cast(BarPosition.Bottom), true);
-            // Always uses strength design with transient loading and the default area ratio of 1.
-            return requiredDevelopmentLength(fck, rebarSectionComponent.RebarType, DesignRule.StrengthDesign, LoadingType.Transient, distanceToConcreteTop, distanceToConcreteBottom, (HookType)hookType, compressionForce, isBarInHorizontalPBeforeConcrete);
+            // Always uses strength design with transient loading.
+            return requiredDevelopmentLength(fck, rebarSectionComponent.RebarType, DesignRule.StrengthDesign, LoadingType.Transient, distanceToConcreteTop, distanceToConcreteBottom, (HookType)hookType, compressionForce, isBarInHorizontalPBeforeConcrete, asRequiredToProvidedRatio);
         }
 
         public List<double> TensionDevelopmentFactors(NbrFrame frame, NbrIndividualRebarGroup rebar, NbrTransverseRebarZone transverseZone, double requestedExtensionLength, double frameRatio, List<int> layerIndexes)
