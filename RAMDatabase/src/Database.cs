@@ -123,17 +123,17 @@ namespace RAMDatabase
         }
 
         /// <summary>
-        /// Only one connection at a time. On any failure every field is reset so that a later open
-        /// can be tried again.
+        /// Only one connection at a time: a second open is refused and the open connection kept. On
+        /// any failure to open every field is reset so that a later open can be tried again.
         /// </summary>
         public void OpenDatabase(string filename)
         {
+            if (m_dbConnection != null)
+            {
+                throw new Exception("Database Connection already open.");
+            }
             try
             {
-                if (m_dbConnection != null)
-                {
-                    throw new Exception("Database Connection already open.");
-                }
                 // The type is stored only after the connection opens, so a failed open leaves
                 // Unknown.
                 DbTypes newType = GetDbType(filename);

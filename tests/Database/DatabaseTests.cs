@@ -193,6 +193,16 @@ namespace Tests.Database
     }
 
     [Fact]
+    public void ASecondOpenIsRefusedAndKeepsTheOpenDatabase()
+    {
+      CreateMembers(m_db, false);
+      m_db.CreateDatabase(File("other.sdf"));
+      Assert.Equal("Database Connection already open.", Assert.ThrowsAny<Exception>(() => m_db.OpenDatabase(File("other.sdf"))).Message);
+      Assert.True(m_db.IsOpen());
+      Assert.Equal(new[] { "Members" }, m_db.GetTableNames(false));
+    }
+
+    [Fact]
     public void ARecordDeletedBeforeItsInsertIsNotWritten()
     {
       CreateMembers(m_db, false);
