@@ -113,6 +113,19 @@ namespace Tests.RssLinkExport
             }
         }
 
+        // A point load of dead and live load pushes down with both.
+        [Fact]
+        public void APointLoadOfDeadAndLiveLoadIsExportedWithBoth()
+        {
+            ExportRun.SetOptions();
+            using (var run = new ExportRun())
+            {
+                File.WriteAllText(run.Rss, File.ReadAllText(run.Rss).Replace("strLabel=\"Equipment\" dLiveLoad=\"3\"", "strLabel=\"Equipment\" dDeadLoad=\"2\" dLiveLoad=\"3\""));
+                Assert.Equal(1, run.CreateRepository(withGui: true));
+                Assert.Equal("0 0 -5", ExportedFrame.Polygon(ExportRun.Objects(run.Read(), "PointForceMemberLoad").Single(), "Force"));
+            }
+        }
+
         // One IFC entity per exported curve and surface member; a concrete tee beam's profile has its depth,
         // flange width, web thickness and flange thickness.
         [Fact]
