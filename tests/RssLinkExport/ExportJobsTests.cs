@@ -126,6 +126,19 @@ namespace Tests.RssLinkExport
             }
         }
 
+        // A line load of dead and live load pushes down with both.
+        [Fact]
+        public void ALineLoadOfDeadAndLiveLoadIsExportedWithBoth()
+        {
+            ExportRun.SetOptions();
+            using (var run = new ExportRun())
+            {
+                File.WriteAllText(run.Rss, File.ReadAllText(run.Rss).Replace("strLabel=\"Partition\" dDeadLoad=\"0.5\"", "strLabel=\"Partition\" dDeadLoad=\"0.5\" dLiveLoad=\"0.25\""));
+                Assert.Equal(1, run.CreateRepository(withGui: true));
+                Assert.Equal("0 0 -0.75", ExportedFrame.Polygon(ExportRun.Objects(run.Read(), "CurveForceMemberLoad").Single(), "Force"));
+            }
+        }
+
         // One IFC entity per exported curve and surface member; a concrete tee beam's profile has its depth,
         // flange width, web thickness and flange thickness.
         [Fact]

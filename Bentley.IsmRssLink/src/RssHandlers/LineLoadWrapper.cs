@@ -49,20 +49,14 @@ namespace Bentley.IsmRssLink.RssHandlers
             double live = GetPropertySet().dLiveLoad;
             double consDead = GetPropertySet().dConstDeadLoad;
             double consLive = GetPropertySet().dConstLiveLoad;
-            if (dead > 0)
+            // Dead and live load act together, so the load is their sum; the construction loads
+            // count only when neither is above zero.
+            if (dead > 0 || live > 0)
             {
-                return dead;
-            }
-            if (live > 0)
-            {
-                return live;
-            }
-            if (consDead > 0)
-            {
-                return consDead;
+                return dead + live;
             }
 
-            return consLive;
+            return consDead + consLive;
         }
 
         /// <summary>
