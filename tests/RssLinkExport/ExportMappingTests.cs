@@ -116,7 +116,8 @@ namespace Tests.RssLinkExport
             Assert.Equal("Base", (string)m_Frame.Referenced(isolated, "Story").Attribute("Name"));
         }
 
-        // Each load goes to the closest member, downwards, in a load case named after its live-load type.
+        // Each load goes to the closest member, downwards with its dead and live load together, in a load case
+        // named after its live-load type.
         [Fact]
         public void LoadsGoToTheirMembersInALoadCasePerType()
         {
@@ -129,7 +130,7 @@ namespace Tests.RssLinkExport
             Assert.Equal("0 0 -0.5", ExportedFrame.Polygon(line, "Force"));
             Assert.Equal("0 0 -3", ExportedFrame.Polygon(point, "Force"));
             Assert.Equal("3VLI", (string)m_Frame.Referenced(surface, "Member").Attribute("Name"));
-            Assert.Equal("0 0 -0.015", ExportedFrame.Polygon(surface, "Force"));
+            Assert.Equal("0 0 -0.035", ExportedFrame.Polygon(surface, "Force"));
         }
     }
 }

@@ -28,10 +28,9 @@ namespace Bentley.IsmRssLink.RssHandlers
             var constDead = this.GetPropertySet().dConstDeadLoad;
             var constLive = this.GetPropertySet().dConstLiveLoad;
 
-            // Returns the first positive magnitude in the order dead, live, construction dead,
-            // construction live; if none is positive, the construction live value is returned even
-            // when it is zero or negative.
-            return dead > 0 ? dead : (live > 0 ? live : (constDead > 0 ? constDead : constLive));
+            // Dead and live load act together, so the load is their sum; the construction loads
+            // count only when neither is above zero.
+            return dead > 0 || live > 0 ? dead + live : constDead + constLive;
         }
 
         private IStory m_Story;
