@@ -19,8 +19,7 @@ namespace Bentley.IsmRssLink.RssHandlers
 
         /// <summary>
         /// Walks every story until one holds a beam with this UID; lookups that throw count as not
-        /// found. If none matches, this returns the last story looked at, or null when the model
-        /// has no stories.
+        /// found. If none matches, or the model has no stories, this returns null.
         /// </summary>
         public IStory Story
         {
@@ -47,10 +46,10 @@ namespace Bentley.IsmRssLink.RssHandlers
                     }
 
                     if (beam != null)
-                        break;
+                        return story;
                 }
 
-                return story;
+                return null;
             }
         }
 
