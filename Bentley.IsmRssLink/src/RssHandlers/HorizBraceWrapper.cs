@@ -28,8 +28,7 @@ namespace Bentley.IsmRssLink.RssHandlers
         public RAMDATAACCESSLib.IStory Story
         {
             // Linear search for the story that owns this brace, taken as the one where the lookup
-            // returns non-null. If none matches, the last story is returned, or null when there
-            // are no stories.
+            // returns non-null. If none matches, or there are no stories, null is returned.
             get
             {
                 if (RssModel == null)
@@ -50,10 +49,10 @@ namespace Bentley.IsmRssLink.RssHandlers
                     }
                     catch { }
                     if (braces != null)
-                        break;
+                        return rssStory;
 
                 }
-                return rssStory;
+                return null;
             }
         }
 
@@ -169,7 +168,7 @@ namespace Bentley.IsmRssLink.RssHandlers
             if (RssModel == null)
                 return;
 
-            // Story is null if the model has no stories, which would throw on the next line.
+            // Story is null if no story holds the brace, which would throw on the next line.
             RAMDATAACCESSLib.IStory rssStory = Story;
 
             RAMDATAACCESSLib.IFloorType floorType = rssStory.GetFloorType();
