@@ -214,6 +214,31 @@ namespace Tests.RssLinkImport
             Assert.Equal(new[] { "W12X26" }, Labels(model, "Beam"));
         }
 
+        // A steel column of a tee of the host's table (a copy of the table with a tee row) is a tee shape
+        // to the host, not a double angle.
+        [Fact]
+        public void ASteelColumnOfATeeSectionIsATeeShape()
+        {
+            string tables = Path.Combine(m_Dir, "Tables");
+            Directory.CreateDirectory(tables);
+            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RamDataAccessTables")))
+                File.Copy(file, Path.Combine(tables, Path.GetFileName(file)));
+            File.AppendAllText(Path.Combine(tables, "ramaisc.tab"), "Tee\r\nWT5X11 1 5.09 0.24 5.75 0.36 0.66 3.24 6.88 1.72 3.05 5.71 1.99 3.05 0.119 0.091\r\n");
+            Environment.SetEnvironmentVariable("RAMDATAACCESS_TABLES", tables);
+            try
+            {
+                var model = Model(CreateModel(Repository(t => t.Replace("SectionName=\"W10X33\" Name=\"W10X33\" Kind=\"ISM_I_SHAPE\" Dimensions=\"9.73 0.435 7.96 0.29\"",
+                    "SectionName=\"WT5X11\" Name=\"WT5X11\" Kind=\"ISM_T_SHAPE\" Dimensions=\"5.09 0.36 5.75 0.24\""))));
+                var columns = model.Descendants("Column").Where(c => (string)c.Attribute("strSectionLabel") == "WT5X11").ToList();
+                Assert.Equal(2, columns.Count);
+                Assert.All(columns, c => Assert.Equal("EStlTSection", (string)c.Attribute("eOptimizeShape")));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("RAMDATAACCESS_TABLES", null);
+            }
+        }
+
         // A section mapped by hand: Cancel asks once and No keeps the dialog open with the mapping; OK
         // saves it in the model (ids joined with 0x1E), and the next job reads the model back.
         [Fact]

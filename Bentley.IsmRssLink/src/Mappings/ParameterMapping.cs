@@ -92,8 +92,7 @@ namespace Bentley.IsmRssLink.Mappings {
           case RssTableSection.Roundbar:
             return RAMDATAACCESSLib.ESTEEL_SEC.SHAPE_SOLID_CIRCLE;
           case RssTableSection.Tee:
-            // A tee table section maps to the double L steel shape here, not to a tee shape.
-            return RAMDATAACCESSLib.ESTEEL_SEC.SHAPE_DOUBLE_L;
+            return RAMDATAACCESSLib.ESTEEL_SEC.EStlTSection;
           case RssTableSection.TS:
             return RAMDATAACCESSLib.ESTEEL_SEC.SHAPE_HOLLOW_RECT;
           default:
