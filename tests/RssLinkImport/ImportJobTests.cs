@@ -239,6 +239,31 @@ namespace Tests.RssLinkImport
             }
         }
 
+        // A steel column of a double angle of the host's table (a copy of the table with an angle row) is a
+        // double angle to the host, not a single angle.
+        [Fact]
+        public void ASteelColumnOfADoubleAngleIsADoubleAngleShape()
+        {
+            string tables = Path.Combine(m_Dir, "Tables");
+            Directory.CreateDirectory(tables);
+            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RamDataAccessTables")))
+                File.Copy(file, Path.Combine(tables, Path.GetFileName(file)));
+            File.AppendAllText(Path.Combine(tables, "ramaisc.tab"), "L\r\nL4X4X1/4 1 4 4 0.25 1.93 3.0 1.03 1.87 3.0 1.03 1.87 0.0438 0.0\r\n");
+            Environment.SetEnvironmentVariable("RAMDATAACCESS_TABLES", tables);
+            try
+            {
+                var model = Model(CreateModel(Repository(t => t.Replace("SectionName=\"W10X33\" Name=\"W10X33\" Kind=\"ISM_I_SHAPE\" Dimensions=\"9.73 0.435 7.96 0.29\"",
+                    "SectionName=\"2L4X4X1/4\" Name=\"2L4X4X1/4\" Kind=\"ISM_DOUBLE_L_SHAPE\" Dimensions=\"4 4 0.25 0\""))));
+                var columns = model.Descendants("Column").Where(c => (string)c.Attribute("strSectionLabel") == "2L4X4X1/4").ToList();
+                Assert.Equal(2, columns.Count);
+                Assert.All(columns, c => Assert.Equal("EStlDoubleL", (string)c.Attribute("eOptimizeShape")));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("RAMDATAACCESS_TABLES", null);
+            }
+        }
+
         // A section mapped by hand: Cancel asks once and No keeps the dialog open with the mapping; OK
         // saves it in the model (ids joined with 0x1E), and the next job reads the model back.
         [Fact]

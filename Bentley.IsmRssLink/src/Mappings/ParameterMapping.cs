@@ -86,7 +86,8 @@ namespace Bentley.IsmRssLink.Mappings {
           case RssTableSection.I:
             return RAMDATAACCESSLib.ESTEEL_SEC.SHAPE_I;
           case RssTableSection.L:
-            return RAMDATAACCESSLib.ESTEEL_SEC.SHAPE_SOLID_L;
+            // A double angle reads the L table too.
+            return this is DoubleLShape ? RAMDATAACCESSLib.ESTEEL_SEC.SHAPE_DOUBLE_L : RAMDATAACCESSLib.ESTEEL_SEC.SHAPE_SOLID_L;
           case RssTableSection.Pipe:
             return RAMDATAACCESSLib.ESTEEL_SEC.SHAPE_HOLLOW_CIRCLE;
           case RssTableSection.Roundbar:
