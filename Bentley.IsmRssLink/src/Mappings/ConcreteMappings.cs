@@ -856,6 +856,17 @@ namespace Bentley.IsmRssLink.Mappings
                             return isResultSection;
                     }
 
+                    // Checked before a new exchange-model section is added, so a tee that cannot be
+                    // made leaves no section behind.
+                    if (iConcSecProp.dFlangeOverhangLeft <= 0 ||
+                        iConcSecProp.dFlangeOverhangRight <= 0 ||
+                        iConcSecProp.dFlangeThickLeft <= 0 ||
+                        iConcSecProp.dFlangeThickRight <= 0)
+                    {
+                        //Cannot create
+                        return null;
+                    }
+
                     if (isResultSection == null)
                     {
                         //Get the sectionId from the Shadow Model
@@ -870,18 +881,6 @@ namespace Bentley.IsmRssLink.Mappings
                         isResultSection.CopyAllShadowProperties();
                         // Naming
                         isResultSection.Name = iConcSecProp.strLabel;
-                    }
-
-                    // This check runs after a new exchange-model section may already have been
-                    // added and named, so a null return can leave that section in the model
-                    // without tee dimensions and without an id link back.
-                    if (iConcSecProp.dFlangeOverhangLeft <= 0 ||
-                        iConcSecProp.dFlangeOverhangRight <= 0 ||
-                        iConcSecProp.dFlangeThickLeft <= 0 ||
-                        iConcSecProp.dFlangeThickRight <= 0)
-                    {
-                        //Cannot create
-                        return null;
                     }
 
                     var parametricSecT = isResultSection as IIsmParametricSection;
