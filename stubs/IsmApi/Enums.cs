@@ -151,8 +151,8 @@ namespace Bentley.Structural.Ism.Api_3_0
 
     public enum IsmSurfaceMemberSystemKind { CastInPlace, PouredConcrete, Wall }
 
-    // Walls are written as Diaphragm, slabs as SurfaceMember, isolated footings as Foundation and continuous
-    // footings as MassDiaphragm; the import switches read them as BEARING_WALL, SUSPENDED and FOUNDATION.
+    // Walls are written as Diaphragm, slabs as SurfaceMember, isolated and continuous footings as Foundation;
+    // the import switches read them as BEARING_WALL, SUSPENDED and FOUNDATION.
     public enum IsmSurfaceMemberUse
     {
         UNDEFINED,

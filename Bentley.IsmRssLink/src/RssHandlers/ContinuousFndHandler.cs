@@ -87,7 +87,7 @@ namespace Bentley.IsmRssLink.RssHandlers
 
                     ismSurfaceMember.CopyAllShadowProperties();
 
-                    ismSurfaceMember.Use = IsmSurfaceMemberUse.MassDiaphragm;
+                    ismSurfaceMember.Use = IsmSurfaceMemberUse.Foundation;
                     ismSurfaceMember.SetUniformThickness(rssFndAndImposedLoad.Thickness);
                     ismSurfaceMember.PlacementSurface = IsmPlacementSurface.BasePlate;
                     ismSurfaceMember.Material = GetMaterial(rssContinuousFnd);
