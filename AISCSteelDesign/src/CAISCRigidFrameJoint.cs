@@ -167,13 +167,13 @@ namespace AISCSteelDesign
                 double iColumnYieldStress = mDesignCode.ApplyFactor(mDesignCode.PhiPc, mColumn.Material.Fy * mColumn.Section.Area);
                 if (this.PanelZoneDeformation)
                 {
-                    // Subtracting the deformation term can give a negative thickness when the
-                    // flange contribution alone is sufficient.
-                    iThickness -= 3.0 * GetISection(mColumn).bf * MathEx.Sqr(GetISection(mColumn).tf) / (BeamDepth() * GetISection(mColumn).d);
                     if (Math.Abs(this.BottomColumnForce.Ps) > 0.75 * iColumnYieldStress + MathEx.ZERO)
                     {
                         iThickness /= Math.Max(1.9 - (1.2 * Math.Abs(this.BottomColumnForce.Ps) / iColumnYieldStress), MathEx.ZERO);
                     }
+                    // Subtracting the deformation term can give a negative thickness when the
+                    // flange contribution alone is sufficient.
+                    iThickness -= 3.0 * GetISection(mColumn).bf * MathEx.Sqr(GetISection(mColumn).tf) / (BeamDepth() * GetISection(mColumn).d);
                 }
                 else if (Math.Abs(this.BottomColumnForce.Ps) > 0.4 * iColumnYieldStress + MathEx.ZERO)
                     iThickness /= Math.Max(1.4 - (Math.Abs(this.BottomColumnForce.Ps) / iColumnYieldStress), MathEx.ZERO);

@@ -211,6 +211,23 @@ namespace Tests.SteelAISC
       Assert.True(joint.RequireContinuityPlates);
     }
 
+    [Fact]
+    public void Joint_PanelZoneMinimumThicknessWithDeformationAndHighAxialLoadGivesTheRequiredStrength()
+    {
+      var (code, col, beam, _) = Frame();
+      var fc = new CAISCDesignForces(); var fb = new CAISCDesignForces();
+      col.CurrentForce = Force(fc, -1500, 0, 40);   // above 0.75 of the factored yield load 0.9 Fy A
+      beam.CurrentForce = Force(fb, 0, 4500, 45);
+      var joint = (IAISCRigidFrameJoint)code.CreateJoint(col, col, beam, beam);
+      joint.BottomColumnForce = joint.TopColumnForce = fc[0];
+      joint.Beam1Force = joint.Beam2Force = fb[0];
+      joint.PanelZoneDeformation = true;
+
+      // the minimum thickness, as web plus doubler, gives exactly the required panel zone shear strength
+      joint.DoublerThickness = joint.PanelZoneMinimumThickness - 0.645;
+      Assert.Equal(Math.Max(joint.PanelZoneShearTop, joint.PanelZoneShearBot), joint.PanelZoneShearStrengthWithDoubler, 6);
+    }
+
     [Theory]
     [InlineData(14.5, 0.71, ESlendernessClassification.eClassNonCompact)]  // W14X90: bf/2tf = 10.2
     [InlineData(14.7, 1.03, ESlendernessClassification.eClassCompact)]     // W14X132: 7.1
