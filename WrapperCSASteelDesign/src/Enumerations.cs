@@ -243,8 +243,8 @@ namespace WrapperCSASteelDesign
         Cl_13_5_c,
         /// <summary>
         /// Set explicitly to 504 so Cl_13_6 is not 503. The members counting up after it reach
-        /// Cl_13_5_c_2 = 515, which equals Ziemman_Eq_5_11 = 513 plus 2; 513 and 514 also collide
-        /// with Cl_13_6_f and Cl_13_7, so these values do not map back to a single name.
+        /// Cl_13_5_c_2 = 515; the Ziemman equations take 516 to 519, so each value maps back to a
+        /// single name.
         /// </summary>
         Cl_13_6 = 504,
         Cl_13_6_a_i,
@@ -258,10 +258,10 @@ namespace WrapperCSASteelDesign
         Cl_13_7,
         Cl_13_5_c_1,
         Cl_13_5_c_2,
-        Ziemman_Eq_5_11 = 513,
-        Ziemman_Eq_11_28,
-        Ziemman_Eq_11_31,
-        Ziemman_Eq_11_32,
+        Ziemman_Eq_5_11 = 517,
+        Ziemman_Eq_11_28 = 518,
+        Ziemman_Eq_11_31 = 519,
+        Ziemman_Eq_11_32 = 516,
 
         #endregion
 

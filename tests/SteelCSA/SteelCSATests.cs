@@ -256,6 +256,24 @@ namespace Tests.SteelCSA
     }
 
     [Fact]
+    public void SingleAngleElasticMomentCitesItsOwnEquationNotTheClass4Clause()
+    {
+      ICSA_S16_09Code code = Code(false);
+      ISection s = new Sections().CreateL("L102x102x12.7", 102, 102, 12.7, 10);
+      s.Area = 2420; s.IrrP = s.IttP = 2.31e6; s.ZrrP = s.ZttP = 57.3e3; s.SrrPPos = s.SrrPNeg = s.SttPPos = s.SttPNeg = 31.9e3;
+      s.J = 130e3; s.r0 = 50; s.RscP = s.TscP = 30;
+      IMemberDesign09 member = Member(code, s, 3000);
+      Braced(member.Criteria, 3000);
+      IForces forces = code.CreateForces();
+      Force(forces, 1, 0, 5e6);
+      IMemberDesignResults09 r = member.Design(forces);
+      // Mu of a single angle is the Ziemian equation, not 13.5(c) of class 4 sections
+      WrapperSteelDesign.IReferences mu = r.BendingIntermediateResults.Mu[0].References;
+      Assert.Equal(nameof(EReferencesCSA_S16_09.Ziemman_Eq_11_28), Enum.GetName(typeof(EReferencesCSA_S16_09), mu[0].Value));
+      Assert.DoesNotContain("13.5", mu.ToTextSeparatedByComma());
+    }
+
+    [Fact]
     public void CreateMemberRefusesAShapeWithoutACSAMember()
     {
       ICSA_S16_09Code code = Code(false);

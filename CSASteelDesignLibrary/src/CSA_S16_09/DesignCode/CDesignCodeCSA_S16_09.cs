@@ -311,7 +311,7 @@ namespace CSASteelDesignLibrary.CSA_S16_09.DesignCode
 
         public virtual double MuForSingleAngles(double omega2, double L, double E, double Iy, double rz, double t, double Betaw)
         {
-            mReferenceList.AddReference(514, EPriority.Optional);
+            mReferenceList.AddReference(518, EPriority.Optional);
             return 4.9 * E * Iy * omega2 / MathEx.Sqr(L) * (Math.Sqrt(MathEx.Sqr(Betaw) + 0.052 * MathEx.Sqr(L * t / rz)) + Betaw);
         }
 
@@ -323,7 +323,7 @@ namespace CSASteelDesignLibrary.CSA_S16_09.DesignCode
         {
             if (MathEx.IsLessOrEqualThan(Mu, My))
             {
-                mReferenceList.AddReference(515, EPriority.Optional);
+                mReferenceList.AddReference(519, EPriority.Optional);
                 return mFactors.GetPhiStructuralSteel() * (0.92 - 0.17 * Mu / My) * Mu;
             }
             else
@@ -336,7 +336,7 @@ namespace CSASteelDesignLibrary.CSA_S16_09.DesignCode
 
         public virtual double Betaw(double LateralTorsionalParameter)
         {
-            mReferenceList.AddReference(513, EPriority.Optional);
+            mReferenceList.AddReference(517, EPriority.Optional);
             return 2.0 * LateralTorsionalParameter;
         }
 

@@ -7,9 +7,9 @@ namespace CSASteelDesignLibrary.CSA_S16_09.DesignCode
 
         /// <summary>
         /// Maps a result or warning code to the clause or equation text shown in reports. The
-        /// hundreds digit groups the codes by check. Unknown codes, and codes 503 and 513, return
-        /// an empty string, so a caller cannot tell an unmapped code from one deliberately left
-        /// blank. Codes 514 and 515 share the text of 502.
+        /// hundreds digit groups the codes by check. Unknown codes, and code 503, return an empty
+        /// string, so a caller cannot tell an unmapped code from one deliberately left blank.
+        /// Codes 514 and 515 share the text of 502.
         /// </summary>
         public override string ToString(int ReferenceID)
         {
@@ -109,7 +109,6 @@ namespace CSASteelDesignLibrary.CSA_S16_09.DesignCode
                 case 502:
                     return "Cl. 13.5(c)";
                 case 503:
-                case 513:
                     return "";
                 case 504:
                     return "Cl. 13.6";
@@ -129,6 +128,8 @@ namespace CSASteelDesignLibrary.CSA_S16_09.DesignCode
                     return "Cl. 13.6(e)(ii)";
                 case 512:
                     return "Cl. 13.6(f)";
+                case 513:
+                    return "Cl. 13.7";
                 case 514:
                 case 515:
                     return "Cl. 13.5(c)";

@@ -144,14 +144,13 @@ namespace CSASteelDesignLibrary.CSA_S16_09.DesignCode
 		public const int Cl_13_5_c_2 = 515;
 
 		/// <summary>
-		/// The Ziemman codes 513 to 515 share values with Cl_13_7, Cl_13_5_c_1 and Cl_13_5_c_2, so
-		/// a code in that range does not point to one reference.
+		/// The Ziemman codes follow Cl_13_5_c_2, so each code points to one reference.
 		/// </summary>
-		public const int Ziemman_Eq_5_11 = 513;
+		public const int Ziemman_Eq_5_11 = 517;
 
-		public const int Ziemman_Eq_11_28 = 514;
+		public const int Ziemman_Eq_11_28 = 518;
 
-		public const int Ziemman_Eq_11_31 = 515;
+		public const int Ziemman_Eq_11_31 = 519;
 
 		public const int Ziemman_Eq_11_32 = 516;
 		#endregion
