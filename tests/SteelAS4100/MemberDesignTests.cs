@@ -191,6 +191,18 @@ namespace Tests.SteelAS4100
     }
 
     [Fact]
+    public void SinglePlateCustomSectionIsNotTakenAsAnOutstand()
+    {
+      // a lone 150 x 10 plate: no other plate to support an edge, so no outstand local buckling
+      ISectionCustom plate = new CustomSections().CreateCustom("plate", true, ESectionType.eOpenThinWalled);
+      plate.AddSegment(plate.AddPoint(0, 0), plate.AddPoint(0, 150), 10);
+      plate.CalculateProperties();
+      IMemberDesignResults r = Design(plate, 500, f => f.Ps = -50e3);
+
+      Assert.Equal(1, r.AxialCompressionIntermediateResults.kf[0].Value, 12);
+    }
+
+    [Fact]
     public void ShapeWithoutAnAS4100MemberIsRefused()
     {
       ISection z = new Sections().CreateZ("Z200", 200, 75, 2, 2);

@@ -54,7 +54,7 @@ namespace AS4100_98
 			// check if the section has only a single segment
 			if (mSection.Segments.Count == 1)
 			{
-				return EEdgesSupported.One;
+				return EEdgesSupported.Both;
 			}
 			else
 			{
