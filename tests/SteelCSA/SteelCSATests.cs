@@ -274,6 +274,24 @@ namespace Tests.SteelCSA
     }
 
     [Fact]
+    public void SinglePlateCustomSectionIsNotTakenAsAnOutstand()
+    {
+      ICSA_S16_09Code code = Code(false);
+      // a lone 300 x 4 plate bent about its thickness: no other plate supports an edge
+      ISectionCustom plate = new CustomSections().CreateCustom("plate", true, ESectionType.eOpenThinWalled);
+      plate.AddSegment(plate.AddPoint(0, 0), plate.AddPoint(300, 0), 4);
+      plate.CalculateProperties();
+      IMemberDesign09 member = Member(code, plate, 1000);
+      Braced(member.Criteria, 1000);
+      IForces forces = code.CreateForces();
+      Force(forces, 1, 0, 1e5);
+      IMemberDesignResults09 r = member.Design(forces);
+      // class 4: the effective width of a lone plate is 670 t / sqrt(Fy) (two edges), not the outstand's 200 t / sqrt(Fy)
+      Assert.Equal(ESectionClass.Class4, r.BendingIntermediateResults.SectionClassification[0].SectionClass);
+      Assert.Equal(0.9 * Fy * 670 * 4 / Math.Sqrt(Fy) * 4 * 4 / 6, r.BendingCapacities.MrLaterallySupportedr[0].Value, 3);
+    }
+
+    [Fact]
     public void CreateMemberRefusesAShapeWithoutACSAMember()
     {
       ICSA_S16_09Code code = Code(false);

@@ -76,11 +76,11 @@ namespace CSASteelDesignLibrary.CSA_S16_09.Members
                 }
             }
 
-            // Both remaining paths return One, so a segment with only one supported end, or with
-            // none, is still treated as supported along one edge.
+            // A lone plate counts as supported on both edges; in a larger section a segment with
+            // only one supported end, or with none, is treated as supported along one edge.
             if (mSection.Segments.Count == 1)
             {
-                return EEdgesSupported.One;
+                return EEdgesSupported.Both;
             }
 
             return EEdgesSupported.One;
