@@ -143,6 +143,24 @@ namespace Tests.SteelAS4100
       Assert.InRange(r.Critical[0].Ratio, 0.3, 0.5);
     }
 
+    static ISectionBuiltUpHaunchedI Haunched(double bfTop, double bfBot, double tw, double twBot, double tfTop, double tfBot)
+    {
+      ISectionBuiltUpHaunchedI s = new Sections().CreateBuiltUpHaunchedI("H2", 600, 400, bfTop, bfBot, tw, twBot, tfTop, tfBot);
+      s.Area = 12000; s.IrrP = 1500e6; s.IttP = 20e6; s.J = 400e3; s.Cw = 3e12;
+      s.SrrPPos = s.SrrPNeg = 3e6; s.SttPPos = s.SttPNeg = 200e3; s.ZrrP = 3.4e6; s.ZttP = 300e3;
+      return s;
+    }
+
+    [Fact]
+    public void HaunchFlangePanelSlendernessIsMeasuredFromTheHaunchWeb()
+    {
+      IMemberDesignResults r = code.CreateHaunchedMember(Haunched(200, 300, 8, 4, 12, 10), material, 4000)
+        .Design(Forces(new Action<IForce>[] { f => f.Vr = 100e3 }));
+
+      // the haunch flange (300 wide, 10 thick) on a haunch web 4 thick governs the top flange
+      Assert.Equal((300 - 4) / 2 / 10.0 * Math.Sqrt(320 / 250.0), r.ShearIntermediateResults.LambdaWpr[0].Value, 9);
+    }
+
     [Fact]
     public void SingleFormulas()
     {

@@ -191,10 +191,10 @@ namespace AS4100_98
         //-------------------------------------
         public override double? LambdaWpx(double FlangeFy)
         {
-            // The flange slenderness is the worse of the top and bottom outstands. Both use tw,
-            // not twBot, for the outstand width.
+            // The flange slenderness is the worse of the top and bottom outstands, each measured
+            // from its own web (tw for the top flange, twBot for the haunch flange).
             double luLambdaTop = mDesignCode.PanelSlenderness(FlangeFy, (mSection.bfTop - mSection.tw) /2 , mSection.tfTop);
-            double luLambdaBot = mDesignCode.PanelSlenderness(FlangeFy, (mSection.bfBot - mSection.tw) / 2 , mSection.tfBot);
+            double luLambdaBot = mDesignCode.PanelSlenderness(FlangeFy, (mSection.bfBot - mSection.twBot) / 2 , mSection.tfBot);
             return Math.Max(luLambdaBot, luLambdaTop);
         }
 
