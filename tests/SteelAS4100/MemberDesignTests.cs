@@ -162,6 +162,17 @@ namespace Tests.SteelAS4100
     }
 
     [Fact]
+    public void MiddleFlangeOfAHaunchIsAsThickAsTheTopFlange()
+    {
+      IMemberDesignResults r = code.CreateHaunchedMember(Haunched(300, 150, 8, 8, 16, 6), material, 4000)
+        .Design(Forces(new Action<IForce>[] { f => { f.Mr = 200e6; f.M1r = 200e6; f.Mmax = 200e6; } }));
+
+      // middle flange 146 / 16 like the top flange; the haunch flange 71 / 6 governs
+      Assert.Equal((150 - 8) / 2 / 6.0 * Math.Sqrt(320 / 250.0), r.BendingIntermediateResults.Lambdasr[0].Value, 9);
+      Assert.Equal(ESlendernessClassification.NonCompact, r.BendingIntermediateResults.SlendernessClassificationr[0]);
+    }
+
+    [Fact]
     public void SingleFormulas()
     {
       Assert.Equal(Math.PI * Math.PI * 200000 * 86.4e6 / (0.85 * 6000) / (0.85 * 6000), code.CalculateNom(200000, 86.4e6, 0.85, 6000), 3);

@@ -63,9 +63,10 @@ namespace AS4100_98
                 // The clear haunch web depth takes off the haunch flange thickness.
                 Classifier.AddSegment(VariableDepth - mSection.tfBot, mSection.twBot, GetMaxThicknessMaterialFy(),
                                         EEdgesSupported.Both, Force.VerticalStressDistribution, (!Force.Mt.IsZero()));
-                Classifier.AddSegment((mSection.bfTop - mSection.tw) / 2, mSection.tfBot, GetMaxThicknessMaterialFy(),
+                // The flange where the upper section meets the haunch is top-sized, as in GetAfm.
+                Classifier.AddSegment((mSection.bfTop - mSection.tw) / 2, mSection.tfTop, GetMaxThicknessMaterialFy(),
                                         EEdgesSupported.One, Force.HorizontalStressDistribution, false);  // Note:during layout,there could be a problem with bfTop
-                Classifier.AddSegment((mSection.bfTop - mSection.tw) / 2, mSection.tfBot, GetMaxThicknessMaterialFy(),
+                Classifier.AddSegment((mSection.bfTop - mSection.tw) / 2, mSection.tfTop, GetMaxThicknessMaterialFy(),
                                         EEdgesSupported.One, Force.HorizontalStressDistribution, false);  // Note:during layout,there could be a problem with bfTop
             }
             // The segments that are always added are two outstands of width (bfTop - tw)/2 and two
