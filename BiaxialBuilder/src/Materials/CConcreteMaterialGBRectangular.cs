@@ -27,18 +27,18 @@ namespace BiaxialInteraction.Materials
 		private double CalcEpsilon0()
 		{
 			// Computed from fcu in MPa; e.g. fcu 30 gives 0.002 - 0.0001 = 0.0019.
-			return 0.002 + 0.5 * (fc / UnitConversions.Stress.MPa - 50.0) * 1e-5;
+			return 0.002 + 0.5 * (FcuMPa - 50.0) * 1e-5;
 		}
 
 		private double CalcN()
 		{
 			// At most 2, so for fcu up to 50 MPa this gives 2; fcu 60 gives 1.833.
-			return System.Math.Min(2.0, 2.0 - (fc / UnitConversions.Stress.MPa - 50.0) / 60.0);
+			return System.Math.Min(2.0, 2.0 - (FcuMPa - 50.0) / 60.0);
 		}
 		private double GetConcreteFc()
 		{
 			double lfc, lbeta = 0.76, lS;
-			double lfcu = fc / UnitConversions.Stress.MPa;
+			double lfcu = FcuMPa;
 
 			if (lfcu < 50.0001)
 			{
@@ -66,6 +66,14 @@ namespace BiaxialInteraction.Materials
 		}
 
 		#region Properties
+
+		/// <summary>
+		/// fcu in MPa, whatever units the host gives it in.
+		/// </summary>
+		private double FcuMPa
+		{
+			get { return fc / UnitConversions.Stress.MPa; }
+		}
 
 		public override double EpsilonLimit
 		{
