@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -219,24 +220,9 @@ namespace Tests.RssLinkImport
         [Fact]
         public void ASteelColumnOfATeeSectionIsATeeShape()
         {
-            string tables = Path.Combine(m_Dir, "Tables");
-            Directory.CreateDirectory(tables);
-            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RamDataAccessTables")))
-                File.Copy(file, Path.Combine(tables, Path.GetFileName(file)));
-            File.AppendAllText(Path.Combine(tables, "ramaisc.tab"), "Tee\r\nWT5X11 1 5.09 0.24 5.75 0.36 0.66 3.24 6.88 1.72 3.05 5.71 1.99 3.05 0.119 0.091\r\n");
-            Environment.SetEnvironmentVariable("RAMDATAACCESS_TABLES", tables);
-            try
-            {
-                var model = Model(CreateModel(Repository(t => t.Replace("SectionName=\"W10X33\" Name=\"W10X33\" Kind=\"ISM_I_SHAPE\" Dimensions=\"9.73 0.435 7.96 0.29\"",
-                    "SectionName=\"WT5X11\" Name=\"WT5X11\" Kind=\"ISM_T_SHAPE\" Dimensions=\"5.09 0.36 5.75 0.24\""))));
-                var columns = model.Descendants("Column").Where(c => (string)c.Attribute("strSectionLabel") == "WT5X11").ToList();
-                Assert.Equal(2, columns.Count);
-                Assert.All(columns, c => Assert.Equal("EStlTSection", (string)c.Attribute("eOptimizeShape")));
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("RAMDATAACCESS_TABLES", null);
-            }
+            Assert.All(ColumnsOfATableRow("Tee\r\nWT5X11 1 5.09 0.24 5.75 0.36 0.66 3.24 6.88 1.72 3.05 5.71 1.99 3.05 0.119 0.091\r\n",
+                    "WT5X11", "ISM_T_SHAPE", "5.09 0.36 5.75 0.24"),
+                c => Assert.Equal("EStlTSection", (string)c.Attribute("eOptimizeShape")));
         }
 
         // A steel column of a double angle of the host's table (a copy of the table with an angle row) is a
@@ -244,19 +230,28 @@ namespace Tests.RssLinkImport
         [Fact]
         public void ASteelColumnOfADoubleAngleIsADoubleAngleShape()
         {
+            Assert.All(ColumnsOfATableRow("L\r\nL4X4X1/4 1 4 4 0.25 1.93 3.0 1.03 1.87 3.0 1.03 1.87 0.0438 0.0\r\n",
+                    "2L4X4X1/4", "ISM_DOUBLE_L_SHAPE", "4 4 0.25 0"),
+                c => Assert.Equal("EStlDoubleL", (string)c.Attribute("eOptimizeShape")));
+        }
+
+        // The two columns of a model made from the repository with their W10X33 section turned into the given
+        // one, the host reading a copy of its table with the given rows appended.
+        private List<XElement> ColumnsOfATableRow(string tableRows, string section, string kind, string dimensions)
+        {
             string tables = Path.Combine(m_Dir, "Tables");
             Directory.CreateDirectory(tables);
             foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RamDataAccessTables")))
                 File.Copy(file, Path.Combine(tables, Path.GetFileName(file)));
-            File.AppendAllText(Path.Combine(tables, "ramaisc.tab"), "L\r\nL4X4X1/4 1 4 4 0.25 1.93 3.0 1.03 1.87 3.0 1.03 1.87 0.0438 0.0\r\n");
+            File.AppendAllText(Path.Combine(tables, "ramaisc.tab"), tableRows);
             Environment.SetEnvironmentVariable("RAMDATAACCESS_TABLES", tables);
             try
             {
                 var model = Model(CreateModel(Repository(t => t.Replace("SectionName=\"W10X33\" Name=\"W10X33\" Kind=\"ISM_I_SHAPE\" Dimensions=\"9.73 0.435 7.96 0.29\"",
-                    "SectionName=\"2L4X4X1/4\" Name=\"2L4X4X1/4\" Kind=\"ISM_DOUBLE_L_SHAPE\" Dimensions=\"4 4 0.25 0\""))));
-                var columns = model.Descendants("Column").Where(c => (string)c.Attribute("strSectionLabel") == "2L4X4X1/4").ToList();
+                    "SectionName=\"" + section + "\" Name=\"" + section + "\" Kind=\"" + kind + "\" Dimensions=\"" + dimensions + "\""))));
+                var columns = model.Descendants("Column").Where(c => (string)c.Attribute("strSectionLabel") == section).ToList();
                 Assert.Equal(2, columns.Count);
-                Assert.All(columns, c => Assert.Equal("EStlDoubleL", (string)c.Attribute("eOptimizeShape")));
+                return columns;
             }
             finally
             {
