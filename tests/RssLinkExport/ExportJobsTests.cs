@@ -113,6 +113,22 @@ namespace Tests.RssLinkExport
             }
         }
 
+        // A deck whose points lie on one line has no plane, so its geometry cannot be read: the log reports
+        // it against the deck instead of leaving it out unsaid.
+        [Fact]
+        public void ADeckWhoseGeometryCannotBeReadIsReportedAgainstTheDeck()
+        {
+            ExportRun.SetOptions();
+            using (var run = new ExportRun())
+            {
+                File.WriteAllText(run.Rss, new Regex("</Decks>").Replace(File.ReadAllText(run.Rss), "<Deck lUID=\"28\" lPropID=\"81\"><Points><Point x=\"0\" y=\"120\" z=\"0\" />" +
+                    "<Point x=\"144\" y=\"120\" z=\"0\" /><Point x=\"288\" y=\"120\" z=\"0\" /></Points></Deck></Decks>", 1));
+                string[] errors = null;
+                Assert.Equal(1, ExportRun.Job((l, hwnd) => { string m = ""; l.CreateRepository(hwnd, run.Rss, run.Repository, true, ref m); return m; }, () => errors = ExportRun.LogErrors()));
+                Assert.Equal(new[] { "An error occurred while reading the geometry of a deck (Error message: Cannot calculate a plane when all the points are colinear) Element Id: 28" }, errors);
+            }
+        }
+
         // A point load of dead and live load pushes down with both.
         [Fact]
         public void APointLoadOfDeadAndLiveLoadIsExportedWithBoth()

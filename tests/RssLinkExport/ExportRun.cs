@@ -35,8 +35,11 @@ namespace Tests.RssLinkExport
             File.Copy(ModelFile(), Rss);
         }
 
-        /// <summary>Calls the job with the host window's handle and gives the status of the window message (1 Completed).</summary>
-        public static int Job(Func<IsmRssLink, int, string> call)
+        /// <summary>
+        /// Calls the job with the host window's handle and gives the status of the window message (1 Completed);
+        /// done, if given, runs once the status has come, while the job's log window is still open.
+        /// </summary>
+        public static int Job(Func<IsmRssLink, int, string> call, Action done = null)
         {
             using (var host = new LinkHost())
             using (var stop = new CancellationTokenSource())
@@ -45,7 +48,9 @@ namespace Tests.RssLinkExport
                 try
                 {
                     Assert.Equal("", host.Call(l => call(l, host.Hwnd)));
-                    return host.WaitForStatus();
+                    int status = host.WaitForStatus();
+                    done?.Invoke();
+                    return status;
                 }
                 finally
                 {
@@ -67,6 +72,14 @@ namespace Tests.RssLinkExport
             using (var key = Registry.CurrentUser.CreateSubKey(OptionsKey))
                 foreach (var v in values)
                     key.SetValue(v.name, v.value);
+        }
+
+        /// <summary>The errors in the job's log window, each as its message and the element id under it.</summary>
+        public static string[] LogErrors()
+        {
+            var log = Application.OpenForms.Cast<Form>().ToArray().Last(f => f.GetType().Name == "LogForm");
+            return (string[])log.Invoke(new Func<string[]>(() => LinkHost.Find<TreeView>(log, "logTreeView").Nodes["Error"]?.Nodes.Cast<TreeNode>()
+                .SelectMany(m => m.Nodes.Cast<TreeNode>().Select(id => m.Text + " " + id.Text)).ToArray() ?? new string[0]));
         }
 
         public XDocument Read(string path = null) => XDocument.Load(path ?? Repository);

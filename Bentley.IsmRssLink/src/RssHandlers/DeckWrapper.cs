@@ -398,8 +398,8 @@ namespace Bentley.IsmRssLink.RssHandlers
         {
         }
         /// <summary>
-        /// Any exception during geometry reading is swallowed, leaving Polygons and Openings partly
-        /// filled or empty.
+        /// An exception during geometry reading is reported as an error against the deck, which
+        /// is left with Polygons and Openings partly filled or empty.
         /// </summary>
         public void Initialize(RAMDATAACCESSLib.IModel rssModel, RAMDATAACCESSLib.IDeck deck, RAMDATAACCESSLib.IStory story, bool asModifier)
         {
@@ -419,8 +419,9 @@ namespace Bentley.IsmRssLink.RssHandlers
                     this.ReadFinalDiaphragms();
                 }
             }
-            catch
+            catch (Exception e)
             {
+                StatusReportMethods.ReportError(TaskContext.CurrentTask, "An error occurred while reading the geometry of a deck (Error message: " + e.Message + ")", deck.lUID);
             }
         }
         public DeckWrapper(RAMDATAACCESSLib.IModel rssModel, RAMDATAACCESSLib.IDeck deck, RAMDATAACCESSLib.IStory story, bool asModifier)
