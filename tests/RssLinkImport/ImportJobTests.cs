@@ -324,6 +324,24 @@ namespace Tests.RssLinkImport
             Assert.Equal(new[] { 24.0, 60.0 }, edges.SelectMany(e => new[] { (double)e.Attribute("dStartY"), (double)e.Attribute("dEndY") }).Distinct().OrderBy(y => y).ToArray());
         }
 
+        // The slab modified first (its material maps) keeps no deck property for the next: a wall turned into a
+        // slab without material, modified after it, gets the default deck, not the first slab's former property.
+        [Fact]
+        public void ASlabModifiedAfterAnotherWithoutMaterialGetsTheDefaultDeck()
+        {
+            string wall = "<SurfaceMember Id=\"WALL-1\" Use=\"BEARING_WALL\" Thickness=\"8\" Material=\"C4\" PlacementSurface=\"Centroid\"><Boundary><Polyline3D closed=\"true\">0 240 288; 240 240 288; 240 240 144; 0 240 144</Polyline3D></Boundary></SurfaceMember>";
+            string repository = Repository(t => t.Replace("</IsmRepository>", wall + "</IsmRepository>"));
+            string rss = CreateModel(repository);
+            File.WriteAllText(repository, File.ReadAllText(repository).Replace("Use=\"SUSPENDED\" Thickness=\"6\"", "Use=\"SUSPENDED\" Thickness=\"8\"")
+                .Replace(wall, "<SurfaceMember Id=\"WALL-1\" Use=\"SUSPENDED\" Thickness=\"8\" PlacementSurface=\"LowerSurface\"><Boundary><Polyline3D closed=\"true\">0 0 288; 240 0 288; 240 240 288; 0 240 288</Polyline3D></Boundary></SurfaceMember>"));
+            using (var host = new LinkHost())
+                Assert.Equal(1, RunJob(host, l => { string m = ""; l.UpdateFromRepository(host.Hwnd, rss, repository, ref m); return m; }));
+            var model = Model(rss);
+            var deck = model.Descendants("Deck").Single(d => d.Descendants("Point").All(p => (string)p.Attribute("z") == "288"));
+            var prop = model.Descendants().Single(e => e.Name.LocalName.EndsWith("Prop") && (string)e.Attribute("lUID") == (string)deck.Attribute("lPropID"));
+            Assert.Equal("NonCompDeckProp Default deck ISM", prop.Name.LocalName + " " + (string)prop.Attribute("strLabel"));
+        }
+
         // A repository that cannot be read ends the job as Exception, and the new model is not kept.
         [Fact]
         public void AnUnreadableRepositoryEndsCreateFromRepositoryWithoutAModel()

@@ -1627,7 +1627,8 @@ namespace Bentley.IsmRssLink.IsmHandlers
             if (-1 == rssDeckPropId) {
                 string description;
                 // On modify, a slab whose new material has no mapping keeps its previous deck
-                // property. The saved value is used once and reset.
+                // property. The saved value is the modified slab's own (ModifySlab sets or clears
+                // it first); it is used once and reset.
                 if (-1 != m_DeckPropIdBeforeUpdate)
                 {
                     rssDeckPropId = m_DeckPropIdBeforeUpdate;
@@ -1679,6 +1680,8 @@ namespace Bentley.IsmRssLink.IsmHandlers
         private void ModifySlab(IIsmSurfaceMember ismSurfaceMember)
         {
             int lUID = m_IdMapping.GetlUID(ismSurfaceMember.Id);
+            // A value saved for an earlier slab and left unused is cleared, so it serves no other slab.
+            m_DeckPropIdBeforeUpdate = -1;
             if (-1 != lUID) {
                 // The current deck property is saved before removal so AddSlab can fall back to it
                 // when the material has no mapping.
