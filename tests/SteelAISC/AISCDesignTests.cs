@@ -305,6 +305,29 @@ namespace Tests.SteelAISC
       Assert.Equal(Mn, m.Capacities.Mnr, 0);
     }
 
+    [Fact]
+    public void UnsymmetricCustomSectionLateralTorsionalBucklingTakesCb()
+    {
+      var c = new CSteelCollection();
+      // channel with unequal flanges: the shear centre lies off both principal axes (F2-15 to F2-17)
+      ISteelCustomSection s = c.Sections.AddCustomSection("UC12", false, ESectionType.eOpenThinWalled);
+      IPoint p0 = s.AddPoint(0, 6), p1 = s.AddPoint(4, 6), p2 = s.AddPoint(0, -6), p3 = s.AddPoint(2, -6);
+      s.AddSegment(p1, p0, 0.5); s.AddSegment(p0, p2, 0.375); s.AddSegment(p2, p3, 0.5);
+      s.CalculateProperties();
+      IAISC360DesignMember m = new CAISCSteelDesign().Get360_05Code(EDesignCode.eAISC_LRFD).CreateMember(s, A992(c));
+      Criteria(m, 240, 240);
+      var f = new CAISCDesignForces();
+      m.CurrentForce = Force(f, 0, 300);
+      double Mn1 = m.Capacities.IntermediateResults.LTB_Mn, Mnr1 = m.Capacities.Mnr;
+      IAISCDesignForce cb2 = Force(f, 0, 300);
+      cb2.Cbr = 2;
+      m.CurrentForce = cb2;
+
+      Assert.True(Mn1 > 0 && Mnr1 < Fy * s.ZrrP);
+      Assert.Equal(2 * Mn1, m.Capacities.IntermediateResults.LTB_Mn, 6);
+      Assert.True(m.Capacities.Mnr > Mnr1);
+    }
+
     [Theory]
     [InlineData(-600, 800, "(H1-1a)")]
     [InlineData(-100, 2400, "(H1-1b)")]

@@ -846,14 +846,14 @@ namespace AISCSteelDesign.AISC360_05
 		// F2-15
 		// F2-16
 		// F2-17
-		private double GalambosAsymmetrical_LTB_Mn()
+		private double GalambosAsymmetrical_LTB_Mn(double Cbr)
 		{
 			double Kz = mDesignCriteria.Kt;
 			double Cw = mSection.Cw;
 			double aux = mDesignCriteria.PositiveMoment == false ? -1 : 1;
 			double SquareRoot = Math.Sqrt(1 + 4 / MathEx.Sqr(MonoSymmetryFactor())*
 				(Cw / mSection.Itt + mMaterial.G * mSection.J * MathEx.Sqr(GetLb()) / (MathEx.Sqr(Math.PI) * mMaterial.E * mSection.Itt)));
-			return MathEx.Sqr(Math.PI) * mMaterial.E * mSection.Itt * MonoSymmetryFactor() / (2 * MathEx.Sqr(GetLb())) * Math.Abs(1 + aux * SquareRoot);
+			return Cbr * MathEx.Sqr(Math.PI) * mMaterial.E * mSection.Itt * MonoSymmetryFactor() / (2 * MathEx.Sqr(GetLb())) * Math.Abs(1 + aux * SquareRoot);
 		}
 
 
@@ -875,7 +875,7 @@ namespace AISCSteelDesign.AISC360_05
 						else if (mDesignCode.IsSingleSymmetric(mSection))
 							return GalambosMonoSymmetric_LTB_Mn(Cbr);
 						else if (mDesignCode.IsUnSymmetric(mSection))
-							return GalambosAsymmetrical_LTB_Mn();
+							return GalambosAsymmetrical_LTB_Mn(Cbr);
 						else
 							return 0;
 					}
