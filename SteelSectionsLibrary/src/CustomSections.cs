@@ -211,7 +211,7 @@ namespace SteelSectionsLibrary
             Ps[7] = Sect.AddPoint(0.5 * bf, bf - 1.5 * tf);
 
             AddSegment(Sect, Ps[0], Ps[1], tf, false, ESegmentType.Flange_I_C, false);
-            AddSegment(Sect, Ps[1], Ps[2], tf, false, ESegmentType.Web_I_C, false);
+            AddSegment(Sect, Ps[1], Ps[2], tf, false, ESegmentType.Flange_I_C, false);
             AddSegment(Sect, Ps[5], Ps[4], tf, false, ESegmentType.Flange_I_C, false);
             AddSegment(Sect, Ps[4], Ps[3], tf, false, ESegmentType.Flange_I_C, false);
 

@@ -208,6 +208,22 @@ namespace Tests.SteelCSA
     }
 
     [Fact]
+    public void IsvSectionReducesAllFourFlangeOutstandsInCompression()
+    {
+      ICSA_S16_09Code code = Code(false);
+      // Flange outstands 150/10 above 200/sqrt(Fy) are class 4; the web 280/10 stays within 670/sqrt(Fy).
+      ISectionCustom section = new CustomSections().CreateISV("ISV", 300, 10, 10);
+      section.CalculateProperties();
+      IMemberDesign09 member = Member(code, section, 2000);
+      Braced(member.Criteria, 2000);
+      IForces forces = code.CreateForces();
+      Force(forces, 1, -500e3);
+      IMemberDesignResults09 r = member.Design(forces);
+      // 13.3.5: each outstand keeps an effective width of 200 t / sqrt(Fy)
+      Assert.Equal(section.Area - 4 * (150 - 200 * 10 / Math.Sqrt(Fy)) * 10, r.AxialCompressionIntermediateResults.Ae[0].Value, 6);
+    }
+
+    [Fact]
     public void LateralTorsionalBucklingOfAShortBeamStopsAtThePlasticMoment()
     {
       ICSA_S16_09Code code = Code(false);
