@@ -279,7 +279,7 @@ namespace CustomSectionLibrary
 		P[7] = V.AddPoint(0.5 * bf       , bf       - 1.5 * tf);
 
 		AddSegment(V, P[0] , P[1]  ,          tf       , false , ERigid.eRigid0, false );
-		AddSegment(V, P[1] , P[2]  ,          tf       , false , ERigid.eRigid4, false );
+		AddSegment(V, P[1] , P[2]  ,          tf       , false , ERigid.eRigid0, false );
 		AddSegment(V, P[5] , P[4]  ,          tf       , false , ERigid.eRigid0, false );
 		AddSegment(V, P[4] , P[3]  ,          tf       , false , ERigid.eRigid0, false );
 		AddSegment(V, P[7] , P[6]  ,          tw       , false , ERigid.eRigid4, false );
