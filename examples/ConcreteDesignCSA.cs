@@ -252,7 +252,7 @@ namespace Examples
       return index < values.Length ? values[index] : 0;
     }
 
-    // One group of detailed bars, as both codes print it (hooks: start/end, where the code details them)
+    // One group of detailed bars (hooks: start/end, where the code details them)
     internal static void DetailedBars(object position, int count, double diameter, double startRatio, double endRatio, string hooks)
     {
       Console.WriteLine("  {0,-6} {1} bars of {2:0.#} mm from frame ratio {3:0.###} to {4:0.###}{5}", position, count, diameter, startRatio, endRatio,

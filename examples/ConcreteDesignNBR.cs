@@ -157,11 +157,13 @@ namespace Examples
       }
       Nbr.PrintMessages(spanDesign.Errors.Concat(analysis.Errors), spanDesign.Warnings.Concat(analysis.Warnings));
 
-      // The detailer lays one rebar section over the span (one span: span ratios are frame ratios; NBR details no hooks)
+      // The detailer lays one rebar section at each end of the span (one span: span ratios are frame ratios; NBR details no hooks)
       INbrSpanDesign detailed = calc.Detail(frame, design, frameForces, frameSpec).SpanDesigns[0];
-      Console.WriteLine("detailed bars:");
-      foreach (INbrRebarSectionComponent c in detailed.SectionDesigns[0].Rebar.LongitudinalBars)
-        ConcreteDesign.DetailedBars(c.BarPosition, c.BarLocations().Count, c.IndividualRebarSection.Diameter, detailed.SpanRatios.First(), detailed.SpanRatios.Last(), null);
+      for (int i = 0; i < detailed.SpanRatios.Count; i++)
+      {
+        Console.WriteLine("detailed bars at frame ratio {0:0.###}:", detailed.SpanRatios[i]);
+        Nbr.PrintRebar(detailed.SectionDesigns[i].Rebar);
+      }
       return 0;
     }
   }

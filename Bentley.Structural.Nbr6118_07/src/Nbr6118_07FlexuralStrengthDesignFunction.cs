@@ -669,9 +669,11 @@ namespace Bentley.Structural.Nbr6118_07
                 leftSupportRebarSection = leftSupportRebarSection.WithNormalizedAndClearedAsDev(); 
                 rightSUpportRebarSection = rightSUpportRebarSection.WithNormalizedAndClearedAsDev(); 
 
-                // The scaled rebar is tagged with the span-detailing criterion only.
+                // Each support's rebar is scaled on its own; the scaled rebar is tagged with the
+                // span-detailing criterion only.
                 NbrCriteria spanOnlyCriteria = new NbrCriteria(NbrCriterion.cSpanDetailing);
-                NbrRebarSection supportReducedRebarSection = rightSUpportRebarSection.Scaled(distFactor, spanOnlyCriteria);
+                NbrRebarSection leftSupportReducedRebarSection = leftSupportRebarSection.Scaled(distFactor, spanOnlyCriteria);
+                NbrRebarSection rightSupportReducedRebarSection = rightSUpportRebarSection.Scaled(distFactor, spanOnlyCriteria);
 
                 //set bottom rebar in both supports
                 NbrSpanDesign newSpanRebar = new NbrSpanDesign(); 
@@ -683,7 +685,8 @@ namespace Bentley.Structural.Nbr6118_07
 
                 NbrSpanData spanData = span.SpanData as NbrSpanData;
                 
-                // The unsupported and supported branches both place the span rebar at both ends.
+                // The unsupported and supported branches both place the span rebar at both ends; the
+                // supported branch incorporates each support's scaled rebar at its own end.
                 if (spanData.IsUnsupported)
                 {
                     NbrRebarSection leastCheapestRebarSection = new NbrRebarSection();
@@ -699,7 +702,11 @@ namespace Bentley.Structural.Nbr6118_07
                     newSpanRebar.AddSectionDesign(new NbrCrossSectionDesign(spanRebarSection), 0.0, hasLeftCut);
                     newSpanRebar.AddSectionDesign(new NbrCrossSectionDesign(spanRebarSection), 1.0, hasRightCut);
                     newSpanRebar.FinishedBuilding();
-                    spanDesigns.Add(newSpanRebar);
+                    NbrSpanDesign supportSpanRebar = new NbrSpanDesign();
+                    supportSpanRebar.AddSectionDesign(new NbrCrossSectionDesign(leftSupportReducedRebarSection), 0.0, hasLeftCut);
+                    supportSpanRebar.AddSectionDesign(new NbrCrossSectionDesign(rightSupportReducedRebarSection), 1.0, hasRightCut);
+                    supportSpanRebar.FinishedBuilding();
+                    spanDesigns.Add(newSpanRebar.WithDesignIncorporated(supportSpanRebar));
                 }
             }
             return new NbrFrameDesign(spanDesigns);

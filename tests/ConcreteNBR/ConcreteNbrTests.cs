@@ -142,7 +142,7 @@ namespace Tests.ConcreteNBR
       var sectionSpec = calc.CreateCrossSectionDesignSpec(new List<INbrRebarDesignSpec> { Spec(m, BarPosition.Top, 2, 0), Spec(m, BarPosition.Bottom, 2, 1) },
         stirrup, stirrup, TransverseRebarType.Closed);
       INbrFrameDesignSpec frameSpec = calc.CreateFrameDesignSpec(frame, new[] { calc.CreateSpanDesignSpec(span, sectionSpec) });
-      var sectionForces = new[] { -90e6, 60e6, -90e6 }.Select(mx => Force("ELU1", 0, mx, 0, LoadingType.Persistent));
+      var sectionForces = new[] { -90e6, 60e6, -60e6 }.Select(mx => Force("ELU1", 0, mx, 0, LoadingType.Persistent));
       var spanForce = calc.CreateSpanForce("ELU1", true, sectionForces, new[] { 0.0, 0.5, 1.0 });
       var forceSets = new[] { calc.CreateFrameForceSet("forces", new[] { calc.CreateFrameForce("ELU1", true, new[] { spanForce }) }, Rules) };
       var criteria = new[] { NbrCriterion.c17_2_2, NbrCriterion.c14_6_4_3, NbrCriterion.c17_3_5_2_1 };
@@ -161,11 +161,14 @@ namespace Tests.ConcreteNBR
         Assert.InRange(Result(section, DesignRule.DuctilityDesign, NbrResultName.NeutralAxisDepthRatio).DemandCapacityRatio, 0, 1);
       }
 
-      // Detailing lays the mid-span design's bars from end to end of the span
+      // Detailing lays the mid-span design's bars from end to end of the span, and at each end 1/4 of that
+      // support's top steel (both support moments exceed half the span moment)
       INbrSpanDesign detailed = calc.Detail(frame, design, forceSets[0].FrameForces, frameSpec).SpanDesigns[0];
       Assert.Equal(new[] { 0.0, 1.0 }, detailed.SpanRatios);
       Func<INbrRebarSection, int> bottomBars = r => r.RebarAtPosition(BarPosition.Bottom).Sum(c => c.BarLocations().Count);
       Assert.All(detailed.SectionDesigns, d => Assert.Equal(bottomBars(spanDesign.SectionDesignAtSpanRatio(0.5).Rebar), bottomBars(d.Rebar)));
+      Func<INbrRebarSection, double> topAs = r => r.RebarAtPosition(BarPosition.Top).Sum(c => c.AsRaw);
+      Assert.All(new[] { 0.0, 1.0 }, x => Assert.Equal(topAs(spanDesign.SectionDesignAtSpanRatio(x).Rebar) / 4, topAs(detailed.SectionDesignAtSpanRatio(x).Rebar), 6));
     }
 
     [Fact]
