@@ -124,34 +124,23 @@ namespace Tests.RssLinkExport
                 File.WriteAllText(run.Rss, new Regex("</Decks>").Replace(File.ReadAllText(run.Rss), "<Deck lUID=\"28\" lPropID=\"81\"><Points><Point x=\"0\" y=\"120\" z=\"0\" />" +
                     "<Point x=\"144\" y=\"120\" z=\"0\" /><Point x=\"288\" y=\"120\" z=\"0\" /></Points></Deck></Decks>", 1));
                 string[] errors = null;
-                Assert.Equal(1, ExportRun.Job((l, hwnd) => { string m = ""; l.CreateRepository(hwnd, run.Rss, run.Repository, true, ref m); return m; }, () => errors = ExportRun.LogErrors()));
+                Assert.Equal(1, run.CreateRepository(withGui: true, done: () => errors = ExportRun.LogErrors()));
                 Assert.Equal(new[] { "An error occurred while reading the geometry of a deck (Error message: Cannot calculate a plane when all the points are colinear) Element Id: 28" }, errors);
             }
         }
 
-        // A point load of dead and live load pushes down with both.
-        [Fact]
-        public void APointLoadOfDeadAndLiveLoadIsExportedWithBoth()
+        // A point or line load of dead and live load pushes down with both; each goes through its own wrapper.
+        [Theory]
+        [InlineData("strLabel=\"Equipment\" dLiveLoad=\"3\"", "strLabel=\"Equipment\" dDeadLoad=\"2\" dLiveLoad=\"3\"", "PointForceMemberLoad", "0 0 -5")]
+        [InlineData("strLabel=\"Partition\" dDeadLoad=\"0.5\"", "strLabel=\"Partition\" dDeadLoad=\"0.5\" dLiveLoad=\"0.25\"", "CurveForceMemberLoad", "0 0 -0.75")]
+        public void ALoadOfDeadAndLiveLoadIsExportedWithBoth(string load, string withDeadAndLive, string kind, string force)
         {
             ExportRun.SetOptions();
             using (var run = new ExportRun())
             {
-                File.WriteAllText(run.Rss, File.ReadAllText(run.Rss).Replace("strLabel=\"Equipment\" dLiveLoad=\"3\"", "strLabel=\"Equipment\" dDeadLoad=\"2\" dLiveLoad=\"3\""));
+                File.WriteAllText(run.Rss, File.ReadAllText(run.Rss).Replace(load, withDeadAndLive));
                 Assert.Equal(1, run.CreateRepository(withGui: true));
-                Assert.Equal("0 0 -5", ExportedFrame.Polygon(ExportRun.Objects(run.Read(), "PointForceMemberLoad").Single(), "Force"));
-            }
-        }
-
-        // A line load of dead and live load pushes down with both.
-        [Fact]
-        public void ALineLoadOfDeadAndLiveLoadIsExportedWithBoth()
-        {
-            ExportRun.SetOptions();
-            using (var run = new ExportRun())
-            {
-                File.WriteAllText(run.Rss, File.ReadAllText(run.Rss).Replace("strLabel=\"Partition\" dDeadLoad=\"0.5\"", "strLabel=\"Partition\" dDeadLoad=\"0.5\" dLiveLoad=\"0.25\""));
-                Assert.Equal(1, run.CreateRepository(withGui: true));
-                Assert.Equal("0 0 -0.75", ExportedFrame.Polygon(ExportRun.Objects(run.Read(), "CurveForceMemberLoad").Single(), "Force"));
+                Assert.Equal(force, ExportedFrame.Polygon(ExportRun.Objects(run.Read(), kind).Single(), "Force"));
             }
         }
 

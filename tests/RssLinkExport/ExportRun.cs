@@ -60,9 +60,9 @@ namespace Tests.RssLinkExport
             }
         }
 
-        public int CreateRepository(bool withGui = false)
+        public int CreateRepository(bool withGui = false, Action done = null)
         {
-            return Job((l, hwnd) => { string m = ""; l.CreateRepository(hwnd, Rss, Repository, withGui, ref m); return m; });
+            return Job((l, hwnd) => { string m = ""; l.CreateRepository(hwnd, Rss, Repository, withGui, ref m); return m; }, done);
         }
 
         /// <summary>Sets the options where the export handlers read them (null deletes them all).</summary>
