@@ -75,6 +75,9 @@ namespace Bentley.IsmRssLink
             // A second Run while a task is still running replaces this field and starts a further
             // thread; nothing here blocks it.
             m_TaskMethod = method;
+            // A job builds its handlers before it sets its own reporter, and what they report then must not
+            // reach the last job's reporter, whose log window may be closed.
+            TaskContext.CurrentTask = null;
 
             m_Thread = new Thread (new ThreadStart (Exec));
             // Uses a single-threaded apartment, which COM and Windows Forms components created by

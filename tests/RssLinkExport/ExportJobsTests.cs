@@ -1,6 +1,8 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Windows.Forms;
 using System.Xml.Linq;
 using Microsoft.Win32;
 using Xunit;
@@ -114,13 +116,21 @@ namespace Tests.RssLinkExport
         }
 
         // A deck whose points lie on one line has no plane, so its geometry cannot be read: the log reports
-        // it against the deck instead of leaving it out unsaid.
+        // it against the deck instead of leaving it out unsaid, also after an update whose log window was closed.
         [Fact]
         public void ADeckWhoseGeometryCannotBeReadIsReportedAgainstTheDeck()
         {
             ExportRun.SetOptions();
             using (var run = new ExportRun())
             {
+                Assert.Equal(1, run.CreateRepository());
+                Assert.Equal(1, ExportRun.Job((l, hwnd) => { string m = ""; l.UpdateRepository(hwnd, run.Rss, run.Repository, false, ref m); return m; }, () =>
+                {
+                    var log = Application.OpenForms.Cast<Form>().Last(f => f.GetType().Name == "LogForm");
+                    while (!log.IsDisposed)
+                        log.Invoke(new Action(log.Close));
+                }));
+                File.Delete(run.Repository);
                 File.WriteAllText(run.Rss, new Regex("</Decks>").Replace(File.ReadAllText(run.Rss), "<Deck lUID=\"28\" lPropID=\"81\"><Points><Point x=\"0\" y=\"120\" z=\"0\" />" +
                     "<Point x=\"144\" y=\"120\" z=\"0\" /><Point x=\"288\" y=\"120\" z=\"0\" /></Points></Deck></Decks>", 1));
                 string[] errors = null;
