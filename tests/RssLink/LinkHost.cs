@@ -62,7 +62,14 @@ namespace Tests.RssLink
 
         public void Dispose()
         {
-            m_Window.BeginInvoke(new Action(m_Window.Close));
+            // The link's own windows (its log) close with the host, as when the analysis program exits, and are
+            // not left behind on an ended thread.
+            m_Window.BeginInvoke(new Action(() =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != m_Window && !f.InvokeRequired).ToArray())
+                    form.Close();
+                m_Window.Close();
+            }));
             m_Ui.Join(10000);
         }
 
