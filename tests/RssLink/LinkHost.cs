@@ -35,7 +35,14 @@ namespace Tests.RssLink
                 Link.Init();
                 Hwnd = m_Window.Handle.ToInt32();
                 m_Ready.Set();
-                Application.Run(m_Window);
+                // Mono's WinForms can throw out of the loop itself when another thread invalidates one of this
+                // thread's windows (the list of invalid areas changed while it was read): the loop goes on, as the
+                // host's does on Windows, instead of ending this thread while the link still talks to it.
+                while (!m_Window.IsDisposed)
+                {
+                    try { Application.Run(m_Window); }
+                    catch (InvalidOperationException e) { Console.Error.WriteLine(e); }
+                }
             });
             m_Ui.IsBackground = true;
             m_Ui.SetApartmentState(ApartmentState.STA);
