@@ -19,6 +19,7 @@ namespace Tests.RssLink
         private readonly ManualResetEventSlim m_Ready = new ManualResetEventSlim();
         private readonly ManualResetEventSlim m_StatusArrived = new ManualResetEventSlim();
         private int m_Status = -1;
+        private Exception m_StartFailure;
 
         public IsmRssLink Link { get; private set; }
         public int Hwnd { get; private set; }
@@ -30,11 +31,23 @@ namespace Tests.RssLink
                 // An exception in a window procedure is reported, not left to end this thread's loop while
                 // the link still talks to the window.
                 Application.ThreadException += (sender, e) => Console.Error.WriteLine(e.Exception);
-                m_Window = new HostWindow(this);
-                Link = new IsmRssLink();
-                Link.Init();
-                Hwnd = m_Window.Handle.ToInt32();
-                m_Ready.Set();
+                try
+                {
+                    m_Window = new HostWindow(this);
+                    Link = new IsmRssLink();
+                    Link.Init();
+                    Hwnd = m_Window.Handle.ToInt32();
+                }
+                catch (Exception e)
+                {
+                    // A host that cannot start fails the test instead of leaving it waiting.
+                    m_StartFailure = e;
+                    return;
+                }
+                finally
+                {
+                    m_Ready.Set();
+                }
                 // Mono's WinForms can throw out of the loop itself when another thread invalidates one of this
                 // thread's windows (the list of invalid areas changed while it was read): the loop goes on, as the
                 // host's does on Windows, instead of ending this thread while the link still talks to it.
@@ -48,6 +61,8 @@ namespace Tests.RssLink
             m_Ui.SetApartmentState(ApartmentState.STA);
             m_Ui.Start();
             m_Ready.Wait();
+            if (m_StartFailure != null)
+                throw new InvalidOperationException("the host did not start", m_StartFailure);
         }
 
         /// <summary>Runs a call of the link on the host's thread, as the host makes it.</summary>
