@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
-using System.Windows.Forms;
 using System.Xml.Linq;
 using Microsoft.Win32;
 using Xunit;
@@ -126,7 +125,7 @@ namespace Tests.RssLinkExport
                 Assert.Equal(1, run.CreateRepository());
                 Assert.Equal(1, ExportRun.Job((l, hwnd) => { string m = ""; l.UpdateRepository(hwnd, run.Rss, run.Repository, false, ref m); return m; }, () =>
                 {
-                    var log = Application.OpenForms.Cast<Form>().Last(f => f.GetType().Name == "LogForm");
+                    var log = ExportRun.LastLog();
                     while (!log.IsDisposed)
                         log.Invoke(new Action(log.Close));
                 }));

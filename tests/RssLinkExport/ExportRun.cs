@@ -74,10 +74,13 @@ namespace Tests.RssLinkExport
                     key.SetValue(v.name, v.value);
         }
 
+        /// <summary>The log window of the last job.</summary>
+        public static Form LastLog() => Application.OpenForms.Cast<Form>().ToArray().Last(f => f.GetType().Name == "LogForm");
+
         /// <summary>The errors in the job's log window, each as its message and the element id under it.</summary>
         public static string[] LogErrors()
         {
-            var log = Application.OpenForms.Cast<Form>().ToArray().Last(f => f.GetType().Name == "LogForm");
+            var log = LastLog();
             return (string[])log.Invoke(new Func<string[]>(() => LinkHost.Find<TreeView>(log, "logTreeView").Nodes["Error"]?.Nodes.Cast<TreeNode>()
                 .SelectMany(m => m.Nodes.Cast<TreeNode>().Select(id => m.Text + " " + id.Text)).ToArray() ?? new string[0]));
         }
